@@ -1,0 +1,10 @@
+namespace CaltaFen.Framework
+{
+    /// <summary>
+    /// Contract for any type that exposes the current ROLContext through a read-only property.
+    /// </summary>
+    public interface IROLContextProvider
+    {
+        ROLContext ROLContext { get; }
+    }
+}

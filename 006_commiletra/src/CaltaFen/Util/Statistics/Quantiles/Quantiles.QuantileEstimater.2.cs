@@ -1,0 +1,6 @@
+namespace CaltaFen.Util.Statistics.Quantiles
+{
+    partial class Quantiles
+    {
+    }
+}

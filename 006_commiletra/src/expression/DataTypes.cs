@@ -1,0 +1,191 @@
+using System;
+
+namespace com.miletra.expression {
+
+	/**
+	 * 数据类型
+	 */
+	public class DataTypes {
+
+		public const int Void = 0;
+
+		public const int Float = 1;
+
+		public const int String = 2;
+
+		public const int Int = 3;
+
+		public const int Bool = 4;
+
+		public const int Date = 5;
+
+		public const int DateTime = 6;
+
+		/**
+		 * 货币类型
+		 */
+		public const int Currency = 14;
+
+		public const int Object = 32;
+
+		public const int Error = 127;
+
+		/// <summary>
+		/// Codes lie below this bound, which sizes the null-value table in AbstractData.
+		/// </summary>
+		public const int Max = 128;
+
+		/// <summary>
+		/// Shares the value of Object, so an unknown object type is the plain object type.
+		/// </summary>
+		public const int Object_Unknown = 32;
+
+		public const int Object_Guid = 33;
+
+		public const int Object_Text = 34;
+
+		public const int Object_Picture = 35;
+
+		public const int Object_Attachment = 36;
+
+		public const int Object_TimeStamp = 37;
+
+		public const int Object_Array = 64;
+
+		private DataTypes() {
+		}
+
+		/// <summary>
+		/// Returns C# type names for code emitted from a type code; unlisted codes give the
+		/// "!ERROR!" marker rather than throwing.
+		/// </summary>
+		public static string getRawType(int dataType) {
+			switch (dataType) {
+				case 0:
+					return "void";
+				case 4:
+					return "bool";
+				case 3:
+					return "int";
+				case 1:
+					return "double";
+				case 14:
+					return "decimal";
+				case 5:
+					return "DateTime";
+				case 6:
+					return "DateTime";
+				case 2:
+					return "String";
+				case 32:
+					return "Object";
+				default:
+					return "!ERROR!";
+			}
+		}
+
+		public static string getInstanceType(int dataType) {
+			switch (dataType) {
+				case 0:
+					return "VoidData";
+				case 4:
+					return "BoolData";
+				case 3:
+					return "IntData";
+				case 1:
+					return "FloatData";
+				case 14:
+					return "CurrencyData";
+				case 5:
+					return "DateData";
+				case 6:
+					return "DateTimeData";
+				case 2:
+					return "StringData";
+				case 32:
+					return "ObjectData";
+				case 127:
+					return "ErrorData";
+				default:
+					return "!ERROR!";
+			}
+		}
+
+		public static string getRawTypeReadMethod(int dataType) {
+			switch (dataType) {
+				case 4:
+					return "AsBool";
+				case 3:
+					return "AsInt";
+				case 1:
+					return "AsFloat";
+				case 14:
+					return "AsCurrency";
+				case 5:
+					return "AsDate";
+				case 6:
+					return "AsDateTime";
+				case 2:
+					return "AsString";
+				case 32:
+					return "AsObject";
+				default:
+					return "!ERROR!";
+			}
+		}
+
+		/// <summary>
+		/// Date types default to the literal 0, and strings to an escaped empty-string literal.
+		/// </summary>
+		public static string getRawDefault(int dataType) {
+			switch (dataType) {
+				case 0:
+					return "void";
+				case 4:
+					return "false";
+				case 3:
+					return "0";
+				case 1:
+					return "0.0";
+				case 14:
+					return "0m";
+				case 5:
+					return "0";
+				case 6:
+					return "0";
+				case 2:
+					return "\"\"";
+				case 32:
+					return "null";
+				default:
+					return "!ERROR!";
+			}
+		}
+
+		public static string getDataTypeTitle(int dataType, bool isParam) {
+			switch (dataType) {
+				case 0:
+					return isParam ? "任何类型" : "无返回值";
+				case 4:
+					return "布尔类型";
+				case 3:
+					return "整数类型";
+				case 1:
+					return "浮点类型";
+				case 14:
+					return "货币类型";
+				case 5:
+					return "日期类型";
+				case 6:
+					return "时间类型";
+				case 2:
+					return "字符类型";
+				case 32:
+					return "二进制类型";
+				default:
+					return "错误类型";
+			}
+		}
+
+	}
+}

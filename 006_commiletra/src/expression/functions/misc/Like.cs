@@ -1,0 +1,217 @@
+namespace com.miletra.expression.functions.misc
+{
+    using com.miletra.expression.data;
+    using com.miletra.expression.executors;
+    using com.miletra.expression.nodes;
+    using com.miletra.text;
+    using com.miletra.util;
+    using System;
+
+    /// <summary>
+    /// A loose equality test. The pair of data types picks the rule, and any unsupported pair gives
+    /// ERROR.
+    /// </summary>
+    public class Like : Function
+    {
+        public Like() : base("LIKE", "是否相似", "其它函数")
+        {
+            this.Description = "检查两个数值、日期或者字符串的值是否相似";
+            this.appendParameter("Value1", "比较值1", 0);
+            this.appendParameter("Value2", "比较值2", 0);
+        }
+
+        public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
+        {
+            AbstractData data = parameters[0].GetResult(context);
+            AbstractData data2 = parameters[1].GetResult(context);
+            int dataType = data2.dataType;
+            switch (data.dataType)
+            {
+                case 1:
+                case 3:
+                case 14:
+                    switch (dataType)
+                    {
+                        case 1:
+                        case 2:
+                        case 3:
+                        case 14:
+                        {
+                            double number = data.AsFloat;
+                            double num3 = data2.AsFloat;
+                            // The relative difference is taken against the smaller absolute value,
+                            // never less than 1. For example, 100 and 100.5 give 0.5 / 100 =
+                            // 0.005, which is similar.
+                            double num4 = Math.Abs((double) (number - num3)) / Math.Max(1.0, Math.Min(Math.Abs(number), Math.Abs(num3)));
+                            // The cutoff is 1 percent. Values near zero are compared by absolute
+                            // difference below 0.01.
+                            return ((num4 < 0.01) ? BoolData.TRUE : BoolData.FALSE);
+                        }
+                    }
+                    break;
+
+                case 2:
+                {
+                    switch (dataType)
+                    {
+                        case 1:
+                        case 3:
+                        case 14:
+                        case 2:
+                        case 4:
+                        case 5:
+                        case 6:
+                        {
+                            string data1 = data.AsString;
+                            string b = data2.AsString;
+                            // Two empty strings are similar, but one empty and one not are not.
+                            if (StringHelper.isEmpty(data1) && StringHelper.isEmpty(b))
+                            {
+                                return BoolData.TRUE;
+                            }
+                            if (StringHelper.isEmpty(data1) || StringHelper.isEmpty(b))
+                            {
+                                return BoolData.FALSE;
+                            }
+                            // Similar when either string is a prefix of the other, with
+                            // culture-sensitive case handling. For example, "abc" and "ab" are
+                            // similar.
+                            return data1.StartsWith(b) || b.StartsWith(data1) ? BoolData.TRUE : BoolData.FALSE;
+                        }
+                    }
+                    break;
+                }
+                case 4:
+                {
+                    switch (dataType)
+                    {
+                        case 2:
+                        case 4:
+                        {
+                            // Type 4 values must be exactly equal; there is no tolerance.
+                            return (data.compareTo(data2) == 0) ? BoolData.TRUE : BoolData.FALSE;
+                        }
+                    }
+                    break;
+                }
+                case 5:
+                case 6:
+                {
+                    switch (dataType)
+                    {
+                        case 2:
+                        case 5:
+                        case 6:
+                        {
+                            // Dates and times are similar when they are less than 24 hours apart;
+                            // 864000000000 ticks is one day.
+                            long ticks = Math.Abs(data.AsDateTime.Ticks - data2.AsDateTime.Ticks);
+                            return ((ticks < 864000000000L) ? BoolData.TRUE : BoolData.FALSE);
+                        }
+                    }
+                    break;
+                }
+            }
+            return ErrorData.ERROR;
+        }
+
+        public static bool callFunction(double number1, double number2)
+        {
+            double arg = number1;
+            double d = number2;
+            double num2 = Math.Abs(arg - d) / Math.Max(1.0, Math.Min(Math.Abs(arg), Math.Abs(d)));
+            return (num2 < 0.01);
+        }
+
+        public static bool callFunction(double number1, decimal number2)
+        {
+            double dd = decimal.ToDouble(number2);
+            double num = Math.Abs(number1 - dd) / Math.Max(1.0, Math.Min(Math.Abs(number1), Math.Abs(dd)));
+            return (num < 0.01);
+        }
+
+        public static bool callFunction(decimal number1, double number2)
+        {
+            double dd = decimal.ToDouble(number1);
+            double num = Math.Abs((double) (dd - number2)) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(number2)));
+            return (num < 0.01);
+        }
+
+        public static bool callFunction(decimal number1, decimal number2)
+        {
+            double dd = decimal.ToDouble(number1);
+            double num2 = decimal.ToDouble(number2);
+            double num3 = Math.Abs((double) (dd - num2)) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(num2)));
+            return (num3 < 0.01);
+        }
+
+        public static bool callFunction(DateTime data1, DateTime data2)
+        {
+            long ticks = Math.Abs(data1.Ticks - data2.Ticks);
+            return (ticks < 864000000000L);
+        }
+
+        public static bool callFunction(string data1, string data2)
+        {
+            if (StringUtils.isEmpty(data1) && StringUtils.isEmpty(data2))
+            {
+                return true;
+            }
+            if (StringUtils.isEmpty(data1) || StringUtils.isEmpty(data2))
+            {
+                return false;
+            }
+            return data1.StartsWith(data2) || data2.StartsWith(data1);
+        }
+
+        /// <summary>
+        /// Null only when both arguments are null.
+        /// </summary>
+        public static bool isNullResult(bool data1, bool data2)
+        {
+            return (data1 ? data2 : false);
+        }
+
+        /// <summary>
+        /// Only matching type families give boolean at compile time. Mixed pairs that still work at
+        /// run time, such as a string with a number, give 0x7f here.
+        /// </summary>
+        public override int judgeResultType(NodeList parameters)
+        {
+            int resultType = parameters[0].GetResultType();
+            int num2 = parameters[1].GetResultType();
+            switch (resultType)
+            {
+                case 1:
+                case 3:
+                case 14:
+                    switch (num2)
+                    {
+                        case 1:
+                        case 3:
+                        case 14:
+                            return 4;
+                    }
+                    break;
+
+                case 2:
+                    if (num2 == 2)
+                    {
+                        return 4;
+                    }
+                    break;
+
+                case 5:
+                case 6:
+                    switch (num2)
+                    {
+                        case 5:
+                        case 6:
+                            return 4;
+                    }
+                    break;
+            }
+            return 0x7f;
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System.Text;
+using CaltaFen.JavaLib.Util;
+using java = com.miletra.expression;
+using com.miletra.expression.executors;
+using com.miletra.expression.nodes;
+using com.miletra.expression.data;
+
+namespace com.miletra.expression.functions.str
+{
+	/// <summary>
+	/// 函数：从字符串的最后一个字符开始返回指定个数的字符
+	/// <p>
+	/// 比如：Right('baiduge',4)返回'duge'
+	///
+	/// </summary>
+	public sealed class Right : Function
+	{
+		/// <summary>
+		/// Function "RIGHT": gives the last length characters of the text, counted as characters
+		/// rather than bytes.
+		/// </summary>
+		public Right() : base("RIGHT", "右串", "字符函数")
+		{
+			this.Description = "从一个文本字符串的最后一个字符开始返回指定个数的字符，位置从0开始，汉字算作1个字符";
+			appendParameter("text", "字符串", 2);
+			appendParameter("length", "长度", 3);
+		}
+
+		/// <summary>
+		/// 制定返回值的类型
+		/// </summary>
+		/// <param name="parameters">
+		/// 参数类型集合 </param>
+		/// <returns> 数据类型，取值见DataType </returns>
+		public override int judgeResultType(NodeList parameters)
+		{
+			return DataType_Fields.TYPE_STRING;
+		}
+
+		/// <summary>
+		/// AST执行方法 </summary>
+		/// <param name="context"> AST容器 </param>
+		/// <param name="parameters"> 参数列表 </param>
+		/// <returns> 计算结果 </returns>
+		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
+		{
+			AbstractData textData = parameters[0].GetResult(context);
+			AbstractData lengthData = parameters[1].GetResult(context);
+			if (textData.isNull)
+			{
+				return StringData.NULL;
+			}
+			// 字符串
+			string text = textData.AsString;
+			// A null length is read through AsInt with no null check. Only a null text gives a
+			// null result.
+			int length = lengthData.AsInt;
+			// if 字符串长度 > 指定长度
+			if (length < text.Length)
+			{
+				// 从指定长度处，开始取字符串
+				text = text.Substring(text.Length - length);
+			}
+			// return 取得的字符串
+			return new StringData(text);
+		}
+
+		/// <summary>
+		/// 函数：取字符串右侧字符
+		///
+		/// 【参与函数重载决议，可选，声明在eclipse中只生成一个重载声明】
+		/// </summary>
+		public static string callFunction(string text, int length)
+		{
+			//【判断+转化类型】length=1（长度）
+			if (length <= 0)
+			{
+				length = 1;
+			}
+			// if 参数 < 字符串长度
+			if (length < text.Length)
+			{
+				// 抽取字符串
+				text = text.Substring(text.Length - length);
+			}
+			// return 抽取好的字符串
+			return text;
+		}
+
+		/// <summary>
+		/// 【参与重载决议】
+		/// </summary>
+		public static bool isNullResult(bool text, bool length)
+		{
+			return text;
+		}
+
+		/// <summary>
+		/// 这个函数能否转换成SQL语句 </summary>
+		/// <param name="databaseType"> 数据库类型 </param>
+		/// <param name="parameters"> 参数列表 </param>
+		/// <returns> 转换是否成功 </returns>
+		public override bool canConvertToSQL(int databaseType, NodeList parameters)
+		{
+			return parameters.canConvertToSQL(databaseType);
+		}
+
+		/// <summary>
+		/// 生成SQL语句
+		/// </summary>
+		/// <param name="databaseType"> 数据库类型 </param>
+		/// <param name="sqlBuffer"> 接受结果的字符串缓存 </param>
+		/// <param name="useNvlCalc"> 替代vb函数是否使用Nvl函数 </param>
+		/// <param name="isAssign"> 是
+		///            否是赋值语句中的表达式，用于在目标数据中的表达式上执行数值转换操作 </param>
+		/// <param name="parameters"> 参数列表 </param>
+		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
+		{
+			Node textNode = parameters[0];
+			Node lengthNode = parameters[1];
+
+			// Oracle has no RIGHT, so the start is built as LENGTH(text) - length + 1. For a text
+			// of length 7 and length 4, the start is 4.
+			if (databaseType == SQLConsts_Fields.DB_TYPE_ORACLE)
+			{
+				sqlBuffer.Append("SUBSTR(");
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				sqlBuffer.Append(", LENGTH(");
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				sqlBuffer.Append(") - (");
+				lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				sqlBuffer.Append(") + 1)");
+				return;
+			}
+
+			// default
+			sqlBuffer.Append("RIGHT(");
+			// 参数1
+			textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			sqlBuffer.Append(", ");
+			// 参数2
+			lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			sqlBuffer.Append(")");
+		}
+
+		/// <summary>
+		/// 生成表达式的"is NULL"语句
+		/// </summary>
+		/// <param name="fixNvlCalcNull"> 是否修正使用Nvl后运算为null的问题 </param>
+		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
+		{
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+		}
+	}
+
+}

@@ -1,0 +1,14 @@
+namespace com.miletra.grid
+{
+    public interface CellDataStoreIntf
+    {
+        /// <summary>
+        /// Stored text of the cell.
+        /// </summary>
+        string CellData
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace com.miletra.period {
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class PeriodTree {
+
+    }
+}

@@ -1,0 +1,19 @@
+using System.Linq.Expressions;
+
+using CaltaFen.Nep.DA;
+using CaltaFen.Nep;
+using CaltaFen.Nep.BufferedData;
+using Nep.MetaHelper.MetaData;
+
+namespace CaltaFen.Library.DAO
+{
+    #region Oracle Blob类型
+
+    /// <summary>
+    /// Oracle Blob类型
+    /// </summary>
+    public class OracleBlobField
+    {
+   }
+    #endregion
+}

@@ -1,0 +1,13 @@
+using CaltaFen.Nep.DA;
+using CaltaFen.Nep;
+using CaltaFen.Nep.BufferedData;
+
+namespace CaltaFen.Library.DAO
+{
+    /// <summary>
+    /// Oracle 表空间描述
+    /// </summary>
+    public class OracleTableSpaceDescribe:ITableSpaceDescribe
+    {
+    }
+}

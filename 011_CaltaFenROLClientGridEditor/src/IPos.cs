@@ -1,0 +1,20 @@
+namespace CaltaFen.ROL.Client.GridEditor
+{
+    /// <summary>
+    /// LinkPos and CellPos carry the same row and column pair, kept as separate types.
+    /// </summary>
+    public class LinkPos : IPos
+    {
+        public int Row { get; set; }
+
+        public int Col { get; set; }
+    }
+
+    public class CellPos : IPos
+    {
+        public int Row { get; set; }
+
+        public int Col { get; set; }
+    }
+
+}

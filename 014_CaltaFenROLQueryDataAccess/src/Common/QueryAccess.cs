@@ -1,0 +1,2004 @@
+namespace CaltaFen.ROL.Query.DataAccess.Common
+{
+    using com.miletra.expression;
+    using com.miletra.expression.common;
+    using com.miletra.expression.nodes;
+    using CaltaFen.Nep;
+    using CaltaFen.Nep.Extensions;
+    using CaltaFen.ROL.DataAccess;
+    using CaltaFen.ROL.DataAccess.Impl;
+    using CaltaFen.ROL.DataAccess.Impl.Definitions;
+    using CaltaFen.ROL.Definitions;
+    using CaltaFen.ROL.Definitions.Formula.Variable;
+    using CaltaFen.ROL.Query.Caliber;
+    using CaltaFen.ROL.Query.Common;
+    using CaltaFen.ROL.Query.DataAccess.Cache;
+    using CaltaFen.ROL.Query.QueryModal;
+    using CaltaFen.ROL.Survey.Common;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Text;
+
+    public class QueryAccess
+    {
+        private IQueryBlock m_Block = null;
+        private IContext m_context = null;
+        private IDataDefinitionsRuntimeController dc = null;
+        private IDataDefinitionsManager dm = DataDefinitionsManagerFactory.NewInstance();
+        private IEntityViewRuntimeController ie = null;
+        private string m_ConditionDimension = null;
+        private PageDirect m_PageDirect = PageDirect.RowDirect;
+        private QueryNodes m_QueryNodes;
+        public Dictionary<string, int> ZbList = new Dictionary<string, int>();
+
+        public Dictionary<string, QueryFormularVarDefine> FormularVarList = new Dictionary<string, QueryFormularVarDefine>();
+
+
+        public QueryAccess(IContext context, IQueryBlock block)
+        {
+            this.Init(context, block);
+        }
+
+        public QueryAccess(IContext context, IQueryBlock block, QueryNodes queryNodes)
+        {
+            this.Init(context, block);
+            this.m_QueryNodes = queryNodes;
+        }
+
+        private void Init(IContext context, IQueryBlock block)
+        {
+            this.m_Block = block;
+            this.m_context = context;
+            this.dc = this.dm.GetRuntimeController();
+            this.ie = this.dm.GetEntityViewRuntimeController();
+            if (block.FieldDragType == QueryLayoutType.ColDirect)
+            {
+                this.m_PageDirect = PageDirect.ColDirect;
+            }
+            else
+            {
+                this.m_PageDirect = PageDirect.RowDirect;
+            }
+            // OnlyZB is true only in detail mode with exactly one row or column drag. Only then
+            // does AddFieldDefines add sort-number columns.
+            if (this.MaxDetail && (block.GetColDrags().Count + block.GetRowDrags().Count) == 1)
+            {
+                this.OnlyZB = true;
+            }
+            foreach (QueryDragDefine define in this.m_Block.GetContionDrags())
+            {
+                if (define.DragType == QueryDragType.DataLink)
+                {
+                    IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
+                    IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
+                    EntityViewDefine item = iEntityViewRuntimeController.QueryEntityView(define.ViewId);
+                    TableDefine define3 = this.dc.QueryTableDefine(item.TableID);
+                    // Only the first non-"In" period data-link condition is recorded, because the
+                    // break ends the loop on the first match.
+                    if (((define3 != null) && (define.Prepose != QueryPreposeType.In)) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(define3.ID))
+                    {
+                        this.HasConditionPeriod = true;
+                        this.SelectConditionPeriod = define.SelectCode;
+                        break;
+                    }
+                }
+            }
+            if (!this.MaxDetail)
+            {
+                foreach (QueryDragDefine define4 in this.m_Block.QueryDrags)
+                {
+                    if (define4.DragType == QueryDragType.Topic)
+                    {
+                        foreach (QuerySelectItem item2 in define4.SelectItems)
+                        {
+                            if (item2 is QuerySelectItemOfTopic)
+                            {
+                                // A topic drag forces both period-increase flags on. That in turn
+                                // triggers the period re-sort below.
+                                this.m_Block.PreviousPeriodIncrease = true;
+                                this.m_Block.SamePeriodIncrease = true;
+                                QuerySelectItemOfTopic topic = (QuerySelectItemOfTopic)item2;
+                                int surveyId = topic.SurveyId;
+                                block.BlockCondition = TopicUtils.GetQueryRowFilter(surveyId);
+                                break;
+                            }
+                        }
+                    }
+                }
+                if (this.m_Block.PreviousPeriodIncrease)
+                {
+                    foreach (QueryDragDefine define5 in this.m_Block.QueryDrags)
+                    {
+                        if (define5.DragType == QueryDragType.DataLink)
+                        {
+                            IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
+                            IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
+                            EntityViewDefine define6 = controller2.QueryEntityView(define5.ViewId);
+                            TableDefine define8 = this.dc.QueryTableDefine(define6.TableID);
+                            if ((define8 != null) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(define8.ID))
+                            {
+                                List<QuerySelectItem> list = define5.SelectItems.ToList<QuerySelectItem>();
+                                // Sorts the period selections by code in descending order,
+                                // ignoring case, so the latest-coded period comes first. For
+                                // example, codes 2021, 2023, 2022 become 2023, 2022, 2021.
+                                list.Sort((x, y) => string.Compare(y.Code, x.Code, StringComparison.OrdinalIgnoreCase));
+                                define5.SelectItems = list.ToArray();
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                foreach (QueryDragDefine define9 in this.m_Block.QueryDrags)
+                {
+                    if (define9.DragType == QueryDragType.Topic)
+                    {
+                        foreach (QuerySelectItem item3 in define9.SelectItems)
+                        {
+                            if (item3 is QuerySelectItemOfTopic)
+                            {
+                                QuerySelectItemOfTopic topic2 = (QuerySelectItemOfTopic)item3;
+                                int num2 = topic2.SurveyId;
+                                block.BlockCondition = TopicUtils.GetQueryRowFilter(num2);
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets MaxDetail and IsHistoryQuery before Init because Init reads MaxDetail: it decides
+        /// OnlyZB and chooses the topic branch. The other constructors never set them first, so
+        /// Init sees false there.
+        /// </summary>
+        public QueryAccess(IContext context, IQueryBlock block, int amaxPageRow, int apageIndex)
+        {
+            this.MaxDetail = block.IsMaxDetail(context);
+            this.IsHistoryQuery = block.IsHistoryQuery(context);
+            this.Init(context, block);
+            this.m_QueryNodes = new QueryNodes(block, context);
+            // Copies whatever DataAreaCode holds at this point. Nothing in this constructor has
+            // set it yet.
+            this.m_QueryNodes.DataAreaCode = this.DataAreaCode;
+            // Guards the combined leaf count before any query is built. For example, 3,000,000 row
+            // leaves plus 1,500,000 column leaves exceeds 4,000,000 and is rejected.
+            if ((this.m_QueryNodes.Cols.LeafCount + this.m_QueryNodes.Rows.LeafCount) > 4000000)
+            {
+                throw new ExpressionException("行列数太多，最大支持4000000行和列！");
+            }
+            if (amaxPageRow == 0)
+            {
+                this.MaxPageRow = 0;
+            }
+            else
+            {
+                this.MaxPageRow = amaxPageRow;
+            }
+            // This runs after Init, so turning MaxDetail off for a text block without a list does
+            // not undo OnlyZB or the topic handling that Init already chose under the earlier
+            // value.
+            if ((block.BlockType == "text") && !block.ShowList)
+            {
+                this.MaxDetail = false;
+            }
+            this.PageIndex = apageIndex;
+        }
+
+        public QueryAccess Clone()
+        {
+            // Clone rebuilds everything from the block, context and paging values. ZbList,
+            // FormularVarList, m_ConditionDimension and any MaxDetail override are derived again,
+            // not carried over.
+            QueryAccess access = new QueryAccess(this.m_context, this.m_Block, this.MaxPageRow, this.PageIndex);
+            return access;
+        }
+
+        /// <summary>
+        /// Adds the query columns for each level and writes the resulting column indexes back into
+        /// the levels and nodes, such as FieldIndex, ZBFieldIndex, FloatDimensionId and
+        /// CaliberZBIndex. Detail or isSum suppresses grouping columns; Detail alone suppresses
+        /// gather types.
+        /// </summary>
+        private void AddFieldDefines(ICommonQuery dataQuery, DummyLevels levels, bool Detail, bool isSum)
+        {
+            int levelCount = levels.LevelCount;
+            DefinitionsCache cache = (DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache;
+            for (int i = 0; i < levelCount; i++)
+            {
+                DummyLevel level = levels.GetLevel(i);
+                List<string> selects = level.GetSelects();
+                if (level.isCaliber)
+                {
+                    Dictionary<string, LevelNode> sumNodes = level.GetSumNodes();
+                    string str = "";
+                    foreach (LevelNode node2 in sumNodes.Values)
+                    {
+                        if (node2.NodeType == NodeType.Field)
+                        {
+                            if (string.IsNullOrEmpty(node2.FieldName))
+                            {
+                                // The caliber expression concatenates one "1"/"0" flag per field
+                                // node, in the order of the sum nodes. With nodes A and B, A true
+                                // and B false, it yields the text "10". A node with no field name
+                                // contributes a constant "0".
+                                str = string.IsNullOrEmpty(str) ? "0" : (str + "+\"0\"");
+                            }
+                            else
+                            {
+                                str = string.IsNullOrEmpty(str) ? ("(if " + node2.FieldName + " then \"1\" else \"0\")") : (str + " + (if " + node2.FieldName + " then \"1\" else \"0\")");
+                            }
+                        }
+                    }
+                    int num2 = dataQuery.AddExpressionColumn(str);
+                    this.SetFormularVarInfo(str);
+
+                    if (!Detail && !isSum)
+                    {
+                        ((IGroupingQuery)dataQuery).GroupingColumns.Add(num2);
+                    }
+                    // Every field node of the caliber level shares the one expression column, so
+                    // they all store the same index.
+                    foreach (LevelNode node3 in sumNodes.Values)
+                    {
+                        if (node3.NodeType == NodeType.Field)
+                        {
+                            node3.CaliberZBIndex = num2;
+                        }
+                    }
+                }
+                else if (level.isFloatdetail)
+                {
+                    if (level.FieldDefine != null)
+                    {
+                        level.FloatShowDetailId = dataQuery.AddColumn(level.FieldDefine);
+                        if (level.FieldDefine.ReferField != 0)
+                        {
+                            FieldDefine define2 = cache.DataDefinitions.FindFieldByCode(level.FieldDefine.ReferField.ToString());
+                            EntityViewDefine defaultEntityViewByTable = this.ie.GetDefaultEntityViewByTable(define2.OwnerTableID);
+                            if (cache.DataDefinitions.IsKeyField(level.FieldDefine))
+                            {
+                                int id = defaultEntityViewByTable.CaptionFieldsID[0];
+                                FieldDefine define4 = cache.DataDefinitions.GetField(id);
+                                level.FloatShowDetailId = dataQuery.AddColumn(define4);
+                            }
+                            else if (defaultEntityViewByTable != null)
+                            {
+                                level.FloatShowDetailId = dataQuery.AddCaptionLookupColumn(level.FieldDefine, defaultEntityViewByTable.ID);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        level.FloatShowDetailId = dataQuery.AddExpressionColumn(level.EnityName);
+
+                        this.SetFormularVarInfo(level.EnityName);
+
+                    }
+                    string expressStr = "";
+                    // Joins the float dimension fields with "+" as text; non-text fields are
+                    // wrapped in str(). For example, T[A] text and T[B] numeric give
+                    // T[A]+str(T[B]) after the trailing "+" is removed.
+                    for (int j = 0; j < level.FloatDimensionSet.Count; j++)
+                    {
+                        FieldDefine dimensionField = null;
+                        try
+                        {
+                            dimensionField = cache.DataDefinitions.GetDimensionField(level.TableName, level.FloatDimensionSet[j]);
+                        }
+                        catch
+                        {
+                            // Any failure to resolve a dimension field is replaced by this
+                            // message, and the inner exception is dropped.
+                            throw new Exception("浮动明细指标必须在选择的浮动行指标所在区域中挑选！");
+                        }
+                        if (dimensionField != null)
+                        {
+                            if (dimensionField.Type != FieldType.Text)
+                            {
+                                expressStr = expressStr + ("str(" + dimensionField.TableName + "[" + dimensionField.FieldName + "])+");
+                            }
+                            else
+                            {
+                                expressStr = expressStr + (dimensionField.TableName + "[" + dimensionField.FieldName + "]+");
+                            }
+                        }
+                    }
+                    if (expressStr[expressStr.Length - 1] == '+')
+                    {
+                        expressStr = expressStr.Remove(expressStr.Length - 1);
+                    }
+                    int num5 = dataQuery.AddExpressionColumn(expressStr);
+
+                    this.SetFormularVarInfo(expressStr);
+
+                    level.FloatDimensionId = num5;
+                    ((IGroupingQuery)dataQuery).GroupingColumns.Add(num5);
+                }
+                else if (!level.isStatic)
+                {
+                    int index;
+                    if (level.isSplit)
+                    {
+                        // The split column is the left prefix of the source field, as long as the
+                        // split code. A code "0101" takes LEFT(T[F], 4).
+                        string str2 = "LEFT(" + level.SplitSourceFieldDefine.TableName + "[" + level.SplitSourceFieldDefine.FieldName + "], " + level.SplitCode.Length.ToString() + ")";
+                        index = dataQuery.AddExpressionColumn(str2);
+
+                        this.SetFormularVarInfo(str2);
+
+
+                        // The split source column and its selection filter are added only on the
+                        // first level of a drag, that is, when the parent belongs to another drag
+                        // or there is no parent. Deeper split levels of the same drag reuse that
+                        // filter.
+                        if ((level.Parent == null) || (level.Parent.Dragid != level.Dragid))
+                        {
+                            QueryDragDefine define3 = this.m_Block.FindDragById(level.Dragid);
+                            int num6 = dataQuery.AddColumn(this.dc.QueryFieldDefine(define3.RefFieldId));
+                            selects = new List<string>();
+                            if (define3.SelectItems != null)
+                            {
+                                foreach (QuerySelectItem item2 in define3.SelectItems)
+                                {
+                                    selects.Add(item2.Code);
+                                }
+                            }
+                            dataQuery.SetColumnFilterValueList(num6, selects);
+                        }
+                        if (!Detail && !isSum)
+                        {
+                            ((IGroupingQuery)dataQuery).GroupingColumns.Add(index);
+                        }
+                        level.FieldIndex = index;
+                    }
+                    else if (level.isCustom)
+                    {
+                        index = dataQuery.AddExpressionColumn(level.TableName);
+
+                        this.SetFormularVarInfo( level.TableName);
+
+                        if (!Detail && !isSum)
+                        {
+                            ((IGroupingQuery)dataQuery).GroupingColumns.Add(index);
+                        }
+                        level.FieldIndex = index;
+                    }
+                    else if (level.FieldDefine != null)
+                    {
+                        if (level.IsEntity)
+                        {
+                            index = dataQuery.AddExpressionColumn(level.EnityName);
+
+                            this.SetFormularVarInfo( level.EnityName);
+
+                            level.FieldIndex = index;
+                            dataQuery.SetColumnFilterValueList(index, selects);
+                            if (!Detail && !isSum)
+                            {
+                                ((IGroupingQuery)dataQuery).GroupingColumns.Add(index);
+                            }
+                        }
+                        else
+                        {
+                            index = dataQuery.AddColumn(level.FieldDefine);
+                            dataQuery.SetColumnFilterValueList(index, selects);
+                            if (!Detail && !isSum)
+                            {
+                                ((IGroupingQuery)dataQuery).GroupingColumns.Add(index);
+                            }
+                            level.FieldIndex = index;
+                        }
+                    }
+                    else if (!level.IsFieldGroup)
+                    {
+                        foreach (LevelNode node4 in level.GetLevelNodes())
+                        {
+                            // Nodes after the first Zy node in a level are never given columns.
+                            if (node4.NodeType == NodeType.Zy)
+                            {
+                                break;
+                            }
+                            if ((node4.NodeType != NodeType.Static) && (node4.NodeType != NodeType.Child))
+                            {
+                                bool flag = false;
+                                if (node4.NodeType == NodeType.SortNo)
+                                {
+                                    if (this.OnlyZB)
+                                    {
+                                        // Sort-number columns are added only in the OnlyZB case.
+                                        // Otherwise the node keeps no new index, and the code
+                                        // below is skipped for it.
+                                        int series = (int)node4.series;
+                                        index = dataQuery.AddSortNoItem(node4.FieldDefine, node4.Desc, series);
+                                        node4.ZBFieldIndex = index;
+                                    }
+                                }
+                                else if (!node4.isSum)
+                                {
+                                    // A unit divisor (JECS) of 0 or 1 means no scaling. Otherwise
+                                    // numeric values are divided by it in an expression column, so
+                                    // the column gets no gather type (flag).
+                                    if (((node4.JECS != 0.0) && (node4.JECS != 1.0)) && ((node4.DataType == FieldType.ExchangeRate) || (node4.DataType == FieldType.Amount) || (node4.DataType == FieldType.Number)))
+                                    {
+                                        if (node4.isDataLink)
+                                        {
+                                            DataLinkDefine define5 = cache.ViewDefinitions.FindDataLink(int.Parse(node4.FieldName));
+                                            index = dataQuery.AddColumn(define5);
+                                        }
+                                        else if (node4.isExp)
+                                        {
+                                            string str5 = node4.FieldName + "/" + node4.JECS.ToString();
+                                            index = dataQuery.AddExpressionColumn(str5);
+
+                                            this.SetFormularVarInfo(str5);
+
+                                            flag = true;
+                                        }
+                                        else if (level.EliminationDimension && node4.HasNoDimension)
+                                        {
+                                            string[] textArray1 = new string[] { node4.FieldDefine.TableName, "[", node4.FieldDefine.FieldName, ",序号=+] /", node4.JECS.ToString() };
+                                            string str6 = string.Concat(textArray1);
+                                            index = dataQuery.AddExpressionColumn(str6);
+
+                                            this.SetFormularVarInfo( str6);
+
+                                            flag = true;
+                                        }
+                                        else
+                                        {
+                                            string str7 = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] /" + node4.JECS.ToString();
+                                            index = dataQuery.AddExpressionColumn(str7);
+
+                                            this.SetFormularVarInfo( str7);
+
+                                            flag = true;
+                                        }
+                                    }
+                                    else if (node4.isSql)
+                                    {
+                                        FieldDefine define6;
+                                        if (node4.globalFieldSet.Count > 0)
+                                        {
+                                            int num3;
+                                            // "{0}" is replaced by the table alias of the first
+                                            // global field and "{1}" by that of the last. If only
+                                            // "{1}" appears, the last field is used.
+                                            if (node4.FieldName.Contains("{0}"))
+                                            {
+                                                define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(0));
+                                                num3 = dataQuery.AddColumn(define6);
+                                                string str8 = dataQuery.QueryTableAlias(this.Context, num3);
+                                                if (!string.IsNullOrEmpty(str8))
+                                                {
+                                                    string content = node4.FieldName.Replace("{0}", str8);
+                                                    index = dataQuery.AddCustomSqlColumn(content, node4.DataType, 0);
+                                                }
+                                                else
+                                                {
+                                                    // When no alias can be resolved, the column is an
+                                                    // SQL expression that yields null, so the cell stays
+                                                    // empty instead of the query failing.
+                                                    index = dataQuery.AddCustomSqlColumn(" (case when 1!=1 then 1 end) ", FieldType.Number, 0);
+                                                }
+                                            }
+                                            else if (node4.FieldName.Contains("{1}"))
+                                            {
+                                                define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(node4.globalFieldSet.Count - 1));
+                                                num3 = dataQuery.AddColumn(define6);
+                                                string str9 = dataQuery.QueryTableAlias(this.Context, num3);
+                                                if (!string.IsNullOrEmpty(str9))
+                                                {
+                                                    string str10 = node4.FieldName.Replace("{1}", str9);
+                                                    index = dataQuery.AddCustomSqlColumn(str10, node4.DataType, 0);
+                                                }
+                                                else
+                                                {
+                                                    index = dataQuery.AddCustomSqlColumn(" (case when 1!=1 then 1 end) ", FieldType.Number, 0);
+                                                }
+                                            }
+                                            else
+                                            {
+                                                index = dataQuery.AddCustomSqlColumn(node4.FieldName, node4.DataType, 0);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            index = dataQuery.AddCustomSqlColumn(" (case when 1!=1 then 1 end) ", FieldType.Number, 0);
+                                        }
+                                    }
+
+                                    else if (node4.isExp)
+                                    {
+                                        index = dataQuery.AddExpressionColumn(node4.FieldName);
+
+                                        this.SetFormularVarInfo( node4.FieldName);
+                                    }
+                                    else if (level.EliminationDimension && node4.HasNoDimension)
+                                    {
+                                        string str11 = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + ",序号=+]";
+                                        index = dataQuery.AddExpressionColumn(str11);
+
+                                        this.SetFormularVarInfo( str11);
+
+                                        flag = true;
+                                    }
+                                    else
+                                    {
+                                        if (node4.FieldDefine.Type == FieldType.EntityDimension)
+                                        {
+                                            // Entity-dimension fields get an empty text column,
+                                            // but they keep a gather type.
+                                            index = dataQuery.AddExpressionColumn("\"\"");
+                                        }
+                                        else if (!(!Detail ? (!Detail && !(!this.CheckGatherFieldType(node4.FieldDefine.Type))) : true))
+                                        {
+                                            index = dataQuery.AddExpressionColumn("\"\"");
+                                            flag = true;
+                                        }
+                                        else
+                                        {
+                                            index = dataQuery.AddColumn(node4.FieldDefine);
+                                        }
+                                        node4.RefZbIndex = index;
+                                        // Reference fields shown by enum style are replaced either
+                                        // by "code|caption" text (empty codes are left as is) or,
+                                        // for Caption style, by a caption lookup. Key fields are
+                                        // excluded.
+                                        if (((node4.RefField != null) && (node4.EnumStyle != DataLinkEnumStyle.None)) && !node4.IsKeyField)
+                                        {
+                                            EntityViewDefine define7 = this.ie.GetDefaultEntityViewByTable(node4.RefField.OwnerTableID);
+                                            if (define7 == null)
+                                            {
+                                                object[] objArray1 = new object[] { node4.FieldDefine.Title };
+                                                throw new Exception(string.Format("找不到{0}对应的视图", objArray1));
+                                            }
+                                            string str12 = "caption(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "])";
+                                            string str13 = "if str(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]) = \"\" then " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] else " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]+\"|\"+" + str12;
+                                            if (node4.EnumStyle != DataLinkEnumStyle.Caption)
+                                            {
+                                                index = dataQuery.AddExpressionColumn(str13);
+
+                                                this.SetFormularVarInfo( str13);
+
+                                                flag = true;
+                                            }
+                                            else
+                                            {
+                                                index =dataQuery.AddCaptionLookupColumn(node4.FieldDefine, define7.ID);
+                                            }
+                                        }
+                                    }
+                                    node4.ZBFieldIndex = index;
+                                    if (node4.GatherType == FieldGatherType.Recount)
+                                    {
+                                        // Recount produces a count, so the node is retyped as a
+                                        // number whatever its source type.
+                                        node4.DataType = FieldType.Number;
+                                    }
+                                    level.setFullNodeQueryIndex(node4);
+                                    // Expression-built columns (flag set) get no gather type. Only
+                                    // plain columns in grouping mode do.
+                                    if (!Detail && !flag)
+                                    {
+                                        ((IGroupingQuery)dataQuery).SetGatherType(index, node4.GatherType);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// The field types that may be aggregated in grouping mode. Any other type is blanked out
+        /// by AddFieldDefines.
+        /// </summary>
+        private bool CheckGatherFieldType(FieldType fieldType)
+        {
+            return (((((((fieldType == FieldType.Text) || (fieldType == FieldType.Number)) || (fieldType == FieldType.Percent)) || (fieldType == FieldType.Price)) || (fieldType == FieldType.Quantity)) || (fieldType == FieldType.Amount)) || (fieldType == FieldType.ExchangeRate));
+        }
+
+        /// <summary>
+        /// Records every formula variable referenced by the expression, keyed by variable code. The
+        /// first definition seen for a code wins, and variables unknown to the default task are
+        /// skipped.
+        /// </summary>
+        private void SetFormularVarInfo(string expressstr)
+        {
+            int defaultTaskId = this.GetDefaultTaskId();
+            if (!string.IsNullOrEmpty(expressstr)) {
+
+                IFormulaSyntaxChecker checker = DefaultDataAccessProvider.NewFormulaSyntaxChecker(m_context, defaultTaskId, 0);
+
+                Expression content = checker.GetParserExpression(expressstr);
+
+                if (content != null && content.VarCodes != null)
+                {
+                    var codes = content.VarCodes;
+
+                    IFormulaVarDao dao = FormulaVarManagerFactory.NewInstance().GetRuntimeController();
+
+                    foreach (string code in codes)
+                    {
+                        FormulaVarDefine d = dao.GetVar(code, defaultTaskId);
+                         
+                        if (d!=null && !FormularVarList.ContainsKey( d.VarCode ))
+                        {
+                            FormularVarList.Add(d.VarCode, new QueryFormularVarDefine() {
+                                ID =d.ID,
+                                EnumIdNumber = d.EnumIdNumber,
+                                InitVal = d.InitVal,
+                                Title = d.Title,
+                                VarCode = d.VarCode,
+                                VarType = d.VarType
+                            });
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the summary grouping query. Both axes are added with isSum, so no grouping
+        /// columns are added and the result aggregates to a total under the combined filters.
+        /// </summary>
+        public ICommonQuery GetMXSumQuery(List<LevelNode> nodes)
+        {
+            ICommonQuery query;
+            if (this.IsHistoryQuery)
+            {
+                query = DefaultDataAccessProvider.NewHistoryGroupingQuery(this.m_context);
+            }
+            else
+            {
+                query = DefaultDataAccessProvider.NewGroupingQuery(this.m_context);
+            }
+            this.AddFieldDefines(query, this.Rows, false, true);
+            this.AddFieldDefines(query, this.Cols, false, true);
+            // The filter order is query condition AND block condition AND sum range, then the
+            // relation and drag conditions. Each non-empty part is wrapped in parentheses.
+            query.RowFilter = this.m_Block.QueryInfo.Condition;
+            if (!string.IsNullOrEmpty(query.RowFilter))
+            {
+                if (!string.IsNullOrEmpty(this.m_Block.BlockCondition))
+                {
+                    query.RowFilter = "(" + query.RowFilter + ") and (" + this.m_Block.BlockCondition + ")";
+                }
+            }
+            else
+            {
+                query.RowFilter = this.m_Block.BlockCondition;
+            }
+            if (!string.IsNullOrEmpty(this.m_Block.SumRange))
+            {
+                if (!string.IsNullOrEmpty(query.RowFilter))
+                {
+                    query.RowFilter = "(" + query.RowFilter + ") and (" + this.m_Block.SumRange + ")";
+                }
+                else
+                {
+                    query.RowFilter = this.m_Block.SumRange;
+                }
+            }
+            // The block's own condition drags are applied with the relation condition. The
+            // query-level drags are then applied again with relation = true, so the relation
+            // condition is ANDed a second time.
+            this.SetQueryCondition(query, this.m_Block.GetContionDrags(), true);
+            List<QueryDragDefine> dragdefines = new List<QueryDragDefine>();
+            for (int i = 0; i < this.m_Block.QueryInfo.ConditionDrags.Length; i++)
+            {
+                dragdefines.Add(this.m_Block.QueryInfo.ConditionDrags[i]);
+            }
+            this.SetQueryCondition(query, dragdefines, true);
+            if (this.Block.QueryInfo.TaskIds.Count<int>() > 0)
+            {
+                query.DefaultTaskId = this.Block.QueryInfo.TaskIds[0];
+            }
+
+            this.SetFormularVarInfo( query.RowFilter);
+
+            return query;
+        }
+
+        /// <summary>
+        /// The block's own cell takes precedence. Merged related blocks are searched in order only
+        /// when it has none, and null is returned if none has the cell.
+        /// </summary>
+        public QueryGridCell2 GetGridCell(string key) {
+
+            QueryGridCell2 o = this.Block.GetGridCell(key);
+
+            if (o == null)
+            {
+                foreach (IQueryBlock mBlock in this.Block.MergedRelatedblocks)
+                {
+                    o = mBlock.GetGridCell(key);
+                    if (o != null)
+                    {
+                        return o;
+                    }
+                }
+            }
+            return o;
+
+        }
+
+        /// <summary>
+        /// Builds the filter text from the visible drags. The connector of the previous drag is
+        /// written before the current one. "In" drags become column value filters on the query, and
+        /// the variable define carries over from earlier drags when a drag sets none.
+        /// </summary>
+        public string GetDragCondition(List<QueryDragDefine> dragdefines, ICommonQuery query)
+        {
+            StringBuilder builder = new StringBuilder();
+            FieldDefine define = null;
+            List<string> selects = new List<string>();
+            QueryDragDefine define2 = null;
+            foreach (QueryDragDefine define3 in dragdefines)
+            {
+                if (!define3.HideDrag)
+                {
+                    if (define2 != null)
+                    {
+                        builder.Append(this.QueryPostposetoStr(define2.postpose));
+                    }
+                    if (define3.DragType == QueryDragType.Field)
+                    {
+                        define = this.dc.QueryFieldDefine(define3.RefFieldId);
+                        if (define == null)
+                        {
+                            throw new ArgumentException(string.Format("指标{0}不存在", define3.RefFieldId));
+                        }
+                    }
+                    else if (define3.DragType == QueryDragType.DataLink)
+                    {
+                        IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
+                        IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
+                        EntityViewDefine item = iEntityViewRuntimeController.QueryEntityView(define3.ViewId);
+                        TableDefine define5 = this.dc.QueryTableDefine(item.TableID);
+                        if (define5.BizKeyFieldCount > 0)
+                        {
+                            define = this.dc.QueryFieldDefine(define5.BizKeyFieldsID[0]);
+                        }
+                        if (define == null)
+                        {
+                            throw new ArgumentException(string.Format("指标{0}不存在", define3.Title));
+                        }
+                    }
+                    if (define3.Prepose == QueryPreposeType.In)
+                    {
+                        if (define == null)
+                        {
+                            throw new ArgumentException(string.Format("指标{0}不存在", define3.RefFieldId));
+                        }
+                        int num = query.AddColumn(define);
+                        selects = new List<string>();
+                        foreach (QuerySelectItem item2 in define3.SelectItems)
+                        {
+                            selects.Add(item2.Code);
+                        }
+                        query.SetColumnFilterValueList(num, selects);
+                    }
+                    else
+                    {
+                        if (define3.EnumSplit)
+                        {
+                            foreach (QueryLevelDefine define6 in define3.GetEnumLevelSelectedByDrag())
+                            {
+                            }
+                            // Enum-split drags add no condition text, and define2 is not updated,
+                            // so they do not supply a connector.
+                            continue;
+                        }
+                        if (!string.IsNullOrEmpty(define3.SelectCode))
+                        {
+                            string str = define3.SelectCode;
+                            if (define3.DragType == QueryDragType.DataLink)
+                            {
+                                IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
+                                IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
+                                EntityViewDefine define7 = controller2.QueryEntityView(define3.ViewId);
+                                TableDefine define9 = this.dc.QueryTableDefine(define7.TableID);
+                                if (define9.BizKeyFieldCount > 0)
+                                {
+                                    define = this.dc.QueryFieldDefine(define9.BizKeyFieldsID[0]);
+                                }
+                                if (define == null)
+                                {
+                                    throw new ArgumentException(string.Format("指标{0}不存在", define3.Title));
+                                }
+                                DefinitionsCache cache = (DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache;
+                                DimensionSet fieldDimensions = cache.DataDefinitions.GetFieldDimensions(define.ID);
+                                string str2 = str;
+                                if (define.Type == FieldType.Text)
+                                {
+                                    str2 = '"' + str + '"';
+                                }
+                                // Remembers the last data-link selection as "dimension:value",
+                                // with text values quoted. GetDimension appends it to every cell
+                                // dimension.
+                                this.m_ConditionDimension = fieldDimensions[0] + ":" + str2;
+                                if (define3.postpose != QueryPostposeType.OR)
+                                {
+                                    // An equal or unknown comparison not joined by OR becomes a
+                                    // master key instead of filter text. The connector already
+                                    // written for it is removed again so that no dangling
+                                    // "and"/"or" is left.
+                                    if ((define3.Prepose == QueryPreposeType.Equal) || (define3.Prepose == QueryPreposeType.Unknown))
+                                    {
+                                        if (query.MasterKeys == null)
+                                        {
+                                            query.MasterKeys = new NameValueSet();
+                                        }
+                                        query.MasterKeys[fieldDimensions[0]] = str;
+                                        if (define2 != null)
+                                        {
+                                            string text1 = this.QueryPostposetoStr(define2.postpose);
+                                            builder.Remove(builder.Length - text1.Length, text1.Length);
+                                        }
+                                        continue;
+                                    }
+                                }
+                                builder.Append(define3.Code + this.PreposeToStr(define3.Prepose));
+                                builder.Append('"' + str + '"');
+                            }
+                            else if (define3.DragType == QueryDragType.Field)
+                            {
+                                builder.Append(((define.TableName + "[" + define.FieldName + "]") + this.PreposeToStr(define3.Prepose)));
+                                builder.Append('"' + str + '"');
+                            }
+                            else if (define3.DragType == QueryDragType.Caliber)
+                            {
+                                IRunTimeQueryController queryRuntimeController = QueryCacheFactory.GetAuthQueryController(this.m_context);
+                                CaliberItem item3 = queryRuntimeController.QueryCaliberItemById(int.Parse(define3.SelectCode));
+                                builder.Append(item3.Formula);
+                            }
+                            else if (define3.DragType == QueryDragType.Param)
+                            {
+                                string str3 = define3.SelectList[0];
+                                string str4 = define3.SelectList[1];
+                                string str5 = define3.SelectCode;
+                                if (!string.IsNullOrEmpty(str4))
+                                {
+                                    str3 = str4;
+                                    str5 = define3.SelectTitle;
+                                }
+                                builder.Append(str3);
+                                builder.Append(this.PreposeToStr(define3.Prepose));
+                                DataAssistImpl impl = new DataAssistImpl(this.m_context);
+                                // Task 0 is used when the query has no task, to judge the
+                                // expression's result type.
+                                int taskID = (this.m_Block.QueryInfo.TaskIds.Count<int>() > 0) ? this.m_Block.QueryInfo.TaskIds[0] : 0;
+                                FieldType type = (FieldType)impl.JudegExpressionResultType(taskID, str3);
+                                // Text values are double-quoted, and date and percent values
+                                // single-quoted; other types are inlined as they stand.
+                                switch (type)
+                                {
+                                    case FieldType.Text:
+                                        builder.Append("\"" + str5 + "\"");
+                                        break;
+
+                                    case FieldType.DateTime:
+                                        builder.Append("'" + str5 + "'");
+                                        break;
+
+                                    case FieldType.Percent:
+                                        builder.Append("'" + str5 + "'");
+                                        break;
+
+                                    default:
+                                        builder.Append(str5);
+                                        break;
+                                }
+                            }
+                            define2 = define3;
+                        }
+                    }
+                }
+            }
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Columns up to RowLevelCount are row headers and give negative or zero results. Data
+        /// columns are offset by the page only when paging is by column. For example, RowLevelCount
+        /// 2, col 5, PageIndex 1 and MaxPageRow 100 give 5-2-1+100 = 102.
+        /// </summary>
+        public int GetRelativeCol(int col)
+        {
+            bool isHeader = col <= this.RowLevelCount;
+            col = col - this.RowLevelCount - 1;
+            int relative = ((this.PageDirect == PageDirect.ColDirect) && !isHeader) ? (col + (this.PageIndex * this.MaxPageRow)) : col;
+            return relative;
+        }
+
+        /// <summary>
+        /// Same mapping for rows: rows up to ColLevelCount are headers, and the page offset applies
+        /// only for row paging. For example, ColLevelCount 1, row 3, page 0 gives 1.
+        /// </summary>
+        public int GetRelativeRow(int row)
+        {
+            bool isHeader = row <= this.ColLevelCount;
+            row = row - this.ColLevelCount - 1;
+            int relative = ((this.PageDirect == PageDirect.RowDirect) && !isHeader) ? (row + (this.PageIndex * this.MaxPageRow)) : row;
+            return relative;
+        }
+
+        /// <summary>
+        /// Joins the row and column leaf dimensions and the condition dimension with commas, then
+        /// braces them, as in "{r,c,d}". The result is empty when none exists.
+        /// </summary>
+        public string GetDimension(int col, int row)
+        {
+            int p = this.GetRelativeCol(col);
+            int num2 = this.GetRelativeRow(row);
+            string str = "";
+            if (num2 >= 0)
+            {
+                LevelNode node = this.Rows.GetLeafNode(num2);
+                if (node != null)
+                {
+                    str = node.Dimension;
+                }
+            }
+            string str2 = "";
+            if (p >= 0)
+            {
+                LevelNode node2 = this.Cols.GetLeafNode(p);
+                if (node2 != null)
+                {
+                    str2 = node2.Dimension;
+                }
+            }
+            string content;
+            if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(str2))
+            {
+                content = str + "," + str2;
+            }
+            else
+            {
+                content = str + str2;
+            }
+            if (!string.IsNullOrEmpty(this.m_ConditionDimension))
+            {
+                if (!string.IsNullOrEmpty(content))
+                {
+                    content = content + "," + this.m_ConditionDimension;
+                }
+                else
+                {
+                    content = this.m_ConditionDimension;
+                }
+            }
+            if (!string.IsNullOrEmpty(content))
+            {
+                content = "{" + content + "}";
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// With split null only the given level's title is returned. Otherwise the titles of levels
+        /// 0..levelid are joined with split, skipping field levels whose drag has exactly one
+        /// selection. The page offset applies only under row paging.
+        /// </summary>
+        public string GetRowTitle(int levelid, int rowid, string split)
+        {
+            int id = rowid;
+            if (this.PageDirect == PageDirect.RowDirect)
+            {
+                id = (this.PageIndex * this.MaxPageRow) + rowid;
+            }
+            if (split == null)
+            {
+                return this.QueryNodes.Rows.GetLevel(levelid).GetNode(id).Title;
+            }
+            DummyLevel level = null;
+            StringBuilder builder = new StringBuilder();
+            for (int i = 0; i <= levelid; i++)
+            {
+                level = this.QueryNodes.Rows.GetLevel(i);
+                if (!level.IsField || (this.Block.FindDragById(level.Dragid).SelectItems.Length != 1))
+                {
+                    int num3 = id;
+                    if (builder.Length > 0)
+                    {
+                        builder.Append(split);
+                    }
+                    builder.Append(level.GetNode(num3).Title);
+                }
+            }
+            return builder.ToString();
+        }
+
+        public string GetColTitle(int levelid, int colid, string split)
+        {
+            int id = colid;
+            if (this.PageDirect == PageDirect.ColDirect)
+            {
+                id = (this.PageIndex * this.MaxPageRow) + colid;
+            }
+            if (split == null)
+            {
+                return this.QueryNodes.Cols.GetLevel(levelid).GetNode(id).Title;
+            }
+            DummyLevel level = null;
+            StringBuilder builder = new StringBuilder();
+            for (int i = 0; i <= levelid; i++)
+            {
+                level = this.QueryNodes.Cols.GetLevel(i);
+                if (!level.IsField || (this.Block.FindDragById(level.Dragid).SelectItems.Length != 1))
+                {
+                    int num3 = id;
+                    if (builder.Length > 0)
+                    {
+                        builder.Append(split);
+                    }
+                    builder.Append(level.GetNode(num3).Title);
+                }
+            }
+            return builder.ToString();
+        }
+
+        public CellInfos GetCellInfos(int col, int row)
+        {
+            CellInfos infos = new CellInfos();
+            int relativeCol = this.GetRelativeCol(col);
+            int relativeRow = this.GetRelativeRow(row);
+            if (relativeRow >= 0)
+            {
+                LevelNode n = this.Rows.GetLeafNode(relativeRow);
+                if (n != null)
+                {
+                    while (n != null)
+                    {
+                        // Walks from the leaf up to the root, so the drag infos are added deepest
+                        // first. Levels without a drag (Dragid <= 0) are skipped, and only row
+                        // data-link codes get the "_" prefix.
+                        if (n.Name != "Root")
+                        {
+                            CellInfo dragInfo = new CellInfo();
+                            dragInfo.Code = n.FieldName;
+                            if (n.isDataLink)
+                            {
+                                dragInfo.Code = '_' + n.FieldName;
+                            }
+                            dragInfo.Title = n.Title;
+                            dragInfo.Name = n.Name;
+                            dragInfo.Node = n;
+                            DummyLevel level = this.Rows.GetLevel(n.Level);
+                            dragInfo.Level = level;
+                            dragInfo.Direct = PageDirect.RowDirect;
+                            if (level.Dragid > 0)
+                            {
+                                infos.AddDragInfo(dragInfo);
+                            }
+                        }
+                        n = n.ParentNode;
+                    }
+                }
+            }
+            if (relativeCol >= 0)
+            {
+                LevelNode node2 = this.Cols.GetLeafNode(relativeCol);
+                if (node2 != null)
+                {
+                    while (node2 != null)
+                    {
+                        if (node2.Name != "Root")
+                        {
+                            CellInfo info2 = new CellInfo();
+                            info2.Code = node2.FieldName;
+                            info2.Title = node2.Title;
+                            info2.Name = node2.Name;
+                            info2.Node = node2;
+                            DummyLevel level2 = this.Cols.GetLevel(node2.Level);
+                            info2.Level = level2;
+                            info2.Direct = PageDirect.ColDirect;
+                            if (level2.Dragid > 0)
+                            {
+                                infos.AddDragInfo(info2);
+                            }
+                        }
+                        node2 = node2.ParentNode;
+                    }
+                }
+            }
+            return infos;
+        }
+
+        /// <summary>
+        /// Returns "rowName|colName". Inside the header area a part becomes "表头:" plus the name of
+        /// the node on that header level.
+        /// </summary>
+        public string GetName(int col, int row)
+        {
+            int p = this.GetRelativeCol(col);
+            int num3 = this.GetRelativeRow(row);
+            string str = "";
+            if (p >= 0)
+            {
+                LevelNode node = this.Cols.GetLeafNode(p);
+                if (node != null)
+                {
+                    str = node.Name;
+                }
+            }
+            else
+            {
+                str = "表头:";
+                if ((num3 >= 0) && (col > 0))
+                {
+                    DummyLevel level = this.Rows.GetLevel(col - 1);
+                    if (level != null)
+                    {
+                        LevelNode node2 = level.GetNode(num3);
+                        if (node2 != null)
+                        {
+                            str = str + node2.Name;
+                        }
+                    }
+                    else
+                    {
+                        str = "表头";
+                    }
+                }
+            }
+            string str2 = "";
+            if (num3 >= 0)
+            {
+                LevelNode node3 = this.Rows.GetLeafNode(num3);
+                if (node3 != null)
+                {
+                    str2 = node3.Name;
+                }
+            }
+            else
+            {
+                str2 = "表头:";
+                if ((p >= 0) && (row > 0))
+                {
+                    DummyLevel level2 = this.Cols.GetLevel(row - 1);
+                    if (level2 != null)
+                    {
+                        LevelNode node4 = level2.GetNode(p);
+                        if (node4 != null)
+                        {
+                            str2 = str2 + node4.Name;
+                        }
+                    }
+                    else
+                    {
+                        str2 = "表头:";
+                    }
+                }
+            }
+            return (str2 + "|" + str);
+        }
+
+        public LevelNode GetNode(int col, int row)
+        {
+            int relativeCol = this.GetRelativeCol(col);
+            int relativeRow = this.GetRelativeRow(row);
+            LevelNode leafNode = null;
+            // The axis that is not paged may be replaced by the related levels of the leaf on the
+            // paged axis, so each leaf can carry its own set of cross nodes.
+            if (this.PageDirect == PageDirect.RowDirect)
+            {
+                DummyLevels cols = this.Cols;
+                if (relativeRow >= 0)
+                {
+                    LevelNode node2 = this.Rows.GetLeafNode(relativeRow);
+                    if ((node2 != null) && (node2.RelatedLevels != null))
+                    {
+                        cols = node2.RelatedLevels;
+                    }
+                }
+                if (relativeCol >= 0)
+                {
+                    leafNode = cols.GetLeafNode(relativeCol);
+                }
+            }
+            else
+            {
+                DummyLevels rows = this.Rows;
+                if (relativeCol >= 0)
+                {
+                    LevelNode node3 = this.Cols.GetLeafNode(relativeCol);
+                    if ((node3 != null) && (node3.RelatedLevels != null))
+                    {
+                        rows = node3.RelatedLevels;
+                    }
+                }
+                if (relativeRow >= 0)
+                {
+                    leafNode = rows.GetLeafNode(relativeRow);
+                }
+            }
+            return leafNode;
+        }
+
+        /// <summary>
+        /// Parent relations are resolved first, recursively, and joined with " and ". Passing a
+        /// query also applies the related block's condition drags to that query.
+        /// </summary>
+        public string GetRelationCondition(ICommonQuery query, RelationObject ro)
+        {
+            if (ro == null)
+            {
+                return "";
+            }
+            StringBuilder builder = new StringBuilder("");
+            if (ro.Parent != null)
+            {
+                builder.Append(this.GetRelationCondition(query, ro.Parent));
+                if (builder.Length != 0)
+                {
+                    builder.Append(" and ");
+                }
+            }
+            QueryNodes relation = (QueryNodes)ro.Relation;
+            string str = this.GetLevelRelationCondition(ro.RowId, ro.Col, relation.Rows, ro.RelationDrags);
+            builder.Append(str);
+            string str2 = this.GetLevelRelationCondition(ro.ColId, ro.Row, relation.Cols, ro.RelationDrags);
+            if (!string.IsNullOrEmpty(str2))
+            {
+                if (!string.IsNullOrEmpty(str))
+                {
+                    builder.Append(" and ");
+                }
+                builder.Append(str2);
+            }
+            if (query != null)
+            {
+                this.SetQueryCondition(query, ro.RelationBlock.GetContionDrags(), false);
+            }
+            return builder.ToString();
+        }
+
+        public ICommonQuery GetDataQuery(string dataAreaCode)
+        {
+            ICommonQuery query;
+            // History and detail choose between four query kinds. Only the history kinds hook
+            // BeforeExcuteEvent, and GetRelatedFields always returns false.
+            if (this.IsHistoryQuery && !this.MaxDetail)
+            {
+                query = DefaultDataAccessProvider.NewHistoryGroupingQuery(this.m_context);
+                ((IGroupingQuery)query).BeforeExcuteEvent += new BeforeGroupExcuteHandler(this.GetRelatedFields);
+            }
+            else if (this.IsHistoryQuery)
+            {
+                query = DefaultDataAccessProvider.NewHistoryDataQuery(this.m_context);
+                ((IDataQuery)query).BeforeExcuteEvent += new BeforeExcuteHandler(this.GetRelatedFields);
+            }
+            else if (this.MaxDetail)
+            {
+                query = DefaultDataAccessProvider.NewDataQuery(this.m_context);
+            }
+            else
+            {
+                query = DefaultDataAccessProvider.NewGroupingQuery(this.m_context);
+            }
+            query.DataAreaCode = dataAreaCode;
+            // The axis that is paged is added first, so its columns come before the other axis in
+            // the query.
+            if (this.m_PageDirect == PageDirect.ColDirect)
+            {
+                this.AddFieldDefines(query, this.m_QueryNodes.Cols, this.MaxDetail, false);
+                this.AddFieldDefines(query, this.m_QueryNodes.Rows, this.MaxDetail, false);
+            }
+            else
+            {
+                this.AddFieldDefines(query, this.m_QueryNodes.Rows, this.MaxDetail, false);
+                this.AddFieldDefines(query, this.m_QueryNodes.Cols, this.MaxDetail, false);
+            }
+            if ((this.Block.GridField != null) && ((this.Block.GridField.RowCount * this.Block.GridField.ColCount) >= 1))
+            {
+                IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
+                IDataDefinitionsRuntimeController controller = manager.GetRuntimeController();
+                for (int i = 0; i < this.Block.GridField.ColCount; i++)
+                {
+                    for (int j = 0; j < this.Block.GridField.RowCount; j++)
+                    {
+                        int num3;
+                        QuerySelectItem field = this.Block.GridField.GetField(j, i);
+                        FieldDefine define = null;
+                        try
+                        {
+                            // A code that is not a field id is taken as an expression column.
+                            define = controller.QueryFieldDefine(int.Parse(field.Code));
+                        }
+                        catch
+                        {
+                            define = null;
+                        }
+                        if (define != null)
+                        {
+                            num3 = query.AddColumn(define);
+                        }
+                        else
+                        {
+                            num3 = query.AddExpressionColumn(field.Code);
+                        }
+                        // Keys have the form "COL_iROW_j". Dictionary.Add rejects a repeated key,
+                        // so each instance can fill ZbList only once.
+                        this.ZbList.Add(("COL_" + i.ToString()) + "ROW_" + j.ToString(), num3);
+                    }
+                }
+            }
+            this.SetQueryCondition(query);
+            this.SetSortField(query);
+            if (!this.MaxDetail)
+            {
+                ((IGroupingQuery)query).SummarizingMethod = SummarizingMethod.OriginalValue;
+            }
+            if (this.Block.QueryInfo.TaskIds.Count<int>() > 0)
+            {
+                query.DefaultTaskId = this.Block.QueryInfo.TaskIds[0];
+            }
+
+            this.SetFormularVarInfo(query.RowFilter);
+
+            return query;
+        }
+
+        /// <summary>
+        /// Returns the first task of the query, or 0 when it has none.
+        /// </summary>
+        public int GetDefaultTaskId()
+        {
+            if (this.Block.QueryInfo.TaskIds.Count<int>() > 0)
+            {
+                return this.Block.QueryInfo.TaskIds[0];
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Levels whose drag is in relationDragids add conditions; other levels add none. Levels up
+        /// to the given level match the node's value exactly. A deeper level matches any child of
+        /// the parent's node, ORed inside parentheses. A missing node on any level makes the whole
+        /// result empty.
+        /// </summary>
+        private string GetLevelRelationCondition(int id, int level, DummyLevels levels, List<int> relationDragids)
+        {
+            if ((id < 0) || (level < 0))
+            {
+                return "";
+            }
+            StringBuilder builder = new StringBuilder("");
+            for (int i = 0; i < levels.LevelCount; i++)
+            {
+                DummyLevel level2 = levels.GetLevel(i);
+                bool flag = false;
+                LevelNode node = level2.GetNode(id);
+                if (node == null)
+                {
+                    return "";
+                }
+                int dragid = level2.Dragid;
+                for (int j = 0; j < relationDragids.Count; j++)
+                {
+                    if (relationDragids[j] == dragid)
+                    {
+                        flag = true;
+                        break;
+                    }
+                }
+                if (flag)
+                {
+                    string str2 = "";
+                    if ((level2.Level <= level) && (node.NodeType == NodeType.Field))
+                    {
+                        string fieldName = node.FieldName;
+                        string content = null;
+                        if (level2.isCustom)
+                        {
+                            // Custom levels compare their expression with a quoted value; caliber
+                            // levels use the node's field name as the condition itself.
+                            str2 = "\"";
+                            content = level2.TableName + "=" + str2 + fieldName + str2;
+                        }
+                        else if (level2.isCaliber)
+                        {
+                            content = fieldName;
+                        }
+                        else
+                        {
+                            // Text and date values are quoted; other types are compared unquoted.
+                            if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
+                            {
+                                str2 = "\"";
+                            }
+                            content = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + str2 + fieldName + str2;
+                        }
+                        if (builder.Length != 0)
+                        {
+                            builder.Append(" and ");
+                        }
+                        builder.Append(content);
+                        continue;
+                    }
+                    DummyLevel parent = level2.Parent;
+                    if (parent != null)
+                    {
+                        node = parent.GetNode(id);
+                        if (node.ChildCount > 0)
+                        {
+                            StringBuilder builder2 = new StringBuilder("");
+                            for (int k = 0; k < node.ChildCount; k++)
+                            {
+                                LevelNode child = node.GetChild(k);
+                                if (child.NodeType == NodeType.Field)
+                                {
+                                    string str4 = child.FieldName;
+                                    string str5 = null;
+                                    if (level2.isCustom)
+                                    {
+                                        str2 = "\"";
+                                        str5 = level2.TableName + "=" + str2 + str4 + str2;
+                                    }
+                                    else if (level2.isCaliber)
+                                    {
+                                        str5 = str4;
+                                    }
+                                    else
+                                    {
+                                        if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
+                                        {
+                                            str2 = "\"";
+                                        }
+                                        str5 = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + str2 + str4 + str2;
+                                    }
+                                    builder2.Append(str5);
+                                    if ((k + 1) < node.ChildCount)
+                                    {
+                                        builder2.Append(" or ");
+                                    }
+                                }
+                            }
+                            if (builder2.Length != 0)
+                            {
+                                if (builder.Length != 0)
+                                {
+                                    builder.Append(" and ");
+                                }
+                                builder.Append(" (");
+                                builder.Append(builder2.ToString());
+                                builder.Append(") ");
+                            }
+                        }
+                    }
+                }
+            }
+            return builder.ToString();
+        }
+
+        /// <summary>
+        /// Unknown and unmapped comparisons fall back to "=".
+        /// </summary>
+        private string PreposeToStr(QueryPreposeType type)
+        {
+            switch (type)
+            {
+                case QueryPreposeType.Equal:
+                    return "=";
+
+                case QueryPreposeType.Greater:
+                    return ">";
+
+                case QueryPreposeType.GreaterEqual:
+                    return ">=";
+
+                case QueryPreposeType.Less:
+                    return "<";
+
+                case QueryPreposeType.LessEqual:
+                    return "<=";
+
+                case QueryPreposeType.Unequal:
+                    return "<>";
+
+                case QueryPreposeType.Unknown:
+                    return "=";
+            }
+            return "=";
+        }
+
+        /// <summary>
+        /// Any connector other than OR means " and ".
+        /// </summary>
+        private string QueryPostposetoStr(QueryPostposeType type)
+        {
+            switch (type)
+            {
+                case QueryPostposeType.And:
+                    return " and ";
+
+                case QueryPostposeType.OR:
+                    return " or ";
+            }
+            return " and ";
+        }
+
+        private void SetQueryCondition(ICommonQuery query, List<QueryDragDefine> dragdefines, bool relation)
+        {
+            string condition = "";
+            if (relation)
+            {
+                condition = this.GetRelationCondition(query, this.m_Block.RelationCondition);
+            }
+            // With no drags, only the relation condition is ANDed onto the existing filter.
+            if (dragdefines.Count <= 0)
+            {
+                if (!string.IsNullOrEmpty(query.RowFilter) && !string.IsNullOrEmpty(condition))
+                {
+                    query.RowFilter = query.RowFilter + " and " + condition;
+                }
+                if (string.IsNullOrEmpty(query.RowFilter))
+                {
+                    query.RowFilter = condition;
+                }
+                else if (!string.IsNullOrEmpty(condition))
+                {
+                    query.RowFilter = query.RowFilter + " and " + condition;
+                }
+            }
+            else
+            {
+                string dragCondition = "";
+
+                dragCondition = this.GetDragCondition(dragdefines, query);
+
+                if (!string.IsNullOrEmpty(query.RowFilter))
+                {
+                    if (!string.IsNullOrEmpty(dragCondition))
+                    {
+                        // The drag condition comes first and the existing filter second; the
+                        // relation condition is then ANDed at the end.
+                        query.RowFilter = "(" + dragCondition + ") and (" + query.RowFilter + ")";
+                    }
+                }
+                else
+                {
+                    query.RowFilter = dragCondition;
+                }
+                if (!string.IsNullOrEmpty(condition))
+                {
+                    if (!string.IsNullOrEmpty(query.RowFilter))
+                    {
+                        query.RowFilter = "(" + query.RowFilter + ") and (" + condition + ")";
+                    }
+                    else
+                    {
+                        query.RowFilter = condition;
+                    }
+                }               
+            }
+        }
+
+        /// <summary>
+        /// Resets RowFilter from the query condition and the block condition, then adds the block's
+        /// drags with the relation condition. The query-level drags are added without it.
+        /// </summary>
+        public void SetQueryCondition(ICommonQuery query)
+        {
+            query.RowFilter = this.m_Block.QueryInfo.Condition;
+            if (!string.IsNullOrEmpty(query.RowFilter))
+            {
+                if (!string.IsNullOrEmpty(this.m_Block.BlockCondition))
+                {
+                    query.RowFilter = "(" + query.RowFilter + ") and (" + this.m_Block.BlockCondition + ")";
+                }
+            }
+            else
+            {
+                query.RowFilter = this.m_Block.BlockCondition;
+            }
+            this.SetQueryCondition(query, this.m_Block.GetContionDrags(), true);
+            List<QueryDragDefine> dragdefines = new List<QueryDragDefine>();
+            for (int i = 0; i < this.m_Block.QueryInfo.ConditionDrags.Length; i++)
+            {
+                dragdefines.Add(this.m_Block.QueryInfo.ConditionDrags[i]);
+            }
+            if (dragdefines.Count > 0)
+            {
+                this.SetQueryCondition(query, dragdefines, false);
+            }
+        }
+
+        public List<LevelNode> GetZbList()
+        {
+            List<LevelNode> list = new List<LevelNode>();
+            list.AddRange(this.m_QueryNodes.Cols.GetZBList());
+            list.AddRange(this.m_QueryNodes.Rows.GetZBList());
+            return list;
+        }
+
+        public List<FieldDefine> GetZbFieldDefineList()
+        {
+            List<LevelNode> nodes = this.GetZbList();
+            List<FieldDefine> list = new List<FieldDefine>();
+            foreach (LevelNode node in nodes)
+            {
+                if (node.FieldDefine != null)
+                {
+                    list.Add(node.FieldDefine);
+                }
+            }
+            return list;
+        }
+
+        public void SetSortField(ICommonQuery query)
+        {
+            QuerySelectItem[] sortItems = this.m_Block.GetSortItems();
+            FieldDefine define = null;
+            // Sort items with a field id sort by that field. Other items sort by their code only
+            // if it parses as an integer, and the rest are ignored.
+            for (int index = 0; index <= (sortItems.Count<QuerySelectItem>() - 1); index++)
+            {
+                QuerySelectItem item = sortItems[index];
+                try
+                {
+                    define = this.dc.QueryFieldDefine(int.Parse(item.Code));
+                }
+                catch (Exception)
+                {
+                    define = null;
+                }
+                if (define != null)
+                {
+                    query.AddOrderByItem(define, item.SortType == QuerySortType.SortDown);
+                }
+                else
+                {
+                    int num2;
+                    bool flag = int.TryParse(item.Code, out num2);
+                    if (flag)
+                    {
+                        query.AddOrderByItem(item.Code, item.SortType == QuerySortType.SortDown);
+                    }
+                }
+            }
+            if (this.m_QueryNodes == null)
+            {
+                return;
+            }
+            string str = "";
+            List<LevelNode> list = this.GetZbList();
+            foreach (LevelNode zbNode in list)
+            {
+                for (int num3 = 0; num3 <= (sortItems.Count<QuerySelectItem>() - 1); num3++)
+                {
+                    QuerySelectItem item2 = sortItems[num3];
+                    if (zbNode.NodeType == NodeType.ZB)
+                    {
+                        if (item2.SortType == QuerySortType.SortUp)
+                        {
+                            str = "↑";
+                        }
+                        else if (item2.SortType == QuerySortType.SortDown)
+                        {
+                            str = "↓";
+                        }
+                        try
+                        {
+                            define = this.dc.QueryFieldDefine(int.Parse(item2.Code));
+                        }
+                        catch (Exception)
+                        {
+                            define = null;
+                        }
+                        // Marks sorted indicator titles with an arrow. With several sort items,
+                        // the 1-based order is added, as in "Sales 2↓". The EndsWith check keeps a
+                        // repeated call from marking a title twice.
+                        if (((define != null) && (define == zbNode.FieldDefine)) || (zbNode.Name == item2.Guid))
+                        {
+                            if (!zbNode.Title.EndsWith(str))
+                            {
+                                if (sortItems.Count<QuerySelectItem>() > 1)
+                                {
+                                    zbNode.Title = (zbNode.Title + " " + (num3 + 1).ToString()) + str;
+                                }
+                                else
+                                {
+                                    zbNode.Title = zbNode.Title + " " + str;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the position of the sort drag among the drags of the paged axis, or -1 when
+        /// there is none.
+        /// </summary>
+        public int GetSortLevel()
+        {
+            int num = 0;
+            if (this.PageDirect == PageDirect.RowDirect)
+            {
+                foreach (QueryDragDefine define2 in this.m_Block.GetRowDrags())
+                {
+                    QueryDragDefine define = this.m_Block.GetSortDrag();
+                    if ((define != null) && (define2.Id == define.Id))
+                    {
+                        return num;
+                    }
+                    num++;
+                }
+            }
+            else
+            {
+                foreach (QueryDragDefine define4 in this.m_Block.GetColDrags())
+                {
+                    QueryDragDefine define3 = this.m_Block.GetSortDrag();
+                    if ((define3 != null) && (define4.Id == define3.Id))
+                    {
+                        return num;
+                    }
+                    num++;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Drags are matched by reference with the sort-number drag. Null means it is not on the
+        /// paged axis.
+        /// </summary>
+        public DummyLevel GetSortNoLevel()
+        {
+            int num = 0;
+            if (this.PageDirect == PageDirect.RowDirect)
+            {
+                foreach (QueryDragDefine define in this.m_Block.GetRowDrags())
+                {
+                    if (define == this.m_QueryNodes.RowColSet.GetSortNoDrag())
+                    {
+                        return this.Rows.GetLevel(num);
+                    }
+                    num++;
+                }
+            }
+            else
+            {
+                foreach (QueryDragDefine define2 in this.m_Block.GetColDrags())
+                {
+                    if (define2 == this.m_QueryNodes.RowColSet.GetSortNoDrag())
+                    {
+                        return this.Cols.GetLevel(num);
+                    }
+                    num++;
+                }
+            }
+            return null;
+        }
+
+        public CaltaFen.ROL.Definitions.FieldDefine QueryFieldDefine(string code)
+        {
+            return this.dc.QueryFieldDefine(int.Parse(code));
+        }
+
+        /// <summary>
+        /// Maps a combined index onto a column index when it lies past the row leaves. With 10 row
+        /// leaves, 12 maps to 2.
+        /// </summary>
+        public int IndexToNodeIndex(int id)
+        {
+            if (id >= this.Rows.LeafCount)
+            {
+                return (id - this.Rows.LeafCount);
+            }
+            return id;
+        }
+
+        /// <summary>
+        /// The reverse offset, plus one. With 10 row leaves, column 2 gives 13.
+        /// </summary>
+        public int ColNodeIndexToIndex(int id)
+        {
+            return ((this.Rows.LeafCount + id) + 1);
+        }
+
+        public bool GetRelatedFields(ICommonQuery query)
+        {
+            return false;
+        }
+
+        public string GetHotRelatedBlock(int col, int row)
+        {
+            LevelNode node = this.GetNode(col, row);
+            if (node == null)
+            {
+                return "";
+            }
+            return node.HotRelatedBlock;
+        }
+
+        public bool IsHotZB(int col, int row)
+        {
+            LevelNode node = this.GetNode(col, row);
+            if (node == null)
+            {
+                return false;
+            }
+            return node.IsLink;
+        }
+
+        public int MaxPageRow { get; set; }
+
+        public int PageIndex { get; set; }
+
+        public bool MaxDetail { get; set; }
+
+        public string DataAreaCode { get; set; }
+
+        public IContext Context
+        {
+            get
+            {
+                return this.m_context;
+            }
+            set
+            {
+                this.m_context = value;
+            }
+        }
+
+        public IQueryBlock Block
+        {
+            get
+            {
+                return this.m_Block;
+            }
+        }
+
+        public PageDirect PageDirect
+        {
+            get
+            {
+                return this.m_PageDirect;
+            }
+        }
+
+        public bool OnlyZB { get; private set; }
+
+        public string SelectConditionPeriod { get; set; }
+
+        public bool HasConditionPeriod { get; set; }
+
+        public bool HasFieldGroup
+        {
+            get
+            {
+                for (int i = 0; i < this.Cols.LevelCount; i++)
+                {
+                    if (this.Cols.GetLevel(i).IsFieldGroup)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// True when neither axis has any level.
+        /// </summary>
+        public bool IsNull
+        {
+            get
+            {
+                return ((this.m_QueryNodes.Cols.LevelCount == 0) && (this.m_QueryNodes.Rows.LevelCount == 0));
+            }
+        }
+
+        public DummyLevels Rows
+        {
+            get
+            {
+                return this.m_QueryNodes.Rows;
+            }
+        }
+
+        public DummyLevels Cols
+        {
+            get
+            {
+                return this.m_QueryNodes.Cols;
+            }
+        }
+
+        public QueryNodes QueryNodes
+        {
+            get
+            {
+                return this.m_QueryNodes;
+            }
+        }
+
+        public int ColLevelCount
+        {
+            get
+            {
+                return this.QueryNodes.Cols.LevelCount;
+            }
+        }
+
+        public int RowLevelCount
+        {
+            get
+            {
+                return this.QueryNodes.Rows.LevelCount;
+            }
+        }
+
+        /// <summary>
+        /// MaxPageRow 0 means no paging. On the last page the remainder is returned: 250 leaves,
+        /// page size 100 and PageIndex 2 give 50.
+        /// </summary>
+        public int RowLeafCount
+        {
+            get
+            {
+                if (this.PageDirect == PageDirect.RowDirect)
+                {
+                    int leafCount = this.QueryNodes.Rows.LeafCount;
+                    if (leafCount != 0)
+                    {
+                        if (this.MaxPageRow == 0)
+                        {
+                            return leafCount;
+                        }
+                        int maxPageRow = this.MaxPageRow;
+                        if (((this.PageIndex + 1) * this.MaxPageRow) > leafCount)
+                        {
+                            maxPageRow = leafCount % this.MaxPageRow;
+                        }
+                        return maxPageRow;
+                    }
+                    return leafCount;
+                }
+                return this.QueryNodes.Rows.LeafCount;
+            }
+        }
+
+        /// <summary>
+        /// Same rule for columns when paging is by column.
+        /// </summary>
+        public int ColLeafCount
+        {
+            get
+            {
+                if (this.PageDirect == PageDirect.ColDirect)
+                {
+                    int leafCount = this.QueryNodes.Cols.LeafCount;
+                    if (leafCount != 0)
+                    {
+                        if (this.MaxPageRow == 0)
+                        {
+                            return leafCount;
+                        }
+                        int maxPageRow = this.MaxPageRow;
+                        if (((this.PageIndex + 1) * this.MaxPageRow) > leafCount)
+                        {
+                            maxPageRow = leafCount % this.MaxPageRow;
+                        }
+                        return maxPageRow;
+                    }
+                    return leafCount;
+                }
+                return this.QueryNodes.Cols.LeafCount;
+            }
+        }
+
+        public bool IsHistoryQuery { get; set; }
+    }
+}

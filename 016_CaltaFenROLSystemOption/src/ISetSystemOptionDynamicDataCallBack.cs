@@ -1,0 +1,10 @@
+namespace CaltaFen.ROL.SystemOption
+{
+    /// <summary>
+    /// Callback contract with no parameters, for dynamic-data changes.
+    /// </summary>
+    public interface ISetSystemOptionDynamicDataCallBack
+    {
+        void SetSystemOptionDynamicDataCallBack();
+    }
+}

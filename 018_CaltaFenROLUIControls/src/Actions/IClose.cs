@@ -1,0 +1,10 @@
+namespace CaltaFen.ROL.UI.Controls.Actions
+{
+    /// <summary>
+    /// Action a model exposes for closing itself.
+    /// </summary>
+    public interface IClose
+    {
+        void Close();
+    }
+}

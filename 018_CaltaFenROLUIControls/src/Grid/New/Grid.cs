@@ -1,0 +1,36 @@
+using CaltaFen.ROL.UI.Controls;
+using CaltaFen.ROL.UI.Controls.Actions;
+using CaltaFen.ROL.UI.Core;
+using CaltaFen.ROL.UI.IO;
+using CaltaFen.ROL.UI.Json.Linq;
+using CaltaFen.ROL.UI.Upgrade.Controls;
+using CaltaFen.ROL.UI.Utils;
+using CaltaFen.ROL.UI.Xml;
+
+namespace CaltaFen.ROL.UI.Controls.Grid.New
+{
+    public class Grid<T> : CaltaFen.ROL.UI.Core.Model, IGrid, ICommand where T : IGridProvider
+    {
+        /// <summary>
+        /// Hook for derived grids; the base does nothing.
+        /// </summary>
+        public virtual void Command()//响应命令
+        {
+        }
+
+        public virtual void Loaded()
+        {
+        }
+    }
+
+    public class Grid : Grid<IGridProvider>
+    {
+        /// <summary>
+        /// These strings are compared against Provider["CommandName"] in GridForm.Command.
+        /// </summary>
+        public const string CommandSave = "save";
+
+        public const string CommandSaveStyle = "save_style";
+
+    }
+}

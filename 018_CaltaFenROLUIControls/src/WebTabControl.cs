@@ -1,0 +1,8 @@
+using CaltaFen.ROL.UI.Model;
+using CaltaFen.ROL.UI.Core;
+using CaltaFen.ROL.UI.Controls.Actions;
+using CaltaFen.ROL.UI.Controls.Html;
+
+namespace CaltaFen.ROL.UI.Controls
+{
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Xml;
+using System.Xml.XPath;
+using CaltaFen.ROL.XBRL.Service;
+
+namespace CaltaFen.ROL.XBRL.Instance
+{
+    /// <summary>
+    /// 公式验证
+    /// </summary>
+    public class Formula
+    {
+        /// <summary>
+        /// 公式项
+        /// </summary>
+        internal class FormulaItem
+        {
+            public FormulaItem()
+            {
+            }
+            public string FormulaText;
+            /// <summary>
+            /// 源参考
+            /// </summary>
+            public string SourceVar;
+            /// <summary>
+            /// 源元素
+            /// </summary>
+            public string SourceElement;
+            public string Linkrole;
+            public Dictionary<string, string> VarDict = new Dictionary<string, string>();
+        }
+        internal XmlDataDocument Document;
+        internal Dictionary<string, FormulaItem> FormulaDict;
+        public Formula(string path)
+        {
+            XmlDataDocument doc = new XmlDataDocument();
+            doc.Load(path);
+            Document = new XmlDataDocument();
+            // The formula linkbase is located through the linkbaseRef href in the schema's
+            // annotation and is resolved against the schema's directory.
+            Document.Load(Path.GetDirectoryName(path) + "\\" + NodeBase.GetAttributes(doc.DocumentElement, "xsd:annotation/xsd:appinfo/link:linkbaseRef", "xlink:href"));
+            foreach (XmlAttribute attr in Document.DocumentElement.Attributes)
+            {
+                // Namespace prefixes from the linkbase root are added to the shared namespace
+                // manager, so qnames in formulas can resolve in Execute.
+                if (attr.Prefix == "xmlns") XBRLFile.Namespace.AddNamespace(attr.LocalName, attr.Value);
+            }
+            FormulaDict = new Dictionary<string, FormulaItem>();
+            Dictionary<string, List<string>> varArcs = new Dictionary<string, List<string>>();
+            Dictionary<string, string> varNames = new Dictionary<string, string>();
+            Dictionary<string, string> dict = new Dictionary<string, string>();
+            Dictionary<string, string> dimm = new Dictionary<string, string>();
+            Dictionary<string, string> dimmvalue = new Dictionary<string, string>();
+            foreach (XmlNode node1 in Document.GetElementsByTagName("gen:link"))
+            {
+                foreach (XmlNode node in node1.ChildNodes)
+                {
+                    if (node.Name == "formula:formula")
+                    {
+                        // Only the value and source attributes are kept. The formula label is the
+                        // key that variable arcs use as their "from".
+                        FormulaDict.Add(NodeBase.GetAttributes(node, "xlink:label"), new FormulaItem { FormulaText = NodeBase.GetAttributes(node, "value"), SourceVar = NodeBase.GetAttributes(node, "source") });
+                    }
+                    else if (node.Name == "variable:variableArc")
+                    {
+                        string from = NodeBase.GetAttributes(node, "xlink:from");
+                        string to = NodeBase.GetAttributes(node, "xlink:to");
+                        if (!varArcs.ContainsKey(from)) varArcs.Add(from, new List<string>());
+                        varArcs[from].Add(to);
+                        // A variable label reached by two arcs makes Add throw here.
+                        varNames.Add(to, NodeBase.GetAttributes(node, "name"));
+                    }
+                    else if (node.Name == "cf:conceptName")
+                    {
+                        dict.Add(NodeBase.GetAttributes(node, "xlink:label"), NodeBase.GetAttributes(node, "cf:concept/cf:qname", null));
+                    }
+                    else if (node.Name == "df:explicitDimension")
+                    {
+                        string label = NodeBase.GetAttributes(node, "xlink:label");
+                        dict.Add(label, NodeBase.GetAttributes(node, "df:dimension/df:qname", null));
+                        string linkrole = NodeBase.GetAttributes(node, "df:member/df:linkrole", null);
+                        if (!string.IsNullOrEmpty(linkrole))
+                        {
+                            dimmvalue.Add(label, linkrole);
+                        }
+                    }
+                    else if (node.Name == "variable:variableFilterArc")
+                    {
+                        string to = NodeBase.GetAttributes(node, "xlink:to");
+                        // Only filter arcs that point at a concept-name or explicit-dimension
+                        // filter are kept, mapping variable label to filter label.
+                        if (dict.ContainsKey(to))
+                            dimm.Add(NodeBase.GetAttributes(node, "xlink:from"), to);
+                    }
+                }
+            }
+            foreach (var pair in FormulaDict)
+            {
+                List<string> list;
+                varArcs.TryGetValue(pair.Key, out list);
+                // When a formula has no variable arcs, list stays null and the foreach throws. The
+                // same happens with the indexers below when a variable has no kept filter.
+                foreach (string str in list)
+                {
+                    string scode = varNames[str];
+                    string idcode = dimm[str];
+                    string des = dict[idcode];
+                    // A later variable with a member linkrole overwrites an earlier one's; the
+                    // last one read wins.
+                    if (dimmvalue.ContainsKey(idcode)) pair.Value.Linkrole = dimmvalue[idcode];
+
+                    // The variable named as the formula's source decides which element receives
+                    // the computed value.
+                    if (scode == pair.Value.SourceVar) pair.Value.SourceElement = des;
+
+                    pair.Value.VarDict.Add(scode, des);
+                }
+            }
+        }
+
+        public Dictionary<string, double> Execute()
+        {
+            XPathNavigator nav = Instance.Current.Document.DocumentElement.CreateNavigator();
+            Dictionary<string, double> dict = new Dictionary<string, double>();
+            // Only the set of fact names is needed; the values stored are unused.
+            SortedDictionary<string, string> keys = new SortedDictionary<string, string>();
+            foreach (Fact item in Instance.Current.FactManager.Data)
+                keys[item.Name] = null;
+            foreach (FormulaItem item in FormulaDict.Values)
+            {
+                string formula = item.FormulaText;
+                bool ignore = false;
+                foreach (var seek in item.VarDict)
+                {
+                    // A formula is skipped when any input element has no fact. The source variable
+                    // is exempt unless it is the only variable, since it names the output.
+                    if ((item.VarDict.Count == 1 || item.SourceVar != seek.Key) && !keys.ContainsKey(seek.Value))
+                    {
+                        ignore = true;
+                        break;
+                    }
+                    // Each "$name" is replaced textually by the element qname, giving a plain
+                    // XPath over the instance. A name that is the prefix of another, such as "$a"
+                    // inside "$ab", is replaced within it too.
+                    formula = formula.Replace("$" + seek.Key, seek.Value);
+                }
+                if (ignore) continue;
+                XPathExpression xe = nav.Compile(formula);
+                xe.SetContext(XBRLFile.Namespace);
+                object result = nav.Evaluate(xe);
+                // Results that are not numbers or are NaN are dropped. Later formulas with the
+                // same source element overwrite earlier ones.
+                if (result is double && !double.IsNaN((double)result))
+                    dict[item.SourceElement] = (double)result;
+            }
+            return dict;
+        }
+    }
+}

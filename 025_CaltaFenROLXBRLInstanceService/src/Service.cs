@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using CaltaFen.JavaLib.text;
+using CaltaFen.ROL.XBRL.Service;
+using CaltaFen.ROL.XBRL.Instance;
+
+namespace CaltaFen.ROL.XBRL.InstanceService
+{
+    /// <summary>
+    /// Init links the instance to the local taxonomy and writes Sys_InstanceInfo.ini, one
+    /// ROLE-n.ini per presentation section and insData.dat. Refresh later reloads these from the
+    /// same work directory.
+    /// </summary>
+    class Service : IDisposable
+    {
+        private string _instanceFileName;
+        private string _taxonomyFileName;
+        private string _workDir;
+        private InsDataTable _insDataTable;
+        private string _dataBufferFileName = "insData.dat";
+
+        public IServeiceInfoWriter InfoWriter { get; set; }
+
+        public void Init(string instanceFileName, string taxonomyFileName, string workDir)
+        {
+            _instanceFileName = instanceFileName;
+            _taxonomyFileName = taxonomyFileName;
+            _workDir = workDir;
+            var instanceDoc = new XmlDocument();
+            instanceDoc.Load(instanceFileName);
+            // Only the first schemaRef is redirected, and the instance file is overwritten in
+            // place before it is parsed.
+            var nodeList = instanceDoc.DocumentElement.GetElementsByTagName("link:schemaRef");
+            if(nodeList.Count > 0)
+                nodeList[0].Attributes["xlink:href"].Value = "file:///" + taxonomyFileName.Replace("\\", "/");
+            instanceDoc.Save(instanceFileName);
+
+            // Order matters: ParseXBRL fills DTS.Current, ParseInstance builds _insDataTable, and
+            // WriteIniFile reads both.
+            ParseXBRL(_instanceFileName);
+            ParseInstance(_instanceFileName);
+            WriteIniFile();
+            // OpenOrCreate does not truncate, so a shorter new buffer leaves old bytes at the end
+            // of an older, longer file.
+            using (var fileStream = new FileStream(Path.Combine(_workDir, _dataBufferFileName), FileMode.OpenOrCreate, FileAccess.Write))
+            {
+                _insDataTable.Serialize(fileStream);
+            }
+        }
+
+        private string DeleGetFilePath(string url, bool flag)
+        {
+            if(flag)
+            {
+                return url;
+            }
+            return _taxonomyFileName;
+        }
+        private void WriteIniFile()
+        {
+            var iniMain = new IniFiles(XmlUtil.GetFullIniFileName(_workDir, "Sys_InstanceInfo"));
+            iniMain.WriteString("INFO", "TAXONOMY", _instanceFileName);
+            iniMain.WriteString("INFO", "ROLECOUNT", DTS.Current.PresentationList.Count.ToString());
+            iniMain.WriteString("INFO", "LAN", "CN-中文;EN-English");
+            iniMain.WriteString("FOOTNOTE", "DATASTR", _insDataTable.FootBuffer.Serialize());
+            var iRow = 0;
+            var linkRefDic = new Dictionary<string, LinkRefItem>();
+            foreach (var linkRefItem in DTS.Current.PresentationList)
+            {
+                // Section files are named ROLE-0, ROLE-1 and so on in PresentationList order;
+                // Refresh takes this name as roleKey.
+                var linkRefItemIni = "ROLE-" + iRow++;
+                linkRefDic.Add(linkRefItemIni, linkRefItem);
+
+                iniMain.WriteString(linkRefItemIni, "ROLETITLE_EN", linkRefItem.RoleType.EnText);
+                iniMain.WriteString(linkRefItemIni, "ROLETITLE_CN", linkRefItem.RoleText);
+                iniMain.WriteString(linkRefItemIni, "ROLENAME", linkRefItem.Role);
+                
+                iniMain.UpdateFile();
+            }
+            foreach (var iniRoleFilekeyPair in linkRefDic)
+            {
+                WriteRoleInfiFile(iniRoleFilekeyPair.Key, iniRoleFilekeyPair.Value);
+            }
+        }
+
+        private void WriteRoleInfiFile(string fileName, LinkRefItem linkRefItem)
+        {
+            var iniRole = new IniFiles(XmlUtil.GetFullIniFileName(_workDir, fileName));
+            try
+            {
+                var roleBuffer = new RoleBuffer(iniRole, _insDataTable);
+                roleBuffer.LoadAndWriteIni(linkRefItem);
+            }
+            finally
+            {
+                // The role file is saved even when writing the section fails partway.
+                iniRole.UpdateFile();
+            }
+        }
+
+        private void ParseInstance(string instanceFileName)
+        {
+            _insDataTable = new InsDataTable();
+            // This stream is not disposed here.
+            _insDataTable.LoadInstance(new FileStream(instanceFileName, FileMode.Open, FileAccess.Read));
+        }
+
+        private void ParseXBRL(string instanceFileName)
+        {
+            InfoWriter.Log(logType.lt_Info, "解析分类标准", "开始解析分类标准");
+            try
+            {
+                CaltaFen.ROL.XBRL.Instance.Instance.Load(instanceFileName);
+                InfoWriter.Log(logType.lt_Info, "解析分类标准", "解析分类标准完成");
+            }
+            catch(Exception ex)
+            {
+                InfoWriter.Log(logType.lt_Error, "解析分类标准", @"解析分类标准失败：" + ex.Message);
+            }
+
+        }
+
+        public void Dispose()
+        {
+            if (_insDataTable != null) _insDataTable.Dispose();
+        }
+
+        public void Refresh(string roleKey,           string workDir,
+                            string primaryItemStr, string[] contextList, string[] unitList)
+        {
+            // A missing unit list becomes one empty unit, so the rows are still written once.
+            if (unitList == null || unitList.Length == 0)
+                unitList = new string[] { "" };
+            _workDir = workDir;
+            var iniInstanceInfo = new IniFiles(XmlUtil.GetFullIniFileName(workDir, "Sys_InstanceInfo"));
+            _insDataTable = new InsDataTable();
+            _insDataTable.LoadInstance(XmlUtil.GetFullFileName(_workDir, _dataBufferFileName), iniInstanceInfo);
+            var iniRole = new IniFiles(XmlUtil.GetFullIniFileName(workDir, roleKey));
+            var roleBuffer = new RoleBuffer(iniRole, _insDataTable);
+            roleBuffer.WriteCurIni(primaryItemStr, contextList, unitList);
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using CaltaFen.XBRL.Nodeset;
+
+namespace CaltaFen.XBRL.TaxonomyService
+{
+    /// <summary>
+    /// Facet for the xsd:length restriction on a simple type.
+    /// </summary>
+    [Serializable]
+    public class LengthFacet : Facet
+    {
+        public LengthFacet()
+        {
+            FacetType = FacetType.ft_LENGTH;
+        }
+    }
+}

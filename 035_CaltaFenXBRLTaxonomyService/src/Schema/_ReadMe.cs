@@ -1,0 +1,9 @@
+namespace CaltaFen.XBRL.TaxonomyService.Schema
+{
+    /// <summary>
+    /// Empty placeholder type with no members.
+    /// </summary>
+    class _ReadMe
+    {
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using CaltaFen.XBRL.TaxonomyService;
+
+namespace CaltaFen.XBRL.Validate.EDGARValidation
+{
+    /// <summary>
+    /// Counts the arcs with arcrole "all" in each definition link, and reports the link when it
+    /// holds more than one.
+    /// </summary>
+    public class No6_16_5:Interface.IValidate
+    {
+        private DTS _currentDTS;
+        public Interface.ValidateMsg Msg
+        {
+            get;
+            set;
+        }
+
+        public bool Validate(Interface.ValidateCase obj)
+        {
+            bool result = true;
+            Msg = new Interface.ValidateMsg();
+
+            _currentDTS = obj.Dts;
+            if (_currentDTS != null && _currentDTS.DefinitionLinkList.Count > 0)
+            {
+                int arcroleCount;
+                foreach (DefinitionLink dl in _currentDTS.DefinitionLinkList)
+                {
+                    // The count is reset for every link, so arcs are never counted across links.
+                    arcroleCount = 0;
+                    //To ensure there is only once arc with arcrole equal to "http://xbrl.org/int/dim/arcrole/all"
+                    foreach (DefinitionArc da in dl.ArcList)
+                    {
+                        if (da.Arcrole.Equals(@"http://xbrl.org/int/dim/arcrole/all"))
+                        {
+                            arcroleCount++;
+                        }
+                    }
+
+                    // The count is taken over the whole link rather than per source element, so
+                    // two "all" arcs from different sources are still reported.
+                    if (arcroleCount > 1)
+                    {
+                        this.Msg.Add(string.Format("The definitionArc node contains more than one  xlink:arcrole attribute equal to 'http://xbrl.org/int/dim/arcrole/all'  within the extended role '{0}'  in the definition linkbase.{2}{1}", dl.Role, dl.GetFile().FileName, "``"));
+                        result = false;
+                    }
+                }
+            }
+            return result;
+        }
+
+        public string Define
+        {
+            get
+            {
+                return @"The DTS of an instance must contain in each base set, for each source element, at most one effective relationship with an xlink:arcrole attribute equal to 'http://xbrl.org/int/dim/arcrole/all'.";
+            }
+        }
+
+        public string ValidateId
+        {
+            get
+            {
+                return "EFM 6.16.5";
+            }
+        }
+    }
+}

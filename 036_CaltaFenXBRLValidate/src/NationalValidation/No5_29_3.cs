@@ -1,0 +1,64 @@
+using System;
+using CaltaFen.XBRL.InstanceService;
+using CaltaFen.XBRL.TaxonomyService;
+using CaltaFen.XBRL.Validate.Interface;
+
+namespace CaltaFen.XBRL.Validate.NationalValidation
+{
+    /// <summary>
+    /// 在同一实例文档中，同一日期不能同时作为上下文（Context）的时期（Period）元素的起始日期（startDate）和结束日期（endDate）。
+    /// </summary>
+    class No5_29_3 : IValidate
+    {
+        private Instance _currentInstance;
+        #region Implementation of IValidate
+
+        public ValidateMsg Msg { get; set; }
+
+        public bool Validate(ValidateCase obj)
+        {
+            _currentInstance = obj.Instance;
+            Msg = new ValidateMsg();
+            bool pass = true;
+            foreach (var context in _currentInstance.ContextList)
+            {
+                if (context.Period.PeriodType == PeriodTypeEnum.PeriodDatation)
+                {
+                    // The equality is a string comparison, so an equal date written differently is
+                    // not caught here.
+                    if(context.Period.StartDate==context.Period.EndDate)
+                    {
+                        Msg.Add(string.Format("上下文“{0}”具有相同的起始日期和结束日期。", context.Id));
+                        pass = false;
+                    }
+                    // Convert.ToDateTime throws on text it cannot parse as a date.
+                    if (Convert.ToDateTime(context.Period.StartDate) >Convert.ToDateTime(context.Period.EndDate))
+                    {
+                        Msg.Add(string.Format("上下文“{0}”的起始日期大于结束日期。", context.Id));
+                        pass = false;
+                    }
+                }
+            }
+            return pass;
+        }
+        /// <summary>
+        /// 验证定义
+        /// </summary>
+
+        public string Define
+        {
+            get
+            {
+                return "在同一实例文档中，同一日期不能同时作为上下文（Context）的时期（Period）元素的起始日期（startDate）和结束日期（endDate）。";
+            }
+        }
+        /// <summary>
+        /// 验证ID
+        /// </summary>
+        public string ValidateId
+        {
+            get { return "5.29.3"; }
+        }
+        #endregion
+    }
+}
