@@ -82,7 +82,13 @@ namespace CaltaFen.ROL.Client.Webservice.BMBusinessService {
         private System.Threading.SendOrPostCallback GetDbDateOperationCompleted;
         
         public BMBusinessService() {
-            this.Url = "http://localhost:6668/webservice/BMBusinessService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["BMBusinessServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/BMBusinessService.asmx";
+            }
         }
         
         public event GetEnumDataByTableCompletedEventHandler GetEnumDataByTableCompleted;

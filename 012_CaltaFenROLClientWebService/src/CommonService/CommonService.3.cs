@@ -5,16 +5,8 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
-    using CaltaFen.ROL.BM.BusinessInterface;
-    using CaltaFen.ROL.Definitions;
-    using CaltaFen.ROL.UI.Model;
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseDefine))]
-    [System.Web.Services.WebServiceBindingAttribute(Name="CommonServiceSoap", Namespace="http://ROL.CaltaFen.com.cn")]
     public partial class CommonService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -609,6 +601,13 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
                 this.ResetCacheManualOperationCompleted = new System.Threading.SendOrPostCallback(this.OnResetCacheManualOperationCompleted);
             }
             this.InvokeAsync("ResetCacheManual", new object[0], this.ResetCacheManualOperationCompleted, userState);
+        }
+        
+        private void OnResetCacheManualOperationCompleted(object arg) {
+            if ((this.ResetCacheManualCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.ResetCacheManualCompleted(this, new ResetCacheManualCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
         }
     }
 }

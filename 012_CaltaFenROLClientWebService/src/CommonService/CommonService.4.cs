@@ -11,11 +11,11 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         /// started this way then goes unnoticed.
         /// </summary>
         private void OnGetBMProfileOperationCompleted(object arg) {
-            if ((this.cz != null)) {
+            if ((this.GetBMProfileCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The typed args keep the Results array and read the return value from it. Error,
                 // Cancelled and UserState pass through unchanged.
-                this.cz(this, new GetBMProfileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetBMProfileCompleted(this, new GetBMProfileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -62,9 +62,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnSaveBMProfileOperationCompleted(object arg) {
-            if ((this.da != null)) {
+            if ((this.SaveBMProfileCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new SaveBMProfileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SaveBMProfileCompleted(this, new SaveBMProfileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -121,9 +121,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnUploadSqlldrParamPackageForCheckRecordTableOperationCompleted(object arg) {
-            if ((this.db != null)) {
+            if ((this.UploadSqlldrParamPackageForCheckRecordTableCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new UploadSqlldrParamPackageForCheckRecordTableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UploadSqlldrParamPackageForCheckRecordTableCompleted(this, new UploadSqlldrParamPackageForCheckRecordTableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +167,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnExportParamPackageByCheckRecordTableOperationCompleted(object arg) {
-            if ((this.dc != null)) {
+            if ((this.ExportParamPackageByCheckRecordTableCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new ExportParamPackageByCheckRecordTableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ExportParamPackageByCheckRecordTableCompleted(this, new ExportParamPackageByCheckRecordTableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -207,9 +207,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnQueryConfigsByTaskIDOperationCompleted(object arg) {
-            if ((this.dd != null)) {
+            if ((this.QueryConfigsByTaskIDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dd(this, new QueryConfigsByTaskIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.QueryConfigsByTaskIDCompleted(this, new QueryConfigsByTaskIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -249,9 +249,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnInsertConfigOperationCompleted(object arg) {
-            if ((this.de != null)) {
+            if ((this.InsertConfigCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.de(this, new InsertConfigCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertConfigCompleted(this, new InsertConfigCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -285,11 +285,11 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnUpdateConfigOperationCompleted(object arg) {
-            if ((this.df != null)) {
+            if ((this.UpdateConfigCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // UpdateConfig has no result, so plain AsyncCompletedEventArgs are raised. Error
                 // is the only sign of failure and must be checked by the handler.
-                this.df(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateConfigCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -322,9 +322,9 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnQueryAllConfigOperationCompleted(object arg) {
-            if ((this.dg != null)) {
+            if ((this.QueryAllConfigCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dg(this, new QueryAllConfigCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.QueryAllConfigCompleted(this, new QueryAllConfigCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -357,11 +357,11 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         }
         
         private void OnDeleteConfigOperationCompleted(object arg) {
-            if ((this.dh != null)) {
+            if ((this.DeleteConfigCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The args carry no result, so a handler learns of a failed delete only through
                 // Error.
-                this.dh(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteConfigCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -164,7 +164,13 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         private System.Threading.SendOrPostCallback DeleteConfigOperationCompleted;
 
         public CommonService() {
-            this.Url = "http://localhost:85/webservice/Commonservice.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["CommonServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:85/webservice/Commonservice.asmx";
+            }
         }
         
         public event DeleteConfigsByTaskIdCompletedEventHandler DeleteConfigsByTaskIdCompleted;
@@ -260,5 +266,23 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
         public event ReconstructDictionaryTableCompletedEventHandler ReconstructDictionaryTableCompleted;
         
         public event ExportParamPackageCompletedEventHandler ExportParamPackageCompleted;
+        
+        public event GetBMProfileCompletedEventHandler GetBMProfileCompleted;
+        
+        public event SaveBMProfileCompletedEventHandler SaveBMProfileCompleted;
+        
+        public event UploadSqlldrParamPackageForCheckRecordTableCompletedEventHandler UploadSqlldrParamPackageForCheckRecordTableCompleted;
+        
+        public event ExportParamPackageByCheckRecordTableCompletedEventHandler ExportParamPackageByCheckRecordTableCompleted;
+        
+        public event QueryConfigsByTaskIDCompletedEventHandler QueryConfigsByTaskIDCompleted;
+        
+        public event InsertConfigCompletedEventHandler InsertConfigCompleted;
+        
+        public event UpdateConfigCompletedEventHandler UpdateConfigCompleted;
+        
+        public event QueryAllConfigCompletedEventHandler QueryAllConfigCompleted;
+        
+        public event DeleteConfigCompletedEventHandler DeleteConfigCompleted;
     }
 }

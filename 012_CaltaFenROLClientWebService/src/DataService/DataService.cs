@@ -146,7 +146,13 @@ namespace CaltaFen.ROL.Client.Webservice.DataService
         private System.Threading.SendOrPostCallback GetAllTableDefinesByTableKindOperationCompleted;
         
         public DataService() {
-            this.Url = "http://localhost:6668/webservice/DataService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["DataServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/DataService.asmx";
+            }
         }
         
         public event GetFieldsByFieldValueTypeCompletedEventHandler GetFieldsByFieldValueTypeCompleted;

@@ -72,7 +72,13 @@ namespace CaltaFen.ROL.Client.Webservice.EntityViewService {
         
         /// <remarks/>
         public EntityViewService() {
-            this.Url = "http://localhost:6667/webservice/EntityViewService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["EntityViewServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6667/webservice/EntityViewService.asmx";
+            }
         }
         
         /// <remarks/>

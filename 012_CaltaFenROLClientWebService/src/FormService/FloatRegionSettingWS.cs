@@ -56,7 +56,13 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         
         /// <remarks/>
         public FloatRegionSettingWS() {
-            this.Url = "http://localhost:6668/webservice/FloatRegionSettingWS.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["FloatRegionSettingWSUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/FloatRegionSettingWS.asmx";
+            }
         }
 
         /// <remarks/>

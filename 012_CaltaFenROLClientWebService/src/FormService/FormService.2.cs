@@ -8,11 +8,6 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="FormServiceSoap", Namespace="http://ROL.CaltaFen.com.cn")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BaseDefine))]
     public partial class FormService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

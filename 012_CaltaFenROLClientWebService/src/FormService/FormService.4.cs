@@ -24,7 +24,7 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// method therefore changes the wire format and breaks the call.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetReportDataFromForm", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject GetReportDataFromForm(int formId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject GetReportDataFromForm(int formId) {
             // The object array must list arguments in the same order and with the same types as
             // the method signature. The serializer maps them by position, so a reordered array
             // sends values under the wrong element names.
@@ -32,7 +32,7 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formId});
             // Invoke puts the unwrapped return value at index 0. A null return element yields null
             // here, while an element of another type throws InvalidCastException at this cast.
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         /// <summary>
@@ -50,9 +50,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// raised during it, so errors from the Begin path surface here rather than in the
         /// callback.
         /// </summary>
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndGetReportDataFromForm(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndGetReportDataFromForm(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         /// <summary>
@@ -93,22 +93,22 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// by the server and is returned here for the caller to fill in.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/CreateFormGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup CreateFormGroup() {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup CreateFormGroup() {
             // An empty array, not null, is passed for a parameterless operation. The same pattern
             // is used for GetRootFormGroups.
             object[] results = this.Invoke("CreateFormGroup", new object[0]);
             // A null return element yields a null FormGroup, so callers should check for null
             // before using it.
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup)(results[0]));
         }
         
         public System.IAsyncResult BeginCreateFormGroup(System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("CreateFormGroup", new object[0], callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup EndCreateFormGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup EndCreateFormGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup)(results[0]));
         }
         
         public void CreateFormGroupAsync() {
@@ -139,25 +139,25 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// change the request.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/InsertFormGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject InsertFormGroup(CaltaFen.ROL.Client.Webservice.FormGroup formGroup) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject InsertFormGroup(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup) {
             // A null formGroup is serialized as an empty or nil element rather than being rejected
             // on the client. Any validation happens on the server.
             object[] results = this.Invoke("InsertFormGroup", new object[] {
                         formGroup});
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
-        public System.IAsyncResult BeginInsertFormGroup(CaltaFen.ROL.Client.Webservice.FormGroup formGroup, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginInsertFormGroup(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("InsertFormGroup", new object[] {
                         formGroup}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndInsertFormGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndInsertFormGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
-        public void InsertFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormGroup formGroup) {
+        public void InsertFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup) {
             this.InsertFormGroupAsync(formGroup, null);
         }
         
@@ -165,7 +165,7 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// The same instance of formGroup is only serialized when the request is written. Mutating
         /// it before the asynchronous call sends may alter what is sent.
         /// </summary>
-        public void InsertFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormGroup formGroup, object userState) {
+        public void InsertFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup, object userState) {
             if ((this.InsertFormGroupOperationCompleted == null)) {
                 this.InsertFormGroupOperationCompleted = new System.Threading.SendOrPostCallback(this.OnInsertFormGroupOperationCompleted);
             }
@@ -185,27 +185,27 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// decides between insert and update semantics.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/UpdateFormGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject UpdateFormGroup(CaltaFen.ROL.Client.Webservice.FormGroup formGroup) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject UpdateFormGroup(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup) {
             object[] results = this.Invoke("UpdateFormGroup", new object[] {
                         formGroup});
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
-        public System.IAsyncResult BeginUpdateFormGroup(CaltaFen.ROL.Client.Webservice.FormGroup formGroup, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginUpdateFormGroup(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("UpdateFormGroup", new object[] {
                         formGroup}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndUpdateFormGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndUpdateFormGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
-        public void UpdateFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormGroup formGroup) {
+        public void UpdateFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup) {
             this.UpdateFormGroupAsync(formGroup, null);
         }
         
-        public void UpdateFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormGroup formGroup, object userState) {
+        public void UpdateFormGroupAsync(CaltaFen.ROL.Client.Webservice.FormService.FormGroup formGroup, object userState) {
             if ((this.UpdateFormGroupOperationCompleted == null)) {
                 this.UpdateFormGroupOperationCompleted = new System.Threading.SendOrPostCallback(this.OnUpdateFormGroupOperationCompleted);
             }
@@ -224,10 +224,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// The id is sent as is. Zero or negative values are not checked here.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/DeleteFormGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject DeleteFormGroup(int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject DeleteFormGroup(int formGroupId) {
             object[] results = this.Invoke("DeleteFormGroup", new object[] {
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public System.IAsyncResult BeginDeleteFormGroup(int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -235,9 +235,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndDeleteFormGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndDeleteFormGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public void DeleteFormGroupAsync(int formGroupId) {
@@ -264,10 +264,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// depending on the server.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/QueryFormGroupById", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup QueryFormGroupById(int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup QueryFormGroupById(int formGroupId) {
             object[] results = this.Invoke("QueryFormGroupById", new object[] {
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup)(results[0]));
         }
         
         public System.IAsyncResult BeginQueryFormGroupById(int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -275,9 +275,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup EndQueryFormGroupById(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup EndQueryFormGroupById(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup)(results[0]));
         }
         
         public void QueryFormGroupByIdAsync(int formGroupId) {
@@ -304,12 +304,12 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// or many matches, and a null array if the response element is absent.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/QueryFormGroupByTitle", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] QueryFormGroupByTitle(string formGroupTitle) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] QueryFormGroupByTitle(string formGroupTitle) {
             // A null title is sent as a nil or absent element. Whether that matches anything is up
             // to the server.
             object[] results = this.Invoke("QueryFormGroupByTitle", new object[] {
                         formGroupTitle});
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public System.IAsyncResult BeginQueryFormGroupByTitle(string formGroupTitle, System.AsyncCallback callback, object asyncState) {
@@ -317,9 +317,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupTitle}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] EndQueryFormGroupByTitle(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] EndQueryFormGroupByTitle(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public void QueryFormGroupByTitleAsync(string formGroupTitle) {
@@ -346,11 +346,11 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// methods of this operation, since the wrapped element order follows it.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/QueryFormGroupByTitleInTask", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] QueryFormGroupByTitleInTask(int taskId, string formGroupTitle) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] QueryFormGroupByTitleInTask(int taskId, string formGroupTitle) {
             object[] results = this.Invoke("QueryFormGroupByTitleInTask", new object[] {
                         taskId,
                         formGroupTitle});
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public System.IAsyncResult BeginQueryFormGroupByTitleInTask(int taskId, string formGroupTitle, System.AsyncCallback callback, object asyncState) {
@@ -359,9 +359,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupTitle}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] EndQueryFormGroupByTitleInTask(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] EndQueryFormGroupByTitleInTask(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public void QueryFormGroupByTitleInTaskAsync(int taskId, string formGroupTitle) {
@@ -389,18 +389,18 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// walk the tree one level per request.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetRootFormGroups", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] GetRootFormGroups() {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] GetRootFormGroups() {
             object[] results = this.Invoke("GetRootFormGroups", new object[0]);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public System.IAsyncResult BeginGetRootFormGroups(System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("GetRootFormGroups", new object[0], callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] EndGetRootFormGroups(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] EndGetRootFormGroups(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public void GetRootFormGroupsAsync() {
@@ -425,10 +425,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// Same as GetRootFormGroups but restricted to one task id.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetRootFormGroupsByTask", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] GetRootFormGroupsByTask(int taskId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] GetRootFormGroupsByTask(int taskId) {
             object[] results = this.Invoke("GetRootFormGroupsByTask", new object[] {
                         taskId});
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public System.IAsyncResult BeginGetRootFormGroupsByTask(int taskId, System.AsyncCallback callback, object asyncState) {
@@ -436,9 +436,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         taskId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] EndGetRootFormGroupsByTask(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] EndGetRootFormGroupsByTask(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public void GetRootFormGroupsByTaskAsync(int taskId) {
@@ -465,10 +465,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// level.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetChildFormGroups", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] GetChildFormGroups(int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] GetChildFormGroups(int formGroupId) {
             object[] results = this.Invoke("GetChildFormGroups", new object[] {
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public System.IAsyncResult BeginGetChildFormGroups(int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -476,9 +476,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormGroup[] EndGetChildFormGroups(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormGroup[] EndGetChildFormGroups(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormGroup[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormGroup[])(results[0]));
         }
         
         public void GetChildFormGroupsAsync(int formGroupId) {
@@ -505,11 +505,11 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// targets the wrong records.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/AddFormToGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject AddFormToGroup(int formId, int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject AddFormToGroup(int formId, int formGroupId) {
             object[] results = this.Invoke("AddFormToGroup", new object[] {
                         formId,
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public System.IAsyncResult BeginAddFormToGroup(int formId, int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -518,9 +518,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndAddFormToGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndAddFormToGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public void AddFormToGroupAsync(int formId, int formGroupId) {
@@ -548,11 +548,11 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// time.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/RemoveFormFromGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.ReturnObject RemoveFormFromGroup(int formId, int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject RemoveFormFromGroup(int formId, int formGroupId) {
             object[] results = this.Invoke("RemoveFormFromGroup", new object[] {
                         formId,
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public System.IAsyncResult BeginRemoveFormFromGroup(int formId, int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -561,9 +561,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.ReturnObject EndRemoveFormFromGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.ReturnObject EndRemoveFormFromGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.ReturnObject)(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.ReturnObject)(results[0]));
         }
         
         public void RemoveFormFromGroupAsync(int formId, int formGroupId) {
@@ -591,10 +591,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// large. GetAllFormsInGroupWithoutBinaryData is the lighter variant for listings.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetAllFormsInGroup", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormDefine[] GetAllFormsInGroup(int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormDefine[] GetAllFormsInGroup(int formGroupId) {
             object[] results = this.Invoke("GetAllFormsInGroup", new object[] {
                         formGroupId});
-            return ((CaltaFen.ROL.Client.Webservice.FormDefine[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormDefine[])(results[0]));
         }
         
         public System.IAsyncResult BeginGetAllFormsInGroup(int formGroupId, System.AsyncCallback callback, object asyncState) {
@@ -602,9 +602,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
                         formGroupId}, callback, asyncState);
         }
         
-        public CaltaFen.ROL.Client.Webservice.FormDefine[] EndGetAllFormsInGroup(System.IAsyncResult asyncResult) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormDefine[] EndGetAllFormsInGroup(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((CaltaFen.ROL.Client.Webservice.FormDefine[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormDefine[])(results[0]));
         }
         
         public void GetAllFormsInGroupAsync(int formGroupId) {
@@ -632,12 +632,12 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// members.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://ROL.CaltaFen.com.cn/GetAllFormsInGroupWithoutBinaryData", RequestNamespace="http://ROL.CaltaFen.com.cn", ResponseNamespace="http://ROL.CaltaFen.com.cn", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public CaltaFen.ROL.Client.Webservice.FormDefine[] GetAllFormsInGroupWithoutBinaryData(int formGroupId) {
+        public CaltaFen.ROL.Client.Webservice.FormService.FormDefine[] GetAllFormsInGroupWithoutBinaryData(int formGroupId) {
             object[] results = this.Invoke("GetAllFormsInGroupWithoutBinaryData", new object[] {
                         formGroupId});
             // The cast follows the same rules as the other array queries: null when the element is
             // absent, InvalidCastException on a type mismatch.
-            return ((CaltaFen.ROL.Client.Webservice.FormDefine[])(results[0]));
+            return ((CaltaFen.ROL.Client.Webservice.FormService.FormDefine[])(results[0]));
         }
     }
 }

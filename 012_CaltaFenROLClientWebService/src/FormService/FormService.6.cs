@@ -13,9 +13,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// tested is null. Results, Error, Cancelled and UserState are passed on as received.
         /// </summary>
         private void OnCreateDataLinkDefineOperationCompleted(object arg) {
-            if ((this.jg != null)) {
+            if ((this.CreateDataLinkDefineCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jg(this, new CreateDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateDataLinkDefineCompleted(this, new CreateDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -76,12 +76,12 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// is dropped without notice.
         /// </summary>
         private void OnInsertDataLinkDefineOperationCompleted(object arg) {
-            if ((this.jh != null)) {
+            if ((this.InsertDataLinkDefineCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed on unchanged. A handler must check
                 // Error and Cancelled before using the results. UserState is the object given to
                 // the Async call, or null from the short overload.
-                this.jh(this, new InsertDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertDataLinkDefineCompleted(this, new InsertDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -115,9 +115,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnUpdateDataLinkDefineOperationCompleted(object arg) {
-            if ((this.ji != null)) {
+            if ((this.UpdateDataLinkDefineCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ji(this, new UpdateDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateDataLinkDefineCompleted(this, new UpdateDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -155,9 +155,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnDeleteDataLinkDefineOperationCompleted(object arg) {
-            if ((this.jj != null)) {
+            if ((this.DeleteDataLinkDefineCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jj(this, new DeleteDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteDataLinkDefineCompleted(this, new DeleteDataLinkDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -195,9 +195,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnDeleteDataLinkDefineByRegionIdOperationCompleted(object arg) {
-            if ((this.jk != null)) {
+            if ((this.DeleteDataLinkDefineByRegionIdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jk(this, new DeleteDataLinkDefineByRegionIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteDataLinkDefineByRegionIdCompleted(this, new DeleteDataLinkDefineByRegionIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -233,9 +233,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnQueryDataLinkDefineByIdOperationCompleted(object arg) {
-            if ((this.jl != null)) {
+            if ((this.QueryDataLinkDefineByIdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jl(this, new QueryDataLinkDefineByIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.QueryDataLinkDefineByIdCompleted(this, new QueryDataLinkDefineByIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -272,9 +272,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnGetAllLinksInFormOperationCompleted(object arg) {
-            if ((this.jm != null)) {
+            if ((this.GetAllLinksInFormCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jm(this, new GetAllLinksInFormCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetAllLinksInFormCompleted(this, new GetAllLinksInFormCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -311,9 +311,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnGetAllEnumsInFormsOperationCompleted(object arg) {
-            if ((this.jn != null)) {
+            if ((this.GetAllEnumsInFormsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jn(this, new GetAllEnumsInFormsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetAllEnumsInFormsCompleted(this, new GetAllEnumsInFormsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -349,9 +349,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnGetAllLinksInRegionOperationCompleted(object arg) {
-            if ((this.jo != null)) {
+            if ((this.GetAllLinksInRegionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jo(this, new GetAllLinksInRegionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetAllLinksInRegionCompleted(this, new GetAllLinksInRegionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -388,9 +388,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnInsertDataLinkDefinesOperationCompleted(object arg) {
-            if ((this.jp != null)) {
+            if ((this.InsertDataLinkDefinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jp(this, new InsertDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertDataLinkDefinesCompleted(this, new InsertDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -425,9 +425,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnUpdateDataLinkDefinesOperationCompleted(object arg) {
-            if ((this.jq != null)) {
+            if ((this.UpdateDataLinkDefinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jq(this, new UpdateDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateDataLinkDefinesCompleted(this, new UpdateDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -463,9 +463,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnDeleteDataLinkDefinesOperationCompleted(object arg) {
-            if ((this.jr != null)) {
+            if ((this.DeleteDataLinkDefinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jr(this, new DeleteDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteDataLinkDefinesCompleted(this, new DeleteDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -505,9 +505,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnCreateDataLinkDefinesOperationCompleted(object arg) {
-            if ((this.js != null)) {
+            if ((this.CreateDataLinkDefinesCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.js(this, new CreateDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateDataLinkDefinesCompleted(this, new CreateDataLinkDefinesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -561,9 +561,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         /// Cancelled before reading the result.
         /// </summary>
         private void OnUpdateBinaryDataForFormOperationCompleted(object arg) {
-            if ((this.jt != null)) {
+            if ((this.UpdateBinaryDataForFormCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jt(this, new UpdateBinaryDataForFormCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateBinaryDataForFormCompleted(this, new UpdateBinaryDataForFormCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

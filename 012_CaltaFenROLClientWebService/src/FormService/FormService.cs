@@ -151,7 +151,13 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         private System.Threading.SendOrPostCallback SynachrizeFormDefineOperationCompleted;
 
         public FormService() {
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["FormServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
                 this.Url = "http://localhost:6668/Webservice/FormService.asmx";
+            }
         }
 
         public event SynachrizeFormStyleCompletedEventHandler SynachrizeFormStyleCompleted;

@@ -42,9 +42,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnDeleteDataLinkDefinesByFieldIdOperationCompleted(object arg) {
-            if ((this.ju != null)) {
+            if ((this.DeleteDataLinkDefinesByFieldIdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ju(this, new DeleteDataLinkDefinesByFieldIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteDataLinkDefinesByFieldIdCompleted(this, new DeleteDataLinkDefinesByFieldIdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -81,9 +81,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnDeleteDataLinkDefinesByFieldIdsOperationCompleted(object arg) {
-            if ((this.jv != null)) {
+            if ((this.DeleteDataLinkDefinesByFieldIdsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jv(this, new DeleteDataLinkDefinesByFieldIdsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteDataLinkDefinesByFieldIdsCompleted(this, new DeleteDataLinkDefinesByFieldIdsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -117,9 +117,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnGetRefrencedDataLinkByFieldOperationCompleted(object arg) {
-            if ((this.jw != null)) {
+            if ((this.GetRefrencedDataLinkByFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jw(this, new GetRefrencedDataLinkByFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRefrencedDataLinkByFieldCompleted(this, new GetRefrencedDataLinkByFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -158,9 +158,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnGetFormByFieldOperationCompleted(object arg) {
-            if ((this.jx != null)) {
+            if ((this.GetFormByFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jx(this, new GetFormByFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFormByFieldCompleted(this, new GetFormByFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -194,9 +194,9 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         }
         
         private void OnSynachrizeFormDefineOperationCompleted(object arg) {
-            if ((this.jy != null)) {
+            if ((this.SynachrizeFormDefineCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.jy(this, new SynachrizeFormDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SynachrizeFormDefineCompleted(this, new SynachrizeFormDefineCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

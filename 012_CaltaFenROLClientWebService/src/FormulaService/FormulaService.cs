@@ -121,7 +121,13 @@ namespace CaltaFen.ROL.Client.Webservice.FormulaService {
         
         /// <remarks/>
         public FormulaService() {
-            this.Url = "http://localhost:6668/webservice/Formulaservice.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["FormulaServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/Formulaservice.asmx";
+            }
         }
         
         /// <remarks/>

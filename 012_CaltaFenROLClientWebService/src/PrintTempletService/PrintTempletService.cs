@@ -114,7 +114,13 @@ namespace CaltaFen.ROL.Client.Webservice.PrintTempletService {
         public event SynchonousAllSchemesCompletedEventHandler SynchonousAllSchemesCompleted;
         /// <remarks/>
         public PrintTempletService() {
-            this.Url = "http://localhost:6668/webservice/PrintTempletService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["PrintTempletServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/PrintTempletService.asmx";
+            }
         }
 
         /// <remarks/>

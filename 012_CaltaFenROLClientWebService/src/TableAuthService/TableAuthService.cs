@@ -37,7 +37,13 @@ namespace CaltaFen.ROL.Client.Webservice.TableAuthService {
         
         /// <remarks/>
         public TableAuthService() {
-            this.Url = "http://localhost:6667/webservice/TableAuthService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["TableAuthServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6667/webservice/TableAuthService.asmx";
+            }
         }
         
         /// <remarks/>

@@ -73,7 +73,13 @@ namespace CaltaFen.ROL.Client.Webservice.TaskLinkService {
 
         /// <remarks/>
         public TaskLinkService() {
-            this.Url = "http://203.0.113.10:8036/webservice/TaskLinkService.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["TaskLinkServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:8036/webservice/TaskLinkService.asmx";
+            }
         }
         
         /// <remarks/>

@@ -65,7 +65,13 @@ namespace CaltaFen.ROL.Client.Webservice.TaskService {
         private System.Threading.SendOrPostCallback UpdateTaskExpandDefineOperationCompleted;
         
         public TaskService() {
-            this.Url = "http://localhost:6668/webservice/Taskservice.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["TaskServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost:6668/webservice/Taskservice.asmx";
+            }
         }
         
         public event CreateTaskDefineCompletedEventHandler CreateTaskDefineCompleted;
