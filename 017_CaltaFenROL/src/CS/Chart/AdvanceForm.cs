@@ -13,7 +13,7 @@ namespace CaltaFen.ROL.CS.Chart
     /// and title font are applied as soon as they are picked. Everything else is applied only when
     /// OK is pressed.
     /// </summary>
-    public class AdvanceForm : System.Windows.Forms.Form
+    public partial class AdvanceForm : System.Windows.Forms.Form
     {
         #region Events
         /// <summary>
@@ -111,7 +111,7 @@ namespace CaltaFen.ROL.CS.Chart
                 case "Top":
                     cbLegendPosition.SelectedItem = "顶部";
                     break;
-                case "Buttom":
+                case "Bottom":
                     cbLegendPosition.SelectedItem = "底部";
                     break;
                 case "Right":

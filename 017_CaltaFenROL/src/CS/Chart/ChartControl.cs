@@ -404,7 +404,7 @@ namespace CaltaFen.ROL.CS.Chart
                 case "Top":
                     tsLegend.SelectedItem = "上边";
                     break;
-                case "Buttom":
+                case "Bottom":
                     tsLegend.SelectedItem = "下边";
                     break;
                 case "Right":

@@ -334,7 +334,7 @@ namespace CaltaFen.ROL.UI.Chart.Window
             if (this.chartSetting.Main.ChartType == MSChartType.Bar || this.chartSetting.Main.ChartType == MSChartType.Column)
             {
                 _series["PointWidth"] = this.chartSetting.BarAndColumn.PointWidth.ToString();
-                if (this.chartSetting.BarAndColumn.DrawingStyle == BarDrawingStyle.Default)
+                if (this.chartSetting.BarAndColumn.DrawingStyle == MSChartDrawingStyle.Default)
                 {
                     _series["DrawingStyle"] = this.chartSetting.BarAndColumn.DrawingStyle.ToString();
                     return;
@@ -349,7 +349,7 @@ namespace CaltaFen.ROL.UI.Chart.Window
                 }
                 if (this.chartSetting.Main.ChartType == MSChartType.Point)
                 {
-                    if (this.chartSetting.Point.LableStyle != PointLableStyle.Left)
+                    if (this.chartSetting.Point.LableStyle != MSChartPointLabelStyle.Left)
                     {
                         _series["LabelStyle"] = this.chartSetting.Point.LableStyle.ToString();
                         return;

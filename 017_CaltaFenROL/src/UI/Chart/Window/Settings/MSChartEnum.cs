@@ -37,7 +37,8 @@ namespace CaltaFen.ROL.UI.Chart.Window.Settings
         enum MSChartDrawingStyle
     {
         Cylinder,
-        Square
+        Square,
+        Default
     }
 
 #if ElreLia

@@ -26,11 +26,17 @@ namespace CaltaFen.ROL.UI.Chart.Window.Settings
 
         public int LineWidth { get; set; }
 
+        /// <summary>
+        /// 刻度线的线型
+        /// </summary>
+        public System.Windows.Forms.DataVisualization.Charting.ChartDashStyle LineDashStyle { get; set; }
+
         public MSChartTickMark()
         {
             this.Visiable = false;
             this.LineColor = Consts.DefaultMinorColor;
             this.LineWidth = 1;
+            this.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
         }
     }
 }
