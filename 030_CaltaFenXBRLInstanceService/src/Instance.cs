@@ -1,5 +1,5 @@
 #region Using Directives
-using CaltaFen.XBRL.TaxonomyService.CommonConst;
+using static CaltaFen.XBRL.TaxonomyService.CommonConst;
 using System;
 using System.Collections.Generic;
 using System.IO;

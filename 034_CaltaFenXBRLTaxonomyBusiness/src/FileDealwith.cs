@@ -1,6 +1,5 @@
 using System;
 using CaltaFen.XBRL.TaxonomyService;
-using System.Transactions;
 
 namespace CaltaFen.XBRL.TaxonomyBusiness
 {

@@ -8,7 +8,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 {
 	[Serializable]
 	[NodeSet("xsd:element")]
-	public class Element : Particle,ILoadAndSaveNode,IDTSPropertie
+	public partial class Element : Particle,ILoadAndSaveNode,IDTSPropertie
 	{
 		[NonSerialized]
 		private DTS _dts;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Xml;
-using CaltaFen.XBRL.TaxonomyService.Nodes;
 using CaltaFen.XBRL.TaxonomyService;
 
 namespace CaltaFen.XBRL.TaxonomyService

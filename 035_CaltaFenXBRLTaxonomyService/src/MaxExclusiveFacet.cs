@@ -1,5 +1,4 @@
 using System;
-using CaltaFen.XBRL.Nodeset;
 
 namespace CaltaFen.XBRL.TaxonomyService
 {

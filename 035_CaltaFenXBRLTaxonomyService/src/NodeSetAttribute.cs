@@ -4,7 +4,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 
     [Serializable]
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false)]
-    public class NodeSetAttribute : Attribute
+    public class NodeSetAttribute : System.Attribute
     {
         private object key;
         public string Name { get; private set; }

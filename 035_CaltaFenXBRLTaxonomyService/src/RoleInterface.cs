@@ -68,7 +68,14 @@ namespace CaltaFen.XBRL.TaxonomyService
     {
         instant,
         duration,
-        forever
+        forever,
+        // Spellings used by 030, 032 and 036.
+        Instant = instant,
+        PeriodInstant = instant,
+        Duration = duration,
+        During = duration,
+        PeriodDatation = duration,
+        Forever = forever
     }
 
     /// <summary>
@@ -97,7 +104,16 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         dt_DateTime,
         dt_Bool,
-        dt_Blob
+        dt_Blob,
+        // Spellings used by 032 and 036: every decimal kind is dt_Doublle, a date dt_DateTime.
+        DataCash = dt_Doublle,
+        DataPercent = dt_Doublle,
+        @decimal = dt_Doublle,
+        @double = dt_Doublle,
+        num = dt_Doublle,
+        Num = dt_Doublle,
+        num_percentItemType = dt_Doublle,
+        Date = dt_DateTime
     }
 
     public enum FacetType

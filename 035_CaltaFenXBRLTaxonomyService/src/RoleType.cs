@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CaltaFen.XBRL.Nodeset;
-using CaltaFen.XBRL.Validate;
 using System.Web;
 
 namespace CaltaFen.XBRL.TaxonomyService

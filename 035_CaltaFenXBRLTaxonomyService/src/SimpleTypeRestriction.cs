@@ -116,9 +116,8 @@ namespace CaltaFen.XBRL.TaxonomyService
                 XmlElement item;
                 foreach (var f in this.FacetList)
                 {
-                    // The element name comes from the FacetType value, so that value must give the
-                    // schema local name for the output to be valid.
-                    item = NodeBase.CreateXmlElement(node.OwnerDocument, "xsd:" + f.FacetType, null);
+                    item = NodeBase.CreateXmlElement(node.OwnerDocument, "xsd:" + f.GetFacetName(), null);
+                    node.AppendChild(item);
                     if (! string.IsNullOrEmpty(f.IsFixed))
                         NodeBase.SetAttributes(item, "fixed", f.IsFixed);
                     // Value is always written, even when it is empty.

@@ -359,6 +359,11 @@ namespace CaltaFen.XBRL.TaxonomyService
                         // boolean text; other values are HTML-encoded strings.
                         obj2 = obj2.ToString().ToLower();
                     }
+                    else if (obj2 is Enum)
+                    {
+                        // Enums with alias members are written under their first-declared name.
+                        obj2 = NodeBase.EnumText((Enum)obj2);
+                    }
                     else
                     {
                         obj2 = HttpUtility.HtmlEncode(obj2.ToString());

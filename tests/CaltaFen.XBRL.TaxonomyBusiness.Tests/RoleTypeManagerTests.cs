@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using CaltaFen.XBRL.TaxonomyBusiness;
+using CaltaFen.XBRL.TaxonomyService;
+using Xunit;
+
+namespace CaltaFen.XBRL.TaxonomyBusiness.Tests
+{
+    public class RoleTypeManagerTests : IDisposable
+    {
+        private readonly string _dir;
+
+        public RoleTypeManagerTests()
+        {
+            Config.AppPath = AppDomain.CurrentDomain.BaseDirectory;
+            _dir = Path.Combine(Path.GetTempPath(), "tb_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData")))
+            {
+                File.Copy(file, Path.Combine(_dir, Path.GetFileName(file)));
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void RoleChangesGoThroughTheValidatorsAndAreSaved()
+        {
+            string xsd = Path.Combine(_dir, "test.xsd");
+            DTS dts = DTS.Load(xsd, new Config());
+
+            // A role still used by a presentation link is refused by the validator and kept.
+            var ex = Assert.Throws<Exception>(() => RoleTypeManager.RemoveRoleType(dts, "http://www.example.com/role/IncomeStatement"));
+            Assert.Contains("不能删除", ex.Message);
+
+            RoleTypeManager.AddRoleType(dts, "http://www.example.com/role/Notes", UsedOn.PresentationLink);
+            // Adding a known role merges its usedOn list instead of adding it twice.
+            RoleTypeManager.AddRoleType(dts, "http://www.example.com/role/BalanceSheet", UsedOn.DefinitionLink);
+            dts.FileManager.Save();
+
+            DTS reloaded = DTS.Load(xsd, new Config());
+            var roles = reloaded.RoleTypeList.Where(t => t.XBRLFile == reloaded.FileManager.PointFile).ToList();
+            Assert.Equal(new[] { "http://www.example.com/role/BalanceSheet", "http://www.example.com/role/IncomeStatement", "http://www.example.com/role/Notes" },
+                roles.Select(t => t.RoleURI).OrderBy(t => t));
+            Assert.True(roles.Single(t => t.RoleURI.EndsWith("Notes")).UsedOnList.Exists("link:presentationLink"));
+            Assert.Equal(new[] { "link:calculationLink", "link:definitionLink", "link:presentationLink" },
+                roles.Single(t => t.RoleURI.EndsWith("BalanceSheet")).UsedOnList.Select(t => t.Text).OrderBy(t => t));
+
+            // An unused role can be removed, and the saved schema no longer declares it.
+            RoleTypeManager.RemoveRoleType(reloaded, "http://www.example.com/role/Notes");
+            reloaded.FileManager.Save();
+            Assert.DoesNotContain(DTS.Load(xsd, new Config()).RoleTypeList, t => t.RoleURI.EndsWith("Notes"));
+        }
+    }
+}
