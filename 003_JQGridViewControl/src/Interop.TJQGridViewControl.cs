@@ -1919,11 +1919,11 @@ namespace JQGridViewControl
 		}
 		
 		/// <summary>
-		/// Finalize is called directly here, so whatever it does happens now. SuppressFinalize then
-		/// stops the collector from calling it a second time for this object.
+		/// Releases the sinks now, as the finalizer would. SuppressFinalize then stops the
+		/// collector from releasing them a second time for this object.
 		/// </summary>
 		public void Dispose() {
-			this.Finalize();
+			this.ReleaseSinks();
 			System.GC.SuppressFinalize(this);
 		}
 	}

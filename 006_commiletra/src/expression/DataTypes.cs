@@ -52,6 +52,32 @@ namespace com.miletra.expression {
 
 		public const int Object_Array = 64;
 
+		/// <summary>
+		/// Names the formula files of other versions use for the same codes.
+		/// </summary>
+		public const int DOUBLE = Float;
+		public const int INT = Int;
+		public const int DECIMAL = Currency;
+		public const int ERROR = Error;
+		public const int DATATYPE_FLOAT = Float;
+		public const int DATATYPE_STRING = String;
+		public const int DATATYPE_DECIMAL = Currency;
+		public const int DATATYPE_INT = Int;
+		public const int DATATYPE_BOOLEAN = Bool;
+		public const int DATATYPE_ERROR = Error;
+		public const int DATATYPE_DATE = Date;
+		public const int DATATYPE_TIME = DateTime;
+		public const int DATATYPE_BINARY = Object;
+		public const int DATA_TYPE_STRING = String;
+		public const int DATA_TYPE_INT = Int;
+		public const int DATA_TYPE_BOOL = Bool;
+		public const int DATA_TYPE_DATE = Date;
+
+		/// <summary>
+		/// A result type known only when the expression runs (any type); no data has this code.
+		/// </summary>
+		public const int DATA_TYPE_ANY = -1;
+
 		private DataTypes() {
 		}
 

@@ -207,7 +207,7 @@ namespace com.miletra.grid
             this.Size = reader.ReadInt32();
         }
 
-        private static byte[] readBlock(Stream stream, int size)
+        private static byte[] readBlock(System.IO.Stream stream, int size)
         {
             // A negative size or one past the end of a seekable stream is rejected before anything
             // is allocated.

@@ -26,6 +26,13 @@ namespace com.miletra.grid
         dl_DropDownEdit_AllowNotLeafNodeRefer = 26,
         dl_DropDownEdit_AllowMultSelectAdnNotLeafNodeRefer = 27,
         dl_Picture = 33,
-        dl_Binary = 34
+        dl_Binary = 34,
+        /// <summary>
+        /// 链接单元格的编辑方式：NULL（Normal）为一般，数据由编辑器给出；SINGLE_MORE_TEXT（Custom）由控件自己给出数据。
+        /// </summary>
+        NULL = dl_None,
+        Normal = NULL,
+        SINGLE_MORE_TEXT = 35,
+        Custom = SINGLE_MORE_TEXT
     }
 }

@@ -50,7 +50,8 @@ namespace com.miletra.grid
 		{
 			clear();
 
-		    while (reader.BaseStream.Position < size)
+		    // An empty block (size 0) comes with no reader.
+		    while (size > 0 && reader.BaseStream.Position < size)
 		    {
 		        // Checks each length against the bytes left before reading or allocating, so a
 		        // corrupt length throws InvalidDataException.

@@ -16,7 +16,7 @@ namespace com.miletra.grid
 	/// 访问到表格数据对象，就可直接调用了。
 	/// </summary>
 	[Serializable]
-	public class GridCell
+	public partial class GridCell
 	{
 		/// <returns> 返回对象背景颜色值(Int、 RGB顺序)</returns>
 		/// <summary> 设置对象背景颜色值(Int、 RGB顺序)
@@ -1968,9 +1968,9 @@ namespace com.miletra.grid
 				JavaWriter writer = new JavaWriter(bas, Encoding.UTF8);
 				try
 				{
-					writer.Write(text);
-					writer.Write(reference);
-					writer.Write(target);
+					writer.WriteStringWithSize(text);
+					writer.WriteStringWithSize(reference);
+					writer.WriteStringWithSize(target);
 				}
 				finally
 				{

@@ -15,7 +15,7 @@ namespace com.miletra.grid
 	{
 		private IList list;
 		private GridData parent;
-		private Matrix rectMaps; //每一个单元格的归属的合并矩形
+		private com.miletra.util.Matrix rectMaps; //每一个单元格的归属的合并矩形
 		private Hashtable tmpRects; //用来比较哪些合并块需要移除
 		
 		public GridFieldList(GridData aParent):this()
@@ -26,7 +26,7 @@ namespace com.miletra.grid
 		public GridFieldList()
 		{
 			list = new ArrayList();
-			rectMaps = new Matrix();
+			rectMaps = new com.miletra.util.Matrix();
 			tmpRects = new Hashtable();
 		}
 

@@ -18,8 +18,9 @@ namespace com.miletra.grid
         /// <summary>
         /// None selects DefaultAdapter (view or XSLT output); Design selects DesignDefaultAdapter,
         /// which also writes row and column counts and can read HTML back.
+        /// Original and ModeValue are other names of None; Charles and ModeStyle of Design.
         /// </summary>
-        public enum ModeCode { None, Design };
+        public enum ModeCode { None, Design, Original = None, ModeValue = None, Charles = Design, ModeStyle = Design };
         private readonly GridHtmlConvertorAdapter _defaultAdapter;
         /// <summary>
         /// Each AdapterTypeCode maps to an ordered list. The same adapter may be registered under

@@ -1,5 +1,5 @@
 using System;
-using Font = com.miletra.report.util.Font;
+using Font = com.miletra.grid.Font;
 using StreamIni = com.miletra.io.inifile.StreamIni;
 using System.Text;
 

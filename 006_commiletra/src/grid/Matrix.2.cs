@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using com.miletra.commonbase;
 
 namespace com.miletra.grid {
 	/// <summary>

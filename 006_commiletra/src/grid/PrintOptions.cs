@@ -1,6 +1,6 @@
 using JavaReader = com.miletra.io.JavaReader;
 using JavaWriter = com.miletra.io.JavaWriter;
-using BIFF = com.miletra.io.BIFF;
+using BIFF = com.miletra.grid.BIFF;
 
 namespace com.miletra.grid
 {

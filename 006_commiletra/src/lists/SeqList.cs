@@ -246,6 +246,17 @@ namespace com.miletra.lists
             return IndexOf((T)value);
         }
 
+        public int IndexOf(T item)
+        {
+            System.Collections.Generic.EqualityComparer<T> comparer = System.Collections.Generic.EqualityComparer<T>.Default;
+            for (int i = 0; i < _count; i++)
+            {
+                if (comparer.Equals(_pageStores[i >> PageShift][i & NodeOffset], item))
+                    return i;
+            }
+            return -1;
+        }
+
         public void Insert(int index, object value)
         {
             Insert(index, (T)value);

@@ -30,6 +30,14 @@ namespace com.miletra.period
         public const int PERIOD_TYPE_DAY = 6;
         public const int PERIOD_TYPE_WEEK = 7;
         public const int PERIOD_TYPE_CUSTOM = 8;
+        // The same codes under the names PeriodWrapper uses.
+        public const int JQTIME_TYPE_YEAR = PERIOD_TYPE_YEAR;
+        public const int JQTIME_TYPE_HALF_YEAR = PERIOD_TYPE_HALFYEAR;
+        public const int JQTIME_TYPE_QUARTER = PERIOD_TYPE_SEASON;
+        public const int JQTIME_TYPE_MONTH = PERIOD_TYPE_MONTH;
+        public const int JQTIME_TYPE_S_TEN_DAYS = PERIOD_TYPE_TENDAY;
+        public const int JQTIME_TYPE_DAY = PERIOD_TYPE_DAY;
+        public const int JQTIME_TYPE_WEEK = PERIOD_TYPE_WEEK;
 
         static PeriodConsts()
         {

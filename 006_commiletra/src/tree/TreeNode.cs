@@ -1,6 +1,6 @@
 namespace com.miletra.tree
 {
-    using SupportClass = com.miletra.util.SupportClass;
+    using SupportClass = global::SupportClass;
     
     /// <summary>
     /// 树结点实现类

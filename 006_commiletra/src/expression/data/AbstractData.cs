@@ -17,6 +17,28 @@ namespace com.miletra.expression.data {
 		 */
 		public readonly int dataType;
 
+		// Type codes under the names the formula files of other versions use (see DataTypes).
+		public const int STRING = DataTypes.String;
+		public const int INT = DataTypes.Int;
+		public const int FLOAT = DataTypes.Float;
+		public const int BOOL = DataTypes.Bool;
+		public const int DATE = DataTypes.Date;
+		public const int CURRENCY = DataTypes.Currency;
+		public const int OBJECT = DataTypes.Object;
+		public const int NUMERIC = DataTypes.Float;
+		public const int UNKNOWN = DataTypes.DATA_TYPE_ANY;
+		public const int TYPE_STRING = DataTypes.String;
+		public const int TYPE_INT = DataTypes.Int;
+		public const int TYPE_FLOAT = DataTypes.Float;
+		public const int TYPE_BOOL = DataTypes.Bool;
+		public const int TYPE_UNKNOWN = DataTypes.DATA_TYPE_ANY;
+		public const int TVoid = DataTypes.Void;
+		public const int TNumber = DataTypes.Float;
+		public const int TInteger = DataTypes.Int;
+		public const int TString = DataTypes.String;
+		public const int TBoolean = DataTypes.Bool;
+		public const int TTime = DataTypes.DateTime;
+
 		/// <summary>
 		/// isNull is fixed at construction; subclasses keep a default payload when it is true.
 		/// </summary>

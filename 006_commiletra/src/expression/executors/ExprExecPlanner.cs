@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using com.miletra.expression.env;
 using com.miletra.expression.nodes;
 using com.miletra.expression.common;
 using com.miletra.expression.operators;

@@ -211,7 +211,7 @@ namespace com.miletra.expression.nodes{
             throw new System.InvalidOperationException("不能转换成SQL");
         }
 
-        [JsConstruct(position: 0, paramType: ParamType.Name, paramIsThis: true)]
+        [JsConstruct(0, ParamType.Name, true)]
         virtual public string JsType
         {
             get

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using com.miletra.expression.query;
-using com.miletra.expression.util;
 
 namespace com.miletra.expression.nodes{
 	/// <summary>

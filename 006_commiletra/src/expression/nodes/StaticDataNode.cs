@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO;
 using com.miletra.expression.data;
-using com.miletra.expression.expoutput;
 using com.miletra.expression.executors;
 using com.miletra.expression.token;
 using com.miletra.expression.tosql;

@@ -1,10 +1,8 @@
 using System.Text;
 using com.miletra.expression.data;
 using com.miletra.expression.executors;
-using com.miletra.expression.expoutput;
 using com.miletra.expression.token;
 using com.miletra.expression.@var;
-using com.miletra.expression.io;
 using com.miletra.expression.tosql;
 using CaltaFen.JavaLib.Util;
 

@@ -1,7 +1,5 @@
 using System;
 using com.miletra.expression.data;
-using com.miletra.expression.expoutput;
-using com.miletra.expression.io;
 using com.miletra.expression.nodes;
 using CaltaFen.JavaLib.Util;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
 using com.miletra.expression.data;
-using com.miletra.expression.datasource;
 using com.miletra.expression.nodes;
-using com.miletra.expression.ui;
 
 namespace com.miletra.expression.operators
 {

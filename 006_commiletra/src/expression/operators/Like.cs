@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using System.Text.RegularExpressions;
 using com.miletra.expression.data;
-using com.miletra.expression.datasource;
 using com.miletra.expression.nodes;
-using com.miletra.expression.ui;
 using com.miletra.util;
 
 namespace com.miletra.expression.operators

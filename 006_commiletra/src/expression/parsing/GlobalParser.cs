@@ -2,16 +2,12 @@ using System.Collections.Generic;
 
 using com.miletra.expression.nodes;
 using com.miletra.expression.functions;
-using com.miletra.expression.exception;
 using com.miletra.expression.token;
 using com.miletra.expression.@var;
-using com.miletra.expression.analysis;
 using com.miletra.period;
 using com.miletra.expression.data;
 using com.miletra.expression.common;
 using com.miletra.lists;
-using com.miletra.DataSet;
-using com.miletra.ejbUtil;
 
 namespace com.miletra.expression.parsing
 {

@@ -1,4 +1,3 @@
-using com.miletra.expression.analysis;
 using com.miletra.expression.nodes;
 using com.miletra.expression.token;
 

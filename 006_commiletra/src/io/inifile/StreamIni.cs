@@ -26,7 +26,7 @@ namespace com.miletra.io.inifile
 		/// </summary>
 		/// <param name="aStream">流
 		/// </param>
-		public StreamIni(Stream aStream) : this(new ReadWriteStream(aStream))
+		public StreamIni(System.IO.Stream aStream) : this(new ReadWriteStream(aStream))
 		{
 		}
 

@@ -3,7 +3,6 @@ using System.Text;
 
 using com.miletra.expression.data;
 using com.miletra.expression.nodes;
-using com.miletra.expression.dom;
 using com.miletra.expression.executors;
 
 namespace com.miletra.expression.functions.date

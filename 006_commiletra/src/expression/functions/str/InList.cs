@@ -7,7 +7,6 @@ using com.miletra.expression.nodes;
 using com.miletra.expression.token;
 using com.miletra.expression.tosql;
 using CaltaFen.JavaLib.Util;
-using com.miletra.expression.context;
 
 namespace com.miletra.expression.functions.str
 {

@@ -4,7 +4,6 @@ using com.miletra.expression;
 using com.miletra.expression.data;
 using com.miletra.expression.executors;
 using com.miletra.expression.nodes;
-using com.miletra.expression.context;
 
 namespace com.miletra.expression.functions.str
 {

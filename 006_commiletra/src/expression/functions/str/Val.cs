@@ -3,12 +3,10 @@ using CaltaFen.JavaLib.Util;
 using java = com.miletra.expression;
 using System.Text;
 using com.miletra.expression.token;
-using com.miletra.expression.arithmetic;
 using com.miletra.expression.operators;
 using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.executors;
-using com.miletra.expression.SQL;
 using com.miletra.text;
 
 namespace com.miletra.expression.functions.str

@@ -1,0 +1,47 @@
+using com.miletra.grid;
+using Xunit;
+
+namespace com.miletra.Tests
+{
+    public class GridDataTests
+    {
+        [Fact]
+        public void GridSurvivesBase64RoundTrip()
+        {
+            GridData grid = new GridData(4, 3);
+            grid.setCellData(1, 1, "资产");
+            grid.setCellData("B2", "1234.5");
+            GridCell cell = grid.getCellEx(2, 2);
+            cell.FontBold = true;
+            cell.BackColor = 0x00FFCC;
+            grid.setCell(2, 2, cell);
+            GridCell link = grid.getCellEx(3, 1);
+            link.setLinkInformation("明细", "ref-1", "_blank");
+            grid.setCell(3, 1, link);
+            grid.mergeCells(1, 2, 2, 2);
+
+            string text = GridData.gridToBase64(grid);
+            GridData back = GridData.base64ToGrid(text);
+
+            Assert.Equal(4, back.ColCount);
+            Assert.Equal(3, back.RowCount);
+            Assert.Equal("资产", back.getCellData(1, 1));
+            Assert.Equal("1234.5", back.getCellData(2, 2));
+            Assert.True(back.getCell(2, 2).FontBold);
+            Assert.Equal(0x00FFCC, back.getCell(2, 2).BackColor);
+            Assert.False(back.getCell(1, 1).FontBold);
+            Assert.Equal(new[] { "明细", "ref-1", "_blank" }, back.getCell(3, 1).getLinkInformation());
+            Assert.Equal(2, back.getCell(1, 2).ColSpan);
+            Assert.Equal(text, GridData.gridToBase64(back));
+        }
+
+        [Fact]
+        public void CellPositionsUseLetterColumns()
+        {
+            GridData grid = new GridData(30, 5);
+            grid.setCellData("AB4", "x");
+            Assert.Equal("x", grid.getCellData(28, 4));
+            Assert.Equal("AB4", new CellPostion(28, 4).ToString());
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Specialized;
+using System.IO;
+using System.Text;
+using CaltaFen.JavaLib.text;
+using Xunit;
+
+namespace com.miletra.Tests
+{
+    public class IniFilesTests
+    {
+        [Fact]
+        public void IniFileIsReadChangedAndSaved()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            try
+            {
+                File.WriteAllText(path, "; units\r\n[Sys_Divisor]\r\n元=1\r\n千元 = 1000\r\n[INFO]\r\nLAN=CN-中文\r\n", Encoding.GetEncoding("GBK"));
+
+                IniFiles ini = new IniFiles(path);
+                Assert.Equal("1000", ini.ReadString("sys_divisor", "千元", null));
+                Assert.Equal("none", ini.ReadString("INFO", "missing", "none"));
+                NameValueCollection values = new NameValueCollection();
+                ini.ReadSectionValues("Sys_Divisor", values);
+                Assert.Equal(new[] { "1", "1000" }, new[] { values[0], values[1] });
+
+                ini.WriteString("INFO", "LAN", "EN-English");
+                ini.WriteString("ROLE-0", "ROLENAME", "r0");
+
+                IniFiles reread = new IniFiles(path);
+                Assert.Equal("EN-English", reread.ReadString("INFO", "LAN", null));
+                StringCollection sections = new StringCollection();
+                reread.ReadSections(sections);
+                Assert.Equal(new[] { "Sys_Divisor", "INFO", "ROLE-0" }, ToArray(sections));
+                StringCollection keys = new StringCollection();
+                reread.ReadSection("Sys_Divisor", keys);
+                Assert.Equal(new[] { "元", "千元" }, ToArray(keys));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static string[] ToArray(StringCollection c)
+        {
+            string[] a = new string[c.Count];
+            c.CopyTo(a, 0);
+            return a;
+        }
+    }
+}
