@@ -4,6 +4,7 @@ using CaltaFen.Framework.Asm;
 
 namespace CaltaFen.Framework.Msg
 {
+    [ExtensionTarget(typeof(MessageListenerRegisterAttribute))]
     public class MessageService : ExtensionPoint
     {
         /// <summary>
@@ -39,11 +40,14 @@ namespace CaltaFen.Framework.Msg
 
         public static void SendMessage(object sender, object msg)
         {
+            // Listeners declared by loaded assemblies are registered before the first message.
+            Start();
             Handler.SendMessage(sender, msg);
         }
 
         public static void SendMessage(object sender, object msg, bool inherit)
         {
+            Start();
             Handler.SendMessage(sender, msg, inherit);
         }
 

@@ -18,6 +18,11 @@ namespace CaltaFen.Library.DAO
         /// <summary>
         /// 查询
         /// </summary>
-        ForQuery = 2
+        ForQuery = 2,
+
+        /// <summary>
+        /// 不基于线程的DAO，DAOTrace只跟踪这一类
+        /// </summary>
+        NotOnThread = 3
     }
 }

@@ -6,7 +6,6 @@ using CaltaFen.Library.DAO.Field;
 using CaltaFen.Library.DAO.Table;
 using CaltaFen.Nep;
 using CaltaFen.Nep.DA;
-using CaltaFen.Nep.Extensions;
 
 namespace CaltaFen.Library.DAO
 {
@@ -546,7 +545,7 @@ namespace CaltaFen.Library.DAO
         /// 检查指定字段是否可以置空
         /// </summary>
         /// <param name="fieldItem"></param>
-        public static bool? IsNullable ( FieldItem fieldItem ) => FieldInstance.IsNullable( fieldItem );
+        public static Nullable IsNullable ( FieldItem fieldItem ) => FieldInstance.IsNullable( fieldItem );
         #endregion
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CaltaFen.Nep.DA;
 
 namespace CaltaFen.Library.DAO
 {

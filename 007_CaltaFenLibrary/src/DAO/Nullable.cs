@@ -20,6 +20,12 @@ namespace CaltaFen.Library.DAO
         /// <summary>
         /// 不可空
         /// </summary>
-        NotNull = 1
+        NotNull = 1,
+
+        /// <summary>
+        /// The names the alter-table classes use for IsNull.
+        /// </summary>
+        Null = IsNull,
+        Nullable = IsNull
     }
 }

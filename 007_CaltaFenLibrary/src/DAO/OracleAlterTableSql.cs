@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using CaltaFen.Nep.DA;
 
 namespace CaltaFen.Library.DAO
 {

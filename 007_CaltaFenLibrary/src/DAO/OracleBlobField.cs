@@ -2,8 +2,6 @@ using System.Linq.Expressions;
 
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
-using Nep.MetaHelper.MetaData;
 
 namespace CaltaFen.Library.DAO
 {

@@ -5,8 +5,6 @@ using System.Data;
 using System.Data.Common;
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
-using Nep.MetaHelper.MetaData;
 
 namespace CaltaFen.Library.DAO
 {

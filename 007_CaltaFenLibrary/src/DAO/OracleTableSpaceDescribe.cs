@@ -1,6 +1,5 @@
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
 
 namespace CaltaFen.Library.DAO
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
 
 namespace CaltaFen.Library.DAO
 {

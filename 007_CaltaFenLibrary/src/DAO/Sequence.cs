@@ -2,7 +2,6 @@ using System.Linq;
 using System.Text;
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
 using CaltaFen.Library.DAO.DataBase;
 
 namespace CaltaFen.Library.DAO

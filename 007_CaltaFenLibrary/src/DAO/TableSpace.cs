@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
-using CaltaFen.Nep.BufferedData;
 using CaltaFen.Library.DAO.DataBase;
 
 namespace CaltaFen.Library.DAO

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using CaltaFen.Nep;
-using CaltaFen.Nep.Extensions;
 using System.Data.Common;
 using System.Data;
 using CaltaFen.Nep.DA;

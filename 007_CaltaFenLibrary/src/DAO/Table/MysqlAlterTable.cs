@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CaltaFen.Nep.AppUtils;
+using static CaltaFen.Nep.AppUtils;
 using CaltaFen.Nep.DA;
 
 namespace CaltaFen.Library.DAO.Table

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using CaltaFen.Nep.DA;
-using CaltaFen.Nep.Exceptions;
 
 namespace CaltaFen.Library.DAO.Table
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using CaltaFen.Nep;
 using CaltaFen.Nep.DA;
-using CaltaFen.Nep.Exceptions;
 namespace CaltaFen.Library.DAO.Table
 {
     /// <summary>
@@ -417,10 +416,12 @@ namespace CaltaFen.Library.DAO.Table
                     fileItem.TableName = dataReader.GetString(1);
                     fileItem.ColumnDbName = dataReader.GetString(2);
                     // data_length is the text between the first "(" and the trailing ")" of
-                    // COLUMN_TYPE. For example, "varchar(50)" gives "50", but "decimal(10,2)"
-                    // gives "10,2", which int.Parse rejects.
+                    // COLUMN_TYPE. For example, "varchar(50)" gives "50"; "decimal(10,2)" gives
+                    // "10,2" and a type without a length such as "date" gives its name: those
+                    // have no size and give 0.
                     var size = dataReader.GetValue(3).ToString();
-                    fileItem.ColumnSize = !string.IsNullOrEmpty(size) ? int.Parse(size) : 0;
+                    int columnSize;
+                    fileItem.ColumnSize = int.TryParse(size, out columnSize) ? columnSize : 0;
                     fileItem.DbDataType = GetMysqlDataType(dataReader);
 
                     var nPrecision = dataReader.GetValue(5).ToString();//number 类型的长度

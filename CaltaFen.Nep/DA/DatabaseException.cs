@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace CaltaFen.Nep.DA
+{
+    [Serializable]
+    public class DatabaseException : Exception
+    {
+        public DatabaseException() { }
+
+        public DatabaseException(string message) : base(message) { }
+
+        public DatabaseException(string message, Exception innerException) : base(message, innerException) { }
+
+        protected DatabaseException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CaltaFen.Nep
+{
+    /// <summary>
+    /// The session a context belongs to.
+    /// </summary>
+    public interface IContextSession : IKeyValue
+    {
+        string SessionId { get; }
+    }
+}
