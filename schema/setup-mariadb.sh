@@ -29,3 +29,4 @@ FLUSH PRIVILEGES;
 SQL
 mysql -uroot ROL < 007_CaltaFenLibrary/schema/mysql_sequences.sql
 mysql -uroot ROL < CaltaFen.ROL.Definitions/Sql/definitions.sql
+mysql -uroot ROL < 016_CaltaFenROLSystemOption/Sql/systemoption.sql

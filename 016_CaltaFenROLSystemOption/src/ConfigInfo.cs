@@ -1,6 +1,5 @@
 using System.Reflection;
 using CaltaFen.Nep;
-using CaltaFen.Framework.Db;
 
 namespace CaltaFen.ROL.SystemOption
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 using System.Reflection;
-using CaltaFen.Framework.Data;
 using CaltaFen.Nep;
 
 namespace CaltaFen.ROL.SystemOption

@@ -18,13 +18,11 @@ namespace CaltaFen.ROL.SystemOption
 
         public ConfigInfoManager(StoreType st)
         {
-            // Any StoreType other than these two leaves _cm null, and every instance method then
-            // throws.
+            // Only StoreType.Db has a store in this build (FileConfigInfoDao, for StoreType.Flie,
+            // is written to an older IConfigInfoDao and kept out). Any other StoreType leaves _cm
+            // null, and every instance method then throws.
             switch (st)
             {
-                case StoreType.Flie:
-                    _cm=new FileConfigInfoDao("");
-                    break;
                 case StoreType.Db:
                     _cm = new DbConfigInfoDao();
                     break;

@@ -10,6 +10,7 @@ namespace CaltaFen.ROL.SystemOption
     /// Fills the shared cache from properties marked with ConfigInfoAttribute when a type is
     /// registered.
     /// </summary>
+    [ExtensionTarget(typeof(ConfigInfoTypeRegister))]
     public class ConfigInfoTypeManager : ExtensionPoint
     {
         private readonly ConfigInfoManager _cm = new ConfigInfoManager(StoreType.Db);

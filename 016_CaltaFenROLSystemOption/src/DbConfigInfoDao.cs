@@ -13,8 +13,8 @@ namespace CaltaFen.ROL.SystemOption
     {
 
         /// <summary>
-        /// Never set to true in this class, so every operation returns false or null until
-        /// something else changes the flag.
+        /// Set once SYS_CONFIGINFO is found; until then every operation checks again, and returns
+        /// false or null while the table is missing.
         /// </summary>
         private static bool _tableExist = false;
         private const string TableName = "SYS_CONFIGINFO";
@@ -223,6 +223,10 @@ namespace CaltaFen.ROL.SystemOption
         {
             get
             {
+                if (!_tableExist)
+                {
+                    _tableExist = AppUtils.CurrentContext.Dao.ExistsTable(TableName);
+                }
                 return _tableExist;
             }
         }

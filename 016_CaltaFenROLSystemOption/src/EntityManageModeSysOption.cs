@@ -1,6 +1,3 @@
-using CaltaFen.ROL.Profile.Entities;
-using CaltaFen.ROL.Profile.Managements;
-
 namespace CaltaFen.ROL.SystemOption
 {
     /// <summary>

@@ -8,6 +8,7 @@ namespace CaltaFen.ROL.SystemOption
     /// <summary>
     /// 设置系统选项回调接口的扩展点实现
     /// </summary>
+    [ExtensionTarget(typeof(SetSystemOptionCallBackRegister))]
     public class SetSystemOptionCallBackManager : ExtensionPoint
     {
         //保存所有使用扩展点的类

@@ -8,6 +8,7 @@ namespace CaltaFen.ROL.SystemOption
     /// Extension point that collects callback types supplying dynamic data for options, keyed
     /// "code|group" with both parts trimmed, e.g. code " A" and group "B " give "A|B".
     /// </summary>
+    [ExtensionTarget(typeof(SetSystemOptionDynamicDataCallBackRegister))]
     public class SetSystemOptionDynamicDataCallBackManager : CaltaFen.Framework.Asm.ExtensionPoint
     {
 

@@ -528,9 +528,8 @@ namespace CaltaFen.ROL.SystemOption
         public const string SectionFloadDataIncrementModifyColor = "FloadDataIncrementModifyColor";
 
         /// <summary>
-        /// 显示所有用户的出错说明信息
+        /// 显示所有用户的出错说明信息（选项声明在 CheckSysOption）
         /// </summary>
-        [SystemOptionAttribute("IsShowAllUserErrorExplain", "显示所有用户的出错说明信息", CheckSysOptionConst.GroupName, true, 12)]
         public static bool IsShowAllUserErrorExplain
         {
             get

@@ -6,7 +6,6 @@ using System.Data;
 using CaltaFen.Nep.DA;
 using CaltaFen.Library.DAO;
 using CaltaFen.Nep;
-using CaltaFen.ROL.SystemOption.JobAddIn;
 
 namespace CaltaFen.ROL.SystemOption
 {

@@ -75,11 +75,13 @@ namespace CaltaFen.ROL.SystemOption
                     //判断是否用户客户化
                     if (soa.UserControllable && userId != -1)
                     {
-                        // This query sets no Section, unlike the single-value getters, so it is
-                        // not narrowed to this option's key.
                         ProfileDef<object> profileDef = new ProfileDef<object>();
 
                         ProfileServices profileService = new ProfileServices();
+
+                        // soaArray is aligned with keylist, and valuelist holds one entry per
+                        // option already read, so its count is this option's index.
+                        profileDef.Section = keylist[valuelist.Count];
 
                         profileDef.UserID = userId;
 

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using CaltaFen.Framework.Asm;
 using System.Collections.Generic;
-using CaltaFen.Nep.DA.Batch;
+using CaltaFen.Nep.DA;
 using CaltaFen.Nep;
 
 namespace CaltaFen.ROL.SystemOption
@@ -12,6 +12,7 @@ namespace CaltaFen.ROL.SystemOption
     /// <summary>
     /// 系统选项扩展点管理器，初始化系统选项
     /// </summary>
+    [ExtensionTarget(typeof(SystemOptionTypeRegister))]
     public class SystemOptionTypeManager : ExtensionPoint
     {
         #region  [字段定义]

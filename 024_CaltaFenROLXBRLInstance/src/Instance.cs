@@ -110,7 +110,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             NodeBase.SetAttributes(schemaRefNode, "xlink:href"
                 , xsdFile.IndexOf("http") != 0 && xsdFile.IndexOf("file") != 0 ? Path.GetFileName(xsdFile) : xsdFile);
 
-            new Instance(string.Format("{0}\\instance.xml", Path.GetDirectoryName(xsdFile)), doc);
+            new Instance(Path.Combine(Path.GetDirectoryName(xsdFile), "instance.xml"), doc);
             foreach (string item in XBRLFile.Namespace)
             {
                 // Declares every known prefix on the root except the empty, xmlns and xml

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using CaltaFen.JavaLib.text;
 using CaltaFen.ROL.XBRL.Common;
+using GridHelper = CaltaFen.ROL.XBRL.Common.GridHelper;
 using CaltaFen.ROL.XBRL.Core.DimensionViewer;
 using CaltaFen.ROL.XBRL.Instance;
 using CaltaFen.ROL.XBRL.Service;

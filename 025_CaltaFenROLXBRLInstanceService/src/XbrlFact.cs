@@ -1,6 +1,5 @@
 using System.Security.Policy;
 using System.Xml;
-using CaltaFen.ROL.XBRL.Instance.Structure;
 
 namespace CaltaFen.ROL.XBRL.InstanceService
 {

@@ -161,12 +161,11 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                     // Clears the buffer so the next field starts empty.
                     sb.Length = 0;
                 }
-                // singleData is never cleared, so this compares the running total across all lines
-                // read so far. With col = 3, at least 5 fields are needed.
+                // Fields gather across lines until a whole row is read (a quoted value may span
+                // lines). With col = 3, at least 5 fields are needed.
                 if (singleData.Count < col + 2) continue;
-                // ToArray snapshots the current fields, so later additions do not change rows
-                // already added.
                 middleData.Add(singleData.ToArray());
+                singleData.Clear();
             }
             sr.Close();
             return middleData;

@@ -137,8 +137,9 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             if (_document.SelectSingleNode("//instanceInfo") != null && _document.SelectSingleNode("//instanceInfo").Attributes["value"] != null)
             {
                 string valueStr = _document.SelectSingleNode("//instanceInfo").Attributes["value"].Value;
-                // The instance template is stored as base64 of UTF-8 text in the value attribute.
-                instanceStr = Encoding.UTF8.GetString(Convert.FromBase64String(valueStr));
+                // The instance template is stored as base64 of UTF-8 text in the value attribute,
+                // with or without a byte order mark (022 stores the saved file, which has one).
+                instanceStr = Encoding.UTF8.GetString(Convert.FromBase64String(valueStr)).TrimStart('\uFEFF');
 
             }
             return instanceStr;

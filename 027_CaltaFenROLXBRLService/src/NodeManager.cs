@@ -11,7 +11,7 @@ namespace CaltaFen.ROL.XBRL.Service
     /// parameterless constructor so each node wrapper can be created here and then bound to its XML
     /// node.
     /// </summary>
-    public abstract class NodeManager<T> where T : NodeObject, new()
+    public abstract class NodeManager<T> : NodeBase where T : NodeObject, new()
     {
         protected bool IsAppinfo = false;
 

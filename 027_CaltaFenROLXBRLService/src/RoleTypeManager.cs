@@ -154,7 +154,7 @@ namespace CaltaFen.ROL.XBRL.Service
                     if (dict == null)
                     {
                         dict = new Dictionary<string, string>();
-                        string path = string.Format("{0}\\角色翻译.txt", Application.StartupPath);
+                        string path = Path.Combine(Application.StartupPath, "角色翻译.txt");
                         // A missing file leaves the dictionary empty, and it is not retried.
                         if (File.Exists(path))
                         {

@@ -1,3 +1,5 @@
+using CaltaFen.ROL.XBRL.Service;
+
 namespace CaltaFen.ROL.XBRL.Core.DimensionViewer
 {
     public interface IElmDimItem:IDimItemBase

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using Xunit;
+
+namespace CaltaFen.ROL.XBRL.MiddleDataInstance.Tests
+{
+    public class MainRunTests
+    {
+        static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+
+        static string Run(params string[] args)
+        {
+            typeof(GenerateInstance).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            string log = Directory.GetFiles(args[4]).Single();
+            return File.ReadAllText(log, Encoding.GetEncoding("gb2312"));
+        }
+
+        static string NewDir()
+        {
+            return Path.Combine(Path.GetTempPath(), "mdi-" + Guid.NewGuid().ToString("N"));
+        }
+
+        [Fact]
+        public void WritesAnInstanceWhoseFactsMatchTheMiddleData()
+        {
+            string work = NewDir();
+            string output = Path.Combine(work, "out", "instance.xml");
+            string log = Run(Path.Combine(DataDir, "layout.ini"), Path.Combine(DataDir, "map.xml"), output,
+                Path.Combine(DataDir, "middle"), Path.Combine(work, "log"));
+
+            Assert.Contains("实例生成成功！", log);
+            var doc = new XmlDocument();
+            doc.Load(output);
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+            ns.AddNamespace("xbrldi", "http://xbrl.org/2006/xbrldi");
+            ns.AddNamespace("link", "http://www.xbrl.org/2003/linkbase");
+            ns.AddNamespace("cas", "http://xbrl.mof.gov.cn/taxonomy/2010-09-30/cas");
+
+            Func<XmlElement, string> period = fact =>
+            {
+                var ctx = (XmlElement)doc.SelectSingleNode("//xbrli:context[@id='" + fact.GetAttribute("contextRef") + "']", ns);
+                return ctx.SelectSingleNode("xbrli:period", ns).InnerText;
+            };
+
+            // Two rows of BS.txt: 2023 and 2022; each Cash lands at its own year end, trailing zeros cut.
+            var cash = doc.SelectNodes("//cas:Cash", ns).Cast<XmlElement>().ToDictionary(period, e => e.InnerText);
+            Assert.Equal(2, cash.Count);
+            Assert.Equal("1500.5", cash["2023-12-31"]);
+            Assert.Equal("900", cash["2022-12-31"]);
+
+            // The [-1] rule moves the period back one year; Sys_Divisor 100 divides; the dimension goes to the scenario.
+            var equity = (XmlElement)doc.SelectSingleNode("//cas:Equity", ns);
+            Assert.Equal("2500", equity.InnerText);
+            Assert.Equal("2022-12-31", period(equity));
+            Assert.Equal("-2", equity.GetAttribute("decimals"));
+            Assert.Equal("iso4217CNY", equity.GetAttribute("unitRef"));
+            var member = doc.SelectSingleNode("//xbrli:context[@id='" + equity.GetAttribute("contextRef") + "']//xbrldi:explicitMember", ns);
+            Assert.Equal("cas:ShareCapitalMember", member.InnerText);
+
+            // A text fact on a duration context, with its language and no unit.
+            var note = (XmlElement)doc.SelectSingleNode("//cas:Note", ns);
+            Assert.Equal("Audited", note.InnerText);
+            Assert.Equal("2023-01-012023-12-31", period(note));
+            Assert.Equal("zh", note.GetAttribute("xml:lang"));
+            Assert.False(note.HasAttribute("unitRef"));
+
+            // The footnote of BSjz.txt points at the 2023 Cash fact.
+            var footnote = doc.SelectSingleNode("//link:footnote", ns);
+            Assert.Equal("Includes restricted deposits", footnote.InnerText);
+            var cash2023 = doc.SelectNodes("//cas:Cash", ns).Cast<XmlElement>().Single(e => period(e) == "2023-12-31");
+            Assert.Equal("#" + cash2023.GetAttribute("id"),
+                ((XmlElement)doc.SelectSingleNode("//link:loc", ns)).GetAttribute("href", "http://www.w3.org/1999/xlink"));
+
+            // IS has a layout section but no IS.txt: no fact for it.
+            Assert.Null(doc.SelectSingleNode("//cas:Revenue", ns));
+            Assert.Single(doc.SelectNodes("//xbrli:unit", ns).Cast<XmlNode>());
+        }
+
+        [Fact]
+        public void AMissingInputFileIsLoggedAndNothingIsWritten()
+        {
+            string work = NewDir();
+            string output = Path.Combine(work, "instance.xml");
+            string log = Run(Path.Combine(DataDir, "missing.ini"), Path.Combine(DataDir, "map.xml"), output,
+                Path.Combine(DataDir, "middle"), Path.Combine(work, "log"));
+
+            Assert.Contains("初始化ini配置文件出错:不存在该路径！", log);
+            Assert.DoesNotContain("实例生成成功！", log);
+            Assert.False(File.Exists(output));
+        }
+    }
+}
