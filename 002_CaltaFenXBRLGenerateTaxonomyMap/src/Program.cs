@@ -63,6 +63,8 @@ namespace CaltaFen.XBRL.GenerateTaxonomyMap
                 }
 
                 StreamWriter.WriteLine("处理配置文件。。。");
+                // The taxonomy resources (Resource) sit in the "xbrl" folder beside the program.
+                TaxonomyService.Config.AppPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl");
                 // A false result ends the run quietly; the loader is left to report its own
                 // failure.
                 bool ok = ConfigurationHelper.Instance.LoadGobalConfig();
@@ -90,13 +92,13 @@ namespace CaltaFen.XBRL.GenerateTaxonomyMap
             {
                 ReflectDocHelper rd = new ReflectDocHelper();
                 StreamWriter.WriteLine(string.Format("【{0}】解析分类标准。。。", pointFile));
-                Content c = rd.Init(pointFile);
+                ReflectContent c = rd.Init(pointFile);
                 // With an existing map, the new content is compared against it and the merged
                 // result in c is saved; otherwise the reader saves its own state.
                 if (!string.IsNullOrEmpty(originalMapPath))
                 {
                     StreamWriter.WriteLine(string.Format("【{0}】加载原映射文件。。。", originalMapPath));
-                    Content c2 = rd.LoadRefInfo(originalMapPath);
+                    ReflectContent c2 = rd.LoadRefInfo(originalMapPath);
 
                     StreamWriter.WriteLine(string.Format("【{0}】- 【{1}】比较合并映射文件。。。", originalMapPath, mapPath));
                     rd.CompareReflect(c, c2);

@@ -365,6 +365,7 @@ namespace CaltaFen.CommonControl
             // The inner message stays hidden until the details button expands the dialog.
             dlg.txtInnerMessage.Text = innerMessage;
             dlg.Buttons = messageButtons;
+            dlg.DefaultButton = defaultButton;
             // Closing through the title-bar close box returns Cancel, even when no Cancel button
             // is shown. With a null parent, ShowDialog() makes the active window the owner.
             if (parent != null)
@@ -396,6 +397,7 @@ namespace CaltaFen.CommonControl
             dlg.labelMessage.Text = message;
             dlg.txtInnerMessage.Text = innerMessage;
             dlg.Buttons = messageButtons;
+            dlg.DefaultButton = defaultButton;
             // This is the only overload that sets an icon.
             dlg.DialogIcon = messageDialogIcon;
             if (parent != null)

@@ -844,7 +844,7 @@ namespace CaltaFen.Library.UIClient.TreeControlEx
                     Int32 totalPage = 0;
                     // The delegate returns one page of items for the 1-based index and reports the
                     // page count through totalPage.
-                    filterResult = OnFilterTreeNodes(filterString.Trim(), index, out totalPage);
+                    filterResult = OnFilterTreeNodes(filterString.Trim(), index, ref totalPage);
                     if (filterResult == null || filterResult.Count == 0)
                     {
                         // The loading indicator is ended before the modal message is shown.

@@ -504,7 +504,7 @@ namespace CaltaFen.XBRL.MappingOcx
         private ComboBox cmbRoleList;
         private Button btnOk;
         private Button btnCancel;
-        private Label label1;
+        private System.Windows.Forms.Label label1;
         private RadioButton rbCover;
         private RadioButton rbAdd;
     }

@@ -9,7 +9,6 @@ using CaltaFen.CommonControl;
 using CaltaFen.XBRL.Core.Common;
 using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.InstanceService;
-using CaltaFen.XBRL.Resource;
 namespace CaltaFen.XBRL.MappingOcx
 {
     /// <summary>
@@ -453,9 +452,8 @@ namespace CaltaFen.XBRL.MappingOcx
             generater.TaxCache.Save(_dts, _iniFile);
             // Each run generates into a fresh temporary folder.
             String tmpDir = Path.Combine(Path.GetTempPath(), OrderGenerator.NewStringOrder());
-            // Everything from the first '.' in the whole path is dropped, e.g. "map.ini" becomes
-            // "map.dat".
-            String zipFile = _iniFile.Split('.')[0] + ".dat";
+            // The .dat sits beside the ini under its name, e.g. "map.ini" gives "map.dat".
+            String zipFile = Path.ChangeExtension(_iniFile, ".dat");
             generater.Execute(_dts, tmpDir);
             generater.SaveToZip(zipFile);
         }
@@ -495,7 +493,7 @@ namespace CaltaFen.XBRL.MappingOcx
                 // The section is named by the form code and its keys are indicator codes. Keys
                 // that match no indicator are read as the single blob entry, and only when the
                 // form has no indicator cells at all.
-                Dictionary<String, String> infoList = reader.ReadSection(_curForm.Code);
+                var infoList = reader.ReadSection(_curForm.Code);
                 foreach (var kv in infoList)
                 {
                     String key;

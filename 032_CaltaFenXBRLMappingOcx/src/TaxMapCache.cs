@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using CaltaFen.XBRL.Core.Common;
 using CaltaFen.XBRL.InstanceService;
-using CaltaFen.XBRL.Core.Util;
 
 namespace CaltaFen.XBRL.MappingOcx
 {
@@ -222,7 +221,7 @@ namespace CaltaFen.XBRL.MappingOcx
                             Dictionary<string, string> kvpDic = new Dictionary<string, string>();
                             foreach (Facet facet in facetList)
                             {
-                                if (facet.FacetType == FacetType.Enumeration)
+                                if (facet.FacetType == FacetType.ft_ENUMERATION)
                                 {
                                     // The code is the text before the first '|'. The stored value
                                     // is the whole trimmed facet value. So "01|Name" is keyed "01"

@@ -607,9 +607,9 @@ namespace CaltaFen.XBRL.MappingOcx
                                 sw.Write("\" xlink:title=\"");
                                 sw.Write(label.Title);
                                 sw.Write("\">");
-                                // Label text and titles are written raw without XML escaping, so
-                                // text containing '<' or '&' produces malformed XML.
-                                sw.Write(label.Text);
+                                // The text is escaped, so '<' or '&' in a label keeps the file
+                                // well formed. Titles are written raw.
+                                sw.Write(System.Security.SecurityElement.Escape(label.Text));
                                 sw.Write("</link:label>\r\n");
 
                             }

@@ -30,6 +30,14 @@ namespace CaltaFen.XBRL.TaxonomyService
         [NodeSet("xlink:to")]
         public string To { get; set; }
 
+        /// <summary>
+        /// An arc is told apart by its from and to labels.
+        /// </summary>
+        public string Key
+        {
+            get { return From + "-" + To; }
+        }
+
         [NodeSet("xlink:title")]
         public string Title { get; set; }
 

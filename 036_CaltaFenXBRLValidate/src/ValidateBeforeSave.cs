@@ -37,7 +37,7 @@ namespace CaltaFen.XBRL.Validate
         {
             if (!ValidateNationRule) return;
 
-            if (action == ActionEnum.Add || action == ActionEnum.Modify)
+            if (action == ActionEnum.BeforeExecute)
             {
                 switch (key)
                 {

@@ -454,7 +454,7 @@ namespace CaltaFen.XBRL.Validate
             No3_13 no3_13 = new No3_13();
             this.AddValidateing(no3_13, "3.13", validateParameter);
 
-            No3_14 no3_14 = new No3_14();
+            NationalValidation.No3_14 no3_14 = new NationalValidation.No3_14();
             this.AddValidateing(no3_14, "3.14", validateParameter);
 
             No3_15_2 no3_15_2 = new No3_15_2();
@@ -499,28 +499,28 @@ namespace CaltaFen.XBRL.Validate
             No4_19_6 no4_19_6 = new No4_19_6();
             this.AddValidateing(no4_19_6, "4.19.6", validateParameter);
 
-            No4_20_3 no4_20_3 = new No4_20_3();
+            NationalValidation.No4_20_3 no4_20_3 = new NationalValidation.No4_20_3();
             this.AddValidateing(no4_20_3, "4.20.3", validateParameter);
 
-            No4_20_4 no4_20_4 = new No4_20_4();
+            NationalValidation.No4_20_4 no4_20_4 = new NationalValidation.No4_20_4();
             this.AddValidateing(no4_20_4, "4.20.4", validateParameter);
 
-            No4_21_1 no4_21_1 = new No4_21_1();
+            NationalValidation.No4_21_1 no4_21_1 = new NationalValidation.No4_21_1();
             this.AddValidateing(no4_21_1, "4.21.1", validateParameter);
 
             No4_21_2 no4_21_2 = new No4_21_2();
             this.AddValidateing(no4_21_2, "4.21.2", validateParameter);
 
-            No4_21_3 no4_21_3 = new No4_21_3();
+            NationalValidation.No4_21_3 no4_21_3 = new NationalValidation.No4_21_3();
             this.AddValidateing(no4_21_3, "4.21.3", validateParameter);
 
-            No4_22_1 no4_22_1 = new No4_22_1();
+            NationalValidation.No4_22_1 no4_22_1 = new NationalValidation.No4_22_1();
             this.AddValidateing(no4_22_1, "4.22.1", validateParameter);
 
-            No4_22_2 no4_22_2 = new No4_22_2();
+            NationalValidation.No4_22_2 no4_22_2 = new NationalValidation.No4_22_2();
             this.AddValidateing(no4_22_2, "4.22.2", validateParameter);
 
-            No4_22_3 no4_22_3 = new No4_22_3();
+            NationalValidation.No4_22_3 no4_22_3 = new NationalValidation.No4_22_3();
             this.AddValidateing(no4_22_3, "4.22.3", validateParameter);
 
             No4_23 no4_23 = new No4_23();
@@ -548,7 +548,7 @@ namespace CaltaFen.XBRL.Validate
             No3_15_5 no3_15_5 = new No3_15_5();
             this.AddValidateing(no3_15_5, "3.15.5", validateParameter);
 
-            No4_20_1 no4_20_1 = new No4_20_1();
+            NationalValidation.No4_20_1 no4_20_1 = new NationalValidation.No4_20_1();
             // 4.20.1 is the only rule here that also needs the taxonomy set separately, through
             // CurDts. The case itself carries only the instance's DTS.
             no4_20_1.CurDts = this.CurDts;
@@ -557,7 +557,7 @@ namespace CaltaFen.XBRL.Validate
             No5_26 no5_26 = new No5_26();
             this.AddValidateing(no5_26, "5.26", validateParameter);
 
-            No5_28_1 no5_28_1 = new No5_28_1();
+            NationalValidation.No5_28_1 no5_28_1 = new NationalValidation.No5_28_1();
             this.AddValidateing(no5_28_1, "5.28.1", validateParameter);
 
             No5_28_3 no5_28_3 = new No5_28_3();
@@ -575,13 +575,13 @@ namespace CaltaFen.XBRL.Validate
             No5_28_8 no5_28_8 = new No5_28_8();
             this.AddValidateing(no5_28_8, "5.28.8", validateParameter);
 
-            No5_29_1 no5_29_1 = new No5_29_1();
+            NationalValidation.No5_29_1 no5_29_1 = new NationalValidation.No5_29_1();
             this.AddValidateing(no5_29_1, "5.29.1", validateParameter);
 
-            No5_29_3 no5_29_3 = new No5_29_3();
+            NationalValidation.No5_29_3 no5_29_3 = new NationalValidation.No5_29_3();
             this.AddValidateing(no5_29_3, "5.29.3", validateParameter);
 
-            No5_29_4 no5_29_4 = new No5_29_4();
+            NationalValidation.No5_29_4 no5_29_4 = new NationalValidation.No5_29_4();
             this.AddValidateing(no5_29_4, "5.29.4", validateParameter);
 
             Other other = new Other();
@@ -615,7 +615,7 @@ namespace CaltaFen.XBRL.Validate
                     XbrlValidateAttribute att = (XbrlValidateAttribute)objs[0];
                     if (att.ValidateId == "CAS")
                     {
-                        if (att.Type == ValidateType.vt_Dts || att.Type == ValidateType.vt_All)
+                        if (att.Type == ValidateType.vt_Tax || att.Type == ValidateType.vt_All)
                         {
                             IValidate validate = (IValidate)type.GetConstructor(new Type[] { }).Invoke(new object[] { });
                             validates.Add(validate);

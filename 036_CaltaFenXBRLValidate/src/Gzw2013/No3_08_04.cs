@@ -37,9 +37,8 @@ namespace CaltaFen.XBRL.Validate.Gzw2013
             foreach (Fact fact in _currentInstance.AllFactList)
             {
                 Element element;
-                // Fact names such as "prefix:name" become "prefix_name" to match the keys in the
-                // element dictionary.
-                if (elmKeyDic.TryGetValue(fact.Name.Replace(":", "_"), out element))
+                // Fact names such as "prefix:name" are the keys of the element dictionary.
+                if (elmKeyDic.TryGetValue(fact.Name, out element))
                 {
                     ElmDataType dataType = TypeTranslateDic.GetDataType(element.Type);
                     if (dataType == ElmDataType.@decimal || dataType == ElmDataType.@double)

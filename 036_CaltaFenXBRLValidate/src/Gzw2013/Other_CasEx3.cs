@@ -63,12 +63,12 @@ namespace CaltaFen.XBRL.Validate.Gzw2013
                         this.Msg.Add(string.Format("事实值“{0}”找不到对应上下文“{1}”", fact.Name, fact.ContextRef));
                         continue;
                     }
-                    if (element.PeriodType == PeriodTypeEnum.Instant &&  !string.IsNullOrEmpty(context.Period.Instant))
+                    if (element.PeriodType == PeriodTypeEnum.Duration &&  !string.IsNullOrEmpty(context.Period.Instant))
                     {
                         this.Msg.Add(string.Format("事实值“{0}”与其上下文“{1}”时期类型不一致", fact.Name, fact.ContextRef));
                         continue;
                     }
-                    if (element.PeriodType == PeriodTypeEnum.Duration)
+                    if (element.PeriodType == PeriodTypeEnum.Instant)
                     {
                         if (!string.IsNullOrEmpty(context.Period.StartDate) || !string.IsNullOrEmpty(context.Period.EndDate) || context.Period.Forever)
                         {

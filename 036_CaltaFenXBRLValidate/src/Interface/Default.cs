@@ -133,7 +133,7 @@ namespace CaltaFen.XBRL.Validate.Interface
             // The regex drops everything before the first letter or '_', but keeps that character
             // through the capture.
             nameStr = ValidateConst.RegNCNameInvalidatePre.Replace(nameStr, "");
-            if (config.TaxType == TaxonomyType.Simplified)
+            if (config.TaxType == TaxonomyType.ty_Cas)
             {
                 foreach (string wordStr in nameStr.Split(' '))
                 {

@@ -36,11 +36,11 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                             }
                             else
                             {
-                                // The text up to and including the first '_' is dropped, so
-                                // "ifrs_Revenue" becomes "Revenue". An entry with no '_' is kept
+                                // The text up to and including the first ':' is dropped, so
+                                // "ifrs:Revenue" becomes "Revenue". An entry with no ':' is kept
                                 // whole, because IndexOf returns -1 and the substring then starts
                                 // at 0.
-                                casElmHs.Add(elm.Substring(elm.IndexOf('_') + 1));
+                                casElmHs.Add(elm.Substring(elm.IndexOf(':') + 1));
                             }
                         }
                     }

@@ -21,13 +21,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentInstance = obj.Instance;
             Msg = new ValidateMsg();
-            // Fact names are looked up with ':' replaced by '_'. For example, "cas:Rate" becomes
-            // "cas_Rate".
+            // Fact names are looked up as element keys, for example "cas:Rate".
             Dictionary<string, Element> eleKeyDic = NationalValidationCommon.LoadELmKeyDic(_currentInstance.DTS);
             foreach (Fact fact in _currentInstance.FactList)
             {
                 Element ele;
-                if (eleKeyDic.TryGetValue(fact.Name.Replace(":", "_"), out ele))
+                if (eleKeyDic.TryGetValue(fact.Name, out ele))
                 {
                     ElmDataType tp = TypeTranslateDic.GetDataType(ele.Type);
                     // Only cash and percent data types are checked, so a '%' in text facts is

@@ -18,15 +18,14 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         public bool Validate(ValidateCase obj)
         {
             _currentInstance = obj.Instance;
-            // Element keys use '_' in place of the prefix colon, matching the replacement made
-            // below.
+            // Element keys are "prefix:name", the same form as fact names.
             Dictionary<string, Element> eleKeyDic = NationalValidationCommon.LoadELmKeyDic(_currentInstance.DTS);
             Msg = new ValidateMsg();
             foreach (var fact in _currentInstance.FactList)
             {
                 Fact f = fact;
                 Element ele;
-                if (eleKeyDic.TryGetValue(f.Name.Replace(':', '_'), out ele))
+                if (eleKeyDic.TryGetValue(f.Name, out ele))
                 {
                     // Any fact whose element has the domain item type is reported, one message per
                     // fact.

@@ -4,8 +4,6 @@ using CaltaFen.XBRL.Core;
 using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.TaxonomyBusiness;
 using CaltaFen.XBRL.TaxonomyService;
-using CaltaFen.XBRL.TaxonomyService.Common;
-using CaltaFen.XBRL.TaxonomyService.Common.LinkBase;
 using CaltaFen.XBRL.Validate.Interface;
 
 namespace CaltaFen.XBRL.Validate.NationalValidation2013

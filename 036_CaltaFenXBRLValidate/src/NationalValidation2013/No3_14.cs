@@ -7,9 +7,6 @@ using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.Core;
 using CaltaFen.XBRL.Validate.Interface;
 using CaltaFen.XBRL.InstanceService;
-using linb = CaltaFen.XBRL.TaxonomyService.Common.LinkBase;
-using xdt = CaltaFen.XBRL.TaxonomyService.Common;
-using g = CaltaFen.XBRL.TaxonomyService.Common.General;
 using System.Windows.Forms;
 
 namespace CaltaFen.XBRL.Validate.NationalValidation2013

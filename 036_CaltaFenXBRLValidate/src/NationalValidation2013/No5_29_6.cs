@@ -32,14 +32,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
         {
             _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
-            // The lookup keys use "_" in place of ":", so fact names are converted the same way
-            // before lookup.
+            // The lookup keys are element keys ("prefix:name"), the same form as fact names.
             Dictionary<string, Element> elmKey = NationalValidationCommon.LoadELmKeyDic(_currentInstance.DTS);
             Element ele;
          
             foreach (Fact f in _currentInstance.FactList)
             {
-                if(elmKey.TryGetValue(f.Name.Replace(":","_"),out ele ))
+                if(elmKey.TryGetValue(f.Name,out ele ))
                 {
                     ElmDataType dataType = TypeTranslateDic.GetDataType(ele.Type);
                     // Any "%" in the raw value counts, wherever it appears.

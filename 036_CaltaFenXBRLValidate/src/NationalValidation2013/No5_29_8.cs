@@ -5,7 +5,7 @@ using CaltaFen.XBRL.Validate.Interface;
 
 namespace CaltaFen.XBRL.Validate.NationalValidation2013
 {
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class No5_29_8 : IValidate
     {
         private Instance _currentInstance;
@@ -28,9 +28,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             foreach (Fact fact in _currentInstance.FactList)
             {
                 Element elm;
-                // The dictionary is keyed with '_' in place of the prefix colon, so "cas:Foo" is
-                // looked up as "cas_Foo".
-                if (elmKeyDic.TryGetValue(fact.Name.Replace(':', '_'), out elm))
+                // The dictionary is keyed by element key, so "cas:Foo" is looked up as is.
+                if (elmKeyDic.TryGetValue(fact.Name, out elm))
                 {
                     if (elm != null && "nonnum:domainItemType".Equals(elm.Type))
                     {

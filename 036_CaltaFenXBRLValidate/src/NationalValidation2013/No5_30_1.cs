@@ -8,7 +8,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 实例文档中日期的格式应当定义为yyyy-mm-dd
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class No5_30_1 : IValidate
     {
         private Instance _currentInstance;

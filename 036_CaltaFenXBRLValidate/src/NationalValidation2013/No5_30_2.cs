@@ -11,7 +11,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// （通过事实对应的上下文方式判断，判断其对应的上下文中的时期类型是duration时，
     /// 上下文中时期的结束日期等于实例文档对应报表的决算日）
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class No5_30_2 : IValidate
     {
         private Instance _currentInstance;

@@ -8,7 +8,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 在同一实例文档中，同一日期不能同时作为上下文（Context）的时期（Period）元素的起始日期（startDate）和结束日期（endDate）。
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class No5_30_3 : IValidate
     {
         private Instance _currentInstance;

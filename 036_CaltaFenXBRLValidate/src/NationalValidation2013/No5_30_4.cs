@@ -10,7 +10,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 在同一实例文档中，同一日期不能同时作为上下文的时期元素的起始日期和时点（instant）元素的日期。
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class No5_30_4 : IValidate
     {
         private Instance _currentInstance;

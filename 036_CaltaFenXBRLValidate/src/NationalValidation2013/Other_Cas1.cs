@@ -13,7 +13,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 辅助校验1：实例文档数据与财务报告自动核对，核对四级标注中的数据是否出现在二级标注的文本中
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class Other_Cas1 : IValidate
     {
         #region IValidate 成员

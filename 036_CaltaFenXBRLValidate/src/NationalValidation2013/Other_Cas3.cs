@@ -6,7 +6,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 辅助校验3：扩展元素命名合规性检查
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Tax)]
+    [XbrlValidate("CAS", ValidateType.vt_Tax)]
     class Other_Cas3 : IValidate
     {
         #region IValidate 成员

@@ -8,7 +8,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
     /// <summary>
     /// 辅助校验5：检测实例文档中数据类型是数值类型的数字是否与decimal属性相匹配
     /// </summary>
-    [XbrlAttribute.XbrlValidateAttribute("CAS", ValidateType.vt_Ins)]
+    [XbrlValidate("CAS", ValidateType.vt_Ins)]
     class Other_Cas5 : IValidate
     {
         #region IValidate 成员

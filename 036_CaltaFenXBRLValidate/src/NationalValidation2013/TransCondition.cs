@@ -5,8 +5,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using CaltaFen.XBRL.TaxonomyService;
-using CaltaFen.XBRL.TaxonomyService.Common;
-using CaltaFen.XBRL.TaxonomyService.Common.LinkBase;
 
 namespace CaltaFen.XBRL.Validate.NationalValidation2013
 {

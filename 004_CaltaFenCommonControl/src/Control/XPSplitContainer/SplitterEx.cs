@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Designer;
 using System.Windows.Forms;
 
 using CaltaFen.CommonControl.Properties;

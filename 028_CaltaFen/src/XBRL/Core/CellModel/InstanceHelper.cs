@@ -408,7 +408,7 @@ namespace CaltaFen.XBRL.Core.CellModel
         }
 
         public bool CaceOn { get; set; }
-        Dictionary<string, List<CaltaFen.ROL.Client.GridEditor.CellPos>> _cellPosFinder = new Dictionary<string, List<CaltaFen.ROL.Client.GridEditor.CellPos>>();
+        Dictionary<string, List<CellPos>> _cellPosFinder = new Dictionary<string, List<CellPos>>();
         private List<AxisInfo> _rowInfos;
         private List<AxisInfo> _colInfos;
         private DimGridInfo _gridInfo;
@@ -457,10 +457,10 @@ namespace CaltaFen.XBRL.Core.CellModel
         /// With caching on, the same list instance is returned for equal key arrays, so callers
         /// must not change it. Positions are offset by TopLeft and TopTop.
         /// </summary>
-        public List<CaltaFen.ROL.Client.GridEditor.CellPos> GetCellPos(string[] rowElmKeys, string[] colElmKeys)
+        public List<CellPos> GetCellPos(string[] rowElmKeys, string[] colElmKeys)
         {
             string key = null;
-            List<CaltaFen.ROL.Client.GridEditor.CellPos> pos;
+            List<CellPos> pos;
             if (CaceOn)
             {
                 key = GetKey(rowElmKeys, colElmKeys);
@@ -470,7 +470,7 @@ namespace CaltaFen.XBRL.Core.CellModel
                 }
             }
 
-            pos = new List<CaltaFen.ROL.Client.GridEditor.CellPos>();
+            pos = new List<CellPos>();
             List<int> cols = new List<int>();
             CalcCols(ref cols, colElmKeys, 0);
 
@@ -481,7 +481,7 @@ namespace CaltaFen.XBRL.Core.CellModel
             {
                 foreach (int row in rows)
                 {
-                    pos.Add(new CaltaFen.ROL.Client.GridEditor.CellPos() { Col = col + _gridInfo.TopLeft, Row = row + _gridInfo.TopTop });
+                    pos.Add(new CellPos() { Col = col + _gridInfo.TopLeft, Row = row + _gridInfo.TopTop });
                 }
             }
 

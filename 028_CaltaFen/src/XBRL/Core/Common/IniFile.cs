@@ -118,6 +118,9 @@ namespace CaltaFen.XBRL.Core.Common
         {
             _sr.BaseStream.Position = 0;
             _sr.DiscardBufferedData();
+            // After a rewind the reader no longer skips a byte order mark (the writer's
+            // Encoding.Default writes one under mono), which would hide the first section.
+            if (_sr.Peek() == 0xFEFF) _sr.Read();
         }
 
         public void PreLoad()
@@ -571,7 +574,7 @@ namespace CaltaFen.XBRL.Core.Common
         }
 
         /// <summary>
-        /// The key is created if absent. If the section or key is marked deleted, it stays deleted.
+        /// The key is created if absent. Writing to a deleted section revives it with only the new entries.
         /// </summary>
         public void WriteString(string sectionName, string identName, string value)
         {
@@ -657,9 +660,8 @@ namespace CaltaFen.XBRL.Core.Common
                     // Reviving a deleted section keeps its entries cleared; only entries added
                     // afterwards are written.
                     case ModifyStatus.ms_New:
-                        section.Status = ModifyStatus.ms_New;
-                        break;
                     case ModifyStatus.ms_Modify:
+                        section.Status = ModifyStatus.ms_New;
                         break;
                     case ModifyStatus.ms_Del:
                         break;

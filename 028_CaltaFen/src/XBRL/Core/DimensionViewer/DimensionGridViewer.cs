@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using com.miletra.grid;
 using CaltaFen.XBRL.TaxonomyService;
-using CaltaFen.XBRL.InstanceService.BO;
 
 namespace CaltaFen.XBRL.Core.DimensionViewer
 {

@@ -242,7 +242,7 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
             var configInfo = ConfigHelper.CreateDefConfig();
             configInfo.Lang = lan;
             CommonConst.DefaultLang = configInfo.Lang;
-            configInfo.XMLPath = ConfigurationHelper.TaxonomyConfiguration.Instance.CachePath;
+            configInfo.XMLPath = CaltaFen.XBRL.Core.ConfigurationHelper.TaxonomyConfiguration.Instance.CachePath;
             this.Instance = Instance.Create(configInfo, stdFileName);
             // The generated instance is saved next to the application so GetInstanceValue can read
             // it back. That method also deletes the file.

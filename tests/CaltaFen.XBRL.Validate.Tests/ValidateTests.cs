@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AxJQGridViewControl;
+using CaltaFen.XBRL.InstanceService;
+using CaltaFen.XBRL.TaxonomyService;
+using CaltaFen.XBRL.Validate.Gzw;
+using CaltaFen.XBRL.Validate.Interface;
+using Xunit;
+using Cas2012 = CaltaFen.XBRL.Validate.NationalValidation;
+using Cas2013 = CaltaFen.XBRL.Validate.NationalValidation2013;
+
+namespace CaltaFen.XBRL.Validate.Tests
+{
+    public class ValidateTests : IDisposable
+    {
+        private const string GzwScheme = "http://www.aqsiq.gov.cn/";
+        private readonly string _dir;
+
+        public ValidateTests()
+        {
+            Config.AppPath = AppDomain.CurrentDomain.BaseDirectory;
+            _dir = Path.Combine(Path.GetTempPath(), "val_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData")))
+            {
+                File.Copy(file, Path.Combine(_dir, Path.GetFileName(file)));
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        private static Context NewContext(string id, string scheme, Period period)
+        {
+            return new Context
+            {
+                Id = id,
+                Entity = new Entity { Identifier = new Identifier { Scheme = scheme, Value = "1234567890" } },
+                Period = period,
+            };
+        }
+
+        /// <summary>
+        /// A Gzw 2013 instance of the test taxonomy: 2013 year-end balances and the 2013 revenue.
+        /// </summary>
+        private Instance NewInstance(string scheme = GzwScheme, string revenue = "25.5", bool revenueAtInstant = false)
+        {
+            Instance ins = Instance.Create(new Config(), Path.Combine(_dir, "test.xsd"));
+            Context instant = NewContext("c_2013", scheme, new Period { Instant = "2013-12-31" });
+            Context duration = NewContext("d_2013", scheme, new Period { StartDate = "2013-01-01", EndDate = "2013-12-31" });
+            ins.ContextList.AddRange(new[] { instant, duration });
+            ins.UnitList.Add(new Unit { Id = "CNY", MeasureList = new List<Measure> { new Measure { Value = "iso4217:CNY" } } });
+            ElementCollection elements = ins.DTS.ElementList;
+            ins.FactList.Add(new Fact(elements.GetElementByKey("test:Assets"), instant) { Value = "100", UnitRef = "CNY", Decimals = "0" });
+            ins.FactList.Add(new Fact(elements.GetElementByKey("test:CurrentAssets"), instant) { Value = "60", UnitRef = "CNY", Decimals = "0" });
+            ins.FactList.Add(new Fact(elements.GetElementByKey("test:Revenue"), revenueAtInstant ? instant : duration) { Value = revenue, UnitRef = "CNY", Decimals = revenue.Contains("%") ? null : "1" });
+            return ins;
+        }
+
+        /// <summary>
+        /// Saves under a Gzw file name and loads it back, as ImportValidater hands it over.
+        /// </summary>
+        private List<ValidateMsg> ValidateGzw(Instance ins)
+        {
+            string path = Path.Combine(_dir, "ACME-1234567890-20131231.xbrl");
+            ins.SaveAs(path);
+            List<ValidateMsg> errList = new List<ValidateMsg>();
+            GzwValidater.Validate(Instance.Load(new Config(), path), "2013", ref errList);
+            return errList;
+        }
+
+        private static string Describe(List<ValidateMsg> errList)
+        {
+            return string.Join(" | ", errList.SelectMany(t => t.Msg.Select(m => t.Id + ": " + m.MsgInfo)));
+        }
+
+        [Fact]
+        public void GzwValidaterPassesAGoodInstanceAndReportsTheBrokenRule()
+        {
+            List<ValidateMsg> good = ValidateGzw(NewInstance());
+            Assert.True(good.Count == 0, Describe(good));
+
+            List<ValidateMsg> bad = ValidateGzw(NewInstance(scheme: "http://www.example.com/id"));
+            ValidateMsg msg = Assert.Single(bad);
+            Assert.Equal("3.08.01", msg.Id);
+            Assert.Equal(2, msg.Count);
+        }
+
+        [Fact]
+        public void GzwPeriodRuleReportsOnlyTheFactWhoseContextDoesNotMatchItsElement()
+        {
+            List<ValidateMsg> errList = ValidateGzw(NewInstance(revenueAtInstant: true));
+
+            ValidateMsg msg = Assert.Single(errList);
+            Assert.Equal("辅助校验1.01.03", msg.Id);
+            Assert.Contains("test:Revenue", Assert.Single(msg.Msg).MsgInfo);
+        }
+
+        [Fact]
+        public void GzwNumberRulesReportAPercentSignAndAValueThatDoesNotFitItsDecimals()
+        {
+            Instance ins = NewInstance(revenue: "20%");
+            ins.FactList.Single(t => t.Name == "test:CurrentAssets").Value = "60.5";
+            List<ValidateMsg> errList = ValidateGzw(ins);
+
+            Assert.Equal(new[] { "3.08.04", "辅助校验1.01.01" }, errList.Select(t => t.Id).OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Contains("test:Revenue", errList.Single(t => t.Id == "3.08.04").Msg.Single().MsgInfo);
+            Assert.Contains("test:CurrentAssets", errList.Single(t => t.Id == "辅助校验1.01.01").Msg.Single().MsgInfo);
+        }
+
+        [Fact]
+        public void CalculationRulesReportAParentAndChildOfDifferentPeriods()
+        {
+            string cal = Path.Combine(_dir, "test_cal.xml");
+            File.WriteAllText(cal, File.ReadAllText(cal)
+                .Replace("</link:calculationLink>",
+                    "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Revenue\" xlink:label=\"Revenue\" />" +
+                    "<link:calculationArc xlink:type=\"arc\" xlink:arcrole=\"http://www.xbrl.org/2003/arcrole/summation-item\" xlink:from=\"Assets\" xlink:to=\"Revenue\" order=\"3\" weight=\"1\" />" +
+                    "</link:calculationLink>"));
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+
+            foreach (IValidate rule in new IValidate[] { new Cas2012.No4_21_2(), new Cas2013.No4_22_2() })
+            {
+                Assert.False(rule.Validate(new ValidateCase { Dts = dts }), rule.ValidateId);
+                Assert.Contains("test:Revenue", Assert.Single(rule.Msg.Msg).MsgInfo);
+            }
+        }
+
+        [Fact]
+        public void NameRulesReportAnExtensionElementNamedLikeOneInCasElmCfg()
+        {
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+
+            foreach (IValidate rule in new IValidate[] { new Cas2012.No3_17_2(), new Cas2013.No3_18_02() })
+            {
+                Assert.False(rule.Validate(new ValidateCase { Dts = dts }), rule.ValidateId);
+                // casElm.cfg lists cas:Assets, cas:CurrentAssets and ifrs:Revenue, but not NonCurrentAssets.
+                Assert.Equal(new[] { "Assets", "CurrentAssets", "Revenue" }, rule.Msg.Msg.Select(t => t.MsgInfo.Split('“', '”')[1]).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void ValidateManagerShowsEachFailedRuleOnTheGrid()
+        {
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+            using (AxJQGridView grid = new AxJQGridView())
+            {
+                ValidateManager manager = new ValidateManager(grid) { CurDts = dts, ShowUnPass = true };
+                manager.Validate("财政部分类标准编报规则校验", "2012");
+
+                // The test taxonomy is named freely and has English labels only.
+                Assert.Equal(new[] { "3.13", "3.17.1", "3.17.2", "4.18", "4.19.6", "4.20.4" }, manager._resultList.Select(t => t.ValidateId));
+                // Each failed rule takes a title row, a reason row and a separator row.
+                Assert.Equal(2 + 3 * 6, grid.GridData.RowCount);
+                Assert.StartsWith("规则“3.13”：未通过", grid.GridData.GetCell(1, 1).CellData);
+                Assert.Contains("test.xsd", grid.GridData.GetCell(1, 2).CellData);
+            }
+        }
+
+        [Fact]
+        public void ValidateManager2013RunsTheCasTaxonomyRulesWithTheConditionsOfTheDialog()
+        {
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+            using (AxJQGridView grid = new AxJQGridView())
+            {
+                ValidateManager manager = new ValidateManager(grid) { CurDts = dts, ShowUnPass = true };
+                // Accepts the condition dialog as it stands: general taxonomy (rt_Cas), no company url.
+                EventHandler accept = null;
+                accept = delegate
+                {
+                    CasValidateConditionForm form = Application.OpenForms.OfType<CasValidateConditionForm>().FirstOrDefault();
+                    if (form != null && form.Visible)
+                    {
+                        Application.Idle -= accept;
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                Application.Idle += accept;
+                manager.Validate("财政部分类标准编报规则校验", "2013");
+
+                List<string> failed = manager._resultList.Select(t => t.ValidateId).ToList();
+                // 4.26.4 checks role URIs only for a general-taxonomy extension, 4.26.5 only for an industry one.
+                Assert.Contains("4.26.4", failed);
+                Assert.DoesNotContain("4.26.5", failed);
+                Assert.Contains("3.18.2", failed);
+                Assert.Contains("IncomeStatement", manager._resultList.Single(t => t.ValidateId == "4.26.4").ErrorMsg);
+            }
+        }
+    }
+}
