@@ -1,6 +1,5 @@
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Common;
-using CaltaFen.ROL.UI.Model.Preload;
 
 namespace CaltaFen.ROL.UI.Controls
 {

@@ -1,5 +1,4 @@
 using CaltaFen.ROL.UI.Model;
-using CaltaFen.ROL.UI.Core;
 using CaltaFen.ROL.UI.Model.Service;
 using System.Web;
 

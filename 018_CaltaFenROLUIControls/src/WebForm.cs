@@ -1,6 +1,5 @@
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Common;
-using CaltaFen.ROL.UI.Core;
 using CaltaFen.ROL.UI.Controls.Actions;
 
 namespace CaltaFen.ROL.UI.Controls

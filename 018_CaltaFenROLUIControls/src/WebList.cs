@@ -26,7 +26,7 @@ namespace CaltaFen.ROL.UI.Controls
         /// Public constructors make this concrete list creatable, unlike the abstract WebList.
         /// </summary>
         public DefaultWebList() { }
-        public DefaultWebList(string name, Model.ScopeCode scope) : base(name, scope) { }
+        public DefaultWebList(string name, ScopeCode scope) : base(name, scope) { }
     }
 
 

@@ -1,6 +1,5 @@
 using System;
 using CaltaFen.ROL.UI.Model;
-using CaltaFen.ROL.UI.Core;
 using CaltaFen.ROL.UI.Controls.Actions;
 
 

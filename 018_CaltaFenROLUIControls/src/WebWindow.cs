@@ -25,6 +25,11 @@ namespace CaltaFen.ROL.UI.Controls
         {
         }
 
+        // The client closes the window itself; the server has nothing to do on Close.
+        void Actions.IClose.Close()
+        {
+        }
+
         /// <summary>
         /// 关闭
         /// </summary>

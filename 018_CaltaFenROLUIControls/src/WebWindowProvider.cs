@@ -4,7 +4,6 @@ using CaltaFen.ROL.UI.Model.Types;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Util;
 using CaltaFen.ROL.UI.Controls.Html;
-using CaltaFen.ROL.UI.Core.Common;
 using CaltaFen.ROL.UI.Model.Common;
 
 namespace CaltaFen.ROL.UI.Controls

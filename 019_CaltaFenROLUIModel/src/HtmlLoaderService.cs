@@ -6,7 +6,8 @@ namespace CaltaFen.ROL.UI.Model
 {
     using Framework.Asm;
 
-    public class HtmlLoaderService : ExtensionPoint
+    [ExtensionTarget(typeof(HtmlLoaderAttribute))]
+    public class HtmlLoaderService : ExtensionPoint, System.Web.IHttpHandler
     {
         private static readonly Dictionary<string, IHtmlLoaderProvider> Providers;
 
@@ -49,6 +50,19 @@ namespace CaltaFen.ROL.UI.Model
                 Register(eAttrbute.Name,
                          eAttrbute.ProviderType.GetConstructor(new Type[0]).Invoke(new object[0]) as IHtmlLoaderProvider);
             }
+        }
+
+        public bool IsReusable
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// HtmlLoaderService.axd?name=...: the provider registered under the name writes the response.
+        /// </summary>
+        public void ProcessRequest(System.Web.HttpContext context)
+        {
+            Get(context.Request["name"]).Load(context);
         }
 
         public override void UnRegister(Assembly assembly, ExtensionAttribute attribute)

@@ -30,7 +30,7 @@ namespace CaltaFen.ROL.UI.ResourceManager
         /// </summary>
         /// <param name="context">HttpContext</param>
         /// <returns>资源脚本内容</returns>
-        public object GetSource(HttpContext context)
+        public ResourceResponse GetSource(HttpContext context)
         {
             HttpRequest request = context.Request;
             HttpResponse response = context.Response;

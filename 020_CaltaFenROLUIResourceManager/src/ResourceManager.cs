@@ -9,6 +9,7 @@ namespace CaltaFen.ROL.UI.ResourceManager
     /// <summary>
     /// 脚本资源提供类型.
     /// </summary>
+    [ExtensionTarget(typeof(ResourceDefine))]
     internal sealed class ResourceManager : ExtensionPoint
     {
         /// <summary>

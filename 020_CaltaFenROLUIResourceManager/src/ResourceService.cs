@@ -64,7 +64,11 @@ namespace CaltaFen.ROL.UI.ResourceManager
                             response.ContentType = "text/javascript; charset=utf-8; ";
                             if (ResourceManager.TryGetResourceResponse(resourceName, context, out resourceResponse))
                             {
-                                resourceResponse.Write(response);
+                                // A provider that writes to the response itself returns null.
+                                if (resourceResponse != null)
+                                {
+                                    resourceResponse.Write(response);
+                                }
                             }
                             else
                             {

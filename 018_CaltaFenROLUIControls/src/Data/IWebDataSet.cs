@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Common;
-using CaltaFen.ROL.UI.Model.Messages;
 using CaltaFen.ROL.UI.Model.Types;
 
 namespace CaltaFen.ROL.UI.Controls.Data

@@ -19,6 +19,10 @@ namespace CaltaFen.ROL.UI.Model.Common
         /// <summary>
         /// setter.
         /// </summary>
-        Setter = 2
+        Setter = 2,
+        /// <summary>
+        /// Only the client sets it: the server reads it, and does not send it back.
+        /// </summary>
+        ClientSet = Getter
     }
 }

@@ -9,6 +9,7 @@ namespace CaltaFen.ROL.UI.Model.Data
     using Framework.Msg;
     using Types;
 
+    [ExtensionTarget(typeof(DataSourceAttribute))]
     public class DataSourceService : ExtensionPoint, IHttpHandler
     {
         private static readonly Hashtable DataSources = new Hashtable(32);

@@ -95,7 +95,7 @@ namespace CaltaFen.ROL.UI.Model.Service
 
                 ISystemStateController controller = SystemStateFactory.NewInstance();
                 SystemStateDefine state = controller.GetCurrentState();
-                if (state == null || state.State == SystemState.None)
+                if (state == null || state.State == SystemState.Normal)
                 {
                     try
                     {

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Web;
-using com.miletra.io;
+using Token = com.miletra.io.Token;
 using CaltaFen.ROL.UI.Model.Util;
 using CaltaFen.ROL.UI.Model.Types;
 using CaltaFen.ROL.UI.ResourceManager;
