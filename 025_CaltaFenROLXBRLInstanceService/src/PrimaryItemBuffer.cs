@@ -10,6 +10,7 @@ using GridHelper = CaltaFen.ROL.XBRL.Common.GridHelper;
 using CaltaFen.ROL.XBRL.Core.DimensionViewer;
 using CaltaFen.ROL.XBRL.Instance;
 using CaltaFen.ROL.XBRL.Service;
+using CaltaFen.XBRL.InstanceViewer;
 
 
 namespace CaltaFen.ROL.XBRL.InstanceService

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using CaltaFen.XBRL.InstanceViewer;
 
 namespace CaltaFen.ROL.XBRL.InstanceService
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using CaltaFen.JavaLib.text;
 using CaltaFen.ROL.XBRL.Service;
+using CaltaFen.XBRL.InstanceViewer;
 
 namespace CaltaFen.ROL.XBRL.InstanceService
 {

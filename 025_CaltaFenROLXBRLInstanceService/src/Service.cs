@@ -5,6 +5,7 @@ using System.Xml;
 using CaltaFen.JavaLib.text;
 using CaltaFen.ROL.XBRL.Service;
 using CaltaFen.ROL.XBRL.Instance;
+using CaltaFen.XBRL.InstanceViewer;
 
 namespace CaltaFen.ROL.XBRL.InstanceService
 {

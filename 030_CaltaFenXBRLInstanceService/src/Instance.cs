@@ -253,7 +253,7 @@ namespace CaltaFen.XBRL.InstanceService
 
 			// The schemaRef href is resolved relative to the instance file; if no local file
 			// exists there, the unresolved string is passed on, which allows remote taxonomies.
-			Uri dtsfileuri = new Uri(ins.File.URI, ins.SchemaRef.Href);
+			Uri dtsfileuri = new Uri(ins.File.URI, System.Web.HttpUtility.UrlDecode(ins.SchemaRef.Href));
 			string dtsfile = dtsfileuri.LocalPath;
 			if (!System.IO.File.Exists(dtsfile))
 				dtsfile = dtsfileuri.OriginalString;

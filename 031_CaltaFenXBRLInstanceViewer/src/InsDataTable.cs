@@ -148,9 +148,10 @@ namespace CaltaFen.XBRL.InstanceViewer
             nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "context"), null);
             nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "unit"), null);
             nodeNotFilter.Add("link:schemaRef", null);
-            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "linkBase"), null);
-            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "roleRef"), null);
-            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "arcroleRef"), null);
+            // linkbaseRef, roleRef and arcroleRef are in the linkbase namespace, as schemaRef.
+            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixFoot, "linkbaseRef"), null);
+            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixFoot, "roleRef"), null);
+            nodeNotFilter.Add(XmlUtil.GetNodeName(prefixFoot, "arcroleRef"), null);
             nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "footnotes"), null);
             nodeNotFilter.Add(XmlUtil.GetNodeName(prefixFoot, "footnoteLink"), null);
             nodeNotFilter.Add(XmlUtil.GetNodeName(prefixStr, "tuples"), null);
@@ -248,7 +249,7 @@ namespace CaltaFen.XBRL.InstanceViewer
             if (!string.IsNullOrEmpty(decimalValue))
             {
                 //decimal为负数时,非标准. 解析时报错,为空.现对decimal作处理.
-                if (!(decimalValue.Equals("INF", StringComparison.OrdinalIgnoreCase) || int.TryParse(decimalValue, out decimal2)))
+                if (!decimalValue.Equals("INF", StringComparison.OrdinalIgnoreCase) && int.TryParse(decimalValue, out decimal2))
                 {
                     if (decimal2 >= 0)
                     {
@@ -466,8 +467,9 @@ namespace CaltaFen.XBRL.InstanceViewer
         private List<string> FindMap(Dictionary<string, List<string>> finder, string key)
         {
             List<string> lst;
-            // An unknown key gives null, not an empty list.
-            finder.TryGetValue(key, out lst);
+            // An unknown key gives an empty list: a fact with no footnote is looked up too.
+            if (!finder.TryGetValue(key, out lst))
+                lst = new List<string>();
 
             return lst;
         }

@@ -171,7 +171,7 @@ namespace CaltaFen.XBRL.InstanceViewer
         }
 
         public bool Load(IniFiles iniRole, IRoleLink linkRefItem, Loc primaryElm,
-                Dictionary<string, Loc> primaryElmDic, Instance curInstance)
+                Dictionary<string, InsViewLocWrapper> primaryElmDic, Instance curInstance)
         {
             return Load(iniRole, linkRefItem, primaryElm, primaryElmDic, curInstance, false);
         }
@@ -187,7 +187,7 @@ namespace CaltaFen.XBRL.InstanceViewer
         /// <param name="isGrid"></param>
         /// <returns></returns>
         public bool Load(IniFiles iniRole, IRoleLink linkRefItem, Loc primaryElm,
-                Dictionary<string, Loc> primaryElmDic, Instance curInstance, bool isGrid)
+                Dictionary<string, InsViewLocWrapper> primaryElmDic, Instance curInstance, bool isGrid)
         {
             curInstance.DTS.Config.Lang = "en";
             // The section name is the label with everything from the first '[' removed.
@@ -329,12 +329,18 @@ namespace CaltaFen.XBRL.InstanceViewer
                         // the element name.
                         int index = cellPara.RowDimItems[0].Key.IndexOf('\\');
                         //查找实例数据 年则rowdim
-                        string stepFilter = string.Format("{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') {8}"
+                        // The unit of this block is matched too, so each unit block holds its own facts.
+                        // An instant block (no end time) takes the fact of that very date: the
+                        // period test below would also let every earlier instant in.
+                        string stepFilter = string.Format(string.IsNullOrEmpty(timeEnd)
+                            ? "{0}='{1}' and {2}='{3}' and {4}='{5}' and {9}='{10}' {8}"
+                            : "{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') and {9}='{10}' {8}"
                             , InsDataTable.FieldElmName, index >= 0 ? cellPara.RowDimItems[0].Key.Remove(index) : cellPara.RowDimItems[0].Key
                             , InsDataTable.FieldEntityId, entityid,
                             InsDataTable.FieldStartTime, timesBegin,
                             InsDataTable.FieldEndTime, timeEnd,
-                            cellPara.ColDimItems == null ? "" : string.Format("and {0}='{1}'", InsDataTable.FieldDimInfo, GetDomainKey(cellPara.ColDimItems))
+                            cellPara.ColDimItems == null ? "" : string.Format("and {0}='{1}'", InsDataTable.FieldDimInfo, GetDomainKey(cellPara.ColDimItems)),
+                            InsDataTable.FieldUnitRef, unitKey
                             );
                         DataRow[] rows = _insDataTable.InsTable.Select(stepFilter);
                         // Only the first matching fact is placed in each cell; the fact id is kept
@@ -546,7 +552,7 @@ namespace CaltaFen.XBRL.InstanceViewer
         /// </summary>
         private GridData CalcGirdData(DimGridInfo dimGridInfo, string lan, int colRepeat, int rowRepeat)
         {
-            var orginGrid = GridData.base64ToGrid(dimGridInfo.GetGridData(lan) ?? dimGridInfo.GridData);
+            var orginGrid = GridData.base64ToGrid(dimGridInfo.GetGridData(lan));
             DimensionGridViewer.RepeatGrid(orginGrid, dimGridInfo.TopLeft, dimGridInfo.TopTop, colRepeat, rowRepeat);
             //横向合并
             if (colRepeat > 1)

@@ -63,7 +63,7 @@ namespace CaltaFen.XBRL.InstanceViewer
             string strCN = null;
             string strEN = null;
             int idx = 0;
-            foreach (Loc item in primItems.Values)
+            foreach (Loc item in primItems.Values.Select(t => t.Loc))
             {
                 if (idx++ > 0)
                 {
@@ -81,7 +81,7 @@ namespace CaltaFen.XBRL.InstanceViewer
             }
             _roleIni.WriteString("PRIMARYROLE", "CN", strCN);
             _roleIni.WriteString("PRIMARYROLE", "EN", strEN);
-            foreach (Loc primaryItem in primItems.Values)
+            foreach (Loc primaryItem in primItems.Values.Select(t => t.Loc))
             {
                 var tmp = new PrimaryItemBuffer(_workDir, _roleIni, _insDataTable);
                 // Text block items are loaded with false as the last argument, all other items

@@ -81,8 +81,9 @@ namespace CaltaFen.XBRL.InstanceViewer
             {
                 // The first schemaRef is pointed at the local taxonomy file and the change is
                 // saved back into the instance, so the later parse finds its schema on disk rather
-                // than at its original location.
-                schemaRefNodeList[0].Attributes["xlink:href"].Value = "file:///" + taxonomyFileName.Replace("\\", "/");
+                // than at its original location. A rooted path ("/tmp/a.xsd") loses its leading
+                // slash, so the href stays "file:///tmp/a.xsd" and not four slashes.
+                schemaRefNodeList[0].Attributes["xlink:href"].Value = "file:///" + taxonomyFileName.Replace("\\", "/").TrimStart('/');
             }
             doc.Save(instanceFileName);
             // Order matters: ParseXBRL sets CurInstance, and ParseInstance fills _insDataTable;

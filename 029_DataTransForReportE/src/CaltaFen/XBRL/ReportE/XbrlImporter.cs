@@ -4,23 +4,20 @@ using System.IO;
 using System.Threading;
 
 using CaltaFen.XBRL.InstanceService;
-using CaltaFen.XBRL.ReportE.Import.Entity;
 using System.Xml;
 using CaltaFen.XBRL.Core.Common;
-using CaltaFen.XBRL.ReportE.Import.DBService;
 using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.Resource;
 using CaltaFen.XBRL.Validate;
 using System.Data.SqlClient;
 using CaltaFen.JavaLib;
-using CaltaFen.XBRL.ReportE.Import.DBService.MultiThread;
 
 namespace CaltaFen.XBRL.ReportE
 {
     public class DataImportManager
     {
-        private DataTransForReportE.ILogWriter _logWriter;
-        private DataTransForReportE.IProgress _progresser;
+        private global::DataTransForReportE.ILogWriter _logWriter;
+        private global::DataTransForReportE.IProgress _progresser;
 
         private String _iniFileName;
         private String _xmlFileName;
@@ -34,14 +31,14 @@ namespace CaltaFen.XBRL.ReportE
 
         private String _period;
 
-        private DataTransForReportE.ThreadMgr _threadMgr;
+        private global::DataTransForReportE.ThreadMgr _threadMgr;
 
-        public DataImportManager(DataTransForReportE.ThreadMgr threadMgr)
+        public DataImportManager(global::DataTransForReportE.ThreadMgr threadMgr)
         {
             this._threadMgr = threadMgr;
         }
 
-        public void SetListener(DataTransForReportE.ILogWriter logWriter, DataTransForReportE.IProgress progresser)
+        public void SetListener(global::DataTransForReportE.ILogWriter logWriter, global::DataTransForReportE.IProgress progresser)
         {
             this._logWriter = logWriter;
             this._progresser = progresser;
@@ -116,7 +113,7 @@ namespace CaltaFen.XBRL.ReportE
                     return;
                 }
 
-                DataTransForReportE.TransSetting transSetting = PrepareImport();
+                global::DataTransForReportE.TransSetting transSetting = PrepareImport();
 
                 WriteLog(0, "开始校验分类标准及实例文档");
                 FileInfo infoIni = new FileInfo(this._iniFileName);
@@ -219,11 +216,11 @@ namespace CaltaFen.XBRL.ReportE
             return result;
         }
 
-        private ImportMapHelper MakeParamDic(DataTransForReportE.TransSetting transSetting)
+        private ImportMapHelper MakeParamDic(global::DataTransForReportE.TransSetting transSetting)
         {
             ImportMapHelper helper = new ImportMapHelper(transSetting);
 
-            foreach (DataTransForReportE.FormMapItem form in transSetting.FormList)
+            foreach (global::DataTransForReportE.FormMapItem form in transSetting.FormList)
             {
                 if (form.MapColCount > 0)
                 {
@@ -232,7 +229,7 @@ namespace CaltaFen.XBRL.ReportE
 
                 if (form.SubForms.Count > 0)
                 {
-                    foreach (DataTransForReportE.FormMapItem subform in form.SubForms)
+                    foreach (global::DataTransForReportE.FormMapItem subform in form.SubForms)
                     {
                         MakeParamDicSub(transSetting, subform, ref helper);
                     }
@@ -242,8 +239,8 @@ namespace CaltaFen.XBRL.ReportE
             return helper;
         }
 
-        private void MakeParamDicSub(DataTransForReportE.TransSetting transSetting,
-                DataTransForReportE.FormMapItem formPara, ref ImportMapHelper helper)
+        private void MakeParamDicSub(global::DataTransForReportE.TransSetting transSetting,
+                global::DataTransForReportE.FormMapItem formPara, ref ImportMapHelper helper)
         {
             foreach (int col in formPara.Cols)
             {
@@ -303,17 +300,17 @@ namespace CaltaFen.XBRL.ReportE
             }
         }
 
-        private DataTransForReportE.TransSetting PrepareImport()
+        private global::DataTransForReportE.TransSetting PrepareImport()
         {
             return ParseXmlSetAndIni(this._xmlFileName, this._iniFileName);
         }
 
-        private DataTransForReportE.TransSetting ParseXmlSetAndIni(String xmlFullFileName, String iniFile)
+        private global::DataTransForReportE.TransSetting ParseXmlSetAndIni(String xmlFullFileName, String iniFile)
         {
             XmlDocument document = new XmlDocument();
             document.Load(xmlFullFileName);
 
-            DataTransForReportE.TransSetting transSetting = new DataTransForReportE.TransSetting();
+            global::DataTransForReportE.TransSetting transSetting = new global::DataTransForReportE.TransSetting();
             transSetting.LoadSysInfoFromIni(iniFile);
 
             transSetting.LoadFrom(document, transSetting.ElmInfoDic);
@@ -322,7 +319,7 @@ namespace CaltaFen.XBRL.ReportE
         }
 
         private void DoImport(
-            DataTransForReportE.TransSetting transSetting,
+            global::DataTransForReportE.TransSetting transSetting,
             String tmpFolder,
             List<String> insFileList,
             ImportMapHelper helper,
