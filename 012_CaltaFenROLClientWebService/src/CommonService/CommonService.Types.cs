@@ -339,19 +339,20 @@ namespace CaltaFen.ROL.Client.Webservice.CommonService {
     }
     
     /// <remarks/>
+    [System.FlagsAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ROL.CaltaFen.com.cn")]
     public enum ExceptionUpdateType {
         
         /// <remarks/>
-        Auto,
+        Auto = 1,
         
         /// <remarks/>
-        Manual,
+        Manual = 2,
         
         /// <remarks/>
-        UnHandler
+        UnHandler = 4,
     }
     
     /// <remarks/>

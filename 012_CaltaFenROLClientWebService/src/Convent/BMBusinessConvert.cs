@@ -538,9 +538,7 @@ namespace CaltaFen.ROL.Client.WebService.Convent
             // Enum styles that are not recognized collapse to de_CodeTitle.
             dbFieldDefine.EnumStyle = ToDBEnumStyle(wsFieldDefine.EnumStyle);
             dbFieldDefine.UseColCond = wsFieldDefine.UseColCond;
-            // UseRowCond is filled from UseColCond, so the row condition flag always equals the
-            // column condition flag received.
-            dbFieldDefine.UseRowCond = wsFieldDefine.UseColCond;
+            dbFieldDefine.UseRowCond = wsFieldDefine.UseRowCond;
             dbFieldDefine.FilterEnumItemByAuthority = wsFieldDefine.FilterEnumItemByAuthority;
             return dbFieldDefine;
         }

@@ -5,7 +5,6 @@ using CaltaFen.ROL.Client.Webservice;
 using CaltaFen.ROL.Client.Webservice.DataService;
 using CaltaFen.ROL.Client.Webservice.FormService;
 using CaltaFen.ROL.Client.Webservice.EntityViewService;
-using CaltaFen.ROL.Client.Webservice.ParamCheck;
 using CaltaFen.ROL.Client.Webservice.TaskService;
 using CaltaFen.ROL.Client.Webservice.FormulaService;
 using CaltaFen.ROL.Client.Webservice.CommonService;
@@ -213,6 +212,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
                 case FormService.FormType.ft_TextInfo: return Definitions.FormType.ft_TextInfo;
                 case FormService.FormType.ft_Analysis: return Definitions.FormType.ft_Analysis;
                 case FormService.FormType.ft_Attached: return Definitions.FormType.ft_Attached;
+                case FormService.FormType.ft_CardInput: return Definitions.FormType.ft_CardInput;
                 default: throw new Exception("unsupported type");
             }
         }
@@ -704,8 +704,8 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
             }
         }
         /// <summary>
-        /// The form service form type has a ft_CardInput member, which this method maps;
-        /// ToWSCFormType and ToDBFormType list only the other five form types.
+        /// The form service form type has a ft_CardInput member, which this method and
+        /// ToDBFormType map; ToWSCFormType lists only the other five form types.
         /// </summary>
         public static CaltaFen.ROL.Client.Webservice.FormService.FormType ToWSFormType(CaltaFen.ROL.Definitions.FormType dbFormType)
         {

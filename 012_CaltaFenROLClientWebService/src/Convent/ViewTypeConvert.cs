@@ -911,8 +911,8 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
         #region 转换到数据库对象
 
         /// <summary>
-        /// Builds a local form from the proxy. A null proxy gives null. FormType is assigned
-        /// without going through EnumConvert, although ToWSFormDefine does use it.
+        /// Builds a local form from the proxy. A null proxy gives null. FormType goes through
+        /// EnumConvert, as in ToWSFormDefine.
         /// </summary>
         public static Definitions.FormDefine ToDBFormDefine(Webservice.FormService.FormDefine wsForm)
         {
@@ -944,7 +944,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
             ret.FillingGuide = wsForm.FillingGuide;
 
 
-            ret.FormType = wsForm.FormType;
+            ret.FormType = EnumConvert.ToDBFormType(wsForm.FormType);
 
 
             ret.MeasureUnit = wsForm.MeasureUnit;
@@ -2328,8 +2328,8 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
 
         #region DataAreaDefine
         /// <summary>
-        /// Builds a CommonService data area. A null argument gives null. AreaType is assigned
-        /// directly, without an enum converter.
+        /// Builds a CommonService data area. A null argument gives null. AreaType is cast by its
+        /// number, without an enum converter.
         /// </summary>
         public static Webservice.CommonService.DataAreaDefine ToCSDataAreaDefine(Definitions.DataAreaDefine DBDataAreaDefine)
         {
@@ -2338,7 +2338,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
                 return null;
             }
             var ret = new CommonService.DataAreaDefine();
-            ret.AreaType = DBDataAreaDefine.AreaType;
+            ret.AreaType = (CommonService.DataAreaType)DBDataAreaDefine.AreaType;
             ret.Code = DBDataAreaDefine.Code;
             ret.Description = DBDataAreaDefine.Description;
             ret.ID = DBDataAreaDefine.ID;
@@ -2665,7 +2665,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
 
             // Severity is copied only here. ToWSDirectCopyCollection builds its object from the
             // same source without it.
-            ret.Serverity = dbParamCheckInfo.Serverity;
+            ret.Serverity = EnumConvert.ToCSServerity(dbParamCheckInfo.Serverity);
             return ret;
         }
 
@@ -2895,7 +2895,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
 
         /// <summary>
         /// A null argument gives null. The object created before the check is then discarded. Each
-        /// search strategy is copied unchanged.
+        /// search strategy goes through its EnumConvert converter.
         /// </summary>
         public static Webservice.CommonService.SearchConfig ToWSSearchConfig(ParamCheck.Relation.SearchConfig dbSearchConfig)
         {
@@ -2904,11 +2904,11 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
             {
                 return null;
             }
-            wsSearchConfig.FieldSearchStrategy = dbSearchConfig.FieldSearchStrategy;
-            wsSearchConfig.FormSearchStrategy = dbSearchConfig.FormSearchStrategy;
-            wsSearchConfig.TableSearchStrategy = dbSearchConfig.TableSearchStrategy;
-            wsSearchConfig.EntityViewSearchStrategy = dbSearchConfig.EntityViewSearchStrategy;
-            wsSearchConfig.DataLinkSearchStrategy = dbSearchConfig.DataLinkSearchStrategy;
+            wsSearchConfig.FieldSearchStrategy = EnumConvert.ToWSFieldSearchStrategy(dbSearchConfig.FieldSearchStrategy);
+            wsSearchConfig.FormSearchStrategy = EnumConvert.ToWSFormSearchStrategy(dbSearchConfig.FormSearchStrategy);
+            wsSearchConfig.TableSearchStrategy = EnumConvert.ToWSTableSearchStrategy(dbSearchConfig.TableSearchStrategy);
+            wsSearchConfig.EntityViewSearchStrategy = EnumConvert.ToWSEntityViewSearchStrategy(dbSearchConfig.EntityViewSearchStrategy);
+            wsSearchConfig.DataLinkSearchStrategy = EnumConvert.ToWSDataLinkSearchStrategy(dbSearchConfig.DataLinkSearchStrategy);
             return wsSearchConfig;
         }
 

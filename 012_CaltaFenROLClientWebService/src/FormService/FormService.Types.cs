@@ -206,7 +206,10 @@ namespace CaltaFen.ROL.Client.Webservice.FormService {
         dl_PopupDialog,
         
         /// <remarks/>
-        dl_CheckBox
+        dl_CheckBox,
+        
+        /// <remarks/>
+        dl_ReadOnly
     }
     
     /// <remarks/>

@@ -1,0 +1,30 @@
+using CaltaFen.ROL.Client.Webservice.Convent;
+using CaltaFen.ROL.Definitions;
+using Xunit;
+
+namespace CaltaFen.ROL.Client.WebService.Tests
+{
+    public class ConverterRoundTripTests
+    {
+        [Fact]
+        public void FormDefineSurvivesTheTripToTheFormServiceProxyAndBack()
+        {
+            var form = new FormDefine
+            {
+                ID = 7, Title = "Balance sheet", Order = "01.02", TaskId = 3, Code = "BS01",
+                SubTitle = "sub", Description = "desc", SerialNumber = "A-1", MeasureUnit = "CNY",
+                ActiveCondition = "[a]>0", FillingGuide = "guide", TextData = "text",
+                BinaryData = new byte[] { 1, 2 }, XlsData = new byte[] { 3 }, AnalData = new byte[] { 4 },
+                VersionFlag = "v2", FormType = FormType.ft_Analysis, ServerCode = "S1",
+                FormulaShare = true, FetchCondition = "fetch", BigDataChanged = true
+            };
+
+            FormDefine back = ViewTypeConvert.ToDBFormDefine(ViewTypeConvert.ToWSFormDefine(form));
+
+            foreach (var property in typeof(FormDefine).GetProperties())
+            {
+                Assert.True(Equals(property.GetValue(form), property.GetValue(back)), property.Name);
+            }
+        }
+    }
+}
