@@ -5,13 +5,12 @@ using  com.miletra.expression.common;
 using CaltaFen.ROL.UI.Window;
 using CaltaFen.ROL.UI.Window.Core;
 using System.ComponentModel;
-using CaltaFen.ROL.UI.Window.Tree;
 using CaltaFen.ROL.Client.Cache.UI;
 using CaltaFen.Library.UIClient.TreeControlEx;
-using CaltaFen.ROL.Base.Const;
 using CaltaFen.ROL.UI.EntityTree;
 using CaltaFen.ROL.UI.EntityTree.New;
 using CaltaFen.CommonControl;
+using TreeNodeDataItem = CaltaFen.Library.UIClient.TreeControlEx.TreeNodeDataItem;
 
 namespace CaltaFen.ROL.Client.EntityTree
 {

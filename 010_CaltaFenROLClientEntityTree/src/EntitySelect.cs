@@ -11,14 +11,12 @@ using CaltaFen.CommonControl.Control.PageSelect;
 using CaltaFen.CommonControl.DataEntity;
 using CaltaFen.JavaLib;
 using CaltaFen.Library.UIClient.TreeControlEx;
-using CaltaFen.ROL.CS.EntityTree.ModelEntity;
 using CaltaFen.ROL.CS.Formula;
 using CaltaFen.ROL.Client.Cache.UI;
 using CaltaFen.ROL.Client.EntityTree;
 using CaltaFen.ROL.Client.EntityTree.EntitySelectCtrl;
 using CaltaFen.ROL.Client.EntityTree.Properties;
 using CaltaFen.ROL.Definitions;
-using CaltaFen.ROL.BM.BusinessInterface;
 using CaltaFen.ROL.UI.EntityTree.New;
 using CaltaFen.ROL.UI.Window;
 using CaltaFen.ROL.UI.Window.Core;
@@ -1148,10 +1146,10 @@ namespace CaltaFen.ROL.Client.EntityTree
                 }
                 switch (cell.CellType)
                 {
-                    case CellType.STRING:
+                    case CellType.String:
                         _Datas.Add(cell.StringCellValue.Trim());
                         break;
-                    case CellType.NUMERIC:
+                    case CellType.Numeric:
                         // Numbers come back as double, so a key typed as 00123 reads as "123", and
                         // a very large value may turn into exponent form.
                         _Datas.Add(cell.NumericCellValue.ToString());

@@ -12,12 +12,11 @@ using CaltaFen.Library.UIClient.TreeControlEx;
 using CaltaFen.ROL.UI.EntityTree.New;
 using CaltaFen.ROL.UI.Window;
 using CaltaFen.ROL.Client.Cache.UI;
-using CaltaFen.ROL.CS.Cache.Common;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.ResourceManager;
 using CaltaFen.ROL.UI.Window.Core;
 using CaltaFen.ROL.UI.Window.DataBind;
-using Converter = CaltaFen.ROL.UI.EntityTree.New.Converter;
+using Converter = CaltaFen.ROL.Client.EntityTree.Converter;
 using TreeNodeDataItem = CaltaFen.ROL.UI.EntityTree.New.TreeNodeDataItem;
 using ControlTreeNodeDataItem = CaltaFen.Library.UIClient.TreeControlEx.TreeNodeDataItem;
 namespace CaltaFen.ROL.Client.EntityTree

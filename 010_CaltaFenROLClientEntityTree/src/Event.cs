@@ -9,10 +9,6 @@ namespace CaltaFen.ROL.Client.EntityTree
     /// </summary>
     public delegate void EventTaskSelect(int taskId, string period, string dataAreaCode, DataInputEntityTreeModel.TaskInfo taskInfo);
     /// <summary>
-    /// The caller returns false and fills errStr to reject a selection.
-    /// </summary>
-    public delegate bool DelegateOnTaskSelected(int taskid, string period, string areaCode, out string errStr);
-    /// <summary>
     /// 实体选择事件
     /// </summary>
     public delegate void EventEntitySelect(NameValueSet currentEntityKeys, EventArgs e);

@@ -9,7 +9,6 @@ using JQGridViewControl;
 using System.Windows.Forms;
 using CaltaFen.ROL.Client.EntityTree.StaticTree;
 using CaltaFen.JavaLib;
-using CaltaFen.ROL.CS.Gache.Tree;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Types;
 

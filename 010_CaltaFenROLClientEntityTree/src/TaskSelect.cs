@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using CaltaFen.ROL.UI.Window;
 using CaltaFen.CommonControl;
-using CaltaFen.ROL.bm;
-using CaltaFen.ROL.base0;
 using CaltaFen.ROL.Client.Cache;
 using CaltaFen.ROL.Client.Cache.UI;
-using CaltaFen.ROL.Client.Cache.Services;
 using CaltaFen.JavaLib;
 
 namespace CaltaFen.ROL.Client.EntityTree

@@ -9,7 +9,6 @@ using CaltaFen.JavaLib;
 using CaltaFen.ROL.UI.EntityTree;
 using CaltaFen.ROL.UI.Window.DataBind;
 
-using CaltaFen.ROL.UI.Window.Attributes;
 using System.Drawing.Imaging;
 using CaltaFen.ROL.UI.Window;
 using com.miletra.period;

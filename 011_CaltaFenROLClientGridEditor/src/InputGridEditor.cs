@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using System.Text;
 using CaltaFen.ROL.UI.Controls.Grid;
 using com.miletra.grid;
-using miletra.edit.wss3.ext;
 using System.Windows.Forms;
 using System.Drawing;
-using com.miletra.edit.wss3.util;
 using System.Runtime.InteropServices;
 using CaltaFen.JavaLib.src.grid.convertor;
 using JQGridViewControl;
-using CaltaFen.JavaLib.src.storage;
 using com.miletra.text.chinese;
 using AxJQGridViewControl;
 using System.IO;
@@ -232,24 +229,24 @@ namespace CaltaFen.ROL.Client.GridEditor
         {
             get
             {
-                // Any direction not listed here reads as edUp.
+                // Any direction not listed here reads as ed_Up.
                 switch (_gridView.NextDirection)
                 {
-                    case TxNextDirection.dtNext: return EnterDirection.edRight;
-                    case TxNextDirection.dtPrior: return EnterDirection.edLeft;
-                    case TxNextDirection.dtDown: return EnterDirection.edDown;
-                    case TxNextDirection.dtUp: return EnterDirection.edUp;
+                    case TxNextDirection.dtNext: return EnterDirection.ed_Right;
+                    case TxNextDirection.dtPrior: return EnterDirection.ed_Left;
+                    case TxNextDirection.dtDown: return EnterDirection.ed_Down;
+                    case TxNextDirection.dtUp: return EnterDirection.ed_Up;
                 }
-                return EnterDirection.edUp;
+                return EnterDirection.ed_Up;
             }
             set
             {
                 switch (value)
                 {
-                    case EnterDirection.edLeft: _gridView.NextDirection = TxNextDirection.dtPrior; break;
-                    case EnterDirection.edRight: _gridView.NextDirection = TxNextDirection.dtNext; break;
-                    case EnterDirection.edDown: _gridView.NextDirection = TxNextDirection.dtDown; break;
-                    case EnterDirection.edUp: _gridView.NextDirection = TxNextDirection.dtUp; break;
+                    case EnterDirection.ed_Left: _gridView.NextDirection = TxNextDirection.dtPrior; break;
+                    case EnterDirection.ed_Right: _gridView.NextDirection = TxNextDirection.dtNext; break;
+                    case EnterDirection.ed_Down: _gridView.NextDirection = TxNextDirection.dtDown; break;
+                    case EnterDirection.ed_Up: _gridView.NextDirection = TxNextDirection.dtUp; break;
                 }
             }
         }
@@ -803,6 +800,10 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// <param name="formData">基于json的表格数据</param>
         private void LoadFormData(FormData formData)
         {
+            if (_beforeLoadFormData != null)
+            {
+                _beforeLoadFormData(_gridView);
+            }
             _formData = formData;
             FormDataFixed fixedData = (FormDataFixed)_formData.Fixed;
             // Fixed data is bound once per link. Every cell whose record info is found at a link's
@@ -848,7 +849,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                     for (int k = floatLoadRegionData.Count - 1; k >= 0; k--)
                     {
                         FormDataFloadRegionData tmpData = (FormDataFloadRegionData)floatLoadRegionData[k];
-                        if (tmpData.State == (int)FormDataFloadRegionData.StateCode.LoadFinished && string.IsNullOrEmpty(tmpData.Key))
+                        if (tmpData.State == (int)FormDataFloadRegionData.StateCode.None && string.IsNullOrEmpty(tmpData.Key))
                         {
                             floatLoadRegionData.RemoveAt(k);
                         }
@@ -918,6 +919,10 @@ namespace CaltaFen.ROL.Client.GridEditor
                 }
             }
             #endregion
+            if (_afterLoadFormData != null)
+            {
+                _afterLoadFormData(_gridView);
+            }
         }
 
         /// <summary>
@@ -2151,25 +2156,25 @@ namespace CaltaFen.ROL.Client.GridEditor
                     switch (data.State)
                     {
                         //加载完成
-                        case (int)FormDataFloadRegionData.StateCode.LoadFinished:
+                        case (int)FormDataFloadRegionData.StateCode.None:
                             {
                                 if (!string.IsNullOrEmpty(data.Key))
                                 {
-                                    data.State = (int)FormDataFloadRegionData.StateCode.DeleteFlag;
+                                    data.State = (int)FormDataFloadRegionData.StateCode.Delete;
                                     floatLoadRegionData.Add(data);
                                 }
                                 break;
                             }
                         //新增
-                        case (int)FormDataFloadRegionData.StateCode.Added:
+                        case (int)FormDataFloadRegionData.StateCode.Append:
                             {
-                                data.State = (int)FormDataFloadRegionData.StateCode.LoadFinished;
+                                data.State = (int)FormDataFloadRegionData.StateCode.None;
                                 break;
                             }
                         //修改
-                        case (int)FormDataFloadRegionData.StateCode.Modified:
+                        case (int)FormDataFloadRegionData.StateCode.Update:
                             {
-                                data.State = (int)FormDataFloadRegionData.StateCode.DeleteFlag;
+                                data.State = (int)FormDataFloadRegionData.StateCode.Delete;
                                 break;
                             }
                     }
@@ -2179,7 +2184,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 for (int i = floatLoadRegionData.Count - 1; i >= 0; i--)
                 {
                     FormDataFloadRegionData data = (FormDataFloadRegionData)((FormDataFloadRegion)((FormDataFload)_formData.Fload)[aRegionExtInfo.Id])[i];
-                    if (string.IsNullOrEmpty(data.Key) && data.State == (int)FormDataFloadRegionData.StateCode.LoadFinished)
+                    if (string.IsNullOrEmpty(data.Key) && data.State == (int)FormDataFloadRegionData.StateCode.None)
                     {
                         floatLoadRegionData.RemoveAt(i);
                     }
@@ -2308,29 +2313,29 @@ namespace CaltaFen.ROL.Client.GridEditor
                 switch (data.State)
                 {
                     //加载完成
-                    case (int)FormDataFloadRegionData.StateCode.LoadFinished:
+                    case (int)FormDataFloadRegionData.StateCode.None:
                         {
                             if (!string.IsNullOrEmpty(data.Key))
                             {
-                                data.State = (int)FormDataFloadRegionData.StateCode.DeleteFlag;
+                                data.State = (int)FormDataFloadRegionData.StateCode.Delete;
                                 floatLoadRegionData.Add(data);
                             }
                             break;
                         }
                     //新增
-                    case (int)FormDataFloadRegionData.StateCode.Added:
+                    case (int)FormDataFloadRegionData.StateCode.Append:
                         {
-                            data.State = (int)FormDataFloadRegionData.StateCode.LoadFinished;
+                            data.State = (int)FormDataFloadRegionData.StateCode.None;
                             break;
                         }
                     //修改
-                    case (int)FormDataFloadRegionData.StateCode.Modified:
+                    case (int)FormDataFloadRegionData.StateCode.Update:
                         {
-                            data.State = (int)FormDataFloadRegionData.StateCode.DeleteFlag;
+                            data.State = (int)FormDataFloadRegionData.StateCode.Delete;
                             break;
                         }
                 }
-                if (string.IsNullOrEmpty(data.Key) && data.State == (int)FormDataFloadRegionData.StateCode.LoadFinished)
+                if (string.IsNullOrEmpty(data.Key) && data.State == (int)FormDataFloadRegionData.StateCode.None)
                 {
                     floatLoadRegionData.Remove(data);
                 }
@@ -3075,16 +3080,16 @@ namespace CaltaFen.ROL.Client.GridEditor
                         // Only the first edit of a loaded record is logged: Modified when it has a
                         // key, Added when it has none. Records already changed are not added to
                         // the list again.
-                        if (floatData.State == (int)FormDataFloadRegionData.StateCode.LoadFinished)
+                        if (floatData.State == (int)FormDataFloadRegionData.StateCode.None)
                         {
                             if (!string.IsNullOrEmpty(floatData.Key))
                             {
-                                floatData.State = (int)FormDataFloadRegionData.StateCode.Modified;
+                                floatData.State = (int)FormDataFloadRegionData.StateCode.Update;
                                 floatLoadRegionData.Add(floatData);
                             }
                             else
                             {
-                                floatData.State = (int)FormDataFloadRegionData.StateCode.Added;
+                                floatData.State = (int)FormDataFloadRegionData.StateCode.Append;
                                 floatLoadRegionData.Add(floatData);
                             }
                         }
@@ -3378,7 +3383,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 aCell.CanModify = false;
             }
             //还是会有些问题,需要限制插入的数据和减少的数据后页面不同问题(原因是变动的值是在表格中,服务端到数据源也不知道多余的数据初值是有改变的)
-            else if (recInfo != null && !recInfo.IsFixed && !recInfo.IsLoading && recInfo.RegionData != null && (recInfo.RegionData as FormDataFloadRegionData).State == (int)FormDataFloadRegionData.StateCode.Deleted)
+            else if (recInfo != null && !recInfo.IsFixed && !recInfo.IsLoading && recInfo.RegionData != null && (recInfo.RegionData as FormDataFloadRegionData).State == (int)FormDataFloadRegionData.StateCode.Virtual)
             {
                 aCell.CanModify = false;
             }

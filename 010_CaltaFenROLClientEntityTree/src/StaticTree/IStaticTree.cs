@@ -1,7 +1,5 @@
 using CaltaFen.ROL.Definitions;
 using CaltaFen.JavaLib;
-using CaltaFen.ROL.Client.Entity.Tree;
-using com.miletra.dna.core.rep.obr.expression;
 
 namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 {

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CaltaFen.ROL.Definitions;
-using CaltaFen.ROL.JQGrid;
 using CaltaFen.ROL.UI.Model;
-using CaltaFen.ROL.UI.Model.Parser;
 using CaltaFen.ROL.UI.Model.Types;
 
 namespace CaltaFen.ROL.Client.EntityTree.StaticTree
