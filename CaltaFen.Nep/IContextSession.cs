@@ -6,5 +6,10 @@ namespace CaltaFen.Nep
     public interface IContextSession : IKeyValue
     {
         string SessionId { get; }
+
+        /// <summary>
+        /// Ends the session: its values are dropped.
+        /// </summary>
+        void Abandon();
     }
 }

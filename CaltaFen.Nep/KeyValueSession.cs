@@ -38,5 +38,10 @@ namespace CaltaFen.Nep
         {
             _values.Remove(key);
         }
+
+        public virtual void Abandon()
+        {
+            _values.Clear();
+        }
     }
 }

@@ -31,5 +31,10 @@ namespace CaltaFen.Nep.Web
         {
             _session.Remove(key);
         }
+
+        public void Abandon()
+        {
+            _session.Abandon();
+        }
     }
 }

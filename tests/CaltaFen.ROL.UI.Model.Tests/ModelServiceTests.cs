@@ -279,10 +279,7 @@ namespace CaltaFen.ROL.UI.Model.Tests
             _site = site;
         }
 
-        // 005's ExtensionPoint.Load passes over an assembly that does not reference CaltaFen.Framework
-        // itself, as 018 (which declares [assembly: HtmlLoader] of 019) does not: until it does, the
-        // form style loader is not registered.
-        [Fact(Skip = "needs 005's ExtensionPoint to take 018's [assembly: HtmlLoader]")]
+        [Fact]
         public void TheFormStyleLoaderServesAFormFileInItsPage()
         {
             _site.WriteFile("Data/form1.htm", "<table id='form1'><tr><td>A1</td></tr></table>");

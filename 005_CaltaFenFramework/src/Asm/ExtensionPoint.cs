@@ -9,7 +9,7 @@ namespace CaltaFen.Framework.Asm
     /// <summary>
     /// 扩展点：接受程序集声明的扩展特性。
     /// 扩展点类（非抽象，带 ExtensionTargetAttribute）在其程序集装载时各建一个实例；
-    /// 此后每个装载的程序集（引用 CaltaFen.Framework 的）所声明的扩展特性，交给接受其类型的扩展点。
+    /// 此后每个装载的程序集（引用 CaltaFen.Framework 的，或声明了扩展特性的）所声明的扩展特性，交给接受其类型的扩展点。
     /// Start 之后，AppDomain 中新装载的程序集自动处理。
     /// </summary>
     public abstract class ExtensionPoint
@@ -107,7 +107,10 @@ namespace CaltaFen.Framework.Asm
             if (assembly.IsDynamic)
                 return false;
             string name = framework.GetName().Name;
-            return assembly.GetReferencedAssemblies().Any(r => r.Name == name);
+            // An assembly that only declares extension attributes of another assembly's may hold
+            // no reference of its own to the Framework.
+            return assembly.GetReferencedAssemblies().Any(r => r.Name == name)
+                || assembly.GetCustomAttributesData().Any(a => typeof(ExtensionAttribute).IsAssignableFrom(a.AttributeType));
         }
 
         private static IEnumerable<KeyValuePair<Type, ExtensionPoint>> CreatePoints(Assembly assembly)

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using CaltaFen.ROL.UI.Controls.Actions;
-using CaltaFen.ROL.UI.Controls.Types;
 using CaltaFen.ROL.UI.Core;
 using CaltaFen.ROL.UI.Model.Types;
-using CaltaFen.ROL.UI.Upgrade.Controls;
 
 namespace CaltaFen.ROL.UI.Controls.New
 {

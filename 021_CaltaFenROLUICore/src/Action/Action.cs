@@ -22,6 +22,7 @@ namespace CaltaFen.ROL.UI.Core.Action
 			return this.Expression;
 		}
 		
+		[JsonIgnore]
 		public string Expression{
 			// Serializes the whole runtime object, so subclass properties such as Target or Width
 			// appear in the JSON.

@@ -31,9 +31,8 @@ namespace CaltaFen.ROL.UI.Core.Defines
                     pc |= PropertyCode.Setter;
                 }
 
-                // Name here is taken from the owning type, not the property, and Type is left
-                // unset.
-                propertys.Add(new PropertyDefine() { Id = "P" + propertys.Count, Name = TypeUtil.GetTypeName(type), PropertyCode = pc });
+                // Type is left unset.
+                propertys.Add(new PropertyDefine() { Id = "P" + propertys.Count, Name = pi.Name, PropertyCode = pc });
             }
 
             return new ProviderDefine()

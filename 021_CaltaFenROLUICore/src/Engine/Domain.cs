@@ -13,7 +13,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
     /// Engine-side domain: loads its models in dependency order and routes actions and session
     /// state.
     /// </summary>
-    public class Domain : DomainEntity, IDomain
+    public class Domain : DomainEntity, IDomain, IActionFactory
     {
         private SessionProxy _session;
         private List<IModel> _loads;

@@ -180,9 +180,9 @@ namespace CaltaFen.ROL.UI.Core.Engine
                 sessionEntity.SetRelated(SessionForClientKey, this);
             }
 
-            private volatile ISession _session;
+            private volatile IContextSession _session;
 
-            internal void SetSession(ISession session)
+            internal void SetSession(IContextSession session)
             {
                 _session = session;
             }
@@ -224,6 +224,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
             var resultExpressions = new StringRef();
             var requestHandlerArgs = new RequestHandlerArgs(SessionForClient.ToSession(sessionEntity),
                 request, contentRequest, sessionRef, "OK", 200);
+            requestHandlerArgs.ResultExpressions = resultExpressions;
             try
             {
                 AppUtils.DoRequest(requestHandlerArgs.SessionX, DoRequest0, requestHandlerArgs);
@@ -269,6 +270,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
             internal readonly ObjRef SessionRef;
             internal string Status;
             internal int StatusCode;
+            internal StringRef ResultExpressions;
 
             internal RequestHandlerArgs(SessionForClient sessionX, Request request, Core.Client.Request contentRequest, ObjRef sessionRef, string status, int statusCode)
             {
@@ -288,6 +290,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
                 domain.Request = requestHandlerArgs.Request;
                 domain.IsPostBack = requestHandlerArgs.ContentRequest.HttpMethod == "POST";
                 domain.Name = item.Name;
+                domain.ResultExpressions = requestHandlerArgs.ResultExpressions;
                 var models = new Dictionary<string, IProviderEntity>();
                 var providerDefines = new Dictionary<string, ProviderDefine>();
                 try
@@ -356,7 +359,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
                             var afterData = model.Provider;
                             if (provider.Id == "default")
                             {
-                                foreach (var key in afterData.Keys)
+                                foreach (var key in new List<string>(afterData.Keys))
                                 {
                                     afterData[key] = p[key];
                                 }

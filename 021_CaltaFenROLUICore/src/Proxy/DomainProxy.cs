@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting;
 using CaltaFen.ROL.UI.Core.Entitys;
-using CaltaFen.ROL.UI.Core.Runtime;
 using CaltaFen.ROL.UI.Types;
 
 namespace CaltaFen.ROL.UI.Core.Proxy

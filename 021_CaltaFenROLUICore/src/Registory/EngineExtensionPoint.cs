@@ -5,6 +5,7 @@ using CaltaFen.ROL.UI.Core.Engine;
 
 namespace CaltaFen.ROL.UI.Core.Registory
 {
+    [ExtensionTarget(typeof(ModelEntityAttribute))]
     public class EngineExtensionPoint : ExtensionPoint
     {
         public override void Register(Assembly assembly, ExtensionAttribute attribute)

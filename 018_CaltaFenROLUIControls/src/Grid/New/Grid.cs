@@ -1,11 +1,7 @@
 using CaltaFen.ROL.UI.Controls;
 using CaltaFen.ROL.UI.Controls.Actions;
 using CaltaFen.ROL.UI.Core;
-using CaltaFen.ROL.UI.IO;
-using CaltaFen.ROL.UI.Json.Linq;
-using CaltaFen.ROL.UI.Upgrade.Controls;
 using CaltaFen.ROL.UI.Utils;
-using CaltaFen.ROL.UI.Xml;
 
 namespace CaltaFen.ROL.UI.Controls.Grid.New
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using CaltaFen.ROL.UI.Controls;
 using CaltaFen.ROL.UI.Controls.Grid.New;
 using CaltaFen.ROL.UI.Core;
-using CaltaFen.ROL.UI.Upgrade.Controls;
-using CaltaFen.ROL.UI.Json.Linq;
 using com.miletra.grid;
 
 namespace CaltaFen.ROL.UI.Controls.Grid.New
