@@ -111,6 +111,9 @@ namespace CaltaFen.XBRL.ReportE
                 MapSetForm frm = new MapSetForm(iniFileName, new DelMapWrapper(MapIntf));
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 FormUtil.ShowModalForm(null, frm);
+                // A dialog is not disposed when it closes; left to the finalizer, mono's Form
+                // finalizer lays out its owner again and kills the host.
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -176,6 +179,7 @@ namespace CaltaFen.XBRL.ReportE
             TaxonomyService.Config.AppPath = _appPath;
             ValidateForm vf = new ValidateForm(iniFileName, xmlFileName);
             FormUtil.ShowModalForm(null, vf);
+            vf.Dispose();
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using com.miletra.xbrl.dataimport;
 using com.miletra.util;
 using CaltaFen.CommonControl;
 using CaltaFen.XBRL.Core.Common;
