@@ -154,12 +154,24 @@ public class SupportClass
     {
         private int maxFractionDigits = 3;
         private int minFractionDigits = 0;
+        private int minIntegerDigits = 1;
 
         public bool GroupingUsed { get; set; }
 
         public TextNumberFormat()
         {
             GroupingUsed = true;
+        }
+
+        public static TextNumberFormat getTextNumberInstance()
+        {
+            return new TextNumberFormat();
+        }
+
+        /// <summary>The integer part is padded with leading zeros to this many digits.</summary>
+        public void setMinimumIntegerDigits(int newValue)
+        {
+            minIntegerDigits = newValue;
         }
 
         public void setMaximumFractionDigits(int newValue)
@@ -178,7 +190,10 @@ public class SupportClass
 
         public string FormatDouble(double number)
         {
-            string pattern = (GroupingUsed ? "#,##0" : "0");
+            string integerPart = new string('0', System.Math.Max(minIntegerDigits, 1));
+            if (GroupingUsed)
+                integerPart = "#," + integerPart;
+            string pattern = integerPart;
             if (maxFractionDigits > 0)
                 pattern += "." + new string('0', minFractionDigits) + new string('#', maxFractionDigits - minFractionDigits);
             return number.ToString(pattern, System.Globalization.CultureInfo.InvariantCulture);

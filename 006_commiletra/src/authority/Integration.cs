@@ -35,8 +35,8 @@ namespace com.miletra.authority
         {
             get
             {
-                // Returns null until some code stores an instance in _default. This getter reads
-                // the field without taking DefaultLock.
+                // Null until an Integration is constructed; the constructor stores itself here.
+                // This getter reads the field without taking DefaultLock.
                 return _default;
             }
         }
@@ -79,6 +79,12 @@ namespace com.miletra.authority
             // userEntityLinkManager is stored without a null check. Its setter is private, so it
             // cannot be replaced from outside this class.
             this.UserEntityLinkManager = userEntityLinkManager;
+
+            // 权限模块初始化构造的实例就是全局唯一的实例（Default），后构造的替换先构造的。
+            lock (DefaultLock)
+            {
+                _default = this;
+            }
         }
 
         /// <summary>

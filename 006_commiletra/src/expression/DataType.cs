@@ -27,8 +27,11 @@ namespace com.miletra.expression {
 
 		public const int ERROR = DataTypes.Error;
 
-		/// <summary>数值（浮点）</summary>
-		public const int NUMBER = DataTypes.Float;
+		/// <summary>
+		/// 数值（定点小数，即货币类型）。FieldDataNode 以 NUMBER、FLOAT、DISCRETE 三者列举全部数值类型
+		/// （可汇总合并、SQL中按0补空），所以三者分别是货币、浮点、整数.
+		/// </summary>
+		public const int NUMBER = DataTypes.Currency;
 
 		/// <summary>离散数值（整数）</summary>
 		public const int DISCRETE = DataTypes.Int;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using CaltaFen.JavaLib.src.authority.actors;
-using CaltaFen.JavaLib.src.Util.db;
-using com.miletra.db;
-using CaltaFen.JavaLib.src.Util;
 
 namespace com.miletra.authority.actors
 {

@@ -1,7 +1,4 @@
 using System.Web.UI;
-using CaltaFen.JavaLib.src.exception;
-using CaltaFen.JavaLib.src.Util;
-using com.miletra.db;
 using System.Collections.Generic;
 using CaltaFen.JavaLib.src.authority.actors;
 

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Web.UI;
 using System.Collections;
-using CaltaFen.JavaLib.src.exception;
-using CaltaFen.JavaLib.src.Util;
-using com.miletra.db;
 using CaltaFen.JavaLib.src.authority.actors;
-using CaltaFen.JavaLib.src.impl.db;
 using com.miletra.tree;
 
 namespace com.miletra.authority.actors

@@ -1,11 +1,7 @@
 using System.Web.UI;
 using System.Collections;
 using System.Collections.Generic;
-using CaltaFen.JavaLib.src.Util;
-using CaltaFen.JavaLib.src.exception;
 using com.miletra.authority.resources;
-using com.miletra.db;
-using CaltaFen.JavaLib.src.impl.db;
 using CaltaFen.JavaLib.src.authority.actors;
 
 namespace com.miletra.authority.actors

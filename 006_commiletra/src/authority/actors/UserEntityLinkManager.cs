@@ -2,13 +2,7 @@ using System.Collections;
 using System.Data;
 using System.Web.UI;
 using System.Collections.Generic;
-using CaltaFen.JavaLib.src.exception;
-using CaltaFen.JavaLib.src.Util;
 using com.miletra.authority.resources;
-using com.miletra.authority.util;
-using com.miletra.db;
-using com.miletra.dbo;
-using CaltaFen.JavaLib.src.impl.db;
 using CaltaFen.JavaLib.src.authority.actors;
 
 namespace com.miletra.authority.actors

@@ -1,10 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Web.UI;
-using CaltaFen.JavaLib.src.exception;
-using CaltaFen.JavaLib.src.Util;
-using com.miletra.db;
-using CaltaFen.JavaLib.src.impl.db;
 using CaltaFen.JavaLib.src.authority.actors;
 
 namespace com.miletra.authority.actors

@@ -1,9 +1,6 @@
 using System.Web.UI;
 using System.Collections;
 using System.Collections.Generic;
-using CaltaFen.JavaLib.src.Util;
-using CaltaFen.JavaLib.src.exception;
-using com.miletra.db;
 using CaltaFen.JavaLib.src.authority.actors;
 using System.Xml.Serialization;
 

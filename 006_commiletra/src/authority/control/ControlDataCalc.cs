@@ -1,9 +1,3 @@
-using com.miletra.commonbase.exception;
-
-using com.miletra.grid;
-
-using com.miletra.commonbase;
-
 namespace com.miletra.authority.control
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using com.miletra.authority.data;
 using com.miletra.authority.resources;
 
 namespace com.miletra.authority.control {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.miletra.authority.control;
 using com.miletra.authority.resources;
-using Integration.Default;
 
 namespace com.miletra.authority.impl
 {
@@ -61,10 +60,10 @@ namespace com.miletra.authority.impl
         /// <param name="resourceKey">资源代码</param>
         /// <param name="operationID">操作ID</param>
         /// <returns>资源的权限列表项</returns>
-        public ControlData getControlData(int actorKey, object resourceKey, int operationID)
+        public ControlData GetControlData(int actorKey, object resourceKey, int operationID)
         {
             List<int> alladmins = new List<int>();
-            ActorManager.getRoleLinkedUsersKey(_administratorRoleKey, alladmins);
+            Integration.Default.ActorManager.getRoleLinkedUsersKey(_administratorRoleKey, alladmins);
             // Returning null means this policy gives no decision, so other policies decide for
             // users outside the administrator role.
             if (!alladmins.Contains(actorKey))
@@ -89,10 +88,10 @@ namespace com.miletra.authority.impl
         /// <param name="operationID">操作ID</param>
         /// <param name="allowResourcesKey">允许资源Key集合</param>
         /// <param name="forbidResourcesKey">禁止资源key集合</param>
-        public void getCanActResources(int actorKey, int operationID, HashSet<object> allowResourcesKey, HashSet<object> forbidResourcesKey)
+        public void GetCanActResources(int actorKey, int operationID, HashSet<object> allowResourcesKey, HashSet<object> forbidResourcesKey)
         {
             List<int> alladmins = new List<int>();
-            ActorManager.getRoleLinkedUsersKey(_administratorRoleKey, alladmins);
+            Integration.Default.ActorManager.getRoleLinkedUsersKey(_administratorRoleKey, alladmins);
             // The admin list is fetched again on each call, so role membership changes take effect
             // at once; non-admins and non-default operations leave both sets untouched.
             if (alladmins.Contains(actorKey) && operationID == 0)  //超级管理员具有对所有资源的完全权限
@@ -112,11 +111,11 @@ namespace com.miletra.authority.impl
         /// <param name="operationID">操作ID</param>
         /// <param name="versionDate">版本号</param>
         /// <returns>资源的权限列表项</returns>
-        public ControlData getControlData(int actorKey, object resourceKey, int operationID, DateTime versionDate)
+        public ControlData GetControlData(int actorKey, object resourceKey, int operationID, DateTime versionDate)
         {
             // The version date is ignored, so every version gets the same answer as the current
             // one.
-            return getControlData(actorKey, resourceKey, operationID);
+            return GetControlData(actorKey, resourceKey, operationID);
         }
 
         /// <summary>
@@ -127,10 +126,21 @@ namespace com.miletra.authority.impl
         /// <param name="allowResourcesKey">允许资源Key集合</param>
         /// <param name="forbidResourcesKey">禁止资源key集合</param>
         /// <param name="versionDate">版本号</param>
-        public void getCanActResources(int actorKey, int operationID, HashSet<object> allowResourcesKey,
+        public void GetCanActResources(int actorKey, int operationID, HashSet<object> allowResourcesKey,
             HashSet<object> forbidResourcesKey, DateTime versionDate)
         {
-            getCanActResources(actorKey, operationID, allowResourcesKey, forbidResourcesKey);
+            GetCanActResources(actorKey, operationID, allowResourcesKey, forbidResourcesKey);
+        }
+
+        public ControlData GetControlData(int actorKey, object resourceKey, int operationID, DateTime fromDate, DateTime toDate)
+        {
+            return GetControlData(actorKey, resourceKey, operationID);
+        }
+
+        public void GetCanActResources(int actorKey, int operationID, HashSet<object> allowResourcesKey,
+            HashSet<object> forbidResourcesKey, DateTime fromDate, DateTime toDate)
+        {
+            GetCanActResources(actorKey, operationID, allowResourcesKey, forbidResourcesKey);
         }
     }
 }

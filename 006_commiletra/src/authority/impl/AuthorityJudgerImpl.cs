@@ -373,7 +373,7 @@ namespace com.miletra.authority.impl
 
 	    private ControlData deriveThroughCategories( int actorKey, object resourceKey, int operationID, bool isForAct )
 		{
-			var controlData = new ControlData();
+			var controlData = new ControlDataCalc();
 			for( int i = 0, size = resourceCategory.AuthorityDeriveDefinitionSize; i < size; i++ )
 			{
 				ResourceCategoryDerive derive = resourceCategory.getAuthorityDeriveDefinition( i );

@@ -94,7 +94,7 @@ namespace com.miletra.authority.resources
 				string operateKey = "Insert|Resource:" + resItem.ResKey + isGroup;
 				object[] args = new object[2] { resItem, isGroup };
 				// The cluster notifier is switched on just before each NotifyDataChanged call.
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				// The method name string must match a protected method's name exactly; renaming
 				// that method without changing this string breaks the synced call.
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyResourceCreated", flags), args);
@@ -111,7 +111,7 @@ namespace com.miletra.authority.resources
 			{
 				string operateKey = "Update|Resource:" + resItem.ResKey + isGroup;
 				object[] args = new object[2] { resItem, isGroup };
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyResourceModified", flags), args);
 			}
 			else
@@ -126,7 +126,7 @@ namespace com.miletra.authority.resources
 			{
 				string operateKey = "Delete|Resource:" + resItemKey + isGroup;
 				object[] args = new object[2] { resItemKey, isGroup };
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyResourceDeleted", flags), args);
 			}
 			else
@@ -141,7 +141,7 @@ namespace com.miletra.authority.resources
 			{
 				string operateKey = "Insert|ResourceLink:" + resourceKey + resGroupKey;
 				object[] args = new object[2] { resourceKey, resGroupKey };
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyResourceLinkCreated", flags), args);
 			}
 			else
@@ -156,7 +156,7 @@ namespace com.miletra.authority.resources
 			{
 				string operateKey = "Delete|ResourceLink:" + resourceKey + resGroupKey;
 				object[] args = new object[2] { resourceKey, resGroupKey };
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyResourceLinkDeleted", flags), args);
 			}
 			else
@@ -175,7 +175,7 @@ namespace com.miletra.authority.resources
 				string operateKey = "Delete|Resource:" + userKey + "False";
 				// Only the user key is passed, matching the one-parameter NotifyClearUserCaches.
 				object[] args = new object[1] { userKey };
-				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(isClusterOperation: true);
+				CacheSynchronizationManager.CacheSyncManager.SwitchOnClusterNotifier(true);
 				CacheSynchronizationManager.CacheSyncManager.NotifyDataChanged(operateKey, new SyncMethodInfo(_strguid, "NotifyClearUserCaches", flags), args);
 			}
 			else

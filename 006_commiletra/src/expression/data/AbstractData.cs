@@ -31,7 +31,9 @@ namespace com.miletra.expression.data {
 		public const int TYPE_INT = DataTypes.Int;
 		public const int TYPE_FLOAT = DataTypes.Float;
 		public const int TYPE_BOOL = DataTypes.Bool;
-		public const int TYPE_UNKNOWN = DataTypes.DATA_TYPE_ANY;
+		// Its only user declares a parameter of any type (CHARRANGE's STR); a parameter of any type
+		// has the Void code, which the parser does not type-check (DataTypes.getDataTypeTitle).
+		public const int TYPE_UNKNOWN = DataTypes.Void;
 		public const int TVoid = DataTypes.Void;
 		public const int TNumber = DataTypes.Float;
 		public const int TInteger = DataTypes.Int;

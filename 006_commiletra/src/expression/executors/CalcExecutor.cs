@@ -111,7 +111,7 @@ namespace com.miletra.expression.executors
             base.doPreparation(taskInfo);
             // The sort runs only once per change. After it, the order numbers are no longer
             // needed.
-            if (_state == SessionState.Initialized && !this.sorted)
+            if (_state == STATE_INITIALIZED && !this.sorted)
             {
                 this.sorted = true;
                 _exprOrders.Clear();

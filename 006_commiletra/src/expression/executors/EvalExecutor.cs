@@ -96,7 +96,7 @@ namespace com.miletra.expression.executors
         protected override void doPreparation(object taskInfo)
         {
             base.doPreparation(taskInfo);
-            if (this._state == SessionState.Initialized)
+            if (this._state == STATE_INITIALIZED)
             {
                 this.ResetEvalResults();
             }
@@ -104,7 +104,9 @@ namespace com.miletra.expression.executors
 
         public override void reset()
         {
-            if (this._state == SessionState.Failed || this._state == SessionState.Canceled)
+            // A failed execution drops back to PREPARED (ExecutorBase.execute), so PREPARED stands
+            // for the failed state here.
+            if (this._state == STATE_PREPARED || this._state == STATE_CANCELED)
                 ResetEvalResults();
             base.reset();
         }

@@ -30,6 +30,12 @@ namespace com.miletra.expression.executors
 		public static readonly string[] STAT_KIND_MODE_NAMES = new string[]{"", "SUM", "COUNT", "AVG", "MAX", "MIN", "//FIRST", "//LAST", "", "AVG_IZ", "COUNT_IZ", "AVG_N", "COUNT_N"};
 		public static readonly string[] STAT_KIND_MODE_TITLES = new string[]{"", "合计", "计数", "平均值", "最大值", "最小值", "//第一个", "//最后一个", "", "非0平均值", "非0计数", "含空平均值", "含空计数"};
 
+		/// <summary>
+		/// 任一存在：其他版本的统计方式代码（13，本版本空缺的代码）。本版本没有它的统计单元，
+		/// STAT_KIND_MODE_NAMES 也不产生它；ExpressionDataNode 按它判断结果类型。
+		/// </summary>
+		public const int KIND_ANY_EXISTS = 13;
+
 		//----- public & protected implements -----
 
 		/// <summary>

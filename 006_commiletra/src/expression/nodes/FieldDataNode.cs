@@ -361,7 +361,7 @@ namespace com.miletra.expression.nodes
 			// A count with no remaining condition over summed dimensions becomes a CountDataNode
 			// related node. It must be set before _statisticInfo, because the RelatedNode setter
 			// throws once a statistic exists.
-			if (statKind == StatItem.STAT_KIND_COUNT && specifications.Count == 0 && qBuilder.HasSumMerge())
+			if (statKind == StatKinds.STAT_KIND_COUNT && specifications.Count == 0 && qBuilder.HasSumMerge())
 			{
 				RelatedNode = new CountDataNode(this);
 				return;
@@ -501,7 +501,7 @@ namespace com.miletra.expression.nodes
 				return _relatedNode.GetResultType();
 			}
 			// A count always yields a number, whatever the field type.
-			if (_statisticInfo != null && _statisticInfo.statKind == StatItem.STAT_KIND_COUNT)
+			if (_statisticInfo != null && _statisticInfo.statKind == StatKinds.STAT_KIND_COUNT)
 			{
 				return DataType.NUMBER;
 			}

@@ -234,6 +234,10 @@ namespace com.miletra.expression.nodes
 
 		override public bool canConvertToSQL(int databaseType)
 		{
+			if (!ifNode.canConvertToSQL(databaseType))
+			{
+				return false;
+			}
 			if (!IsThenVoid() && !thenNode.canConvertToSQL(databaseType))
 			{
 				return false;
@@ -247,6 +251,10 @@ namespace com.miletra.expression.nodes
 
 		override public bool canConvertToJS()
 		{
+			if (!ifNode.canConvertToJS())
+			{
+				return false;
+			}
 			if (!IsThenVoid() && !thenNode.canConvertToJS())
 			{
 				return false;

@@ -96,6 +96,13 @@ namespace com.miletra.expression.nodes{
         }
 
         /// <summary>
+        /// 不需要执行上下文的取值（常量表达式，如解析时求常量的值）。
+        /// </summary>
+        public AbstractData GetResult(){
+            return GetResult(null);
+        }
+
+        /// <summary>
         /// 查找指定类型的节点。
         /// </summary>
         /// <param name="nodeClass"></param>

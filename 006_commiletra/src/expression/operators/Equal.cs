@@ -4,6 +4,7 @@ using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.util;
 using CaltaFen.JavaLib.Util;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.operators
 {

@@ -5,6 +5,7 @@ using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.functions.str;
 using CaltaFen.JavaLib.Util;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.operators {
     /**

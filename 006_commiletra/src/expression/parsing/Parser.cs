@@ -1178,7 +1178,7 @@ namespace com.miletra.expression.parsing
                 {//将新生成的结点连接到队列上
                     // A sequential operator between two cell references is replaced by a node that
                     // also covers all the cells lying between them.
-                    if (lastNode is OperatorNode && !(lastNode is CandidateOperatorsNode) && lastNode.Operator.isSequentialOperator())
+                    if (lastNode is OperatorNode && !(lastNode is CandidateOperatorsNode) && ((OperatorNode)lastNode).Operator.isSequentialOperator())
                     {
                         Node llNode = nodeList.Count >= 1 ? nodeList[nodeList.Count - 2] : null;
                         Node bufNode = buildSequentialNode(llNode, (OperatorNode)lastNode, node);

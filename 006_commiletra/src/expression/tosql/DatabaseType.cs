@@ -29,6 +29,18 @@ namespace com.miletra.expression.tosql {
         public const int MySQL = 4;
 
         /**
+         * DM（达梦）
+         */
+        public const int DM = 5;
+
+        // Names the formula files of other versions use for the same codes.
+        public const int ORACLE = Oracle;
+        public const int TYPE_ORACLE = Oracle;
+        public const int dtOracle = Oracle;
+        public const int SQLSERVER = SQLServer;
+        public const int MYSQL = MySQL;
+
+        /**
          * 输出数据库对象名称，必要时加引号
          * 
          * @param databaseType 数据库类型

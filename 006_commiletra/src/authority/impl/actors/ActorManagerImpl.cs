@@ -5,9 +5,7 @@ using com.miletra.authority.actors;
 using com.miletra.authority.resources;
 using com.miletra.authority.impl.actors;
 using System.Collections;
-using CaltaFen.JavaLib.src.authority.impl.actors;
 using CaltaFen.JavaLib.src.authority.actors;
-using CaltaFen.JavaLib.src.authority.actors.impl;
 
 namespace com.miletra.authority.impl.actors {
     public class ActorManagerImpl : ResourceChangeNotifier, ActorManager {

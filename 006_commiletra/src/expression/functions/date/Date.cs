@@ -4,6 +4,7 @@ using System.Text;
 using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.executors;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.functions.date
 {
@@ -525,9 +526,9 @@ namespace com.miletra.expression.functions.date
                 return DateData.NULL;
             }
 
-            // The format is passed through even when it is VOID or null; the conversion decides
-            // the default.
-            return new DateData(com.miletra.text.DataConvert.stringToDate(text.AsString, format.AsString));
+            // An omitted format turns into null, leaving the default patterns to stringToDate.
+            string format2 = object.ReferenceEquals(format, VoidData.VOID) ? null : format.AsString;
+            return new DateData(com.miletra.text.DataConvert.stringToDate(text.AsString, format2));
         }
 
         public static DateTime callFunction(string text, string format)

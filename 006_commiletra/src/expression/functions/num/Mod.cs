@@ -4,6 +4,7 @@ using com.miletra.expression.nodes;
 using System.Text;
 using com.miletra.expression.executors;
 using com.miletra.expression.operators;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.functions.num
 {

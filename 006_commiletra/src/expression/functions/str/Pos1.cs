@@ -5,6 +5,7 @@ using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.query;
 using com.miletra.expression.executors;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.functions.str{
     /// <summary>

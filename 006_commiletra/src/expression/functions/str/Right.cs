@@ -4,6 +4,7 @@ using java = com.miletra.expression;
 using com.miletra.expression.executors;
 using com.miletra.expression.nodes;
 using com.miletra.expression.data;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.functions.str
 {

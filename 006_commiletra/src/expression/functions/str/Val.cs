@@ -8,6 +8,7 @@ using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.executors;
 using com.miletra.text;
+using com.miletra.expression.tosql;
 
 namespace com.miletra.expression.functions.str
 {
