@@ -31,3 +31,5 @@ mysql -uroot ROL < 007_CaltaFenLibrary/schema/mysql_sequences.sql
 mysql -uroot ROL < CaltaFen.ROL.Definitions/Sql/definitions.sql
 mysql -uroot ROL < 016_CaltaFenROLSystemOption/Sql/systemoption.sql
 mysql -uroot ROL < stubs/ROLServerModels/Sql/rolserver.sql
+mysql -uroot ROL < CaltaFen.ROL.Query/Sql/query.sql
+mysql -uroot ROL < CaltaFen.ROL.Authority/Sql/authority.sql

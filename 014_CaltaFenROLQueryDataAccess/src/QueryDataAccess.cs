@@ -3,7 +3,6 @@
 				using CaltaFen.Nep;
 				using CaltaFen.Nep.Extensions;
 				using CaltaFen.ROL.DataAccess;
-				using CaltaFen.ROL.DataAccess.Impl;
 				using CaltaFen.ROL.Definitions;
 				using CaltaFen.ROL.Query;
 

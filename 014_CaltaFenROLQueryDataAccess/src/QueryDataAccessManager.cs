@@ -1,8 +1,9 @@
-using com.miletra.dna.core;
-using CaltaFen.Framework.ConfigDatabase;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.Query.DataAccess.Data;
 using CaltaFen.Nep;
+
+// QueryDataAccessFactory.NewInstance late-binds IQueryDataAccessManager to this class.
+[assembly: CaltaFen.Framework.Asm.LateBinding(typeof(CaltaFen.ROL.Query.DataAccess.IQueryDataAccessManager), typeof(CaltaFen.ROL.Query.DataAccess.QueryDataAccessManager))]
 
 namespace CaltaFen.ROL.Query.DataAccess
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.miletra.dna.core.type;
-using com.miletra.dna.core.exception;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.DataAccess;
 using com.miletra.expression.common;
 using com.miletra.expression;
-using com.miletra.dna.core.da;
 using CaltaFen.Nep;
 
 namespace CaltaFen.ROL.Query.DataAccess

@@ -19,11 +19,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
 		public QueryCaliberOperations()
 			: base(3)
 		{
-			setOperation(Read, new Operation(Read, "读取"));
+			setOperation(Read, new Operation(Read, "读取", null));
 			// Update is built with Read as a dependency and Delete with Read and Update, so the
 			// higher rights rest on the lower ones.
-			setOperation(Update, new Operation(Update, "修改", Read));
-			setOperation(Delete, new Operation(Delete, "删除", Read, Update));
+			setOperation(Update, new Operation(Update, "修改", new int[] { Read }));
+			setOperation(Delete, new Operation(Delete, "删除", new int[] { Read, Update }));
 		}
 
 
@@ -97,7 +97,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
 		private readonly QueryDefinitionCache _queryCache;
 
 		public QueryCaliberResourceCategory(QueryDefinitionCache cache, int cacheLevel, string categoryCode, string categoryTitle)
-			: base(categoryCode, ResourceKeyType.Int)
+			: base(categoryCode, ResourceKeyType.Integer)
 		{
 			this._queryCache = cache;
 
@@ -115,7 +115,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
 
 		public override ControlStringDAO createControlStringDAO()
 		{
-			return new ControlStringDAOImpl(Code, ResourceKeyType.Int);
+			return new ControlStringDAOImpl(Code, ResourceKeyType.Integer);
 		}
 
 		#region 资源目录或资源树结构

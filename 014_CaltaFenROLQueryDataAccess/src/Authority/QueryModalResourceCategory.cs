@@ -62,7 +62,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
         private int _funType;
 
         public QueryModalResourceCategory(QueryDefinitionCache cache, int cacheLevel, string categoryCode, string categoryTitle, int funType)
-            : base(categoryCode, ResourceKeyType.Int)
+            : base(categoryCode, ResourceKeyType.Integer)
         {
             this._queryCache = cache;
             this._funType = funType;
@@ -83,7 +83,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
 
         public override ControlStringDAO createControlStringDAO()
         {
-            return new ControlStringDAOImpl(Code, ResourceKeyType.Int);
+            return new ControlStringDAOImpl(Code, ResourceKeyType.Integer);
         }
 
         #region 资源目录或资源树结构
@@ -485,9 +485,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
         public QueryModalOperations()
             : base(3)
         {
-            setOperation(Read, new Operation(Read, "读取"));
-            setOperation(Update, new Operation(Update, "修改", Read));
-            setOperation(Delete, new Operation(Delete, "删除", Read, Update));
+            setOperation(Read, new Operation(Read, "读取", null));
+            setOperation(Update, new Operation(Update, "修改", new int[] { Read }));
+            setOperation(Delete, new Operation(Delete, "删除", new int[] { Read, Update }));
 
         }
 

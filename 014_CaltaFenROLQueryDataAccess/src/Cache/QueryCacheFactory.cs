@@ -6,7 +6,6 @@ using CaltaFen.Nep;
 using CaltaFen.Nep.Extensions;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.Query.DataAccess.Authority;
-using CaltaFen.ROL.Query.DataAccess.Modal;
 
 namespace CaltaFen.ROL.Query.DataAccess.Cache
 {

@@ -7,7 +7,6 @@ using CaltaFen.ROL.Query.Common;
 using CaltaFen.ROL.Query;
 using CaltaFen.JavaLib.CacheSynchronization;
 using CaltaFen.ROL.Definitions;
-using CaltaFen.Framework.Exceptions;
 using CaltaFen.ROL.Query.Caliber;
 using System.Reflection;
 namespace CaltaFen.ROL.Query.DataAccess.Cache

@@ -1,8 +1,5 @@
 using CaltaFen.Framework;
 using CaltaFen.Nep;
-using CaltaFen.ROL.Query.DataAccess.Modal;
-using CaltaFen.ROL.Query.DataAccess.Model;
-using CaltaFen.ROL.Query.DataAccess.Para;
 using System.Collections.Generic;
 using System.Linq;
 

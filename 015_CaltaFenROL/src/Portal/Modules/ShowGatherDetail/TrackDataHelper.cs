@@ -157,7 +157,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         seltemPre.Selected = true;
                         checkItemlst.Add(seltemPre);
                     }
-                    else if ((item.CalType) == CalculateType.NULL)
+                    else if ((item.CalType) == CalculateType.NoCalculate)
                     {
                         return new List<QuerySelectItem>();
                     }
