@@ -117,7 +117,7 @@ namespace CaltaFen.XBRL.MappingOcx
                             {
                                 format = 2;
                             }
-                            else if (dt == ElmDataType.Num)
+                            else if (dt == ElmDataType.Num || dt == ElmDataType.dt_Int)
                             {
                                 format = 0;
                             }

@@ -24,5 +24,10 @@ namespace CaltaFen.ROL.DataAccess
         {
             return new SimpleAccess();
         }
+
+        public static IRunTimeViewCtlWithAuthority NewRunTimeViewCtlWithAuthority(IContext context)
+        {
+            return new RunTimeViewCtlWithAuthority();
+        }
     }
 }

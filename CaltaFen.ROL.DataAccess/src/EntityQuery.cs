@@ -45,7 +45,7 @@ namespace CaltaFen.ROL.DataAccess
     /// <summary>The rows of an entity view, as a tree when the view has a parent pointer.</summary>
     public interface IEntityTable
     {
-        ICollection<IDataRow> GetAllRows();
+        IList<IDataRow> GetAllRows();
         IList<IDataRow> GetRootRows();
         IList<IDataRow> GetChildRows(string entityKeyData);
         IDataRow FindByEntityKey(string entityKeyData);
@@ -226,7 +226,7 @@ namespace CaltaFen.ROL.DataAccess
             }
         }
 
-        public ICollection<IDataRow> GetAllRows()
+        public IList<IDataRow> GetAllRows()
         {
             return _rows.Cast<IDataRow>().ToList();
         }

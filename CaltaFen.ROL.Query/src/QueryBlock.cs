@@ -23,6 +23,8 @@ namespace CaltaFen.ROL.Query
         bool ShowList { get; set; }
         int ViewRowCount { get; set; }
         int PageRowCount { get; set; }
+        /// <summary>the grid's extended settings (row and column numbers, sort numbers) as JSON text</summary>
+        byte[] BinaryData { get; set; }
         List<QueryDragDefine> QueryDrags { get; set; }
         IQueryInfo QueryInfo { get; set; }
 
@@ -58,6 +60,7 @@ namespace CaltaFen.ROL.Query
         public bool ShowList { get; set; }
         public int ViewRowCount { get; set; }
         public int PageRowCount { get; set; }
+        public byte[] BinaryData { get; set; }
         public List<QueryDragDefine> QueryDrags { get; set; }
         public IQueryInfo QueryInfo { get; set; }
 

@@ -18,7 +18,7 @@ namespace CaltaFen.XBRL.ReportE.Tests
         private const string Ini =
             "[SYS_XSDZIP]\nzip=xbrlTax.zip\npoint=rpt.xsd\nscheme=http://www.aqsiq.gov.cn/\nreportDate=2013-12-31\nelmZzjg=rpt:OrgCode\nelmQymc=rpt:CompanyName\n" +
             "[SYS_NS]\nxbrli=http://www.xbrl.org/2003/instance\nlink=http://www.xbrl.org/2003/linkbase\nxlink=http://www.w3.org/1999/xlink\nrpt=http://www.example.com/rpt\n" +
-            "[SYS_ELM]\nrpt:CompanyName=1;-1;0;xbrli:stringItemType\nrpt:OrgCode=1;-1;0;xbrli:stringItemType\n" +
+            "[SYS_ELM]\nrpt:CompanyName=1;-1;0;xbrli:stringItemType\nrpt:OrgCode=1;-1;0;xbrli:stringItemType\nrpt:FoundedOn=2;2;0;xbrli:dateItemType\n" +
             "rpt:Assets=2;0;0;xbrli:monetaryItemType\nrpt:Revenue=1;0;0;xbrli:monetaryItemType\n" +
             "[SYS_UNIT]\nCNY=CNY;M`iso4217:CNY;\n";
 
@@ -27,7 +27,7 @@ namespace CaltaFen.XBRL.ReportE.Tests
         /// </summary>
         private const string Task =
             "<task period=\"2013N0001\" TaskYear=\"2013\" TaskType=\"N\">" +
-            "<unitcat code=\"FMDM\" datafile=\"FMDM.txt\"><col index=\"1\" code=\"UUID\"/><col index=\"2\" code=\"[rpt:CompanyName]\"/><col index=\"3\" code=\"[rpt:OrgCode]\"/></unitcat>" +
+            "<unitcat code=\"FMDM\" datafile=\"FMDM.txt\"><col index=\"1\" code=\"UUID\"/><col index=\"2\" code=\"[rpt:CompanyName]\"/><col index=\"3\" code=\"[rpt:OrgCode]\"/><col index=\"4\" code=\"[rpt:FoundedOn]\"/></unitcat>" +
             "<report code=\"A01\"><basetable code=\"A01\" datafile=\"A01.txt\"><col index=\"1\" code=\"UUID\"/><col index=\"2\" code=\"CYC_CODE\"/>" +
             "<col index=\"3\" code=\"[rpt:Assets,D_2,U_CNY]\"/><col index=\"4\" code=\"[rpt:Revenue,D_2,U_CNY]\"/></basetable></report></task>";
 
@@ -60,7 +60,7 @@ namespace CaltaFen.XBRL.ReportE.Tests
             {
                 File.Copy(_xml, Path.Combine(data, "task.xml"));
             }
-            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "\"91001\",\"Alpha\",\"91001\"\r\n\"91002\",\"Beta\",\"91002\"\r\n");
+            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "\"91001\",\"Alpha\",\"91001\",\"1998/05/04\"\r\n\"91002\",\"Beta\",\"91002\",\"2001/01/02\"\r\n");
             File.WriteAllText(Path.Combine(data, "A01.txt"), "\"91001\",\"1\",\"1234\",\"560\"\r\n\"91002\",\"1\",\"99\",\"7\"\r\n");
             string zip = Path.Combine(_dir, "data.zip");
             new FastZip().CreateZip(zip, data, false, null);
@@ -124,6 +124,10 @@ namespace CaltaFen.XBRL.ReportE.Tests
                 Assert.Equal("1234.00", assets.InnerText);
                 Assert.Equal("2013-12-31", ins.SelectSingleNode("//xbrli:context[@id='" + assets.GetAttribute("contextRef") + "']//xbrli:instant", ns).InnerText);
                 Assert.Equal("91001", ins.SelectSingleNode("//xbrli:identifier", ns).InnerText);
+                // A date is written as text (format 2 in SYS_ELM), with no unit.
+                XmlElement founded = (XmlElement)ins.SelectSingleNode("//rpt:FoundedOn", ns);
+                Assert.Equal("1998-05-04", founded.InnerText);
+                Assert.False(founded.HasAttribute("unitRef"));
 
                 using (ZipOutputStream output = new ZipOutputStream(File.Create(one)))
                 {
@@ -139,7 +143,7 @@ namespace CaltaFen.XBRL.ReportE.Tests
             Assert.Equal(100, steps.Last().Step);
             using (ZipFile zip = new ZipFile(rows))
             {
-                Assert.Equal("\"91001\",\"Alpha\",\"91001\"\r\n", ReadEntry(zip, "FMDM.txt"));
+                Assert.Equal("\"91001\",\"Alpha\",\"91001\",\"1998-05-04\"\r\n", ReadEntry(zip, "FMDM.txt"));
                 Assert.Equal("\"91001\",\"1\",\"1234.00\",\"560.00\"\r\n", ReadEntry(zip, "A01.txt"));
                 Assert.NotNull(zip.GetEntry("task.xml"));
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using CaltaFen.XBRL.Core.Common;
 using CaltaFen.XBRL.InstanceService;
@@ -25,16 +26,17 @@ namespace DataTransForReportE.Tests
 
         /// <summary>
         /// The reporting program's task settings: the cover form FMDM and form A01, whose columns are
-        /// the unit, the period code, this year's assets, current assets and revenue, and last year's
-        /// assets.
+        /// the unit, the period code, this year's assets, current assets and revenue (to 2 decimals),
+        /// last year's assets and the employees. Periods are written as the mapping editor writes
+        /// them: "0" is the report period, as is no period, and "-1" the one before.
         /// </summary>
         private const string TaskXml =
             "<task period=\"2013N0001\" TaskYear=\"2013\" TaskType=\"N\">" +
             "<unitcat code=\"FMDM\" datafile=\"FMDM.txt\"><col index=\"1\" code=\"UUID\" /></unitcat>" +
             "<report code=\"A01\"><basetable code=\"A01\" datafile=\"A01.txt\">" +
             "<col index=\"1\" code=\"UUID\" /><col index=\"2\" code=\"CYC_CODE\" />" +
-            "<col index=\"3\" code=\"[test:Assets]\" /><col index=\"4\" code=\"[test:CurrentAssets]\" />" +
-            "<col index=\"5\" code=\"[test:Revenue]\" /><col index=\"6\" code=\"[test:Assets,P_-1N]\" />" +
+            "<col index=\"3\" code=\"[test:Assets]\" /><col index=\"4\" code=\"[test:CurrentAssets,P_0]\" />" +
+            "<col index=\"5\" code=\"[test:Revenue,D_2]\" /><col index=\"6\" code=\"[test:Assets,P_-1]\" /><col index=\"7\" code=\"[test:Employees]\" />" +
             "</basetable></report></task>";
 
         private readonly string _dir;
@@ -49,6 +51,10 @@ namespace DataTransForReportE.Tests
             {
                 File.Copy(file, Path.Combine(_dir, Path.GetFileName(file)));
             }
+            // An integer element beside the monetary ones.
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("</xsd:schema>", "<xsd:element name=\"Employees\" id=\"test_Employees\" " +
+                "type=\"xbrli:integerItemType\" substitutionGroup=\"xbrli:item\" nillable=\"true\" xbrli:periodType=\"instant\" /></xsd:schema>"));
             // The mapping settings as the mapping editor saves them for the test taxonomy.
             _ini = Path.Combine(_dir, "map.ini");
             DTS dts = LoadDts();
@@ -136,7 +142,7 @@ namespace DataTransForReportE.Tests
             File.WriteAllText(Path.Combine(data, "task.xml"), TaskXml);
             File.WriteAllText(Path.Combine(data, "FMDM.txt"), "\"E001\"\r\n\"E002\"\r\n");
             File.WriteAllText(Path.Combine(data, "A01.txt"),
-                "\"E001\",\"1\",\"100\",\"60\",\"25\",\"90\"\r\n\"E002\",\"1\",\"7\",\"3\",\"2\",\"5\"\r\n");
+                "\"E001\",\"1\",\"100\",\"60\",\"25.5\",\"90\",\"12\"\r\n\"E002\",\"1\",\"7\",\"3\",\"2\",\"5\",\"1\"\r\n");
             string dataZip = Path.Combine(_dir, "data.zip");
             new FastZip().CreateZip(dataZip, data, false, null);
             string outDir = Path.Combine(_dir, "out");
@@ -156,6 +162,8 @@ namespace DataTransForReportE.Tests
             string file = files.Single(t => Path.GetFileName(t).EndsWith("-E0010-2013-12-31.xml"));
             Instance ins = Instance.Load(new Config(), file, LoadDts());
 
+            // One context a period: the report period's instant, last year's and the year's duration.
+            Assert.Equal(3, ins.ContextList.Count);
             Assert.Equal("E001", ins.ContextList.Select(t => t.Entity.Identifier.Value).Distinct().Single());
             Assert.Equal(Scheme, ins.ContextList.Select(t => t.Entity.Identifier.Scheme).Distinct().Single());
             Dictionary<string, Context> contexts = ins.ContextList.ToDictionary(t => t.Id);
@@ -164,8 +172,9 @@ namespace DataTransForReportE.Tests
             Assert.Equal("100", fact("test:Assets", "2013-12-31"));
             Assert.Equal("60", fact("test:CurrentAssets", "2013-12-31"));
             Assert.Equal("90", fact("test:Assets", "2012-12-31"));
-            Assert.Equal("25", fact("test:Revenue", "2013-01-01/2013-12-31"));
-            Assert.Equal(4, ins.FactList.Count);
+            Assert.Equal("25.50", fact("test:Revenue", "2013-01-01/2013-12-31"));
+            Assert.Equal("12", fact("test:Employees", "2013-12-31"));
+            Assert.Equal(5, ins.FactList.Count);
             Assert.Equal("CNY", ins.FactList.Select(t => t.UnitRef).Distinct().Single());
             Assert.Equal("iso4217:CNY", ins.UnitList.Single().MeasureList.Single().Value);
         }
@@ -177,14 +186,15 @@ namespace DataTransForReportE.Tests
             File.WriteAllText(xml, TaskXml);
             string insDir = Path.Combine(_dir, "ins");
             Directory.CreateDirectory(insDir);
-            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), InstanceXml(
+            // Written with no white space between the elements, which the reader must not rely on.
+            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), Regex.Replace(InstanceXml(
                 Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
                 Context("c2012", "E001", "<xbrli:instant>2012-12-31</xbrli:instant>"),
                 Context("d2013", "E001", "<xbrli:startDate>2013-01-01</xbrli:startDate>", "<xbrli:endDate>2013-12-31</xbrli:endDate>"),
                 Cny,
                 "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
                 "  <test:Revenue contextRef=\"d2013\" unitRef=\"CNY\" decimals=\"0\">25</test:Revenue>",
-                "  <test:Assets contextRef=\"c2012\" unitRef=\"CNY\" decimals=\"0\">90</test:Assets>"));
+                "  <test:Assets contextRef=\"c2012\" unitRef=\"CNY\" decimals=\"0\">90</test:Assets>"), @">\s+<", "><"));
             string inZip = Path.Combine(_dir, "in.zip");
             new FastZip().CreateZip(inZip, insDir, false, null);
             string outZip = Path.Combine(_dir, "rows.zip");
@@ -199,8 +209,8 @@ namespace DataTransForReportE.Tests
             string rows = Unzip(outZip, Path.Combine(_dir, "rows"));
             Assert.True(File.Exists(Path.Combine(rows, "task.xml")));
             // The unit, the period code, then each fact in the column its mapping names; current
-            // assets were not reported.
-            Assert.Equal(new[] { "\"E001\",\"1\",\"100\",\"\",\"25\",\"90\"" },
+            // assets and the employees were not reported.
+            Assert.Equal(new[] { "\"E001\",\"1\",\"100\",\"\",\"25\",\"90\",\"\"" },
                 File.ReadAllLines(Path.Combine(rows, "A01.txt"), Encoding.GetEncoding("GB2312")));
         }
 

@@ -1,7 +1,3 @@
-using com.miletra.bi.dataset.mdview.expression;
-using com.miletra.bi.definition.table;
-using CaltaFen.ROL.Authority.Model;
-using com.miletra.bi.dataset.mdview;
 using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.DataAccess.Blob;

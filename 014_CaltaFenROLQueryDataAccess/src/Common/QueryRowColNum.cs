@@ -27,7 +27,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         {
             _block = block;
             initalize(block.BinaryData);
-            GetSortNOItemsByDrag(block.GetFiedDrag());
+            GetSortNOItemsByDrag(block.FindFieldDrag());
         }
 
         //生成区域行列编号需要来自控件的信息

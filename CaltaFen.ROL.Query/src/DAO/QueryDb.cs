@@ -43,7 +43,7 @@ namespace CaltaFen.ROL.Query.DAO
                 return false;
             Type type = property.PropertyType;
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(int[])
-                || type == typeof(decimal) || type == typeof(DateTime);
+                || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(byte[]);
         }
 
         private static IEnumerable<PropertyInfo> Stored(Type type)
@@ -120,7 +120,7 @@ namespace CaltaFen.ROL.Query.DAO
         private static IDaParameter Parameter(PropertyInfo property, object item)
         {
             object value = ToDb(property.GetValue(item, null));
-            DbType type = value is int ? DbType.Int32 : value is string ? DbType.String : value is double ? DbType.Double : DbType.Object;
+            DbType type = value is int ? DbType.Int32 : value is string ? DbType.String : value is double ? DbType.Double : value is byte[] ? DbType.Binary : DbType.Object;
             return Dao.CreateParameter("p_" + Column(property), type, value);
         }
 

@@ -130,9 +130,19 @@ namespace CaltaFen.XBRL.ReportE
                 }
                 _tupleCdFinder.Add(mapInfo.TupleCondtions);
             }
-            if (!string.IsNullOrEmpty(mapInfo.PeriodStr))
+            // The period is keyed as the importer's context reader writes it: a signed offset in
+            // the task's unit ("-1N"), none for the report period. The mapping may write "-1",
+            // "-1N" or "0", as the exporter accepts all of them.
+            string period = mapInfo.PeriodStr;
+            int offset;
+            if (!string.IsNullOrEmpty(period) &&
+                int.TryParse(char.IsLetter(period[period.Length - 1]) ? period.Substring(0, period.Length - 1) : period, out offset))
             {
-                _strBuffer.Append(";").Append(mapInfo.PeriodStr);
+                period = offset == 0 ? null : offset + _transSetting.TaskType.Substring(0, 1);
+            }
+            if (!string.IsNullOrEmpty(period))
+            {
+                _strBuffer.Append(";").Append(period);
             }
             string mapKey = _strBuffer.ToString();
 

@@ -61,13 +61,18 @@ namespace CaltaFen.XBRL.ReportE
                 Import.TupleDataSetBuffer tupleData = null;
                 Import.TupleDataSetBuffer tupleDataSetBuffer = null;
                 Stack<string> stack = new Stack<string>();
-                while (xmlReader.Read())
+                // Skip and ReadInnerXml already move to the next node, which must then not be
+                // read past: without white space between elements it is the next element.
+                bool advanced = false;
+                while (advanced ? !xmlReader.EOF : xmlReader.Read())
                 {
+                    advanced = false;
                     // Context and unit elements were already handled by ReadContext, so their
                     // subtrees are skipped here.
                     if (xmlReader.LocalName.Equals("context") || xmlReader.LocalName.Equals("unit"))
                     {
                         xmlReader.Skip();
+                        advanced = true;
                     }
                     else
                     {
@@ -158,6 +163,7 @@ namespace CaltaFen.XBRL.ReportE
                                         // first pass.
                                         _dicContext.TryGetValue(attribute, out contextWrapper);
                                         string text = xmlReader.ReadInnerXml();
+                                        advanced = true;
                                         // Facts inside an open group are buffered with the group
                                         // so they can be mapped with the group's form code later.
                                         if (!string.IsNullOrEmpty(tupleName))
@@ -367,7 +373,7 @@ namespace CaltaFen.XBRL.ReportE
                             if (xmlReader.LocalName.Equals("instant"))
                             {
                                 contextWrapper.SQ = sqParser.Parse(xmlReader.ReadInnerXml());
-                                xmlReader.Skip();
+                                xmlReader.MoveToContent();
                             }
                             else
                             {
@@ -376,7 +382,7 @@ namespace CaltaFen.XBRL.ReportE
                                     if (xmlReader.LocalName.Equals("endDate"))
                                     {
                                         contextWrapper.SQ = sqParser.Parse(xmlReader.ReadInnerXml());
-                                        xmlReader.Skip();
+                                        xmlReader.MoveToContent();
                                     }
                                     else if (xmlReader.LocalName.Equals("startDate"))
                                     {
@@ -397,9 +403,9 @@ namespace CaltaFen.XBRL.ReportE
                         {
                             // All explicitMember entries are collected; DimParser sorts them so
                             // the same members give the same key in any order.
+                            xmlReader.Read();
                             while (true)
                             {
-                                xmlReader.Read();
                                 xmlReader.MoveToContent();
                                 if ("explicitMember".Equals(xmlReader.LocalName))
                                 {
@@ -409,6 +415,10 @@ namespace CaltaFen.XBRL.ReportE
                                 {
                                     break;
                                 }
+                                else
+                                {
+                                    xmlReader.Read();
+                                }
                             }
                             contextWrapper.DimStr = dimParser.Parse();
                         }
@@ -416,15 +426,16 @@ namespace CaltaFen.XBRL.ReportE
                     else
                     {
                         // Only the first entity identifier seen is kept as the entity code for the
-                        // whole file.
+                        // whole file. The reader stops on </entity>, or on a segment, which the
+                        // loop then reads through.
+                        xmlReader.Read();
+                        xmlReader.MoveToContent();
+                        string identifier = xmlReader.ReadInnerXml();
                         if (string.IsNullOrEmpty(_dwzdm))
                         {
-                            xmlReader.Read();
-                            xmlReader.MoveToContent();
-                            _dwzdm = xmlReader.ReadInnerXml();
-                            xmlReader.Skip();
+                            _dwzdm = identifier;
                         }
-                        xmlReader.Skip();
+                        xmlReader.MoveToContent();
                     }
                 }
             }

@@ -203,8 +203,9 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
             }
 
             // Default members are left out of dimKey, so a member set to its default shares a
-            // context with the no-dimension case. A missing PeriodStr counts as "1".
-            string key = string.Format("{0}-{1}-{2}", dimKey, mapInfo.PeriodStr ?? "1", elmInfo.PeriodType);
+            // context with the no-dimension case. The key holds the worked-out dates, so period
+            // strings naming the same period (none, "0", "-1", "-1N") share one context.
+            string key = string.Format("{0}-{1}-{2}", dimKey, mapInfo.PeriodStart, mapInfo.PeriodEnd);
             Console.WriteLine(key);
 
             if (!_dicContext.TryGetValue(key, out contextId))
@@ -340,16 +341,10 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
             // before the fact is assembled.
             _stringBuffer.Clear();
             var elmInfo = _dicElmInfo[mapItem.ElmKey];
-            // A non-negative DecimalLen marks a numeric element, which needs unitRef and decimals.
-            // Negative values mean a text element.
-            if (elmInfo.DecimalLen >= 0)
+            // DecimalLen holds SYS_ELM's format: 0 marks a numeric element, which needs unitRef and
+            // decimals. Dates (2) and other elements (-1) are written as text.
+            if (elmInfo.DecimalLen == 0)
             {
-                // With zero decimals the fraction is dropped by truncation, not rounding. For
-                // example, "12.9" is written as "12".
-                if (elmInfo.DecimalLen == 0 && value.Contains("."))
-                {
-                    value = value.Split('.')[0];
-                }
                 // A D_ value from the mapping overrides the element's default precision. An
                 // unparsable value falls back to 0.
                 string strDecimal = mapItem.DotLen ?? elmInfo.DecimalLen.ToString();
@@ -357,6 +352,12 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
                 if(!int.TryParse(strDecimal,out decimals))
                 {
                     decimals = 0;
+                }
+                // With zero decimals the fraction is dropped by truncation, not rounding. For
+                // example, "12.9" is written as "12".
+                if (decimals == 0 && value.Contains("."))
+                {
+                    value = value.Split('.')[0];
                 }
 
                 _stringBuffer.Append("<");
@@ -411,18 +412,17 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
 
                 return null;
             }
-            // Tuple condition facts use a context with no dimensions and a fixed period marker of
-            // 1, so they share a key with dimensionless mapped facts of the same period type.
-            string key = string.Format("{0}-{1}-{2}", null, 1, elmInfo.PeriodType);
+            string periodStart, periodEnd;
+            // Period type 2 is passed as the flag to FormMapItem.GetPeriod, which decides
+            // instant versus duration from the task type and report date.
+            FormMapItem.GetPeriod(elmInfo.PeriodType == 2, null, _transSetting.TaskType[0], _transSetting.DateTime, out periodStart, out periodEnd);
+            // Tuple condition facts use a context with no dimensions in the report period, so
+            // they share a key with dimensionless mapped facts of the same period.
+            string key = string.Format("{0}-{1}-{2}", null, periodStart, periodEnd);
             Console.WriteLine(key);
             String contextId;
             if (!_dicContext.TryGetValue(key, out contextId))
             {
-
-                string periodStart, periodEnd;
-                // Period type 2 is passed as the flag to FormMapItem.GetPeriod, which decides
-                // instant versus duration from the task type and report date.
-                FormMapItem.GetPeriod(elmInfo.PeriodType == 2, null, _transSetting.TaskType[0], _transSetting.DateTime, out periodStart, out periodEnd);
 
                 if (string.IsNullOrEmpty(periodStart))
                 {
