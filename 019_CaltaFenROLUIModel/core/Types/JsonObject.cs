@@ -9,6 +9,15 @@ namespace CaltaFen.ROL.UI.Model.Types
     /// </summary>
     public class JsonObject : Dictionary<string, object>
     {
+        public JsonObject()
+        {
+        }
+
+        public JsonObject(IDictionary<string, object> values)
+            : base(values)
+        {
+        }
+
         public static implicit operator string(JsonObject json)
         {
             return json == null ? null : json.ToString();
