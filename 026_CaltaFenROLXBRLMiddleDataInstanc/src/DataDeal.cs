@@ -117,9 +117,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             List<string[]> middleData = new List<string[]>();
             if (!File.Exists(path))
             {
-                // Unlike the other overload, a missing file gives an empty list instead of
-                // throwing.
-                return middleData;
+                throw new FileNotFoundException(string.Format("指定的中间数据文件：[{0}] 不存在。", path));
             }
             StreamReader sr = new StreamReader(path, System.Text.Encoding.UTF8);
             string temp = null;

@@ -75,13 +75,12 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance.Tests
             Assert.Equal("#" + cash2023.GetAttribute("id"),
                 ((XmlElement)doc.SelectSingleNode("//link:loc", ns)).GetAttribute("href", "http://www.w3.org/1999/xlink"));
 
-            // IS has a layout section but no IS.txt: no fact for it.
-            Assert.Null(doc.SelectSingleNode("//cas:Revenue", ns));
+            Assert.Equal("8000", doc.SelectSingleNode("//cas:Revenue", ns).InnerText);
             Assert.Single(doc.SelectNodes("//xbrli:unit", ns).Cast<XmlNode>());
         }
 
         [Fact]
-        public void AMissingInputFileIsLoggedAndNothingIsWritten()
+        public void AMissingInputOrDataFileIsLoggedAndNothingIsWritten()
         {
             string work = NewDir();
             string output = Path.Combine(work, "instance.xml");
@@ -89,6 +88,17 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance.Tests
                 Path.Combine(DataDir, "middle"), Path.Combine(work, "log"));
 
             Assert.Contains("初始化ini配置文件出错:不存在该路径！", log);
+            Assert.DoesNotContain("实例生成成功！", log);
+            Assert.False(File.Exists(output));
+
+            // A role of the layout without its data file.
+            string middle = Path.Combine(work, "middle");
+            Directory.CreateDirectory(middle);
+            File.Copy(Path.Combine(DataDir, "middle", "BS.txt"), Path.Combine(middle, "BS.txt"));
+            log = Run(Path.Combine(DataDir, "layout.ini"), Path.Combine(DataDir, "map.xml"), output,
+                middle, Path.Combine(work, "log2"));
+
+            Assert.Contains("IS.txt] 不存在", log);
             Assert.DoesNotContain("实例生成成功！", log);
             Assert.False(File.Exists(output));
         }
