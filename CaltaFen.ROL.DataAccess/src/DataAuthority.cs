@@ -15,6 +15,12 @@ namespace CaltaFen.ROL.DataAccess
         /// <summary>The operation that reads an entity.</summary>
         public const int ReadOperation = 0;
 
+        /// <summary>The tree sets no rights on formula schemes: every scheme may be read.</summary>
+        public static bool CanReadScheme(IContext context, int schemeId)
+        {
+            return true;
+        }
+
         internal static List<EntityRow> FilterEntities(IContext context, string tableCode, List<EntityRow> rows)
         {
             Integration integration = Integration.Default;

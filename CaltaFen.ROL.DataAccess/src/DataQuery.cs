@@ -37,6 +37,8 @@ namespace CaltaFen.ROL.DataAccess
         int DefaultTaskId { get; set; }
 
         int AddColumn(FieldDefine field);
+        /// <summary>Adds the column of what a form cell links to: its field (an id) or its expression.</summary>
+        int AddColumn(DataLinkDefine link);
         int AddExpressionColumn(string expression);
         int AddCaptionLookupColumn(FieldDefine field, int entityViewId);
         int AddCustomSqlColumn(string sql, FieldType dataType, int size);
@@ -131,6 +133,13 @@ namespace CaltaFen.ROL.DataAccess
         public int AddColumn(FieldDefine field)
         {
             return Add(new QueryColumn { Field = field, Type = field.Type });
+        }
+
+        public int AddColumn(DataLinkDefine link)
+        {
+            int fieldId;
+            FieldDefine field = int.TryParse(link.LinkExpression, out fieldId) ? _dc.QueryFieldDefine(fieldId) : null;
+            return field != null ? AddColumn(field) : AddExpressionColumn(link.LinkExpression);
         }
 
         public int AddExpressionColumn(string expression)
@@ -287,7 +296,7 @@ namespace CaltaFen.ROL.DataAccess
                 for (int k = 0; k < builder.KeyFields.Count; k++)
                 {
                     keyColumns.Add(SqlNames.Quote(builder.KeyFields[k].FieldName));
-                    parameters.Add(dao.CreateParameter("k" + k, DbType.String, row.RowDimensions[builder.KeyFields[k].Code] ?? DBNull.Value));
+                    parameters.Add(dao.CreateParameter("k" + k, DbType.String, row.RowKeys[builder.KeyFields[k].Code] ?? DBNull.Value));
                 }
                 string tableName = SqlNames.Quote(SqlNames.TableName(main));
                 if (row.IsNew)

@@ -100,12 +100,17 @@ namespace CaltaFen.ROL.DataAccess
             _table = table;
             Values = values;
             Changed = new bool[values.Length];
-            RowDimensions = dimensions;
+            RowKeys = dimensions;
         }
 
         internal bool IsNew { get; set; }
 
-        public DimValueSet RowDimensions { get; private set; }
+        public DimValueSet RowKeys { get; private set; }
+
+        public DimensionSet RowDimensions
+        {
+            get { return RowKeys.Dimensions; }
+        }
 
         public FieldsInfo FieldsInfo
         {
@@ -122,8 +127,8 @@ namespace CaltaFen.ROL.DataAccess
             get
             {
                 List<string> keys = new List<string>();
-                for (int i = 0; i < RowDimensions.Count; i++)
-                    keys.Add(Convert.ToString(RowDimensions[i]));
+                for (int i = 0; i < RowKeys.Count; i++)
+                    keys.Add(Convert.ToString(RowKeys[i]));
                 return string.Join(",", keys);
             }
         }

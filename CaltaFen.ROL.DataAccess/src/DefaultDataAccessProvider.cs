@@ -27,7 +27,23 @@ namespace CaltaFen.ROL.DataAccess
 
         public static IRunTimeViewCtlWithAuthority NewRunTimeViewCtlWithAuthority(IContext context)
         {
-            return new RunTimeViewCtlWithAuthority();
+            return new RunTimeViewCtlWithAuthority(context);
+        }
+
+        public static IFormulaSyntaxChecker NewFormulaSyntaxChecker(IContext context, int taskId, int schemeId)
+        {
+            return new FormulaSyntaxChecker();
+        }
+
+        /// <summary>History data (the values as they stood before) is not kept in this database.</summary>
+        public static IGroupingQuery NewHistoryGroupingQuery(IContext context)
+        {
+            throw new System.NotSupportedException("历史数据查询不可用：没有历史数据表");
+        }
+
+        public static IDataQuery NewHistoryDataQuery(IContext context)
+        {
+            throw new System.NotSupportedException("历史数据查询不可用：没有历史数据表");
         }
     }
 }

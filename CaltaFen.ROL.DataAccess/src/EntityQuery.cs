@@ -34,8 +34,10 @@ namespace CaltaFen.ROL.DataAccess
         string[] ParentsEntityKeyDataPath { get; }
         /// <summary>the columns the query added, in order</summary>
         FieldsInfo FieldsInfo { get; }
+        /// <summary>the dimensions of the row's business keys</summary>
+        DimensionSet RowDimensions { get; }
         /// <summary>the row's business keys by dimension</summary>
-        DimValueSet RowDimensions { get; }
+        DimValueSet RowKeys { get; }
         string GetAsString(int columnIndex);
         DataValue GetValue(int columnIndex);
         /// <summary>Sets a value of a row of a data table (IDataTable).</summary>
@@ -43,11 +45,13 @@ namespace CaltaFen.ROL.DataAccess
     }
 
     /// <summary>The rows of an entity view, as a tree when the view has a parent pointer.</summary>
-    public interface IEntityTable
+    public interface IEntityTable : IDisposable
     {
         IList<IDataRow> GetAllRows();
         IList<IDataRow> GetRootRows();
         IList<IDataRow> GetChildRows(string entityKeyData);
+        /// <summary>The rows under an entity, at any depth.</summary>
+        IList<IDataRow> GetAllChildRows(string entityKeyData);
         IDataRow FindByEntityKey(string entityKeyData);
     }
 
@@ -157,8 +161,8 @@ namespace CaltaFen.ROL.DataAccess
                         row.Values[i] = reader.IsDBNull(ordinal) ? null : Convert.ToString(reader.GetValue(ordinal));
                     }
                     row.FieldsInfo = columns;
-                    row.RowDimensions = new DimValueSet(keyDimension);
-                    row.RowDimensions[keyField.Code] = row.EntityKeyData;
+                    row.RowKeys = new DimValueSet(keyDimension);
+                    row.RowKeys[keyField.Code] = row.EntityKeyData;
                     rows.Add(row);
                 }
             }
@@ -171,7 +175,12 @@ namespace CaltaFen.ROL.DataAccess
     internal class EntityRow : IDataRow
     {
         public string EntityKeyData { get; set; }
-        public DimValueSet RowDimensions { get; set; }
+        public DimValueSet RowKeys { get; set; }
+
+        public DimensionSet RowDimensions
+        {
+            get { return RowKeys == null ? null : RowKeys.Dimensions; }
+        }
         public string ParentKey { get; set; }
         public string RowCaption { get; set; }
         public string[] Values { get; set; }
@@ -241,10 +250,20 @@ namespace CaltaFen.ROL.DataAccess
             return _rows.Where(r => r.ParentKey == entityKeyData).Cast<IDataRow>().ToList();
         }
 
+        public IList<IDataRow> GetAllChildRows(string entityKeyData)
+        {
+            return _rows.Where(r => r.ParentsEntityKeyDataPath.Contains(entityKeyData)).Cast<IDataRow>().ToList();
+        }
+
         public IDataRow FindByEntityKey(string entityKeyData)
         {
             EntityRow row;
             return entityKeyData != null && _byKey.TryGetValue(entityKeyData, out row) ? row : null;
+        }
+
+        /// <summary>The rows are read in full when the query runs, so nothing is held open.</summary>
+        public void Dispose()
+        {
         }
     }
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using com.miletra.expression.common;
 using System;
 using System.Linq;
 using CaltaFen.Nep;
@@ -40,18 +42,21 @@ namespace CaltaFen.ROL.DataAccess
     {
         /// <summary>True for a table of periods: its only business key is its period field.</summary>
         bool IsPeriodEntity(int tableId);
+        /// <summary>The dimensions of the tables an expression's fields stand in.</summary>
+        DimensionSet GetExpressionDimensions(int taskId, string expression);
+        /// <summary>The tables (by table name) of the fields an expression names.</summary>
+        List<string> GetExpressionTableNames(int taskId, string expression);
     }
 
     public interface ISimpleAccess : IDataAssist
     {
     }
 
-    internal class SimpleAccess : ISimpleAccess
+    internal class SimpleAccess : Impl.DataAssistImpl, ISimpleAccess
     {
-        public bool IsPeriodEntity(int tableId)
+        public SimpleAccess()
+            : base(null)
         {
-            TableDefine table = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController().QueryTableDefine(tableId);
-            return table != null && table.PeriodFieldID > 0 && table.BizKeyFieldsID.Length == 1 && table.BizKeyFieldsID[0] == table.PeriodFieldID;
         }
     }
 }

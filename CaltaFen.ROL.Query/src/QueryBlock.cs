@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CaltaFen.Nep;
+using CaltaFen.ROL.Definitions;
 
 namespace CaltaFen.ROL.Query
 {
@@ -27,6 +29,20 @@ namespace CaltaFen.ROL.Query
         byte[] BinaryData { get; set; }
         List<QueryDragDefine> QueryDrags { get; set; }
         IQueryInfo QueryInfo { get; set; }
+        /// <summary>whether period columns get a year-on-year and a period-on-period comparison</summary>
+        bool SamePeriodIncrease { get; set; }
+        bool PreviousPeriodIncrease { get; set; }
+        BlockRelationType RelationType { get; set; }
+        /// <summary>the cell of the block this one drills from</summary>
+        RelationObject RelationCondition { get; set; }
+        /// <summary>the blocks shown joined to this one, and along which axis ("1": the rows)</summary>
+        List<IQueryBlock> MergedRelatedblocks { get; set; }
+        string MergeDirection { get; set; }
+        QueryCellProps CellProps { get; set; }
+        QueryGridField GridField { get; set; }
+        Dictionary<string, Survey.Statistical.StatiscalBase> TopicRules { get; set; }
+        /// <summary>where the field drag lays its indicators out</summary>
+        QueryLayoutType FieldDragType { get; }
 
         QueryDragDefine FindDragById(int id);
         QueryDragDefine FindFieldDrag();
@@ -35,6 +51,17 @@ namespace CaltaFen.ROL.Query
         List<QueryDragDefine> GetContionDrags();
         bool IsOnlyZB();
         IQueryBlock Clone();
+        /// <summary>Whether the block lists the detail rows rather than grouping them.</summary>
+        bool IsMaxDetail(IContext context);
+        /// <summary>Whether the block reads the history of the data (history tables are not kept here).</summary>
+        bool IsHistoryQuery(IContext context);
+        MergeDirection GetMergedBlockDirection(IQueryBlock block);
+        QueryGridCell2 GetGridCell(string name);
+        /// <summary>The indicators the block sorts its rows by.</summary>
+        QuerySelectItem[] GetSortItems();
+        /// <summary>The dimension drag whose members are sorted, or null.</summary>
+        QueryDragDefine GetSortDrag();
+        List<FieldDefine> GetAllFieldDefines();
     }
 
     public class QueryBlock : IQueryBlock
@@ -45,6 +72,9 @@ namespace CaltaFen.ROL.Query
             BlockType = "grid";
             QueryDrags = new List<QueryDragDefine>();
             QueryInfo = new QueryInfo();
+            MergedRelatedblocks = new List<IQueryBlock>();
+            CellProps = new QueryCellProps();
+            GridCells = new Dictionary<string, QueryGridCell2>();
         }
 
         public int BlockId { get; set; }
@@ -63,6 +93,95 @@ namespace CaltaFen.ROL.Query
         public byte[] BinaryData { get; set; }
         public List<QueryDragDefine> QueryDrags { get; set; }
         public IQueryInfo QueryInfo { get; set; }
+        public bool SamePeriodIncrease { get; set; }
+        public bool PreviousPeriodIncrease { get; set; }
+        public BlockRelationType RelationType { get; set; }
+        public RelationObject RelationCondition { get; set; }
+        public List<IQueryBlock> MergedRelatedblocks { get; set; }
+        public string MergeDirection { get; set; }
+        public QueryCellProps CellProps { get; set; }
+        public QueryGridField GridField { get; set; }
+        public Dictionary<string, Survey.Statistical.StatiscalBase> TopicRules { get; set; }
+        /// <summary>the cell formats of the block, by cell name</summary>
+        public Dictionary<string, QueryGridCell2> GridCells { get; private set; }
+
+        public QueryLayoutType FieldDragType
+        {
+            get
+            {
+                QueryDragDefine drag = FindFieldDrag();
+                return drag == null ? QueryLayoutType.RowLayout : drag.LayoutType;
+            }
+        }
+
+        /// <summary>
+        /// True when the rows and columns lay out every business key of the tables of the
+        /// block's indicators, so each cell stands for one record.
+        /// </summary>
+        public bool IsMaxDetail(IContext context)
+        {
+            List<FieldDefine> fields = GetAllFieldDefines();
+            if (fields.Count == 0)
+                return false;
+            HashSet<int> laidOut = new HashSet<int>(GetRowDrags().Concat(GetColDrags())
+                .Where(d => d.DragType != QueryDragType.Field).Select(d => d.RefFieldId));
+            IDataDefinitionsRuntimeController dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
+            foreach (int tableId in fields.Select(f => f.OwnerTableID).Distinct())
+            {
+                TableDefine table = dc.QueryTableDefine(tableId);
+                if (table == null || !table.BizKeyFieldsID.All(laidOut.Contains))
+                    return false;
+            }
+            return true;
+        }
+
+        public bool IsHistoryQuery(IContext context)
+        {
+            return false;
+        }
+
+        public MergeDirection GetMergedBlockDirection(IQueryBlock block)
+        {
+            return block.MergeDirection == "1" ? Query.MergeDirection.Row : Query.MergeDirection.Col;
+        }
+
+        public QueryGridCell2 GetGridCell(string name)
+        {
+            QueryGridCell2 cell;
+            return name != null && GridCells.TryGetValue(name, out cell) ? cell : null;
+        }
+
+        public QuerySelectItem[] GetSortItems()
+        {
+            QueryDragDefine drag = FindFieldDrag();
+            if (drag == null || drag.SelectItems == null)
+                return new QuerySelectItem[0];
+            return drag.SelectItems.Where(i => i.SortType != QuerySortType.None).ToArray();
+        }
+
+        /// <summary>The last dimension drag on the axis the indicators do not lie on.</summary>
+        public QueryDragDefine GetSortDrag()
+        {
+            List<QueryDragDefine> drags = FieldDragType == QueryLayoutType.ColLayout ? GetRowDrags() : GetColDrags();
+            return drags.LastOrDefault(d => d.DragType != QueryDragType.Field);
+        }
+
+        public List<FieldDefine> GetAllFieldDefines()
+        {
+            IDataDefinitionsRuntimeController dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
+            List<FieldDefine> fields = new List<FieldDefine>();
+            foreach (QueryDragDefine drag in QueryDrags.Where(d => d.DragType == QueryDragType.Field))
+            {
+                foreach (QuerySelectItem item in drag.SelectItems ?? new QuerySelectItem[0])
+                {
+                    int id;
+                    FieldDefine field = int.TryParse(item.Code, out id) ? dc.QueryFieldDefine(id) : null;
+                    if (field != null)
+                        fields.Add(field);
+                }
+            }
+            return fields;
+        }
 
         public QueryDragDefine FindDragById(int id)
         {
@@ -109,6 +228,7 @@ namespace CaltaFen.ROL.Query
             block.QueryDrags = QueryDrags == null ? null : QueryDrags.Select(d => d.Clone()).ToList();
             QueryInfo info = QueryInfo as QueryInfo;
             block.QueryInfo = info != null ? info.Clone() : QueryInfo;
+            block.MergedRelatedblocks = MergedRelatedblocks == null ? null : new List<IQueryBlock>(MergedRelatedblocks);
             return block;
         }
     }

@@ -39,9 +39,12 @@ namespace CaltaFen.ROL.Query
         ColLayout = 1,
         ConditionLayout = 2,
 
-        /// <summary>the field drag lays its items out along the rows</summary>
+        /// <summary>
+        /// as a block's FieldDragType: the field drag lays its items out along the rows, so the
+        /// records run along the columns (the columns are paged)
+        /// </summary>
         上述 = RowLayout,
-        ColDirect = ColLayout
+        ColDirect = RowLayout
     }
 
     public enum QuerySortType
@@ -109,6 +112,22 @@ namespace CaltaFen.ROL.Query
         public FieldGatherType GetFieldGatherType()
         {
             return GatherType;
+        }
+
+        /// <summary>The gather type of the item's values in field's grid: the item's own, else the field's.</summary>
+        public FieldGatherType GetFieldGatherType(FieldDefine field)
+        {
+            if (GatherType != FieldGatherType.NONE || field == null)
+                return GatherType;
+            return field.GatherType;
+        }
+
+        /// <summary>the pre-warning bands of an indicator, when it has any</summary>
+        public QueryPreWarnSetting PreWarnSetting { get; set; }
+
+        public QueryPreWarnSetting GetPreWarnSetting()
+        {
+            return PreWarnSetting ?? new QueryPreWarnSetting();
         }
 
         public void AsignFrom(QuerySelectItem source)
@@ -255,6 +274,10 @@ namespace CaltaFen.ROL.Query
         int BlockId { get; set; }
         int[] TaskIds { get; set; }
         string Condition { get; set; }
+        /// <summary>the data area (unit) the block reads</summary>
+        string DataArea { get; set; }
+        /// <summary>conditions the caller adds when it runs the block</summary>
+        QueryDragDefine[] ConditionDrags { get; set; }
     }
 
     public class QueryInfo : IQueryInfo
@@ -262,6 +285,7 @@ namespace CaltaFen.ROL.Query
         public QueryInfo()
         {
             TaskIds = new int[0];
+            ConditionDrags = new QueryDragDefine[0];
         }
 
         public int ID { get; set; }
@@ -269,6 +293,8 @@ namespace CaltaFen.ROL.Query
         public int BlockId { get; set; }
         public int[] TaskIds { get; set; }
         public string Condition { get; set; }
+        public string DataArea { get; set; }
+        public QueryDragDefine[] ConditionDrags { get; set; }
 
         public QueryInfo Clone()
         {

@@ -13,7 +13,6 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
     using CaltaFen.ROL.Query.Caliber;
     using CaltaFen.ROL.Query.Common;
     using CaltaFen.ROL.Query.DataAccess.Cache;
-    using CaltaFen.ROL.Query.QueryModal;
     using CaltaFen.ROL.Survey.Common;
     using System;
     using System.Collections.Generic;
@@ -217,7 +216,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     string str = "";
                     foreach (LevelNode node2 in sumNodes.Values)
                     {
-                        if (node2.NodeType == NodeType.Field)
+                        if (node2.NodeType == NodeType.Data)
                         {
                             if (string.IsNullOrEmpty(node2.FieldName))
                             {
@@ -244,7 +243,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     // they all store the same index.
                     foreach (LevelNode node3 in sumNodes.Values)
                     {
-                        if (node3.NodeType == NodeType.Field)
+                        if (node3.NodeType == NodeType.Data)
                         {
                             node3.CaliberZBIndex = num2;
                         }
@@ -1392,7 +1391,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 if (flag)
                 {
                     string str2 = "";
-                    if ((level2.Level <= level) && (node.NodeType == NodeType.Field))
+                    if ((level2.Level <= level) && (node.NodeType == NodeType.Data))
                     {
                         string fieldName = node.FieldName;
                         string content = null;
@@ -1433,7 +1432,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             for (int k = 0; k < node.ChildCount; k++)
                             {
                                 LevelNode child = node.GetChild(k);
-                                if (child.NodeType == NodeType.Field)
+                                if (child.NodeType == NodeType.Data)
                                 {
                                     string str4 = child.FieldName;
                                     string str5 = null;
@@ -1819,7 +1818,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             {
                 return "";
             }
-            return node.HotRelatedBlock;
+            return node.HotRelatedBlock.ToString();
         }
 
         public bool IsHotZB(int col, int row)

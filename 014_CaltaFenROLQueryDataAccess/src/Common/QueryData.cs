@@ -1839,7 +1839,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             query.LoadMode = EntityLoadMode.OnlyItem;
                             query.FilterRowByAuthority = false;
                             using (IEntityTable et = query.ExecuteReader(context)) {
-                                IDataRow row = et.FindByEntityKey(objectvalue);
+                                IDataRow row = et.FindByEntityKey(Convert.ToString(objectvalue));
                                 if (row != null) {
                                     return enumStyle == DataLinkEnumStyle.Caption ? row.RowCaption : (objectvalue + @"|" + row.RowCaption);
                                 } else {

@@ -1,12 +1,9 @@
 using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.Definitions;
-using CaltaFen.ROL.UI.Model.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using CaltaFen.ROL.Query.Common;
-using CaltaFen.ROL.Query.CommonDefine;
-using CaltaFen.ROL.Query.DataAccess.ModelConverter;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.Framework;
 using CaltaFen.Nep;
@@ -382,7 +379,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     QueryDragDefine digDragDefine = queryDigPeriod.CreateDigDragDefine(1, digNode.FieldName);
                     if (digDragDefine != null)
                     {
-                        digDragDefine.LayoutType = preQueryData.Access.PageDirect == PageDirect.Row ? QueryLayoutType.RowLayout : QueryLayoutType.ColLayout;
+                        digDragDefine.LayoutType = preQueryData.Access.PageDirect == PageDirect.RowDirect ? QueryLayoutType.RowLayout : QueryLayoutType.ColLayout;
                         digBlock.QueryDrags.Add(digDragDefine);
                     }
                     else
@@ -402,7 +399,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         newDrag.ModelId = digBlock.ModalId;
                         newDrag.ViewId = entityViewDefine.ID;
                         newDrag.DragType = tableDefine.Kind == TableKind.BizRelatTree ? QueryDragType.BizTreeEntity : QueryDragType.EntityView;
-                        newDrag.LayoutType = preQueryData.Access.PageDirect == PageDirect.Row ? QueryLayoutType.RowLayout : QueryLayoutType.ColLayout;
+                        newDrag.LayoutType = preQueryData.Access.PageDirect == PageDirect.RowDirect ? QueryLayoutType.RowLayout : QueryLayoutType.ColLayout;
                         newDrag.RefFields = digNode.RefField.ID.ToString();
                         newDrag.RefFieldId = digNode.RefField.ID;
                         // Note the column-then-row argument order of GetCellDefine.

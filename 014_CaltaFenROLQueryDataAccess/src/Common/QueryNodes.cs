@@ -7,10 +7,8 @@ using CaltaFen.ROL.Definitions;
 using com.miletra.expression.common;
 using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.DataAccess.Impl.Definitions;
-using CaltaFen.ROL.Authority.Generic;
 
 using CaltaFen.Nep.Extensions;
-using com.miletra.DataSet;
 using com.miletra.util;
 namespace CaltaFen.ROL.Query.DataAccess.Common
 {

@@ -2,7 +2,11 @@ using System.Collections.Generic;
 
 namespace CaltaFen.ROL.Query.Common
 {
-    /// <summary>A grid of values that grows and shrinks by whole rows and columns.</summary>
+    /// <summary>
+    /// A grid of values that grows and shrinks by whole rows and columns. Cells are addressed
+    /// column first, as the grid's cells are: getItem(col, row). Setting RowCount or ColCount adds
+    /// empty rows or columns at the end, or drops them from the end.
+    /// </summary>
     public class GenericMatrix<T>
     {
         private readonly List<List<T>> _rows = new List<List<T>>();
@@ -12,30 +16,42 @@ namespace CaltaFen.ROL.Query.Common
         {
         }
 
-        public GenericMatrix(int rowCount, int colCount)
+        public GenericMatrix(int colCount, int rowCount)
         {
-            for (int i = 0; i < colCount; i++)
-                insertCol(i);
-            for (int i = 0; i < rowCount; i++)
-                insertRow(i);
+            ColCount = colCount;
+            RowCount = rowCount;
         }
 
         public int RowCount
         {
             get { return _rows.Count; }
+            set
+            {
+                while (_rows.Count > value && _rows.Count > 0)
+                    deleteRow(_rows.Count - 1);
+                while (_rows.Count < value)
+                    insertRow(_rows.Count);
+            }
         }
 
         public int ColCount
         {
             get { return _colCount; }
+            set
+            {
+                while (_colCount > value && _colCount > 0)
+                    deleteCol(_colCount - 1);
+                while (_colCount < value)
+                    insertCol(_colCount);
+            }
         }
 
-        public T getItem(int row, int col)
+        public T getItem(int col, int row)
         {
             return _rows[row][col];
         }
 
-        public void setItem(int row, int col, T value)
+        public void setItem(int col, int row, T value)
         {
             _rows[row][col] = value;
         }

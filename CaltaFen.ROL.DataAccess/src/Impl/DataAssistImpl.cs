@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using com.miletra.expression.common;
+using CaltaFen.Nep;
+using CaltaFen.ROL.Definitions;
+
+namespace CaltaFen.ROL.DataAccess.Impl
+{
+    /// <summary>
+    /// What the data access tells of the definitions and of the expressions of the query language:
+    /// the fields an expression names (TABLE[FIELD]), their tables and dimensions, and the type of
+    /// its result.
+    /// </summary>
+    public class DataAssistImpl : IDataAssist
+    {
+        private static readonly Regex FieldReference = new Regex(@"([A-Za-z_][A-Za-z0-9_]*)\s*\[\s*([^\],=]+?)\s*[\],]");
+        private readonly IDataDefinitionsRuntimeController _dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
+
+        public DataAssistImpl(IContext context)
+        {
+        }
+
+        /// <summary>True for a table of periods: its only business key is its period field.</summary>
+        public bool IsPeriodEntity(int tableId)
+        {
+            TableDefine table = _dc.QueryTableDefine(tableId);
+            return table != null && table.PeriodFieldID > 0 && table.BizKeyFieldsID.Length == 1 && table.BizKeyFieldsID[0] == table.PeriodFieldID;
+        }
+
+        /// <summary>The fields an expression names, in order.</summary>
+        private List<FieldDefine> FieldsOf(string expression)
+        {
+            List<FieldDefine> fields = new List<FieldDefine>();
+            if (string.IsNullOrEmpty(expression))
+                return fields;
+            foreach (Match match in FieldReference.Matches(StripStrings(expression)))
+            {
+                TableDefine table = _dc.QueryTableDefineByCode(match.Groups[1].Value);
+                if (table == null)
+                    continue;
+                string code = match.Groups[2].Value;
+                FieldDefine field = _dc.GetAllFieldsInTable(table.ID).FirstOrDefault(f => string.Equals(f.Code, code, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(f.FieldName, code, StringComparison.OrdinalIgnoreCase));
+                if (field != null)
+                    fields.Add(field);
+            }
+            return fields;
+        }
+
+        private static string StripStrings(string expression)
+        {
+            return Regex.Replace(expression, "\"[^\"]*\"|'[^']*'", "\"\"");
+        }
+
+        /// <summary>The tables (by table name) of the fields an expression names.</summary>
+        public List<string> GetExpressionTableNames(int taskId, string expression)
+        {
+            return FieldsOf(expression).Select(f => f.TableName).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+        }
+
+        /// <summary>The dimensions of an expression: those of the tables its fields stand in.</summary>
+        public DimensionSet GetExpressionDimensions(int taskId, string expression)
+        {
+            NameSet names = new NameSet();
+            foreach (int tableId in FieldsOf(expression).Select(f => f.OwnerTableID).Distinct())
+            {
+                TableDefine table = _dc.QueryTableDefine(tableId);
+                foreach (int keyId in table.BizKeyFieldsID)
+                {
+                    FieldDefine key = _dc.QueryFieldDefine(keyId);
+                    if (key != null)
+                        names.Add(key.Code);
+                }
+            }
+            return DimensionSet.ValueOf(names);
+        }
+
+        /// <summary>
+        /// The type of an expression's result: a lone field gives its type, a lone text its text,
+        /// a comparison or a logical word a logic value, anything else a number.
+        /// </summary>
+        public FieldType JudegExpressionResultType(int taskId, string expression)
+        {
+            string text = (expression ?? "").Trim();
+            if (text.Length == 0)
+                return FieldType.STRING;
+            List<FieldDefine> fields = FieldsOf(text);
+            if (fields.Count == 1 && Regex.IsMatch(text, @"^[A-Za-z_][A-Za-z0-9_]*\s*\[[^\]]*\]$"))
+                return fields[0].Type;
+            if (Regex.IsMatch(text, "^\"[^\"]*\"$|^'[^']*'$"))
+                return FieldType.STRING;
+            string bare = StripStrings(text);
+            if (Regex.IsMatch(bare, @"(^|[^<>!])=|<>|!=|<|>|\b(and|or|not|like)\b", RegexOptions.IgnoreCase))
+                return FieldType.BOOLEAN;
+            if (bare.Contains("\"\"") && !Regex.IsMatch(bare, @"[-*/]"))
+                return FieldType.STRING;
+            return FieldType.FLOAT;
+        }
+    }
+}
