@@ -122,6 +122,22 @@ namespace CaltaFen.ROL.DataAccess
             get { return RowKeyData; }
         }
 
+        public string Title
+        {
+            get { return RowCaption; }
+        }
+
+        public object EntityKey
+        {
+            get { return EntityKeyData; }
+        }
+
+        /// <summary>Data rows stand in no tree.</summary>
+        public object ParentEntityKey
+        {
+            get { return null; }
+        }
+
         public string RowKeyData
         {
             get

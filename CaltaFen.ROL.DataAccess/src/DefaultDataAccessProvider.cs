@@ -22,7 +22,12 @@ namespace CaltaFen.ROL.DataAccess
 
         public static ISimpleAccess NewSimpleAccess(IContext context)
         {
-            return new SimpleAccess();
+            return new SimpleAccess(context);
+        }
+
+        public static IDataAssist NewDataAssist(IContext context)
+        {
+            return new Impl.DataAssistImpl(context);
         }
 
         public static IRunTimeViewCtlWithAuthority NewRunTimeViewCtlWithAuthority(IContext context)

@@ -18,7 +18,11 @@ namespace CaltaFen.ROL.DataAccess
         /// <summary>every row, with its children, without the parents of the first level</summary>
         FullChildWithNoParent = 2,
         OnlyItem = 3,
-        SALL = 4
+        SALL = 4,
+        /// <summary>every row at once, for a pick list</summary>
+        Quick = 5,
+        /// <summary>every row of the view's own table</summary>
+        OneTable = 6
     }
 
     /// <summary>One entity (a row of an entity view's table).</summary>
@@ -30,6 +34,12 @@ namespace CaltaFen.ROL.DataAccess
         string RowKeyData { get; }
         /// <summary>the caption fields of the view, joined by a space</summary>
         string RowCaption { get; }
+        /// <summary>the row's caption, as RowCaption</summary>
+        string Title { get; }
+        /// <summary>the row's entity key, as EntityKeyData</summary>
+        object EntityKey { get; }
+        /// <summary>the entity key of the row's parent; null for a root</summary>
+        object ParentEntityKey { get; }
         /// <summary>the keys of the row's ancestors, from the root down to its parent</summary>
         string[] ParentsEntityKeyDataPath { get; }
         /// <summary>the columns the query added, in order</summary>
@@ -64,6 +74,12 @@ namespace CaltaFen.ROL.DataAccess
         NameValueSet MasterKeys { get; set; }
         DateTime QueryVersionDate { get; set; }
         bool LoadEntityCss { get; set; }
+        /// <summary>an expression the rows must meet, beside the view's own row filter</summary>
+        string RowFilter { get; set; }
+        /// <summary>the data area the entities are read in</summary>
+        string DataAreaCode { get; set; }
+        /// <summary>the task the query is made for</summary>
+        int DefaultTaskId { get; set; }
         int AddColumn(FieldDefine field);
         /// <summary>Adds a column given as [FIELD] or TABLE[FIELD]; gives its index.</summary>
         int AddExpressionColumn(string expression);
@@ -87,6 +103,9 @@ namespace CaltaFen.ROL.DataAccess
         public NameValueSet MasterKeys { get; set; }
         public DateTime QueryVersionDate { get; set; }
         public bool LoadEntityCss { get; set; }
+        public string RowFilter { get; set; }
+        public string DataAreaCode { get; set; }
+        public int DefaultTaskId { get; set; }
 
         public int AddColumn(FieldDefine field)
         {
@@ -112,7 +131,8 @@ namespace CaltaFen.ROL.DataAccess
         /// fields the caption, and its parent pointer field the tree. With FilterRowByAuthority,
         /// the rows are those the user may read in the authority category named after the table
         /// code, when one is registered. Every load mode reads the whole view, ordered by key; the
-        /// view's row filter and sort fields, and dated versions, are not applied.
+        /// view's row filter and sort fields, RowFilter, and dated versions, are not applied, and
+        /// the entities are the same in every data area and task.
         /// </summary>
         public IEntityTable ExecuteQuery(IContext context)
         {
@@ -184,6 +204,21 @@ namespace CaltaFen.ROL.DataAccess
         public string ParentKey { get; set; }
         public string RowCaption { get; set; }
         public string[] Values { get; set; }
+
+        public string Title
+        {
+            get { return RowCaption; }
+        }
+
+        public object EntityKey
+        {
+            get { return EntityKeyData; }
+        }
+
+        public object ParentEntityKey
+        {
+            get { return ParentKey; }
+        }
         public string[] ParentsEntityKeyDataPath { get; set; }
         public FieldsInfo FieldsInfo { get; set; }
 

@@ -46,6 +46,12 @@ namespace CaltaFen.ROL.DataAccess
         DimensionSet GetExpressionDimensions(int taskId, string expression);
         /// <summary>The tables (by table name) of the fields an expression names.</summary>
         List<string> GetExpressionTableNames(int taskId, string expression);
+        /// <summary>The calculation formulas of a scheme that write a data link, with the links each reads.</summary>
+        List<CalcFormulaInfo> GetDataLinkCalcInfos(int taskId, int schemeId, int dataLinkId);
+        /// <summary>The dimension a key field fills.</summary>
+        string GetFieldDimensionName(FieldDefine field);
+        /// <summary>What the formulas of a scheme do to the field a data link shows; null for a link that shows no field.</summary>
+        Impl.Formula.RelatedFormulas GetRelatedFormulas(int taskId, int schemeId, int dataLinkId);
     }
 
     public interface ISimpleAccess : IDataAssist
@@ -54,8 +60,8 @@ namespace CaltaFen.ROL.DataAccess
 
     internal class SimpleAccess : Impl.DataAssistImpl, ISimpleAccess
     {
-        public SimpleAccess()
-            : base(null)
+        public SimpleAccess(IContext context)
+            : base(context)
         {
         }
     }

@@ -64,6 +64,14 @@ namespace CaltaFen.ROL.Query
         List<FieldDefine> GetAllFieldDefines();
     }
 
+    /// <summary>How the query panel shows a block's condition drags.</summary>
+    public enum QueryConditionShowType
+    {
+        None = 0,
+        /// <summary>each as a drop-down above the grid</summary>
+        Drop = 1
+    }
+
     public class QueryBlock : IQueryBlock
     {
         public QueryBlock()
@@ -90,6 +98,15 @@ namespace CaltaFen.ROL.Query
         public bool ShowList { get; set; }
         public int ViewRowCount { get; set; }
         public int PageRowCount { get; set; }
+        /// <summary>whether the query panel shows the block's pager</summary>
+        public bool IsShowPage { get; set; }
+        /// <summary>how the query panel shows the block's condition drags</summary>
+        public QueryConditionShowType ConditionShow { get; set; }
+        /// <summary>the block's place and size on the query panel, in pixels</summary>
+        public int PosX { get; set; }
+        public int PosY { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
         public byte[] BinaryData { get; set; }
         public List<QueryDragDefine> QueryDrags { get; set; }
         public IQueryInfo QueryInfo { get; set; }

@@ -21,6 +21,12 @@ namespace CaltaFen.ROL.Query
         Param = 10,
         FloatField = 11,
 
+        /// <summary>a selector of the query panel (015): the user picks one of its items (later name: Single)</summary>
+        SELECT = 12,
+        /// <summary>a selector of the query panel (015): the user picks several of its items</summary>
+        Multi = 13,
+        Single = SELECT,
+
         指标字段 = Field,
         指标实体 = EntityView,
         实体手动选择 = LabelEntity,
@@ -38,6 +44,16 @@ namespace CaltaFen.ROL.Query
         RowLayout = 0,
         ColLayout = 1,
         ConditionLayout = 2,
+
+        /// <summary>the selector pane left of the query panel's grid, its items shown as a tree (later name: Tree)</summary>
+        LEFT = 3,
+        /// <summary>the selector pane left of the grid, its items shown as a list</summary>
+        List = 4,
+        /// <summary>a selector the query panel lays out nowhere around the grid</summary>
+        None = 5,
+        ROW = RowLayout,
+        COL = ColLayout,
+        Tree = LEFT,
 
         /// <summary>
         /// as a block's FieldDragType: the field drag lays its items out along the rows, so the
@@ -108,6 +124,8 @@ namespace CaltaFen.ROL.Query
         public FieldGatherType GatherType { get; set; }
         public bool IsHotZB { get; set; }
         public int HotRelatedBlock { get; set; }
+        /// <summary>whether the item is picked in a selector of the query panel</summary>
+        public bool Selected { get; set; }
 
         public FieldGatherType GetFieldGatherType()
         {
@@ -212,6 +230,8 @@ namespace CaltaFen.ROL.Query
         public QuerySelectItem[] SelectItems { get; set; }
         public string SelectCode { get; set; }
         public string SelectTitle { get; set; }
+        /// <summary>the width, in pixels, of the drag's drop-down on the query panel</summary>
+        public int ConditionLen { get; set; }
         /// <summary>the table id and the expression of a range drag, comma separated</summary>
         public string SelectListText { get; set; }
         public QueryPreposeType Prepose { get; set; }

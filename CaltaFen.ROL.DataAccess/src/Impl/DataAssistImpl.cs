@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using com.miletra.expression.common;
 using CaltaFen.Nep;
+using CaltaFen.ROL.DataAccess.Impl.Formula;
 using CaltaFen.ROL.Definitions;
 
 namespace CaltaFen.ROL.DataAccess.Impl
@@ -18,8 +19,11 @@ namespace CaltaFen.ROL.DataAccess.Impl
         private static readonly Regex FieldReference = new Regex(@"([A-Za-z_][A-Za-z0-9_]*)\s*\[\s*([^\],=]+?)\s*[\],]");
         private readonly IDataDefinitionsRuntimeController _dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
 
+        private readonly IContext _context;
+
         public DataAssistImpl(IContext context)
         {
+            _context = context;
         }
 
         /// <summary>True for a table of periods: its only business key is its period field.</summary>
@@ -97,6 +101,58 @@ namespace CaltaFen.ROL.DataAccess.Impl
             if (bare.Contains("\"\"") && !Regex.IsMatch(bare, @"[-*/]"))
                 return FieldType.STRING;
             return FieldType.FLOAT;
+        }
+
+        /// <summary>The dimension a key field fills (as the compiled definitions tell it).</summary>
+        public string GetFieldDimensionName(FieldDefine field)
+        {
+            return new Definitions.DataDefinitionsCache().GetDimensionName(field);
+        }
+
+        /// <summary>
+        /// The calculation formulas of a scheme that write the field a data link shows (its
+        /// LinkExpression holds the field id), as the FormulaCacheManager the host keeps on
+        /// ROLInstance.FormulaCache finds them; null for a link that shows no field.
+        /// </summary>
+        public RelatedFormulas GetRelatedFormulas(int taskId, int schemeId, int dataLinkId)
+        {
+            DataLinkDefine link = ViewDefinitionsManagerFactory.NewInstance().GetRuntimeViewController().QueryDataLinkDefine(dataLinkId);
+            int fieldId;
+            if (link == null || !int.TryParse(link.LinkExpression, out fieldId))
+                return null;
+            FormulaCacheManager formulas = (FormulaCacheManager)Context.GetRolContext(_context).Instance.FormulaCache;
+            return formulas.GetRelatedFormulas(_context, taskId, schemeId, fieldId);
+        }
+
+        /// <summary>
+        /// The calculation formulas of a scheme that write a data link (GetRelatedFormulas), each
+        /// with the data links of its form whose fields stand right of its "=". A link that holds
+        /// no field id is written by none.
+        /// </summary>
+        public List<CalcFormulaInfo> GetDataLinkCalcInfos(int taskId, int schemeId, int dataLinkId)
+        {
+            List<CalcFormulaInfo> infos = new List<CalcFormulaInfo>();
+            RelatedFormulas related = GetRelatedFormulas(taskId, schemeId, dataLinkId);
+            if (related == null)
+                return infos;
+            IRunTimeViewController views = ViewDefinitionsManagerFactory.NewInstance().GetRuntimeViewController();
+            DataLinkDefine link = views.QueryDataLinkDefine(dataLinkId);
+            foreach (FormulaDefine formula in related.Writing)
+            {
+                int formId = formula.FormID;
+                if (formId <= 0)
+                {
+                    DataRegionDefine region = views.QueryDataRegionDefine(link.DataRegionID);
+                    formId = region == null ? 0 : region.FormID;
+                }
+                string right = formula.Expression.Substring(formula.Expression.IndexOf('=') + 1);
+                HashSet<string> read = new HashSet<string>(FieldsOf(right).Select(f => f.ID.ToString()));
+                List<DataLinkDefine> readLinks = new List<DataLinkDefine>();
+                foreach (DataRegionDefine region in views.GetAllRegionsInForm(formId))
+                    readLinks.AddRange(views.GetAllLinksInRegion(region.ID).Where(l => l.LinkExpression != null && read.Contains(l.LinkExpression)));
+                infos.Add(new CalcFormulaInfo { Formula = formula, FormulaExpression = formula.Expression, ReadDataLinks = readLinks });
+            }
+            return infos;
         }
     }
 }

@@ -94,6 +94,12 @@ namespace CaltaFen.ROL.DataAccess.Impl.Formula
         /// <summary>the calculation formulas that write the field</summary>
         public IList<FormulaDefine> Writing { get; private set; }
 
+        /// <summary>the ids of the formulas that write the field</summary>
+        public IList<int> WriteFormulaIds
+        {
+            get { return Writing.Select(f => f.ID).ToList(); }
+        }
+
         /// <summary>whether a formula that runs by itself writes the field</summary>
         public bool HasAutoExecWrite
         {

@@ -385,7 +385,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                             }
 
                             selectItem.Selected = true;
-                            selectItem.JECS = showItems[item][0].Unit;
+                            selectItem.JECS = (int)showItems[item][0].Unit;
                             selectItem.DotNum = (int)tempField.FractionDigits;
                             if (tempField.Type == FieldType.FloatingPoint || tempField.Type == FieldType.Integer || tempField.Type == FieldType.Decimal)
                                 isHandle = true;
@@ -1272,7 +1272,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         IList<int> levelFieldids = qdm.GetRuntimeParaController().GetEnumLevelFieldidsByEnityViewId(viewId);
                         int enumLevelCount = enumLevel.Count;
                         //都放到节点
-                        drags[index].EnumLevels = new QueryLevelDefine[enumLevelCount];
+                        drags[index].EnumLevels = new QueryLevelDefine[enumLevelCount].ToList();
                         for (int i = 0; i < enumLevelCount; i++)
                         {
                             if (drags[index].EnumLevels[i] == null)

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using CaltaFen.ROL.UI.QueryPanel.Global;
 using CaltaFen.ROL.UI.QueryPanel.Common;
 using CaltaFen.ROL.Query;
-using CaltaFen.ROL.Export;
 using CaltaFen.Nep.Extensions;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Plugin;

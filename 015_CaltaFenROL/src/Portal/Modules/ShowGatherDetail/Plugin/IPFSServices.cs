@@ -1,7 +1,5 @@
 namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Plugin
 {
-    using CaltaFen.ROL.Definitions.WorkFlow;
-    using CaltaFen.ROL.EntityTree;
     using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global;
     using CaltaFen.ROL.UI.Plugin;
     using CaltaFen.ROL.UI.QueryPanel.Plugin;

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using CaltaFen.Nep;
+using CaltaFen.ROL.DataAccess;
+using CaltaFen.ROL.Definitions;
+using CaltaFen.ROL.Query;
+
+namespace CaltaFen.ROL.UI.QueryPanel.Common
+{
+    /// <summary>
+    /// A query block as the panel shows it: its drags (the selectors and the grid's dimensions) and
+    /// the Guid of the version of its data; a new Guid makes the panel query it again.
+    /// </summary>
+    public class QueryBlockItem
+    {
+        public int BlockId { get; set; }
+
+        public string Guid { get; set; }
+
+        public QueryDragDefine[] QueryDrags { get; set; }
+
+        /// <summary>the block the item was made from, with what the panel lays out (type, place, size, pager)</summary>
+        public QueryBlock Block { get; set; }
+    }
+
+    /// <summary>Turns query blocks into the items the panel shows.</summary>
+    public static class QueryBlockItemService
+    {
+        public static QueryBlockItem BlockToItem(QueryBlock block)
+        {
+            return new QueryBlockItem
+            {
+                BlockId = block.BlockId,
+                Guid = block.Guid,
+                QueryDrags = block.QueryDrags.ToArray(),
+                Block = block
+            };
+        }
+
+        /// <summary>
+        /// Points an entity drag at the first root entity of its view (ViewId), read for the first of
+        /// the tasks (ids comma separated); the drag keeps its selection when its view has none.
+        /// </summary>
+        public static void InitSelectCodeAndSelectTitle(QueryDragDefine drag, IContext context, string taskIds)
+        {
+            EntityViewDefine view = DataDefinitionsManagerFactory.NewInstance().GetEntityViewRuntimeController().QueryEntityView(drag.ViewId);
+            if (view == null)
+                return;
+            IEntityQuery query = DefaultDataAccessProvider.NewEntityQuery(context);
+            query.EntityView = view;
+            query.FilterRowByAuthority = true;
+            int taskId;
+            int.TryParse((taskIds ?? "").Split(',')[0], out taskId);
+            query.DefaultTaskId = taskId;
+            using (IEntityTable table = query.ExecuteReader(context))
+            {
+                IDataRow first = table.GetRootRows().FirstOrDefault();
+                if (first == null)
+                    return;
+                drag.SelectCode = first.EntityKeyData;
+                drag.SelectTitle = first.RowCaption;
+            }
+        }
+
+        /// <summary>The drag's items: one per entity row, in order.</summary>
+        public static QuerySelectItem[] CreateSelectItems(QueryDragDefine drag, List<IDataRow> rows)
+        {
+            return rows.Select(r => new QuerySelectItem { DragId = drag.Id, Code = r.EntityKeyData, Title = r.RowCaption }).ToArray();
+        }
+    }
+}
