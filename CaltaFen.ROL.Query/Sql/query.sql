@@ -150,3 +150,19 @@ CREATE TABLE IF NOT EXISTS SYS_QUERY_CALIBER_ITEM (
   Formula     TEXT NULL,
   OrderKey    VARCHAR(64) NULL
 );
+
+-- the levels of an entity view's tree, each with the field that holds its code (IQueryParaController)
+CREATE TABLE IF NOT EXISTS SYS_QUERY_ENUM_LEVEL (
+  ViewId      INT NOT NULL,
+  Level       INT NOT NULL,
+  FieldId     INT NOT NULL DEFAULT 0,
+  PRIMARY KEY (ViewId, Level)
+);
+-- the caption of a drag's level (QueryLevelDefine.Title)
+ALTER TABLE SYS_QUERY_LEVEL ADD COLUMN IF NOT EXISTS Title VARCHAR(255) NULL;
+-- the block's distance from the panel's buttons (QueryBlock.Distance)
+ALTER TABLE SYS_QUERY_BLOCK ADD COLUMN IF NOT EXISTS Distance INT NOT NULL DEFAULT 0;
+-- the task range of a query and whether the user may change it (QueryInfo)
+ALTER TABLE SYS_QUERY_INFO ADD COLUMN IF NOT EXISTS `Range` VARCHAR(255) NULL;
+ALTER TABLE SYS_QUERY_INFO ADD COLUMN IF NOT EXISTS Setting TINYINT(1) NOT NULL DEFAULT 0;
+ALTER TABLE SYS_QUERY_INFO ADD COLUMN IF NOT EXISTS CanChangerange TINYINT(1) NOT NULL DEFAULT 0;

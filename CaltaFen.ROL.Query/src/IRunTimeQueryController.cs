@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CaltaFen.Nep;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.Query.Caliber;
 
@@ -92,10 +93,31 @@ namespace CaltaFen.ROL.Query
         IList<CaliberItem> QueryAllCaliberItemsByCaliberId(int caliberId);
     }
 
-    /// <summary>The parameters a query reads: entity views, by id.</summary>
+    /// <summary>
+    /// The parameters a query reads: entity views by id, the tasks of a query range, the entity
+    /// views their floating regions enumerate, and the levels of an entity view.
+    /// </summary>
     public interface IQueryParaController
     {
         EntityViewDefine GetEntityViewDefineById(int viewId);
+
+        /// <summary>
+        /// The tasks of a range: with isTaskId the range lists task ids, else the names of task
+        /// groups (TaskDefine.GroupName); comma separated.
+        /// </summary>
+        IList<TaskDefine> GetQTaskGroupByRange(string range, bool isTaskId, IContext context);
+
+        /// <summary>
+        /// The entity views the cells of the tasks' forms select from (SelectorViewID), each with
+        /// the ids of the fields of those cells in RefFields, in the order of the forms.
+        /// </summary>
+        IList<QEntityView> GetRegionEnumByQTaskGroup(IList<TaskDefine> taskGroups, IContext context);
+
+        /// <summary>The levels of an entity view (SYS_QUERY_ENUM_LEVEL), top first.</summary>
+        IList<int> GetEnumLevelsByEnityViewId(int viewId);
+
+        /// <summary>The field holding each level of an entity view, in the order of GetEnumLevelsByEnityViewId.</summary>
+        IList<int> GetEnumLevelFieldidsByEnityViewId(int viewId);
     }
 
     public interface IQueryDefinitionsManager
@@ -111,27 +133,6 @@ namespace CaltaFen.ROL.Query
         public static IQueryDefinitionsManager NewInstance()
         {
             return DefaultInstance;
-        }
-
-        private class QueryDefinitionsManager : IQueryDefinitionsManager
-        {
-            public IRunTimeQueryController GetRuntimeQueryController()
-            {
-                return new RunTimeQueryController();
-            }
-
-            public IQueryParaController GetRuntimeParaController()
-            {
-                return new QueryParaController();
-            }
-        }
-
-        private class QueryParaController : IQueryParaController
-        {
-            public EntityViewDefine GetEntityViewDefineById(int viewId)
-            {
-                return DataDefinitionsManagerFactory.NewInstance().GetEntityViewRuntimeController().QueryEntityView(viewId);
-            }
         }
     }
 }

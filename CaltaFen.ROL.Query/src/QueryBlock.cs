@@ -69,7 +69,9 @@ namespace CaltaFen.ROL.Query
     {
         None = 0,
         /// <summary>each as a drop-down above the grid</summary>
-        Drop = 1
+        Drop = 1,
+        /// <summary>each shown, however few its items, for one item to be picked (a trace block)</summary>
+        Single = 2
     }
 
     public class QueryBlock : IQueryBlock
@@ -107,6 +109,8 @@ namespace CaltaFen.ROL.Query
         public int PosY { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
+        /// <summary>the distance of the block from the panel's buttons, above and to the left, in pixels</summary>
+        public int Distance { get; set; }
         public byte[] BinaryData { get; set; }
         public List<QueryDragDefine> QueryDrags { get; set; }
         public IQueryInfo QueryInfo { get; set; }

@@ -27,6 +27,13 @@ namespace CaltaFen.ROL.Query
         Multi = 13,
         Single = SELECT,
 
+        /// <summary>older names (the show-detail pages of 015)</summary>
+        Fact = Field,
+        Entity = EntityView,
+        Window = LabelEntity,
+        /// <summary>the drag of the indicators picked for a trace (TrackDataModel)</summary>
+        SelectItem = Multi,
+
         指标字段 = Field,
         指标实体 = EntityView,
         实体手动选择 = LabelEntity,
@@ -54,6 +61,13 @@ namespace CaltaFen.ROL.Query
         ROW = RowLayout,
         COL = ColLayout,
         Tree = LEFT,
+
+        /// <summary>older names (the show-detail pages of 015)</summary>
+        Vertical = RowLayout,
+        Horizontal = ColLayout,
+        Filter = ConditionLayout,
+        /// <summary>a selector shown as a condition tree (TrackDataModel)</summary>
+        Condition = LEFT,
 
         /// <summary>
         /// as a block's FieldDragType: the field drag lays its items out along the rows, so the
@@ -182,6 +196,7 @@ namespace CaltaFen.ROL.Query
         public int FieldId { get; set; }
         public int Level { get; set; }
         public bool Visible { get; set; }
+        public string Title { get; set; }
 
         public QueryLevelDefine Clone()
         {
@@ -315,6 +330,18 @@ namespace CaltaFen.ROL.Query
         public string Condition { get; set; }
         public string DataArea { get; set; }
         public QueryDragDefine[] ConditionDrags { get; set; }
+        /// <summary>the task range of the query, task ids joined as joinIntArray joins them</summary>
+        public string Range { get; set; }
+        /// <summary>whether the query info was set by the user</summary>
+        public bool Setting { get; set; }
+        /// <summary>whether the user may change the range</summary>
+        public bool CanChangerange { get; set; }
+
+        /// <summary>The ids joined by the separator, e.g. "1;2".</summary>
+        public static string joinIntArray(string separator, int[] ids)
+        {
+            return string.Join(separator, ids ?? new int[0]);
+        }
 
         public QueryInfo Clone()
         {

@@ -15,6 +15,9 @@ namespace CaltaFen.ROL.UI.QueryPanel.Common
     {
         public int BlockId { get; set; }
 
+        /// <summary>the template the block belongs to</summary>
+        public int ModalId { get; set; }
+
         public string Guid { get; set; }
 
         public QueryDragDefine[] QueryDrags { get; set; }
@@ -31,10 +34,25 @@ namespace CaltaFen.ROL.UI.QueryPanel.Common
             return new QueryBlockItem
             {
                 BlockId = block.BlockId,
+                ModalId = block.ModalId,
                 Guid = block.Guid,
                 QueryDrags = block.QueryDrags.ToArray(),
                 Block = block
             };
+        }
+
+        /// <summary>
+        /// The block of an item, with the item's drags and Guid: the block it was made from, or a
+        /// new grid block when it has none.
+        /// </summary>
+        public static IQueryBlock ItemToBlock(QueryBlockItem item)
+        {
+            QueryBlock block = item.Block ?? new QueryBlock();
+            block.BlockId = item.BlockId;
+            block.ModalId = item.ModalId;
+            block.Guid = item.Guid;
+            block.QueryDrags = (item.QueryDrags ?? new QueryDragDefine[0]).ToList();
+            return block;
         }
 
         /// <summary>

@@ -27,6 +27,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         public ShowTrackDataGlobalTests(Site site)
         {
             _site = site;
+            Seed();
+        }
+
+        /// <summary>The task, units, periods and cell the detail pages are opened on.</summary>
+        internal static void Seed()
+        {
             string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
             if (string.IsNullOrEmpty(connection))
                 connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
@@ -63,7 +69,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
                    + "\"IsPostBack\":" + (isPostBack ? "true" : "false") + ",\"Provider\":" + provider + "}]}]}";
         }
 
-        private static string Send(string url, string body, CookieContainer cookies)
+        internal static string Send(string url, string body, CookieContainer cookies)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = body == null ? "GET" : "POST";

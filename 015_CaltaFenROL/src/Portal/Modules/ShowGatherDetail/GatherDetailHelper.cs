@@ -11,8 +11,6 @@ using CaltaFen.ROL.UI.QueryPanel.Common;
 using CaltaFen.ROL.BLL;
 using CaltaFen.ROL.UI.EntityTree;
 using CaltaFen.Nep.Extensions;
-using CaltaFen.ROL.Portal.Modules.Common;
-using CaltaFen.ROL.Portal.Modules.ShowDataDetail;
 
 
 using CaltaFen.ROL.DataAccess.EntityGroup;

@@ -5,7 +5,6 @@ using System.Web;
 using System.Xml.Serialization;
 using CaltaFen.Nep.Extensions;
 using CaltaFen.ROL.Definitions;
-using CaltaFen.ROL.Export;
 using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Plugin;
 using CaltaFen.ROL.Query;
 using CaltaFen.ROL.UI.QueryPanel.Common;
