@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Web;
 using CaltaFen.Framework.Asm;
+using CaltaFen.Nep;
+using CaltaFen.Nep.DA;
 using CaltaFen.ROL.UI.Core.Engine;
 
 namespace CaltaFen.ROL.Web
@@ -11,7 +13,9 @@ namespace CaltaFen.ROL.Web
     /// Starts the extension points when the site starts and loads the site's assemblies (bin), so
     /// their [assembly: ...] declarations (resources, data sources, html loaders) are registered
     /// before the first request needs them. The UI engine (021) is made first, so the models
-    /// its extension point is handed ([assembly: ModelEntity]) are registered with it.
+    /// its extension point is handed ([assembly: ModelEntity]) are registered with it. Like a
+    /// request, the start runs in a context over the site's database, which registrations read
+    /// (016's system options and config info).
     /// </summary>
     public class ExtensionModule : IHttpModule
     {
@@ -28,17 +32,26 @@ namespace CaltaFen.ROL.Web
                 }
                 _loaded = true;
                 new WebEngine(Path.Combine(HttpRuntime.AppDomainAppPath, "web.config"), false, false);
-                ExtensionPoint.Start();
-                foreach (string file in Directory.GetFiles(HttpRuntime.BinDirectory, "*.dll"))
+                IContext previous = AppUtils.CurrentContext;
+                AppUtils.CurrentContext = new ContextImpl(new Dao(Dao.DefaultConnectionName), null, null);
+                try
                 {
-                    try
+                    ExtensionPoint.Start();
+                    foreach (string file in Directory.GetFiles(HttpRuntime.BinDirectory, "*.dll"))
                     {
-                        Assembly.Load(AssemblyName.GetAssemblyName(file));
+                        try
+                        {
+                            Assembly.Load(AssemblyName.GetAssemblyName(file));
+                        }
+                        catch (BadImageFormatException)
+                        {
+                            // not a .NET assembly
+                        }
                     }
-                    catch (BadImageFormatException)
-                    {
-                        // not a .NET assembly
-                    }
+                }
+                finally
+                {
+                    AppUtils.CurrentContext = previous;
                 }
             }
         }
