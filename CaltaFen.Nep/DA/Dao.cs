@@ -93,10 +93,8 @@ namespace CaltaFen.Nep.DA
         public int ExecuteNonQuery(string sql, int times, params IDaParameter[] parameters)
         {
             using (DbConnection connection = Open())
-            using (DbCommand command = NewCommand(connection, sql, parameters))
+            using (DbCommand command = NewCommand(connection, sql, times, parameters))
             {
-                if (times > 0)
-                    command.CommandTimeout = times;
                 int count = command.ExecuteNonQuery();
                 CopyOutputs(command, parameters);
                 return count;
@@ -111,10 +109,8 @@ namespace CaltaFen.Nep.DA
         public object ExecuteScalar(string sql, int times, params IDaParameter[] parameters)
         {
             using (DbConnection connection = Open())
-            using (DbCommand command = NewCommand(connection, sql, parameters))
+            using (DbCommand command = NewCommand(connection, sql, times, parameters))
             {
-                if (times > 0)
-                    command.CommandTimeout = times;
                 object value = command.ExecuteScalar();
                 CopyOutputs(command, parameters);
                 return value;
@@ -131,9 +127,7 @@ namespace CaltaFen.Nep.DA
             DbConnection connection = Open();
             try
             {
-                DbCommand command = NewCommand(connection, sql, parameters);
-                if (times > 0)
-                    command.CommandTimeout = times;
+                DbCommand command = NewCommand(connection, sql, times, parameters);
                 return new DaReader(command, command.ExecuteReader(CommandBehavior.CloseConnection));
             }
             catch
@@ -146,7 +140,7 @@ namespace CaltaFen.Nep.DA
         public DataSet ExecuteDataSet(string sql, params IDaParameter[] parameters)
         {
             using (DbConnection connection = Open())
-            using (DbCommand command = NewCommand(connection, sql, parameters))
+            using (DbCommand command = NewCommand(connection, sql, 0, parameters))
             {
                 DbDataAdapter adapter = _factory.CreateDataAdapter();
                 adapter.SelectCommand = command;
@@ -203,9 +197,11 @@ namespace CaltaFen.Nep.DA
             return connection;
         }
 
-        private DbCommand NewCommand(DbConnection connection, string sql, IDaParameter[] parameters)
+        private DbCommand NewCommand(DbConnection connection, string sql, int times, IDaParameter[] parameters)
         {
             DbCommand command = connection.CreateCommand();
+            if (times > 0)
+                command.CommandTimeout = times;
             if (parameters != null && DatabaseType == DatabaseType.MySql)
                 sql = ColonToAt(sql, parameters);
             command.CommandText = sql;
