@@ -191,7 +191,7 @@ namespace CaltaFen.ROL.Query
         {
             IDataDefinitionsRuntimeController dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
             List<FieldDefine> fields = new List<FieldDefine>();
-            foreach (QueryDragDefine drag in QueryDrags.Where(d => d.DragType == QueryDragType.Field))
+            foreach (QueryDragDefine drag in RunDrags().Where(d => d.DragType == QueryDragType.Field))
             {
                 foreach (QuerySelectItem item in drag.SelectItems ?? new QuerySelectItem[0])
                 {
@@ -212,7 +212,7 @@ namespace CaltaFen.ROL.Query
         /// <summary>The drag that lays out fields (indicators), if any.</summary>
         public QueryDragDefine FindFieldDrag()
         {
-            return QueryDrags == null ? null : QueryDrags.FirstOrDefault(d => d.DragType == QueryDragType.Field);
+            return RunDrags().FirstOrDefault(d => d.DragType == QueryDragType.Field);
         }
 
         public List<QueryDragDefine> GetRowDrags()
@@ -232,9 +232,40 @@ namespace CaltaFen.ROL.Query
 
         private List<QueryDragDefine> OnAxis(QueryLayoutType layout)
         {
-            if (QueryDrags == null)
-                return new List<QueryDragDefine>();
-            return QueryDrags.Where(d => d.LayoutType == layout).OrderBy(d => d.Position).ToList();
+            return RunDrags().Where(d => d.LayoutType == layout).OrderBy(d => d.Position).ToList();
+        }
+
+        /// <summary>
+        /// The drags as the grid runs them. A selector of the query panel stands in the query by
+        /// what it holds: a multi-select one (its items indicators) lays them on the columns as the
+        /// block's fields, and a single-select one filters the block to its picked value.
+        /// </summary>
+        private IEnumerable<QueryDragDefine> RunDrags()
+        {
+            foreach (QueryDragDefine drag in QueryDrags ?? new List<QueryDragDefine>())
+            {
+                if (drag.DragType == QueryDragType.Multi)
+                {
+                    QueryDragDefine fields = drag.Clone();
+                    fields.DragType = QueryDragType.Field;
+                    fields.LayoutType = QueryLayoutType.ColLayout;
+                    yield return fields;
+                }
+                else if (drag.DragType == QueryDragType.Single)
+                {
+                    if (string.IsNullOrEmpty(drag.SelectCode))
+                        continue;
+                    QueryDragDefine condition = drag.Clone();
+                    condition.DragType = QueryDragType.DataLink;
+                    condition.LayoutType = QueryLayoutType.ConditionLayout;
+                    condition.Prepose = QueryPreposeType.Equal;
+                    yield return condition;
+                }
+                else
+                {
+                    yield return drag;
+                }
+            }
         }
 
         /// <summary>True when the rows and columns hold fields (indicators) only, no dimension.</summary>

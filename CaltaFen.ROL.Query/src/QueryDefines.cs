@@ -56,7 +56,7 @@ namespace CaltaFen.ROL.Query
         LEFT = 3,
         /// <summary>the selector pane left of the grid, its items shown as a list</summary>
         List = 4,
-        /// <summary>a selector the query panel lays out nowhere around the grid</summary>
+        /// <summary>a selector the query panel does not show; the grid still runs what it holds</summary>
         None = 5,
         ROW = RowLayout,
         COL = ColLayout,

@@ -20,13 +20,18 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
         public GatherDetailHelperTests()
         {
+            _context = new ContextImpl(SeedForm(), new KeyValueSession("alice-session"), "alice");
+            AppUtils.CurrentContext = _context;
+        }
+
+        /// <summary>The task of ShowTrackDataGlobalTests with a form whose floating region has the unit and amount cells.</summary>
+        internal static IDao SeedForm()
+        {
             ShowTrackDataGlobalTests.Seed();
             string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
             if (string.IsNullOrEmpty(connection))
                 connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
             IDao dao = new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
-            _context = new ContextImpl(dao, new KeyValueSession("alice-session"), "alice");
-            AppUtils.CurrentContext = _context;
             foreach (string sql in new[]
             {
                 "DELETE FROM SYS_FORM_DEFINE WHERE ID = 91632",
@@ -40,6 +45,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
                 "INSERT INTO SYS_QUERY_ENUM_LEVEL (ViewId, Level, FieldId) VALUES (91621, 0, 91618), (91621, 1, 91611)",
             })
                 dao.ExecuteNonQuery(sql);
+            return dao;
         }
 
         [Fact]

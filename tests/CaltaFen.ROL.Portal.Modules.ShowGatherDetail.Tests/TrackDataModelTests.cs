@@ -1,0 +1,60 @@
+using System.Net;
+using System.Text;
+using CaltaFen.ROL.UI.Model.Tests;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
+{
+    /// <summary>
+    /// The trace model run by the site's UI engine, for the amount cell (link 91653) of the form of
+    /// GatherDetailHelperTests, over the amounts of ShowPenetrateDetailGlobalTests.
+    /// </summary>
+    [Collection("trace site")]
+    public class TrackDataModelTests
+    {
+        private readonly Site _site;
+
+        public TrackDataModelTests(Site site)
+        {
+            _site = site;
+            ShowPenetrateDetailGlobalTests.SeedData();
+            GatherDetailHelperTests.SeedForm();
+        }
+
+        private JObject Run(string action, string provider)
+        {
+            string body = "{\"Id\":\"r1\",\"HttpMethod\":\"POST\",\"Domains\":[{\"Name\":\"page\",\"Expressions\":\"trace." + action + "\","
+                          + "\"Models\":[{\"Name\":\"trace\",\"ModelId\":\"CaltaFen.ROL.Query.ShowDetail.CS.TrackData.TrackDataModel\","
+                          + "\"ProviderId\":\"default\",\"Provider\":" + provider + "}]}]}";
+            // the engine's default provider sends back the values the page sent, as the model left them
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                JObject response = JObject.Parse(client.UploadString(_site.Url("Engine.axd"), "POST", body));
+                return (JObject)response["Domains"][0]["Models"][0]["Provider"];
+            }
+        }
+
+        [Fact]
+        public void TracingACellValuesItsNodeForTheUnitAndPeriodPicked()
+        {
+            JObject provider = Run("GetTrackData",
+                "{\"TaskId\":91601,\"EntityViewId\":91621,\"EntityKey\":\"U11\",\"Period\":\"2025N0001\",\"DataAreaCode\":\"\",\"DataLinkId\":91653,\"AlertMsg\":null,\"TrackDataNodes\":null}");
+
+            Assert.Equal(JTokenType.Null, provider["AlertMsg"].Type);
+            JToken node = Assert.Single(provider["TrackDataNodes"]);
+            Assert.Equal("91613", (string)node["LinkExpression"]);
+            Assert.Equal("7.00", (string)node["Value"]);
+        }
+
+        [Fact]
+        public void ACellThatIsNoDataLinkIsReportedAndNothingIsQueried()
+        {
+            JObject provider = Run("GetTrackData",
+                "{\"TaskId\":91601,\"EntityViewId\":91621,\"EntityKey\":\"U11\",\"Period\":\"2025N0001\",\"DataAreaCode\":\"\",\"DataLinkId\":1,\"AlertMsg\":null,\"TrackDataNodes\":null}");
+
+            Assert.Equal("构建查询块失败。", (string)provider["AlertMsg"]);
+            Assert.Equal(JTokenType.Null, provider["TrackDataNodes"].Type);
+        }
+    }
+}
