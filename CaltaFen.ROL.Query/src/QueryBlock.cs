@@ -71,7 +71,11 @@ namespace CaltaFen.ROL.Query
         /// <summary>each as a drop-down above the grid</summary>
         Drop = 1,
         /// <summary>each shown, however few its items, for one item to be picked (a trace block)</summary>
-        Single = 2
+        Single = 2,
+        /// <summary>none shown (the summary detail page)</summary>
+        NoCondition = None,
+        /// <summary>shown folded above the grid, for the user to open (the summary detail page)</summary>
+        Collapsed = 3
     }
 
     public class QueryBlock : IQueryBlock

@@ -33,6 +33,12 @@ namespace CaltaFen.ROL.Query
         Window = LabelEntity,
         /// <summary>the drag of the indicators picked for a trace (TrackDataModel)</summary>
         SelectItem = Multi,
+        /// <summary>names of the summary detail page (015's GatherDetailPlugin.cs): the period picked in its filter</summary>
+        FieldSelect = LabelEntity,
+        /// <summary>the float detail rows, by a field of the float table (table[field])</summary>
+        ConditionItem = FloatField,
+        /// <summary>a fixed filter: the expression (table[field]) in SelectList equals SelectCode</summary>
+        DefaultFieldSelect = Param,
 
         指标字段 = Field,
         指标实体 = EntityView,
@@ -68,6 +74,9 @@ namespace CaltaFen.ROL.Query
         Filter = ConditionLayout,
         /// <summary>a selector shown as a condition tree (TrackDataModel)</summary>
         Condition = LEFT,
+        /// <summary>names of the summary detail pages (015's GatherDetailPlugin.cs, ModelTGatherDetail)</summary>
+        Row = RowLayout,
+        Column = ColLayout,
 
         /// <summary>
         /// as a block's FieldDragType: the field drag lays its items out along the rows, so the
@@ -313,6 +322,8 @@ namespace CaltaFen.ROL.Query
         string DataArea { get; set; }
         /// <summary>conditions the caller adds when it runs the block</summary>
         QueryDragDefine[] ConditionDrags { get; set; }
+        /// <summary>the task range of the query</summary>
+        string Range { get; set; }
     }
 
     public class QueryInfo : IQueryInfo

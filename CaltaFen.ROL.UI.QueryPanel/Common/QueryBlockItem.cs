@@ -24,6 +24,13 @@ namespace CaltaFen.ROL.UI.QueryPanel.Common
 
         /// <summary>the block the item was made from, with what the panel lays out (type, place, size, pager)</summary>
         public QueryBlock Block { get; set; }
+
+        /// <summary>whether the panel lists the block's rows (the block's own setting)</summary>
+        public bool ShowList
+        {
+            get { return Block.ShowList; }
+            set { Block.ShowList = value; }
+        }
     }
 
     /// <summary>Turns query blocks into the items the panel shows.</summary>
@@ -78,6 +85,32 @@ namespace CaltaFen.ROL.UI.QueryPanel.Common
                 drag.SelectCode = first.EntityKeyData;
                 drag.SelectTitle = first.RowCaption;
             }
+        }
+
+        /// <summary>
+        /// The periods the task's data can be read for, code and title in order: the rows of its
+        /// period view, the view of its main entities whose table is a period table, which the tasks
+        /// over the same periods share. None when the task has no period view.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, string>> GetPeriodsByLinkedTasks(int taskId, IContext context)
+        {
+            TaskDefine task = EntityUtil.QueryTaskDefine(context, taskId);
+            ISimpleAccess access = DefaultDataAccessProvider.NewSimpleAccess(context);
+            IEntityViewRuntimeController views = DataDefinitionsManagerFactory.NewInstance().GetEntityViewRuntimeController();
+            EntityViewDefine periodView = task == null ? null
+                : task.MasterEntitiesID.Select(views.QueryEntityView).FirstOrDefault(v => v != null && access.IsPeriodEntity(v.TableID));
+            List<KeyValuePair<string, string>> periods = new List<KeyValuePair<string, string>>();
+            if (periodView == null)
+                return periods;
+            IEntityQuery query = DefaultDataAccessProvider.NewEntityQuery(context);
+            query.EntityView = periodView;
+            query.DefaultTaskId = taskId;
+            using (IEntityTable table = query.ExecuteReader(context))
+            {
+                foreach (IDataRow row in table.GetAllRows())
+                    periods.Add(new KeyValuePair<string, string>(row.EntityKeyData, row.RowCaption));
+            }
+            return periods;
         }
 
         /// <summary>The drag's items: one per entity row, in order.</summary>

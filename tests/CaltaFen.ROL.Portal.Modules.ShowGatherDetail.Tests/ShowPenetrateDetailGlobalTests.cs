@@ -17,6 +17,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         public ShowPenetrateDetailGlobalTests(Site site)
         {
             _site = site;
+            SeedData();
+        }
+
+        /// <summary>The task of ShowTrackDataGlobalTests with a table of amounts by unit and period.</summary>
+        internal static void SeedData()
+        {
             ShowTrackDataGlobalTests.Seed();
             string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
             if (string.IsNullOrEmpty(connection))

@@ -859,7 +859,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             else if (define3.DragType == QueryDragType.Param)
                             {
                                 string str3 = define3.SelectList[0];
-                                string str4 = define3.SelectList[1];
+                                // a fixed filter of the summary detail page (DefaultFieldSelect) names its expression alone
+                                string str4 = define3.SelectList.Length > 1 ? define3.SelectList[1] : null;
                                 string str5 = define3.SelectCode;
                                 if (!string.IsNullOrEmpty(str4))
                                 {

@@ -8,7 +8,9 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
     {
         SameLevel,
         DirectChild,
-        AllChild
+        AllChild,
+        /// <summary>the name the summary detail page uses</summary>
+        OnlyDirectChild = DirectChild
     }
 
     /// <summary>

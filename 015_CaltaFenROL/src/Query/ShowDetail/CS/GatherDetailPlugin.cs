@@ -8,48 +8,26 @@ using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global;
 using CaltaFen.ROL.Portal.Modules.ShowGatherDetail;
 using CaltaFen.Nep;
 using CaltaFen.Nep.Extensions;
-using CaltaFen.Nep.Resource;
 using CaltaFen.ROL.UI.DataInput;
 using CaltaFen.ROL.UI.QueryPanel.Global;
-using CaltaFen.ROL.QueryImpl;
 using CaltaFen.ROL.Query;
 using CaltaFen.ROL.UI.QueryPanel.Common;
 using CaltaFen.ROL.BLL;
 using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.UI.EntityTree;
-using CaltaFen.ROL.UI.EntityTree.BaseDefine;
-using CaltaFen.ROL.UI.EntityTree.DataDefine;
-using CaltaFen.ROL.UI.EntityTree.FormulaDefine;
-using CaltaFen.ROL.UI.EntityTree.TaskDefine;
-using CaltaFen.ROL.UI.EntityTree.ViewDefine;
 using CaltaFen.ROL.UI.QueryPanel.Workspace;
-using CaltaFen.ROL.UI.ResourceWorkspace;
-using CaltaFen.ROL.UI.ResourceWorkspace.Common;
-using CaltaFen.ROL.UI.ResourceWorkspace.Common.EditorHandlers.DataResourceHandlers;
-using CaltaFen.ROL.UI.ResourceWorkspace.Common.EditorHandlers.DefineResourceHandlers;
-using CaltaFen.ROL.UI.ResourceWorkspace.EntityTree;
-using CaltaFen.ROL.UI.ResourceWorkspace.ResourceDocument;
-using CaltaFen.ROL.UI.ResourceWorkspace.ResourceQuickFinder;
-using CaltaFen.ROL.UI.ResourceWorkspace.ResourceSolution;
-using CaltaFen.ROL.UI2.Code.DataExport.DataTable;
-using CaltaFen.ROL.UI.Utility.NameMapping;
 using CaltaFen.ROL.CWExtractionInterface;
 using CaltaFen.ROL.UI.DataInput.Plugin;
-using CaltaFen.ROL.UI.DataInput.Server;
 using CaltaFen.ROL.UI.Controls;
 using CaltaFen.ROL.UI.Plugin;
 using CaltaFen.ROL.UI.QueryPanel;
 using CaltaFen.ROL.UI.QueryPanel.Plugin;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.Framework;
-using CaltaFen.JavaLib.capabilities;
 using CaltaFen.JavaLib.text;
-using CaltaFen.JavaLib.collections;
-using Controls;
-using CaltaFen.Nep.History.Common.Utilities;
 using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Plugin;
-using CaltaFen.ROL.Export;
+using CaltaFen.ROL.Query.ShowDetail.CS;
 
 namespace CaltaFen.ROL.Query.ShowDetail.CS
 {
@@ -198,6 +176,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
         public string BlockSelectedEntityKeyData { get; set; }
         public bool IsTranspose { get; set; }
         public string GatherType { get; set; }
+        /// <summary>the data area (unit) the grid reads</summary>
+        public string DataArea { get; set; }
 
         public int RowCount
         {
@@ -314,6 +294,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
             this.Provider.SelectedEntity = BaseEntity;
             this.Provider.ShowDirectChildOnly = (int)ShowEntityEnum.OnlyDirectChild;
             this.Provider.TaskId = TaskId;
+            this.Provider.DataArea = DataAreaCode;
             // History detail always uses the task's period view. If that view cannot be found, an
             // exception is thrown instead of falling back to EntityViewId.
             if (this.ReferenceType == RefType.HistoryDetail)

@@ -53,6 +53,9 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
 
         string GatherType { get; set; }
 
+        /// <summary>the data area (unit) the grid reads, the page's DataAreaCode</summary>
+        string DataArea { get; set; }
+
         int RowCount { get; set; }
 
         /// <summary>

@@ -1,13 +1,21 @@
 using System;
+using CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Plugin;
 
 namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
 {
     /// <summary>
-    /// The panel buttons of the summary detail page its provider has no slot for (the workbook of
-    /// an export is handed back by ModelTGatherDetail, not by this page).
+    /// The page as the portal hands it to plug-ins (IShowGatherDetailStudio, whose services are the
+    /// page itself), the tasks it reads, and the panel buttons its provider has no slot for (the
+    /// workbook of an export is handed back by ModelTGatherDetail, not by this page).
     /// </summary>
-    public partial class ShowGatherDetailGlobal
+    public partial class ShowGatherDetailGlobal : IPFSServices
     {
+        /// <summary>the tasks the page's block reads, as its provider keeps them</summary>
+        public int[] TaskIds
+        {
+            get { return this.Provider.TaskIds; }
+        }
+
         /// <summary>The provider keeps no chart settings: there is no chart of the detail grid.</summary>
         public void Diagram()
         {
