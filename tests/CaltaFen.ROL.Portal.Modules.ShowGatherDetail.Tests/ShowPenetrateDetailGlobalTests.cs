@@ -20,7 +20,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
             SeedData();
         }
 
-        /// <summary>The task of ShowTrackDataGlobalTests, and its amounts by unit and period.</summary>
+        /// <summary>The task of ShowTrackDataGlobalTests with a table of amounts by unit and period.</summary>
         internal static void SeedData()
         {
             ShowTrackDataGlobalTests.Seed();
