@@ -33,3 +33,4 @@ mysql -uroot ROL < 016_CaltaFenROLSystemOption/Sql/systemoption.sql
 mysql -uroot ROL < stubs/ROLServerModels/Sql/rolserver.sql
 mysql -uroot ROL < CaltaFen.ROL.Query/Sql/query.sql
 mysql -uroot ROL < CaltaFen.ROL.Authority/Sql/authority.sql
+mysql -uroot ROL < CaltaFen.ROL.DataAccess/Sql/log.sql

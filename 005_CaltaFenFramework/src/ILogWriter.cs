@@ -21,6 +21,10 @@ namespace CaltaFen.Framework
         /// </summary>
         Debug = 0x12,
         /// <summary>
+        /// 数据操作
+        /// </summary>
+        DataOperate = 0x13,
+        /// <summary>
         /// 警告
         /// </summary>
         Warnning = 0x20,

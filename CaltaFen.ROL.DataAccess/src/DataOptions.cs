@@ -16,5 +16,12 @@ namespace CaltaFen.ROL.DataAccess
         {
             get { return SystemOptionManager.GetSystemOptionValue<bool>("QueryCanEdit", GroupName); }
         }
+
+        /// <summary>whether saving the values of a form or query page runs the check formulas they touch</summary>
+        [SystemOptionAttribute("RunAutoCalcOnFormSave", "保存时自动运行校验公式", GroupName, false, 30)]
+        public static bool RunAutoCalcOnFormSave
+        {
+            get { return SystemOptionManager.GetSystemOptionValue<bool>("RunAutoCalcOnFormSave", GroupName); }
+        }
     }
 }

@@ -58,6 +58,8 @@ namespace CaltaFen.ROL.DataAccess
         void SetPagingInfo(int pageSize, int pageIndex);
         IDataTable ExecuteQuery(IContext context);
         IReadonlyTable ExecuteReader(IContext context);
+        /// <summary>The ids of the task's check formulas (not calculation ones) that name a field of the query's columns.</summary>
+        List<int> GetRelatedCheckFormulaIds(IContext context, int taskId);
     }
 
     /// <summary>A query whose rows are grouped by GroupingColumns; the other columns are summed by their gather type.</summary>
@@ -211,6 +213,32 @@ namespace CaltaFen.ROL.DataAccess
         IReadonlyTable IGroupingQuery.ExecuteReader(IContext context)
         {
             return Execute(context, false);
+        }
+
+        public List<int> GetRelatedCheckFormulaIds(IContext context, int taskId)
+        {
+            Impl.DataAssistImpl assist = new Impl.DataAssistImpl(context);
+            HashSet<int> fields = new HashSet<int>(_columns.Where(c => c.Field != null).Select(c => c.Field.ID));
+            foreach (QueryColumn column in _columns.Where(c => c.Expression != null))
+                fields.UnionWith(assist.FieldsOf(column.Expression).Select(f => f.ID));
+            IFormulaDefinitionsController controller = FormulaDefinitionsManagerFactory.NewInstance().getRuntimeController();
+            List<int> ids = new List<int>();
+            foreach (FormulaSchemeDefine scheme in new RunTimeViewCtlWithAuthority(context).GetAllFormulaSchemeDefines(taskId))
+            {
+                List<int> schemeIds = new List<int>();
+                using (IDaReader reader = context.Dao.ExecuteReader("select ID from SYS_FORMULA_DEFINE where SchemeID = @s and UseCalculate = 0",
+                    context.Dao.CreateParameter("s", DbType.Int32, scheme.ID)))
+                {
+                    while (reader.Read())
+                        schemeIds.Add(Convert.ToInt32(reader.GetValue(0)));
+                }
+                foreach (FormulaDefine formula in schemeIds.Select(controller.QueryFormulaDefine))
+                {
+                    if (formula != null && assist.FieldsOf(formula.Expression).Any(f => fields.Contains(f.ID)))
+                        ids.Add(formula.ID);
+                }
+            }
+            return ids;
         }
 
         internal List<QueryColumn> Columns

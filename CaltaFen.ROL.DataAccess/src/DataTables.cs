@@ -127,6 +127,11 @@ namespace CaltaFen.ROL.DataAccess
             get { return RowCaption; }
         }
 
+        public string EntitySelectInfo
+        {
+            get { return RowKeyData; }
+        }
+
         public object EntityKey
         {
             get { return EntityKeyData; }

@@ -40,6 +40,11 @@ namespace CaltaFen.ROL.DataAccess
             return new FormulaSyntaxChecker();
         }
 
+        public static IFormulaRunner NewFormulaRunner(IContext context)
+        {
+            return new FormulaRunner(context);
+        }
+
         /// <summary>History data (the values as they stood before) is not kept in this database.</summary>
         public static IGroupingQuery NewHistoryGroupingQuery(IContext context)
         {

@@ -36,6 +36,8 @@ namespace CaltaFen.ROL.DataAccess
         string RowCaption { get; }
         /// <summary>the row's caption, as RowCaption</summary>
         string Title { get; }
+        /// <summary>what an entity picker selects the row by: its key values, as RowKeyData</summary>
+        string EntitySelectInfo { get; }
         /// <summary>the row's entity key, as EntityKeyData</summary>
         object EntityKey { get; }
         /// <summary>the entity key of the row's parent; null for a root</summary>
@@ -225,6 +227,11 @@ namespace CaltaFen.ROL.DataAccess
         public string RowKeyData
         {
             get { return EntityKeyData; }
+        }
+
+        public string EntitySelectInfo
+        {
+            get { return RowKeyData; }
         }
 
         public string GetAsString(int columnIndex)

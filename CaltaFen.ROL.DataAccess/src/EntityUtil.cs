@@ -52,6 +52,8 @@ namespace CaltaFen.ROL.DataAccess
         string GetFieldDimensionName(FieldDefine field);
         /// <summary>What the formulas of a scheme do to the field a data link shows; null for a link that shows no field.</summary>
         Impl.Formula.RelatedFormulas GetRelatedFormulas(int taskId, int schemeId, int dataLinkId);
+        /// <summary>Whether the entity of a dimension stands on the period.</summary>
+        bool IsEntityValidOnPeriod(string dataAreaCode, string dimensionName, string entityKey, string period, int taskId);
     }
 
     public interface ISimpleAccess : IDataAssist

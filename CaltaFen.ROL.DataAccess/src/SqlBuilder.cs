@@ -43,6 +43,10 @@ namespace CaltaFen.ROL.DataAccess
                     Use(column.Field.OwnerTableID);
                 if (column.SortField != null)
                     Use(column.SortField.OwnerTableID);
+            }
+            // after the fields, so that a dimension an expression names is looked for in their tables
+            foreach (QueryColumn column in query.Columns)
+            {
                 if (column.Expression != null)
                     Translate(column.Expression);
             }
@@ -126,29 +130,6 @@ namespace CaltaFen.ROL.DataAccess
             return field == null ? "t0" : "t" + Use(field.OwnerTableID);
         }
 
-        /// <summary>
-        /// The field of the tables used that a master key's dimension names: the field of that code,
-        /// else the field that refers to the entity key of that code (a unit column referring to the
-        /// key of the units).
-        /// </summary>
-        private FieldDefine ResolveDimension(string dimension)
-        {
-            foreach (TableDefine table in _tables.ToList())
-            {
-                if (_fields[table.ID].Any(f => string.Equals(f.Code, dimension, StringComparison.OrdinalIgnoreCase)
-                    || string.Equals(f.FieldName, dimension, StringComparison.OrdinalIgnoreCase)))
-                    return Resolve(null, dimension);
-            }
-            foreach (TableDefine table in _tables.ToList())
-            {
-                FieldDefine field = _fields[table.ID].FirstOrDefault(f => f.ReferField > 0
-                    && string.Equals((_dc.QueryFieldDefine(f.ReferField) ?? new FieldDefine()).Code, dimension, StringComparison.OrdinalIgnoreCase));
-                if (field != null)
-                    return field;
-            }
-            return Resolve(null, dimension);
-        }
-
         /// <summary>The field TABLE[FIELD] or [FIELD] names; [FIELD] is looked for in the tables already used.</summary>
         private FieldDefine Resolve(string tableCode, string fieldCode)
         {
@@ -224,7 +205,8 @@ namespace CaltaFen.ROL.DataAccess
                     }
                     else
                     {
-                        throw new NotSupportedException("不支持的表达式 " + name + "：" + expression);
+                        // a dimension: the key of the tables used that fills it, which bears its code
+                        sql.Append(Column(Resolve(null, name)));
                     }
                 }
                 else if ("=<>!+-*/(),".IndexOf(c) >= 0)
@@ -330,7 +312,7 @@ namespace CaltaFen.ROL.DataAccess
                     object value = _query.MasterKeys[m];
                     if (value == null)
                         continue;
-                    where.Add(Column(ResolveDimension(_query.MasterKeys.GetName(m))) + " = " + Parameter(Convert.ToString(value)));
+                    where.Add(Column(Resolve(null, _query.MasterKeys.GetName(m))) + " = " + Parameter(Convert.ToString(value)));
                 }
             }
             if (!string.IsNullOrEmpty(_query.RowFilter))

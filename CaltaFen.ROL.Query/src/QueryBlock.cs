@@ -84,6 +84,8 @@ namespace CaltaFen.ROL.Query
         {
             Guid = System.Guid.NewGuid().ToString();
             BlockType = "grid";
+            // a block shows its data unless told not to
+            ShowList = true;
             QueryDrags = new List<QueryDragDefine>();
             QueryInfo = new QueryInfo();
             MergedRelatedblocks = new List<IQueryBlock>();
@@ -242,7 +244,8 @@ namespace CaltaFen.ROL.Query
         /// <summary>
         /// The drags as the grid runs them. A selector of the query panel stands in the query by
         /// what it holds: a multi-select one (its items indicators) lays them on the columns as the
-        /// block's fields, and a single-select one filters the block to its picked value.
+        /// block's fields, and a single-select one, like an entity picked by hand among the
+        /// conditions, filters the block to its picked value.
         /// </summary>
         private IEnumerable<QueryDragDefine> RunDrags()
         {
@@ -255,7 +258,8 @@ namespace CaltaFen.ROL.Query
                     fields.LayoutType = QueryLayoutType.ColLayout;
                     yield return fields;
                 }
-                else if (drag.DragType == QueryDragType.Single)
+                else if (drag.DragType == QueryDragType.Single
+                    || (drag.DragType == QueryDragType.LabelEntity && drag.LayoutType == QueryLayoutType.ConditionLayout))
                 {
                     if (string.IsNullOrEmpty(drag.SelectCode))
                         continue;

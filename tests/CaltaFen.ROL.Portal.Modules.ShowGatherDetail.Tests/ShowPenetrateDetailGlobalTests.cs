@@ -37,7 +37,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
                 "DELETE FROM SYS_TABLE_DEFINE WHERE ID = 91604",
                 "DELETE FROM SYS_FIELD_DEFINE WHERE ID IN (91613, 91614, 91615)",
                 "INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr, PeriodFieldID) VALUES (91604, '报表', 'Q015T_DATA', 'Q015T_DATA', '91614,91615', 91615)",
-                "INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type, ReferField) VALUES (91614, '单位', 'UNIT', 'UNIT', 91604, 2, 91611), "
+                "INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type, ReferField) VALUES (91614, '单位', 'CODE', 'UNIT', 91604, 2, 91611), "
                     + "(91615, '时期', 'PERIOD', 'PERIOD', 91604, 2, 91616), (91613, '金额', 'AMOUNT', 'AMOUNT', 91604, 1, 0)",
             })
                 dao.ExecuteNonQuery(sql);

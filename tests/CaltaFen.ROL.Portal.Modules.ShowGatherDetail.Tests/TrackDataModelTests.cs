@@ -18,8 +18,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         public TrackDataModelTests(Site site)
         {
             _site = site;
-            ShowPenetrateDetailGlobalTests.SeedData();
             GatherDetailHelperTests.SeedForm();
+            ShowPenetrateDetailGlobalTests.SeedData();
         }
 
         private JObject Run(string action, string provider)

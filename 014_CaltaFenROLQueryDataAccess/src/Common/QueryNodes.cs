@@ -775,7 +775,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 }
                                 centerLevel.RefFieldDefine = slaveFieldDefine;
                                 centerLevel.IsEntity = isEntity;
-                                centerLevel.EnityName = drag.Code;
+                                // a drag a page makes names no expression: its level reads the entity's dimension
+                                centerLevel.EnityName = drag.Code ?? (isEntity ? Cache.DataDefinitions.GetFieldDimensions(masterFieldDefine.ID)[0] : null);
                                 centerLevel.FieldDefine = masterFieldDefine;
                                 centerLevel.Dragid = drag.Id;
                             }

@@ -34,7 +34,7 @@ namespace CaltaFen.ROL.DataAccess.Impl
         }
 
         /// <summary>The fields an expression names, in order.</summary>
-        private List<FieldDefine> FieldsOf(string expression)
+        internal List<FieldDefine> FieldsOf(string expression)
         {
             List<FieldDefine> fields = new List<FieldDefine>();
             if (string.IsNullOrEmpty(expression))
@@ -101,6 +101,31 @@ namespace CaltaFen.ROL.DataAccess.Impl
             if (bare.Contains("\"\"") && !Regex.IsMatch(bare, @"[-*/]"))
                 return FieldType.STRING;
             return FieldType.FLOAT;
+        }
+
+        /// <summary>
+        /// Whether an entity stands on a period: the task's master entity view whose table's
+        /// business key fills the dimension (EntityValidityHelper of that view); an entity of a
+        /// dimension no such view fills is taken as valid.
+        /// </summary>
+        public bool IsEntityValidOnPeriod(string dataAreaCode, string dimensionName, string entityKey, string period, int taskId)
+        {
+            TaskDefine task = ViewDefinitionsManagerFactory.NewInstance().GetRuntimeViewController().QueryTaskDefine(taskId);
+            IEntityViewRuntimeController views = DataDefinitionsManagerFactory.NewInstance().GetEntityViewRuntimeController();
+            foreach (int viewId in task == null ? new int[0] : task.MasterEntitiesID)
+            {
+                EntityViewDefine view = views.QueryEntityView(viewId);
+                TableDefine table = view == null ? null : _dc.QueryTableDefine(view.TableID);
+                if (table == null || IsPeriodEntity(table.ID) || table.BizKeyFieldsID.Length == 0)
+                    continue;
+                FieldDefine key = _dc.QueryFieldDefine(table.BizKeyFieldsID[0]);
+                if (key != null && (string.Equals(key.Code, dimensionName, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(GetFieldDimensionName(key), dimensionName, StringComparison.OrdinalIgnoreCase)))
+                {
+                    return new VersionManager.EntityValidityHelper(viewId, new List<string> { entityKey }, dataAreaCode, _context).IsValid(entityKey, period, taskId);
+                }
+            }
+            return true;
         }
 
         /// <summary>The dimension a key field fills (as the compiled definitions tell it).</summary>

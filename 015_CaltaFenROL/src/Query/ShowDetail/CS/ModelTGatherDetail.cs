@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CaltaFen.ROL.UI.Core;
-using CaltaFen.ROL.UI.DataEntry;
 using CaltaFen.ROL.UI.Controls.Grid;
 using CaltaFen.ROL.Definitions;
 using CaltaFen.ROL.DataAccess;
-using CaltaFen.ROL.QueryImpl;
-using CaltaFen.ROL.UI2.Query;
 using CaltaFen.ROL.UI.QueryPanel.Common;
 using CaltaFen.ROL.UI.EntityTree;
 using CaltaFen.ROL.UI.EntityTree.New;
@@ -15,6 +12,7 @@ using CaltaFen.ROL.Query.DataAccess.Common;
 using CaltaFen.ROL.Portal.Modules.ShowGatherDetail;
 using CaltaFen.ROL.Export;
 using CaltaFen.Nep;
+using CaltaFen.Framework;
 using CaltaFen.ROL.DataState;
 using com.miletra.expression.common;
 using com.miletra.grid;
@@ -293,7 +291,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                     {
                         // Only the formula runner is prepared here, with the related check
                         // formulas and with manual calculation turned off.
-                        int schemeId = QueryUtil.getDefaultSchemeId(queryBlock.QueryInfo.TaskIds[0]);
+                        int schemeId = TrackDataHelper.GetDefaultSchemeId(Context, queryBlock.QueryInfo.TaskIds[0]);
                         int taskId = queryBlock.QueryInfo.TaskIds[0];
                         IFormulaRunner runner = DefaultDataAccessProvider.NewFormulaRunner(Context);
                         FmlCalcParams fmlParams = new FmlCalcParams(taskId, schemeId);
