@@ -9,7 +9,6 @@ using CaltaFen.ROL.Authority;
 using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.DataAccess.Impl.Definitions;
 using CaltaFen.ROL.DataAccess.Impl.Formula;
-using CaltaFen.ROL.Query.DataAccess.Common;
 using CaltaFen.ROL.Query.ShowDetail.CS;
 using CaltaFen.ROL.UI.Core.Engine;
 using CaltaFen.ROL.UI.Core.Entitys;
@@ -46,7 +45,6 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
             instance.ScriptCache = new ScriptManager();
             instance.FormulaCache = new FormulaCacheManager();
             ROLAuthorityIntegration.InitDefaultIntegration();
-            new InitQueryProvider();
         }
 
         private ModelTGatherDetail Model()
