@@ -119,8 +119,7 @@ namespace CaltaFen.ROL.DataAccess.Impl
                 if (table == null || IsPeriodEntity(table.ID) || table.BizKeyFieldsID.Length == 0)
                     continue;
                 FieldDefine key = _dc.QueryFieldDefine(table.BizKeyFieldsID[0]);
-                if (key != null && (string.Equals(key.Code, dimensionName, StringComparison.OrdinalIgnoreCase)
-                    || string.Equals(GetFieldDimensionName(key), dimensionName, StringComparison.OrdinalIgnoreCase)))
+                if (key != null && string.Equals(GetFieldDimensionName(key), dimensionName, StringComparison.OrdinalIgnoreCase))
                 {
                     return new VersionManager.EntityValidityHelper(viewId, new List<string> { entityKey }, dataAreaCode, _context).IsValid(entityKey, period, taskId);
                 }
