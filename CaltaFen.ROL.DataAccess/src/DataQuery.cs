@@ -225,16 +225,9 @@ namespace CaltaFen.ROL.DataAccess
             List<int> ids = new List<int>();
             foreach (FormulaSchemeDefine scheme in new RunTimeViewCtlWithAuthority(context).GetAllFormulaSchemeDefines(taskId))
             {
-                List<int> schemeIds = new List<int>();
-                using (IDaReader reader = context.Dao.ExecuteReader("select ID from SYS_FORMULA_DEFINE where SchemeID = @s and UseCalculate = 0",
-                    context.Dao.CreateParameter("s", DbType.Int32, scheme.ID)))
+                foreach (FormulaDefine formula in controller.QuerySchemeFormulas(scheme.ID).Where(f => !f.UseCalculate))
                 {
-                    while (reader.Read())
-                        schemeIds.Add(Convert.ToInt32(reader.GetValue(0)));
-                }
-                foreach (FormulaDefine formula in schemeIds.Select(controller.QueryFormulaDefine))
-                {
-                    if (formula != null && assist.FieldsOf(formula.Expression).Any(f => fields.Contains(f.ID)))
+                    if (assist.FieldsOf(formula.Expression).Any(f => fields.Contains(f.ID)))
                         ids.Add(formula.ID);
                 }
             }

@@ -40,9 +40,10 @@ namespace CaltaFen.ROL.DataAccess
             return new FormulaSyntaxChecker();
         }
 
+        /// <summary>A formula runner; it reads the formulas through the current context, as the definitions are read.</summary>
         public static IFormulaRunner NewFormulaRunner(IContext context)
         {
-            return new FormulaRunner(context);
+            return new FormulaRunner();
         }
 
         /// <summary>History data (the values as they stood before) is not kept in this database.</summary>

@@ -1,14 +1,10 @@
-using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using com.miletra.expression;
 using com.miletra.expression.nodes;
 using com.miletra.expression.parsing;
 using com.miletra.expression.var;
 using com.miletra.lists;
-using CaltaFen.Nep;
-using CaltaFen.Nep.DA;
 using CaltaFen.ROL.Definitions;
 
 namespace CaltaFen.ROL.DataAccess
@@ -47,13 +43,7 @@ namespace CaltaFen.ROL.DataAccess
 
     internal class FormulaRunner : IFormulaRunner
     {
-        private readonly IContext _context;
         private readonly List<Expression> _expressions = new List<Expression>();
-
-        public FormulaRunner(IContext context)
-        {
-            _context = context;
-        }
 
         public void Prepare(string dataAreaCode, FmlCalcParams calcParams)
         {
@@ -61,30 +51,17 @@ namespace CaltaFen.ROL.DataAccess
             IFormulaDefinitionsController controller = FormulaDefinitionsManagerFactory.NewInstance().getRuntimeController();
             Parser parser = new Parser();
             parser.registerDataFinder(new FieldFinder());
-            foreach (int id in FormulaIds(calcParams.SchemeId))
+            foreach (FormulaDefine formula in controller.QuerySchemeFormulas(calcParams.SchemeId))
             {
-                if (calcParams.RunFormulaIds != null && !calcParams.RunFormulaIds.Contains(id))
+                if (calcParams.RunFormulaIds != null && !calcParams.RunFormulaIds.Contains(formula.ID))
                     continue;
-                FormulaDefine formula = controller.QueryFormulaDefine(id);
-                if (formula == null || string.IsNullOrEmpty(formula.Expression))
+                if (string.IsNullOrEmpty(formula.Expression))
                     continue;
                 if (formula.UseCalculate && !formula.AutoExecute && !calcParams.RunManualCalc)
                     continue;
                 _expressions.AddRange(formula.UseCalculate ? parser.parseCalcExpression(formula.Expression)
                     : parser.parseCheckExpression(formula.Expression, formula.DataItems));
             }
-        }
-
-        private List<int> FormulaIds(int schemeId)
-        {
-            List<int> ids = new List<int>();
-            using (IDaReader reader = _context.Dao.ExecuteReader("select ID from SYS_FORMULA_DEFINE where SchemeID = @s order by OrderKey, ID",
-                _context.Dao.CreateParameter("s", DbType.Int32, schemeId)))
-            {
-                while (reader.Read())
-                    ids.Add(Convert.ToInt32(reader.GetValue(0)));
-            }
-            return ids;
         }
 
         /// <summary>The fields of the definitions as the engine's items TABLE[FIELD], each a variable of the field's type.</summary>

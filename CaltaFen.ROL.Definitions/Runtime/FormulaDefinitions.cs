@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CaltaFen.ROL.Definitions.Runtime;
 
 namespace CaltaFen.ROL.Definitions
@@ -6,6 +7,9 @@ namespace CaltaFen.ROL.Definitions
     public interface IFormulaDefinitionsController
     {
         FormulaDefine QueryFormulaDefine(int formulaId);
+
+        /// <summary>The formulas of a scheme, in their order.</summary>
+        List<FormulaDefine> QuerySchemeFormulas(int schemeId);
     }
 
     public static class FormulaDefinitionsManagerFactory
@@ -30,6 +34,12 @@ namespace CaltaFen.ROL.Definitions
         {
             return DefinitionReader.One<FormulaDefine>("select * from SYS_FORMULA_DEFINE where ID = :id",
                 DefinitionReader.Int("id", formulaId));
+        }
+
+        public List<FormulaDefine> QuerySchemeFormulas(int schemeId)
+        {
+            return DefinitionReader.List<FormulaDefine>("select * from SYS_FORMULA_DEFINE where SchemeID = :s order by OrderKey, ID",
+                DefinitionReader.Int("s", schemeId));
         }
     }
 }

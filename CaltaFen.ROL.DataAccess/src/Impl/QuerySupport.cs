@@ -122,17 +122,7 @@ namespace CaltaFen.ROL.DataAccess.Impl.Formula
             {
                 if (!_schemes.TryGetValue(schemeId, out formulas))
                 {
-                    formulas = new List<FormulaDefine>();
-                    using (IDaReader reader = context.Dao.ExecuteReader("select ID from SYS_FORMULA_DEFINE where SchemeID = @s",
-                        context.Dao.CreateParameter("s", DbType.Int32, schemeId)))
-                    {
-                        List<int> ids = new List<int>();
-                        while (reader.Read())
-                            ids.Add(Convert.ToInt32(reader.GetValue(0)));
-                        reader.Close();
-                        IFormulaDefinitionsController controller = FormulaDefinitionsManagerFactory.NewInstance().getRuntimeController();
-                        formulas.AddRange(ids.Select(controller.QueryFormulaDefine).Where(f => f != null));
-                    }
+                    formulas = FormulaDefinitionsManagerFactory.NewInstance().getRuntimeController().QuerySchemeFormulas(schemeId);
                     _schemes[schemeId] = formulas;
                 }
             }
