@@ -59,6 +59,42 @@ namespace CaltaFen.Library.Tests
         }
 
         [Fact]
+        public void FieldsReadBackWithTheirTypesAndDefaultsAndAnIndexDrops()
+        {
+            const string table = "H30A_LIB_DEF";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            var fields = new Dictionary<string, FieldItem>
+            {
+                { "ID", new FieldItem("ID", "编号", 0, DataType.Int, null, true, 10, 0, table, null, false) },
+                { "AMT", new FieldItem("AMT", "金额", 0, DataType.Double, "0", false, 12, 2, table, null, true) },
+                { "QTY", new FieldItem("QTY", "数量", 0, DataType.Int, "1", false, 0, 0, table, null, true) },
+                { "NAME", new FieldItem("NAME", "名称", 40, DataType.String, "none", false, 0, 0, table, null, true) },
+                { "MADE", new FieldItem("MADE", "时间", 0, DataType.DateTime, null, false, 0, 0, table, null, true) }
+            };
+            DboManager.CreateTable(new TableDescribe { Name = table, FielItemList = fields, IsCreatePrimaryKey = true });
+            try
+            {
+                Dictionary<string, FieldItem> read = DboManager.GetTableFields(table).ToDictionary(f => f.Key, f => f.Value);
+                foreach (var made in fields)
+                    Assert.Equal(made.Value.DbDataType, read[made.Key].DbDataType);
+                Assert.Equal("0.00", read["AMT"].Defaultvalue);
+                Assert.Equal("1", read["QTY"].Defaultvalue);
+                Assert.Equal("'none'", read["NAME"].Defaultvalue); // MariaDB quotes a string default
+                Assert.Equal("名称", read["NAME"].Comments);
+
+                Assert.True(DboManager.AddConstraint("IX_H30A_LIB_DEF", ConstraintType.Index, new TableDescribe { Name = table }, "NAME"));
+                Assert.True(DboManager.IndexExsist("IX_H30A_LIB_DEF"));
+                DboManager.DropIndexConstraint("IX_H30A_LIB_DEF", null);
+                Assert.False(DboManager.IndexExsist("IX_H30A_LIB_DEF"));
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
+        [Fact]
         public void SequenceSqlFromDatabaseHelperRunsOnTheDatabase()
         {
             var seq = new SequenceDescribe { Name = "SEQ_LIB_T", StartWith = "100", IncrementBy = "5" };

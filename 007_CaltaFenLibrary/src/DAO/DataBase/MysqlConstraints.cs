@@ -150,7 +150,7 @@ namespace CaltaFen.Library.DAO.DataBase
         /// <returns>成功返回true ，失败返回false</returns>
         public bool DropIndexConstraint(string constraintName, string owner)
         {
-           return DropIndexConstraintCommon(constraintName, owner);
+           return DropIndexConstraintCommon(constraintName, owner, null);
         }
 
         /// <summary>
@@ -180,9 +180,9 @@ namespace CaltaFen.Library.DAO.DataBase
                 case ConstraintType.Unique:
                     // In MySQL, unique constraints and plain indexes are both indexes, so both are
                     // dropped the same way.
-                    return DropIndexConstraintCommon(constraintName, tableDescribe.Owner);
+                    return DropIndexConstraintCommon(constraintName, tableDescribe.Owner, tableDescribe.Name);
                 case ConstraintType.Index:
-                    return DropIndexConstraintCommon(constraintName, tableDescribe.Owner);
+                    return DropIndexConstraintCommon(constraintName, tableDescribe.Owner, tableDescribe.Name);
                 default:
                     return false;
             }
@@ -508,8 +508,9 @@ namespace CaltaFen.Library.DAO.DataBase
         /// </summary>
         /// <param name="constraintName"> constraint名字 </param>
         /// <param name="owner">所有者</param>
+        /// <param name="tableName">表名，为空时按索引名查出</param>
         /// <returns>成功返回true ，失败返回false</returns>
-        private static bool DropIndexConstraintCommon(string constraintName, string owner)
+        private static bool DropIndexConstraintCommon(string constraintName, string owner, string tableName)
         {
             if (string.IsNullOrEmpty(constraintName))
             {
@@ -528,8 +529,16 @@ namespace CaltaFen.Library.DAO.DataBase
             {
                 tOwner = Commonage.GetCurrentDbOwner(dao);
             }
+            if (string.IsNullOrEmpty(tableName))
+            {
+                tableName = Convert.ToString(dao.ExecuteScalar("select table_name from information_schema.statistics where table_schema = ?table_schema and index_name = ?index_name",
+                    new IDaParameter[] { dao.CreateParameter("table_schema", DbType.String, tOwner), dao.CreateParameter("index_name", DbType.String, constraintName) }));
+            }
+            // MySQL drops an index of a table: DROP INDEX name ON owner.table
+            ddlsql.Append(constraintName).Append(" ");
+            ddlsql.Append("ON").Append(" ");
             ddlsql.Append(tOwner).Append(".");
-            ddlsql.Append(constraintName);
+            ddlsql.Append(tableName);
             // desTableSpace is never used in the MySQL DDL. The statement always returns true;
             // failures surface only as exceptions from the DAO.
             dao.ForDdlOps().DoDrop(ddlsql.ToString());

@@ -353,11 +353,11 @@ namespace CaltaFen.Library.DAO.Table
             createSql.Append("COLUMN");
             createSql.Append(" ");
             // The column name is given twice because CHANGE COLUMN takes the old name and the new
-            // name; repeating it keeps the name and restates the type so a COMMENT can be
-            // attached.
+            // name; repeating it keeps the name and restates the type and the default so a
+            // COMMENT can be attached.
             createSql.Append(fieldItem.Field.ColumnDbName).Append(" ");
             createSql.Append(fieldItem.Field.ColumnDbName).Append(" ");
-            createSql.Append(GetColumnType(fieldItem.Field, dao)).Append(" ");
+            createSql.Append(GetColumnType(fieldItem.Field, dao)).Append(GetDefault(fieldItem)).Append(" ");
             createSql.Append("COMMENT").Append(" ");
             // The column's display name becomes the comment, with single quotes doubled. A null or
             // empty name is passed to AddQuote unchanged.

@@ -461,8 +461,8 @@ namespace CaltaFen.Library.DAO.Table
 
 
             DataType dataType = DataType.Unknown;
-            // Only the names listed below are mapped; for example int, decimal, datetime and char
-            // fall through to Unknown. MySQL's DATA_TYPE is lower case, and ToLower makes matching
+            // Only the names listed below are mapped; for example int and char fall through to
+            // Unknown. MySQL's DATA_TYPE is lower case, and ToLower makes matching
             // case-insensitive.
             switch (dbType)
             {
@@ -489,6 +489,13 @@ namespace CaltaFen.Library.DAO.Table
                     break;
                 case "timestamp":
                     dataType = DataType.Timestamp;
+                    break;
+                case "decimal":
+                    // Int is made as decimal(p), Double as decimal(p,s)
+                    dataType = dataReader.GetValue(6).ToString() == "0" ? DataType.Int : DataType.Double;
+                    break;
+                case "datetime":
+                    dataType = DataType.DateTime;
                     break;
 
 
