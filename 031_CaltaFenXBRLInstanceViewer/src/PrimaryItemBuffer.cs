@@ -136,14 +136,16 @@ namespace CaltaFen.XBRL.InstanceViewer
             else
             {
                 // When exactly one unit remains, the unit header row inserted by CalcGirdData is
-                // dropped from the Chinese grid.
+                // dropped from both grids, and when one context remains, the period header column.
                 if (unitsIdxs.Length == _unitBuffer.Count - 1 && GridBuffer.RowOffset > 0)
                 {
                     _gridCnFull.deleteRow(1, 1);
+                    _gridEnFull.deleteRow(1, 1);
                 }
                 if (colIdxs.Length == _contextBuffer.Count - 1 && GridBuffer.ColOffset > 0)
                 {
-                    _gridEnFull.deleteRow(1, 1);
+                    _gridCnFull.deleteCol(1, 1);
+                    _gridEnFull.deleteCol(1, 1);
                 }
                 cnstr = GridData.gridToBase64(_gridCnFull);
                 enstr = GridData.gridToBase64(_gridEnFull);
@@ -329,12 +331,13 @@ namespace CaltaFen.XBRL.InstanceViewer
                         // the element name.
                         int index = cellPara.RowDimItems[0].Key.IndexOf('\\');
                         //查找实例数据 年则rowdim
-                        // The unit of this block is matched too, so each unit block holds its own facts.
+                        // The unit of this block is matched too, so each unit block holds its own facts;
+                        // a fact without a unit (unitRef '') fills its cell in every unit block.
                         // An instant block (no end time) takes the fact of that very date: the
                         // period test below would also let every earlier instant in.
                         string stepFilter = string.Format(string.IsNullOrEmpty(timeEnd)
-                            ? "{0}='{1}' and {2}='{3}' and {4}='{5}' and {9}='{10}' {8}"
-                            : "{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') and {9}='{10}' {8}"
+                            ? "{0}='{1}' and {2}='{3}' and {4}='{5}' and {9} in ('{10}','') {8}"
+                            : "{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') and {9} in ('{10}','') {8}"
                             , InsDataTable.FieldElmName, index >= 0 ? cellPara.RowDimItems[0].Key.Remove(index) : cellPara.RowDimItems[0].Key
                             , InsDataTable.FieldEntityId, entityid,
                             InsDataTable.FieldStartTime, timesBegin,

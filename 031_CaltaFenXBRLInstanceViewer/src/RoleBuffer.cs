@@ -71,12 +71,12 @@ namespace CaltaFen.XBRL.InstanceViewer
                     strEN += ";";
 
                 }
-                // Config.Lang is switched before each LabelText read, so label language depends on
-                // this order; it is left as "en" afterwards.
-                _curInstance.DTS.Config.Lang = "zh";
+                // CommonConst.DefaultLang, which LabelText reads, is switched before each read, so
+                // label language depends on this order; it is left as "en" afterwards.
+                CommonConst.DefaultLang = "zh";
                 strCN += _regexSectionFilter.Replace(item.Element.LabelText, ""); ;
 
-                _curInstance.DTS.Config.Lang = "en";
+                CommonConst.DefaultLang = "en";
                 strEN += _regexSectionFilter.Replace(item.Element.LabelText, ""); ;
             }
             _roleIni.WriteString("PRIMARYROLE", "CN", strCN);

@@ -49,12 +49,18 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         }
 
         /// <summary>
-        /// Two year-ends and a year, in two units; the 2020 assets in USD carry a footnote.
+        /// Two year-ends and a year, in two units; the 2020 assets in USD carry a footnote, and a
+        /// text fact without a unit sits on the balance sheet's heading, which has a zh label only.
         /// Init runs on it through Main.
         /// </summary>
         private void Init()
         {
             Config.AppPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl");
+            string lab = Path.Combine(_dir, "test_lab.xml");
+            File.WriteAllText(lab, File.ReadAllText(lab).Replace("</link:labelLink>",
+                "<link:loc xlink:type='locator' xlink:href='test.xsd#test_BalanceSheetAbstract' xlink:label='BS' />"
+                + "<link:label xlink:type='resource' xlink:label='label_BS' xlink:role='http://www.xbrl.org/2003/role/label' xml:lang='zh'>资产负债表</link:label>"
+                + "<link:labelArc xlink:type='arc' xlink:arcrole='http://www.xbrl.org/2003/arcrole/concept-label' xlink:from='BS' xlink:to='label_BS' /></link:labelLink>"));
             Instance ins = Instance.Create(new Config(), Path.Combine(_dir, "test.xsd"));
             Context y2020 = NewContext("c2020", new Period { Instant = "2020-12-31" });
             Context y2019 = NewContext("c2019", new Period { Instant = "2019-12-31" });
@@ -68,6 +74,7 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:Assets"), y2019) { Value = "900", UnitRef = "USD", Decimals = "0" });
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:Assets"), y2020) { Value = "800", UnitRef = "EUR", Decimals = "0" });
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:Revenue"), year) { Id = "r1", Value = "25.5", UnitRef = "USD", Decimals = "2" });
+            ins.FactList.Add(new Fact(elements.GetElementByKey("test:BalanceSheetAbstract"), y2020) { Value = "ACME Ltd" });
             string instance = Path.Combine(_dir, "instance.xml");
             ins.SaveAs(instance);
 
@@ -104,10 +111,11 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             Assert.Equal("3", info.ReadString("INFO", "ROLECOUNT", null));
             Assert.Equal("http://www.example.com/role/BalanceSheet", info.ReadString("ROLE-0", "ROLENAME", null));
             Assert.Equal("Income statement", info.ReadString("ROLE-1", "ROLETITLE_EN", null));
-            Assert.Equal(5, File.ReadAllLines(Path.Combine(_work, "insData.dat")).Length);
+            Assert.Equal(6, File.ReadAllLines(Path.Combine(_work, "insData.dat")).Length);
 
             var role = new IniFiles(Path.Combine(_work, "ROLE-0.ini"));
             Assert.Equal(Section, role.ReadString("PRIMARYROLE", "EN", null));
+            Assert.Equal("资产负债表", role.ReadString("PRIMARYROLE", "CN", null));
             Assert.Equal("ACME;2020-12-31-|ACME;2019-12-31-", role.ReadString(Section, "CONTEXT", null));
             Assert.Equal("EUR;iso4217:EUR|USD;iso4217:USD", role.ReadString(Section, "UNIT", null));
             // A header row for the units and a header column for the periods; each block holds
@@ -121,6 +129,9 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             Assert.Equal("400", cn.getCell(4, 4).CellData);
             Assert.Equal("900", cn.getCell(4, 7).CellData);
             Assert.True(string.IsNullOrEmpty(cn.getCell(3, 7).CellData));
+            // The text fact has no unit and fills its cell in each unit block.
+            Assert.Equal("ACME Ltd", cn.getCell(3, 2).CellData);
+            Assert.Equal("ACME Ltd", cn.getCell(4, 2).CellData);
             Assert.Equal("[3,4]:Restated", role.ReadString(Section, "FOOTNOTE_CN", null));
 
             // The decimals are kept.
@@ -133,15 +144,25 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         {
             Init();
 
-            Main("refresh", "ROLE-0", _work, Section, "ACME;2020-12-31-", "USD;iso4217:USD");
-
+            // One unit and both dates: the unit header row goes from both grids alike.
+            Main("refresh", "ROLE-0", _work, Section, "ACME;2020-12-31-|ACME;2019-12-31-", "USD;iso4217:USD");
             var role = new IniFiles(Path.Combine(_work, "ROLE-0.ini"));
+            Assert.Equal(9, Grid(role, "CURFORMDATA_CN").RowCount);
+            Assert.Equal(9, Grid(role, "CURFORMDATA_EN").RowCount);
+            Assert.Equal("900", Grid(role, "CURFORMDATA_EN").getCell(3, 6).CellData);
+
+            // One date too: the period header column goes as well.
+            Main("refresh", "ROLE-0", _work, Section, "ACME;2020-12-31-", "USD;iso4217:USD");
+            role = new IniFiles(Path.Combine(_work, "ROLE-0.ini"));
             GridData cn = Grid(role, "CURFORMDATA_CN");
-            Assert.Equal(4, cn.ColCount);
+            GridData en = Grid(role, "CURFORMDATA_EN");
+            Assert.Equal(3, cn.ColCount);
+            Assert.Equal(3, en.ColCount);
             Assert.Equal(5, cn.RowCount);
-            Assert.Equal("1,234,567", cn.getCell(3, 2).CellData);
-            Assert.Equal("400", cn.getCell(3, 3).CellData);
-            Assert.Equal("[2,3]:Restated", role.ReadString(Section, "CURFOOTNOTE_CN", null));
+            Assert.Equal(5, en.RowCount);
+            Assert.Equal("1,234,567", en.getCell(2, 2).CellData);
+            Assert.Equal("400", cn.getCell(2, 3).CellData);
+            Assert.Equal("[2,2]:Restated", role.ReadString(Section, "CURFOOTNOTE_CN", null));
             // The full grid stays.
             Assert.Equal(10, Grid(role, "FORMDATA_CN").RowCount);
         }
