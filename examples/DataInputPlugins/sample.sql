@@ -1,0 +1,29 @@
+-- A small task for the DataInputPlugins example (ids 932xx): units (X032_UNIT, key CODE) and one
+-- form over X032_DATA whose cells 93251 (收入 SR) and 93255 (利润 LR) formulas of scheme 0
+-- compute, and whose cells 93252, 93253 and 93254 (ZY, QT, CB) no formula computes.
+-- Load after CaltaFen.ROL.Definitions/Sql/definitions.sql.
+DELETE FROM SYS_TABLE_DEFINE WHERE ID IN (93201, 93202);
+DELETE FROM SYS_FIELD_DEFINE WHERE ID BETWEEN 93211 AND 93217;
+DELETE FROM SYS_ENTITY_VIEW WHERE ID = 93221;
+DELETE FROM SYS_TASK_DEFINE WHERE ID = 93201;
+DELETE FROM SYS_FORM_DEFINE WHERE ID = 93231;
+DELETE FROM SYS_DATA_REGION WHERE ID = 93241;
+DELETE FROM SYS_DATA_LINK WHERE ID BETWEEN 93251 AND 93255;
+DELETE FROM SYS_FORMULA_DEFINE WHERE ID IN (93261, 93262);
+INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr) VALUES
+  (93201, '单位', 'X032_UNIT', 'X032_UNIT', '93211'), (93202, '利润表', 'X032_DATA', 'X032_DATA', '93212');
+INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type) VALUES
+  (93211, '代码', 'CODE', 'CODE', 93201, 2), (93212, '单位', 'UNIT', 'UNIT', 93202, 2),
+  (93213, '收入', 'SR', 'SR', 93202, 1), (93214, '主营收入', 'ZY', 'ZY', 93202, 1),
+  (93215, '其他收入', 'QT', 'QT', 93202, 1), (93216, '成本', 'CB', 'CB', 93202, 1),
+  (93217, '利润', 'LR', 'LR', 93202, 1);
+INSERT INTO SYS_ENTITY_VIEW (ID, Title, TableID, IsDefault) VALUES (93221, '单位', 93201, 1);
+INSERT INTO SYS_TASK_DEFINE (ID, Title, EntitiesID) VALUES (93201, '月度利润', '93221');
+INSERT INTO SYS_FORM_DEFINE (ID, Title, TaskId) VALUES (93231, '利润表', 93201);
+INSERT INTO SYS_DATA_REGION (ID, Title, FormID) VALUES (93241, '利润', 93231);
+INSERT INTO SYS_DATA_LINK (ID, Title, DataRegionID, LinkExpression) VALUES
+  (93251, '收入', 93241, '93213'), (93252, '主营收入', 93241, '93214'), (93253, '其他收入', 93241, '93215'),
+  (93254, '成本', 93241, '93216'), (93255, '利润', 93241, '93217');
+INSERT INTO SYS_FORMULA_DEFINE (ID, Title, SchemeID, FormID, Expression, UseCalculate) VALUES
+  (93261, '收入', 0, 93231, 'X032_DATA[SR] = X032_DATA[ZY] + X032_DATA[QT]', 1),
+  (93262, '利润', 0, 93231, 'X032_DATA[LR] = X032_DATA[SR] - X032_DATA[CB]', 1);
