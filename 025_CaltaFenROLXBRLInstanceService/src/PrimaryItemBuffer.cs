@@ -96,7 +96,7 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                 _gridEnFull.deleteCol(posIdx, onceCol);
             }
 
-            int onceRow = GridBuffer.RowCount - GridBuffer.RowOffset;
+            int onceRow = GridBuffer.RowCount - GridBuffer.RowStart;
             int beginRow = GridBuffer.RowOffset + GridBuffer.RowStart;
             for (int m = sortedUnitIndexList.Length - 1; m >= 0; m--)
             {
@@ -307,7 +307,11 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                         // Matches the fact by element, entity, unit and a period that lies inside
                         // the context. A null start or end time matches any bound. Column
                         // dimensions must match the joined domain key when the cell has any.
-                        string sqlWhere = string.Format("{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') and {8}='{9}' {10}",
+                        // An instant context (no end time) takes the fact of that very date: the
+                        // period test would also let every earlier instant in.
+                        string sqlWhere = string.Format(string.IsNullOrEmpty(endTime)
+                            ? "{0}='{1}' and {2}='{3}' and {4}='{5}' and {8}='{9}' {10}"
+                            : "{0}='{1}' and {2}='{3}' and ({4} is null or {4}<='{5}') and ({6} is null or {6} >='{7}') and {8}='{9}' {10}",
                             InsDataTable.FieldElmName, EscapeFilterValue(cellInfo.RowDimItems[0].Key), InsDataTable.FieldEntityId, EscapeFilterValue(entityId),
                             InsDataTable.FieldStartTime, EscapeFilterValue(startTime), InsDataTable.FieldEndTime, EscapeFilterValue(endTime),
                             InsDataTable.FieldUnitRef, EscapeFilterValue(pDimKey), cellInfo.ColDimItems == null ? "" :string.Format( "and {0}='{1}'" ,InsDataTable.FieldDimInfo,EscapeFilterValue(GetDomainKey(cellInfo.ColDimItems))));
@@ -453,22 +457,22 @@ namespace CaltaFen.ROL.XBRL.InstanceService
         
         /// <summary>
         /// Shifts a template column into the block of context posLeft, then adds the header offset.
-        /// The block step is ColCount-TopLeft-1.
+        /// The block step is ColCount-TopLeft.
         /// </summary>
         private int FixCol(DimGridInfo dimGridInfo, int col, int posLeft)
         {
             if (posLeft == 0) return col + GridBuffer.ColOffset;
-            else return col + posLeft * (dimGridInfo.ColCount-dimGridInfo.TopLeft-1) + GridBuffer.ColOffset;
+            else return col + posLeft * (dimGridInfo.ColCount-dimGridInfo.TopLeft) + GridBuffer.ColOffset;
         }
 
         /// <summary>
         /// Shifts a template row into the block of unit posTop, then adds the header offset. The
-        /// block step is RowCount-TopTop-1.
+        /// block step is RowCount-TopTop.
         /// </summary>
         private int FixRow(DimGridInfo dimGridInfo, int row, int posTop)
         {
             if (posTop == 0) return row + GridBuffer.RowOffset;
-            else return row + posTop * (dimGridInfo.RowCount-dimGridInfo.TopTop-1) + GridBuffer.RowOffset;
+            else return row + posTop * (dimGridInfo.RowCount-dimGridInfo.TopTop) + GridBuffer.RowOffset;
         }
         /// <summary>
         /// The calc gird data.

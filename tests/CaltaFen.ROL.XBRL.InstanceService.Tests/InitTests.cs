@@ -17,12 +17,12 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
             Assembly.Load("CaltaFen.ROL.XBRL.InstanceService").EntryPoint.Invoke(null, new object[] { args });
         }
 
-        static string Init()
+        static string Init(string file = "instance.xml")
         {
             string work = Path.Combine(Path.GetTempPath(), "ins-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(work);
             string instance = Path.Combine(work, "instance.xml");
-            File.Copy(Path.Combine(Data, "instance.xml"), instance);
+            File.Copy(Path.Combine(Data, file), instance);
             Main("init", instance, Path.Combine(Data, "tax", "cas.xsd"), work);
             return work;
         }
@@ -84,6 +84,32 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
             Assert.Equal(2, Grid(role, "CURFORMDATA_EN").ColCount);
             Assert.True(string.IsNullOrEmpty(role.ReadString(Section, "CURFOOTNOTE_CN", null)));
             Assert.Equal(4, Grid(role, "FORMDATA_CN").ColCount);
+        }
+
+        [Fact]
+        public void EachUnitAndPeriodGetsItsOwnBlockAndRefreshKeepsTheChosenUnit()
+        {
+            string work = Init("units-periods.xml");
+
+            // Units are stacked in row blocks (3 rows, after the period header row), periods side
+            // by side in column blocks (2 columns, after the unit header column).
+            var role = new IniFiles(Path.Combine(work, "ROLE-0.ini"));
+            Assert.Equal("E001;2022-12-31-|E001;2023-12-31-", role.ReadString(Section, "CONTEXT", null));
+            GridData grid = Grid(role, "FORMDATA_CN");
+            Assert.Equal("1", grid.getCell(4, 4).CellData);
+            Assert.Equal("2", grid.getCell(6, 4).CellData);
+            Assert.Equal("3", grid.getCell(4, 7).CellData);
+            Assert.Equal("4", grid.getCell(6, 7).CellData);
+
+            Main("refresh", "ROLE-0", work, Section, "E001;2022-12-31-|E001;2023-12-31-", "USD;iso4217:USD");
+            role = new IniFiles(Path.Combine(work, "ROLE-0.ini"));
+            foreach (string key in new[] { "CURFORMDATA_CN", "CURFORMDATA_EN" })
+            {
+                grid = Grid(role, key);
+                Assert.Equal(6, grid.RowCount);
+                Assert.Equal("3", grid.getCell(4, 4).CellData);
+                Assert.Equal("4", grid.getCell(6, 4).CellData);
+            }
         }
     }
 }

@@ -117,12 +117,12 @@ namespace CaltaFen.ROL.XBRL.Core.DimensionViewer
 			}
 			if (xRepeat > 1)
 			{
-				int colCount = leftStart - gridData.ColCount + 1;
+				int colCount = gridData.ColCount - leftStart;
 				gridData.ColCount += colCount * ( xRepeat - 1);
 				
 					for (int count = xRepeat - 1; count-- > 0; )
 					{
-						gridData.copyFrom(gridData, leftStart, 0, leftStart + colCount - 1, gridData.RowCount - 1, gridData.ColCount - colCount * count, 0);
+						gridData.copyFrom(gridData, leftStart, 0, leftStart + colCount - 1, gridData.RowCount - 1, gridData.ColCount - colCount * (count + 1), 0);
 					}
 			}
 		}
