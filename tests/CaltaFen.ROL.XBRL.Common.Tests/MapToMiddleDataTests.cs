@@ -71,6 +71,9 @@ namespace CaltaFen.ROL.XBRL.Common.Tests
             ns.AddNamespace("xbrli", "http://www.xbrl.org/2003/instance");
             ns.AddNamespace("xbrldi", "http://xbrl.org/2006/xbrldi");
             ns.AddNamespace("cas", "http://example.com/taxonomy/cas");
+            ns.AddNamespace("link", "http://www.xbrl.org/2003/linkbase");
+            // The instance names the taxonomy's entry file, which sits beside it.
+            Assert.Equal("cas.xsd", ((XmlElement)doc.SelectSingleNode("//link:schemaRef", ns)).GetAttribute("href", "http://www.w3.org/1999/xlink"));
             Func<string, Dictionary<string, string>> facts = name => doc.SelectNodes("//cas:" + name, ns).Cast<XmlElement>().ToDictionary(
                 e =>
                 {

@@ -505,6 +505,14 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
             string fileName = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "instance.xml";
             if (File.Exists(fileName))
             {
+                // The schemaRef keeps only the taxonomy's file name, as SaveAs wrote an absolute
+                // file URL for this folder.
+                XmlDocument instanceDoc = new XmlDocument();
+                instanceDoc.Load(fileName);
+                XmlElement refNode = instanceDoc.GetElementsByTagName("link:schemaRef")[0] as XmlElement;
+                string href = refNode.GetAttribute("xlink:href");
+                refNode.SetAttribute("xlink:href", href.Substring(href.LastIndexOf('/') + 1));
+                instanceDoc.Save(fileName);
                 string txt = Convert.ToBase64String(File.ReadAllBytes(fileName));
                 File.Delete(fileName);
                 return txt;
