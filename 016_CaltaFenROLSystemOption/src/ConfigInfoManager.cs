@@ -70,8 +70,6 @@ namespace CaltaFen.ROL.SystemOption
             bool result = _cm.Insert(ci, context);
             if (result)
             {
-                // The provider adds with Dictionary.Add, so inserting a key that is already cached
-                // throws after the store insert has succeeded.
                 AddConfigInfoAttribute(cia);
             }
             return result;
@@ -260,11 +258,10 @@ namespace CaltaFen.ROL.SystemOption
             {
                 return null;
             }
-            // The stored JSON string is put into ConfigInfo as-is, still serialized.
             return new ConfigInfoAttribute
             {
                 ConfigCode = config.ConfigCode,
-                ConfigInfo = config.ConfigInf,
+                ConfigInfo = Jm.DeserializeDataContract<object>(config.ConfigInf),
                 Module = config.Module,
                 ConfigName = config.ConfigName
             };

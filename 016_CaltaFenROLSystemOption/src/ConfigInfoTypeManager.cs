@@ -43,8 +43,7 @@ namespace CaltaFen.ROL.SystemOption
                         ncia.ListItem = cia.ListItem;
                         ncia.AttributeType = pi.PropertyType;
 
-                        // A stored JSON null comes back as the string "null" and is turned into a
-                        // real null.
+                        // A stored text "null" is turned into a real null.
                         if (ncia.ConfigInfo != null && ncia.ConfigInfo.ToString() == "null")
                         {
                             ncia.ConfigInfo = null;

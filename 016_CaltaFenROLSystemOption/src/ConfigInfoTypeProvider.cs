@@ -7,8 +7,7 @@ namespace CaltaFen.ROL.SystemOption
     {
         public void AddConfigInfoAttribute(string key, ConfigInfoAttribute cia)
         {
-            // Throws ArgumentException on a duplicate key.
-            ConfigInfoTypeManager.ConfigInfoAttributeCache.Add(key, cia);
+            ConfigInfoTypeManager.ConfigInfoAttributeCache[key] = cia;
         }
 
         public ConfigInfoAttribute GetConfigInfoAttribute(string key)

@@ -96,6 +96,7 @@ namespace CaltaFen.ROL.SystemOption
                             soaDefault.AttribuetType = pi.PropertyType;
                             soaDefault.IsRelatedTask = soa.IsRelatedTask;
                             soaDefault.RelatedTaskState = soa.RelatedTaskState;
+                            soaDefault.UserControllable = soa.UserControllable;
                             soaDefault.Title = soa.Title;
                             soaDefault.Group = soa.Group;
 

@@ -35,9 +35,11 @@ namespace CaltaFen.ROL.SystemOption.Tests
             dao.ExecuteNonQuery("delete from SYS_OPTION where S_CODE in ('ShowCheckCount', 'RowNumberColor', 'CheckErrorPageCount', 'EfdcHttpUrl', 'IsShowAllUserErrorExplain', 'CheckErrorTitle')");
             // A value stored before the options are registered, under an older title.
             dao.ExecuteNonQuery("insert into SYS_OPTION (S_ID, S_GROUP, S_CODE, S_TITLE, S_VALUE, S_ORDER) values ('test-CheckErrorTitle', '审核运算汇总', 'CheckErrorTitle', 'old', '复核', 6)");
+            // A system value saved in an earlier run, without S_CONTROLLABLE, as SystemOptionDao.Update writes it.
+            dao.ExecuteNonQuery("insert into SYS_OPTION (S_ID, S_GROUP, S_CODE, S_TITLE, S_VALUE, S_ORDER) values ('test-RowNumberColor', '审核运算汇总', 'RowNumberColor', '序号列背景颜色', '#BBBBBB', 1)");
             dao.ExecuteNonQuery("delete from SYS_OPTION_BY_TASK where S_CODE = 'ShowCheckCount'");
             dao.ExecuteNonQuery("delete from ROL_PROFILE where P_USERID in (9901, 9902)");
-            dao.ExecuteNonQuery("delete from SYS_CONFIGINFO where C_MODULE = '测试'");
+            dao.ExecuteNonQuery("delete from SYS_CONFIGINFO where C_MODULE in ('测试', '啊啊222')");
             ROLUserInfo.UserInfoQuery = new Users();
         }
 

@@ -64,7 +64,7 @@ namespace CaltaFen.ROL.SystemOption.Tests
                 SystemOptionManager.GetSystemOptionValueList(new[] { "RowNumberColor", "CheckErrorPageCount" }, new[] { Group, Group }));
 
             SystemOptionDatabase.Use("bob");
-            Assert.Equal("#AAFFFF", CheckSysOption.RowNumberColor);
+            Assert.Equal("#BBBBBB", CheckSysOption.RowNumberColor);
         }
 
         [Fact]
@@ -75,13 +75,19 @@ namespace CaltaFen.ROL.SystemOption.Tests
             ConfigInfoAttribute info = new ConfigInfoAttribute("TestPageSize", "测试行数", "测试", 3, 1) { ConfigInfo = 25 };
 
             Assert.True(manager.InsertConfigInfo(info, context));
-            Assert.Equal("25", manager.GetConfigInfoAttributeFromDb("TestPageSize", "测试", context).ConfigInfo);
+            Assert.Equal(25, manager.GetConfigInfoAttributeFromDb("TestPageSize", "测试", context).ConfigInfo);
             info.ConfigInfo = 30;
             Assert.True(manager.UpdateConfigInfo(info, context));
             Assert.Equal("30", manager.GetConfigInfo("TestPageSize", "测试", context).ConfigInf);
             Assert.Equal(30, ConfigInfoManager.GetConfigInfoValue<int>("TestPageSize", "测试"));
-            // The registered config info class, with nothing stored, gives its declared default.
+            // A string is stored as JSON and read back, as the registration reads it, without its quotes.
+            Assert.True(manager.InsertConfigInfo(new ConfigInfoAttribute("TestTitle", "测试标题", "测试", "", 2) { ConfigInfo = "资产负债表" }, context));
+            Assert.Equal("资产负债表", manager.GetConfigInfoAttributeFromDb("TestTitle", "测试", context).ConfigInfo);
+            // The registered config info class, with nothing stored, gives its declared default,
+            // and a declared one can be inserted.
             Assert.Equal(3, DataConfigInfo.DefaultCount);
+            Assert.True(manager.InsertConfigInfo(new ConfigInfoAttribute("DefaultCount3", "默认行数3", "啊啊222", 3, 1) { ConfigInfo = 8 }, context));
+            Assert.Equal(8, DataConfigInfo.DefaultCount3);
         }
     }
 }
