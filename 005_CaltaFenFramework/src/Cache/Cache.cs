@@ -100,9 +100,7 @@ namespace CaltaFen.Framework.Cache
         {
             _fileCaches = new Dictionary<string, CacheItem>();
             _asyncWaiter = new AutoResetEvent(false);
-            // The thread is not a background thread and loops forever, so it can keep the process
-            // alive after other work ends.
-            _thread = new Thread(TimeRecord);
+            _thread = new Thread(TimeRecord) { IsBackground = true };
             _thread.Start();
         }
 
