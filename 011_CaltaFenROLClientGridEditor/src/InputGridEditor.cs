@@ -1658,7 +1658,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                     {
                         //按浮动区域解决冲突的问题,有可能定位到浮动区域以外的(如第一行冲突了)
                         //原因: 服务端会到内存去找高前端的值就再到数据库取了,当后台加载时最后一行冲突了但考虑覆盖了第一行
-                        if (!recordColInRow.IsLoading && ((FormDataFloadRegionData)recordColInRow.RegionData).Key.EndsWith(floatKey, StringComparison.OrdinalIgnoreCase))
+                        if (!recordColInRow.IsLoading && (((FormDataFloadRegionData)recordColInRow.RegionData).Key ?? "").EndsWith(floatKey, StringComparison.OrdinalIgnoreCase))
                         {
                             found = true;
                             CellPos aPos = GetLinkPos(regionId, linkId);

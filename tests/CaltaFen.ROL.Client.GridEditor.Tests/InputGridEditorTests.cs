@@ -231,8 +231,10 @@ namespace CaltaFen.ROL.Client.GridEditor.Tests
                 Assert.Equal(6, editor.GridView.RowCount);
                 Assert.Equal("Ink", editor.Value(3, 1, "ITEM"));
                 Assert.Equal("Glue", editor.Value(4, 1, "ITEM"));
+                // A new record, with no key yet, before Ink: Ink is found after it.
+                Assert.Equal(1, editor.InsertRec(3, 1, 1, true));
                 Assert.True(editor.DataPos2GridPos("2", "AMT", "K2", out col, out row));
-                Assert.Equal(3, row);
+                Assert.Equal(4, row);
                 FormDataFloadRegionData deleted = editor.Changed().Single(d => d.Key == "K1");
                 Assert.Equal((int)FormDataFloadRegionData.StateCode.Delete, deleted.State);
             }
