@@ -161,6 +161,7 @@ namespace DataTransForReportE.Tests
             // Named <company>-<unit><report type>-<report date>.xml.
             string file = files.Single(t => Path.GetFileName(t).EndsWith("-E0010-2013-12-31.xml"));
             Instance ins = Instance.Load(new Config(), file, LoadDts());
+            Assert.Equal("test.xsd", ins.SchemaRef.Href);
 
             // One context a period: the report period's instant, last year's and the year's duration.
             Assert.Equal(3, ins.ContextList.Count);

@@ -22,9 +22,9 @@ namespace DataTransForReportE
             this._tarFolder = tarFolder;
             this._transSetting = transSetting;
 
-            // The entry point name is fixed; GenerateHead keeps only the part after the last
+            // The map's entry point; GenerateHead keeps only the part after the last
             // backslash, so a full path would be reduced to its file name in schemaRef.
-            String xsdFileName = "sasac_entry_point_2013-12-31.xsd";
+            String xsdFileName = _transSetting.TaxCache.XsdInfo.PointFileName;
             GenerateInstance(dbFile, xsdFileName);
         }
 
