@@ -225,8 +225,8 @@ namespace DataTransForReportE.Tests
                 Thread.Sleep(500);
             }
             Assert.True(config.ExtractComplete);
-            // Lower case: the taxonomy model lower-cases the file names it hands on (see README).
-            string file = Path.Combine(_dir, "acme-1234567890-20131231.xml");
+            // Capitals, which the taxonomy model lower-cases in the file names it hands on (see README).
+            string file = Path.Combine(_dir, "ACME-1234567890-20131231.xml");
             // The identifier scheme is not the Gzw one, and revenue names a unit the instance lacks.
             File.WriteAllText(file, InstanceXml(
                 Context("c2013", "1234567890", "<xbrli:instant>2013-12-31</xbrli:instant>").Replace(Scheme, "http://www.example.com/id"),

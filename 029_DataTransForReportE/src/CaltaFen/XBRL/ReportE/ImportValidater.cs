@@ -56,13 +56,13 @@ namespace CaltaFen.XBRL.ReportE
                 string referedFile = Path.Combine(Path.GetDirectoryName(instance.File.URI.OriginalString), HttpUtility.UrlDecode(instance.SchemaRef.Href));
                 var referedInstance = instance;
                 // When the referenced schema is missing next to the instance, a copy is saved to
-                // the temp folder. The path still passed is referedInstance's own path.
+                // the temp folder. The path still passed is the instance file's own path.
                 if (!File.Exists(referedFile))
                 {
                     referedInstance = Instance.Load(instance.DTS.Config, instance.File.URI.LocalPath, instance.DTS);
                     referedInstance.SaveAs(Path.GetTempPath() + instance.File.FileName);
                 }
-                exeProcessStart.Arguments = string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\" \"1\" \"1\"", file, instance.DTS.Config.XMLPath, logFileName, referedInstance.File.URI.LocalPath);
+                exeProcessStart.Arguments = string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\" \"1\" \"1\"", file, instance.DTS.Config.XMLPath, logFileName, importItem.InsFile);
                 exeProcessStart.WindowStyle = ProcessWindowStyle.Hidden;
                 exeProcessStart.UseShellExecute = false;
                 exeProcessStart.RedirectStandardOutput = true;
