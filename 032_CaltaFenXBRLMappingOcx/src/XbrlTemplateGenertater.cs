@@ -100,15 +100,12 @@ namespace CaltaFen.XBRL.MappingOcx
                     sw.Write("<xsd:schema targetNamespace=\"");
                     sw.Write(Setting.NameSpace);
                     sw.Write("\" elementFormDefault=\"qualified\"");
-                    int index = 0;
                     foreach (KeyValuePair<string, string> pair in dts.FileManager.PointFile.GetAllPrefixNamespace())
                     {
-                        // The second prefix/namespace pair is replaced by the template's own
-                        // prefix and namespace and is never added to dicNamespace, so locators
-                        // whose id prefix matches that slot cannot be resolved later. Every other
-                        // pair is copied unchanged and recorded for TransRelativeUri. This depends
-                        // on the enumeration order of GetAllPrefixNamespace.
-                        if (index++ == 1)
+                        // The entry schema's own prefix/namespace pair, wherever it is declared,
+                        // is replaced by the template's own prefix and namespace. Every other pair
+                        // is copied unchanged, and every pair is recorded for TransRelativeUri.
+                        if (pair.Value.Equals(dts.FileManager.PointFile.FileNamespace))
                         {
                             sw.Write(" xmlns:");
                             sw.Write(Setting.Prefix);
@@ -123,8 +120,8 @@ namespace CaltaFen.XBRL.MappingOcx
                             sw.Write("=\"");
                             sw.Write(pair.Value);
                             sw.Write("\"");
-                            dicNamespace.Add(pair.Key, pair.Value);
                         }
+                        dicNamespace.Add(pair.Key, pair.Value);
                     }
                     sw.Write(">\r\n");
                     sw.Write("  <xsd:annotation>\r\n");
@@ -534,32 +531,33 @@ namespace CaltaFen.XBRL.MappingOcx
                     sw.WriteLine(@"  <link:roleRef roleURI=""http://www.xbrl.org/2009/role/negatedTotalLabel"" xlink:type=""simple"" xlink:href=""http://www.xbrl.org/lrr/role/negated-2009-12-16.xsd#negatedTotalLabel""/>");
                     sw.WriteLine(@"  <link:roleRef roleURI=""http://www.xbrl.org/2009/role/negatedLabel"" xlink:type=""simple"" xlink:href=""http://www.xbrl.org/lrr/role/negated-2009-12-16.xsd#negatedLabel""/>");
                     sw.Write("  <link:labelLink xlink:role=\"http://www.xbrl.org/2003/role/link\" xlink:type=\"extended\">\r\n");
-                    Dictionary<string, Label> dicLabel;
-                    Label label;
+                    Dictionary<string, List<Label>> dicLabel;
+                    List<Label> labels;
                     HashSet<string> hasLoc;
                     foreach (LabelLink labLink in dts.LabelLinkList)//链接线
                     {
                         // The dictionary and the locator set are reset for each source link,
                         // although all arcs go into the single output labelLink. A locator shared
                         // across source links can therefore be written more than once.
-                        dicLabel = new Dictionary<string, Label>();
+                        dicLabel = new Dictionary<string, List<Label>>();
                         foreach (Label label1 in labLink.ResourceList)
                         {
-                            // Duplicate label resource names keep the first occurrence, so Add
-                            // never throws.
+                            // Labels sharing one resource name (e.g. the zh and en labels of a
+                            // concept) are all kept under that name.
                             if (!dicLabel.ContainsKey(label1.Label))
                             {
-                                dicLabel.Add(label1.Label, label1);
+                                dicLabel.Add(label1.Label, new List<Label>());
                             }
+                            dicLabel[label1.Label].Add(label1);
                         }
                         hasLoc = new HashSet<string>();
                         foreach (LabelArc labArc in labLink.ArcList)//通过Arc找到对应的label
                         {
                             LabelArc labelArc = labArc;
-                            // Only arcs whose target label exists and whose language exactly
-                            // equals extInfo ("en" or "zh") are written. Labels in other languages
-                            // are dropped from this file.
-                            if (dicLabel.TryGetValue(labArc.To, out label) && label.Lang.Equals(extInfo))
+                            // Only arcs whose target labels exist and include one whose language
+                            // exactly equals extInfo ("en" or "zh") are written, with those labels.
+                            // Labels in other languages are dropped from this file.
+                            if (dicLabel.TryGetValue(labArc.To, out labels) && labels.Exists(t => t.Lang.Equals(extInfo)))
                             {
                                 // GetLoc is expected to find the arc's From locator. The next
                                 // lines dereference loc.Label without a null check.
@@ -596,21 +594,24 @@ namespace CaltaFen.XBRL.MappingOcx
                                     sw.Write("\" />\r\n");
                                 }
 
-                                sw.Write("    <link:label xml:lang=\"");
-                                sw.Write(label.Lang);
-                                sw.Write("\" xlink:label=\"");
-                                sw.Write(label.Label);
-                                sw.Write("\" xlink:type=\"");
-                                sw.Write(label.Type);
-                                sw.Write("\" xlink:role=\"");
-                                sw.Write(label.Role);
-                                sw.Write("\" xlink:title=\"");
-                                sw.Write(label.Title);
-                                sw.Write("\">");
-                                // The text is escaped, so '<' or '&' in a label keeps the file
-                                // well formed. Titles are written raw.
-                                sw.Write(System.Security.SecurityElement.Escape(label.Text));
-                                sw.Write("</link:label>\r\n");
+                                foreach (Label label in labels.FindAll(t => t.Lang.Equals(extInfo)))
+                                {
+                                    sw.Write("    <link:label xml:lang=\"");
+                                    sw.Write(label.Lang);
+                                    sw.Write("\" xlink:label=\"");
+                                    sw.Write(label.Label);
+                                    sw.Write("\" xlink:type=\"");
+                                    sw.Write(label.Type);
+                                    sw.Write("\" xlink:role=\"");
+                                    sw.Write(label.Role);
+                                    sw.Write("\" xlink:title=\"");
+                                    sw.Write(label.Title);
+                                    sw.Write("\">");
+                                    // The text is escaped, so '<' or '&' in a label keeps the file
+                                    // well formed. Titles are written raw.
+                                    sw.Write(System.Security.SecurityElement.Escape(label.Text));
+                                    sw.Write("</link:label>\r\n");
+                                }
 
                             }
                         }

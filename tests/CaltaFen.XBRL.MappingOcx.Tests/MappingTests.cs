@@ -51,6 +51,13 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
         [Fact]
         public void TemplateGeneratorWritesExtensionSchemaAndLinkbases()
         {
+            // The schema declares its own prefix second, and a zh label shares the name of an en one.
+            string xsdFile = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsdFile, File.ReadAllText(xsdFile).Replace(" xmlns:test=\"http://www.example.com/test\"", "")
+                .Replace("xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:test=\"http://www.example.com/test\""));
+            string labFile = Path.Combine(_dir, "test_lab.xml");
+            File.WriteAllText(labFile, File.ReadAllText(labFile).Replace("<link:label xlink:type=\"resource\" xlink:label=\"label_Assets\"",
+                "<link:label xlink:type=\"resource\" xlink:label=\"label_Assets\" xml:lang=\"zh\">资产</link:label><link:label xlink:type=\"resource\" xlink:label=\"label_Assets\""));
             DTS dts = LoadDts();
             TaxMapCache cache = new TaxMapCache(dts);
             cache.SetCoreXsd("http://www.example.com/test", "test", "http://www.example.com/test.xsd");
@@ -88,7 +95,7 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
             Assert.Equal(new[] { "Assets & holdings", "Revenue" }, en.SelectNodes("//link:label", Ns(en)).Cast<XmlNode>().Select(t => t.InnerText));
             XmlDocument cn = new XmlDocument();
             cn.Load(Path.Combine(outDir, "ext_lab_cn.xml"));
-            Assert.Equal(0, cn.SelectNodes("//link:label", Ns(cn)).Count);
+            Assert.Equal(new[] { "资产" }, cn.SelectNodes("//link:label", Ns(cn)).Cast<XmlNode>().Select(t => t.InnerText));
 
             // The zip holds the folder and unpacks to the same files.
             string zip = Path.Combine(_dir, "ext.zip");
