@@ -148,11 +148,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
                 ArcroleType oldArcRole = arcroleTypeList[index];
                 if (oldArcRole != null && oldArcRole.ArcroleURI.Equals(roleURI))
                 {
-                    // These notifications use the "RoleType_Delete" key even though an arcrole is
-                    // being removed.
-                    TaxonomyGlobal.Send(ActionEnum.BeforeExecute, "RoleType_Delete", oldArcRole, curDTS);
+                    TaxonomyGlobal.Send(ActionEnum.BeforeExecute, "ArcRoleType_Delete", oldArcRole, curDTS);
                     arcroleTypeList.RemoveAt(index);
-                    TaxonomyGlobal.Send(ActionEnum.AfterExecute, "RoleType_Delete", oldArcRole, curDTS);
+                    TaxonomyGlobal.Send(ActionEnum.AfterExecute, "ArcRoleType_Delete", oldArcRole, curDTS);
                     break;
 
                 }

@@ -54,6 +54,11 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Tests
             RoleTypeManager.RemoveRoleType(reloaded, "http://www.example.com/role/Notes");
             reloaded.FileManager.Save();
             Assert.DoesNotContain(DTS.Load(xsd, new Config()).RoleTypeList, t => t.RoleURI.EndsWith("Notes"));
+
+            // So can an unused arcrole type.
+            ArcRoleTypeManager.AddArcRoleType(reloaded, "http://www.example.com/arcrole/note", UsedOn.DefinitionArc);
+            ArcRoleTypeManager.RemoveArcRoleType(reloaded, "http://www.example.com/arcrole/note");
+            Assert.DoesNotContain(reloaded.ArcroleTypeList, t => t.ArcroleURI.EndsWith("note"));
         }
     }
 }
