@@ -161,6 +161,7 @@ namespace DataTransForReportE.Tests
             // Named <company>-<unit><report type>-<report date>.xml.
             string file = files.Single(t => Path.GetFileName(t).EndsWith("-E0010-2013-12-31.xml"));
             Instance ins = Instance.Load(new Config(), file, LoadDts());
+            Assert.Equal("test.xsd", ins.SchemaRef.Href);
 
             // One context a period: the report period's instant, last year's and the year's duration.
             Assert.Equal(3, ins.ContextList.Count);
@@ -224,8 +225,8 @@ namespace DataTransForReportE.Tests
                 Thread.Sleep(500);
             }
             Assert.True(config.ExtractComplete);
-            // Lower case: the taxonomy model lower-cases the file names it hands on (see README).
-            string file = Path.Combine(_dir, "acme-1234567890-20131231.xml");
+            // Capitals, which the taxonomy model lower-cases in the file names it hands on (see README).
+            string file = Path.Combine(_dir, "ACME-1234567890-20131231.xml");
             // The identifier scheme is not the Gzw one, and revenue names a unit the instance lacks.
             File.WriteAllText(file, InstanceXml(
                 Context("c2013", "1234567890", "<xbrli:instant>2013-12-31</xbrli:instant>").Replace(Scheme, "http://www.example.com/id"),
