@@ -24,7 +24,10 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
             AppUtils.CurrentContext = _context;
         }
 
-        /// <summary>The task of ShowTrackDataGlobalTests with a form whose floating region has the unit and amount cells.</summary>
+        /// <summary>
+        /// The task of ShowTrackDataGlobalTests with a form whose floating region has the unit and amount cells, in a
+        /// root group of the task, where the pages find the unit and period views.
+        /// </summary>
         internal static IDao SeedForm()
         {
             ShowTrackDataGlobalTests.Seed();
@@ -35,10 +38,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
             foreach (string sql in new[]
             {
                 "DELETE FROM SYS_FORM_DEFINE WHERE ID = 91632",
+                "DELETE FROM SYS_FORM_GROUP WHERE ID = 91631",
                 "DELETE FROM SYS_DATA_REGION WHERE ID = 91642",
                 "DELETE FROM SYS_DATA_LINK WHERE ID IN (91652, 91653)",
                 "DELETE FROM SYS_QUERY_ENUM_LEVEL WHERE ViewId = 91621",
-                "INSERT INTO SYS_FORM_DEFINE (ID, Title, TaskId, Code) VALUES (91632, '明细表', 91601, 'B2')",
+                "INSERT INTO SYS_FORM_GROUP (ID, Title, ParentID, TaskId) VALUES (91631, '报表', 0, 91601)",
+                "INSERT INTO SYS_FORM_DEFINE (ID, Title, TaskId, Code, GroupID) VALUES (91632, '明细表', 91601, 'B2', 91631)",
                 "INSERT INTO SYS_DATA_REGION (ID, Title, FormID, RegionKind) VALUES (91642, '浮动区', 91632, 1)",
                 "INSERT INTO SYS_DATA_LINK (ID, Title, DataRegionID, LinkExpression, SelectorViewID) VALUES "
                     + "(91652, '单位', 91642, '91614', 91621), (91653, '金额', 91642, '91613', 0)",

@@ -8,7 +8,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 {
     /// <summary>
     /// The trace model run by the site's UI engine, for the amount cell (link 91653) of the form of
-    /// GatherDetailHelperTests, over the amounts of ShowPenetrateDetailGlobalTests.
+    /// GatherDetailHelperTests, over the amounts of ShowPenetrateDetailGlobalTests, and for the
+    /// indicators picked among the links of the formula of ShowTrackDataGlobalTests.
     /// </summary>
     [Collection("trace site")]
     public class TrackDataModelTests
@@ -36,15 +37,31 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         }
 
         [Fact]
-        public void TracingACellValuesItsNodeForTheUnitAndPeriodPicked()
+        public void TracingACellValuesItsNodeForTheUnitAndPeriodPickedAndARefreshValuesTheNodesSent()
         {
             JObject provider = Run("GetTrackData",
-                "{\"TaskId\":91601,\"EntityViewId\":91621,\"EntityKey\":\"U11\",\"Period\":\"2025N0001\",\"DataAreaCode\":\"\",\"DataLinkId\":91653,\"AlertMsg\":null,\"TrackDataNodes\":null}");
+                "{\"TaskId\":91601,\"EntityViewId\":91621,\"EntityKey\":\"U11\",\"Period\":\"2025N0001\",\"DataAreaCode\":\"\",\"DataLinkId\":91653,\"AlertMsg\":null,\"TrackDataNodes\":null,\"QueryItem\":null}");
 
             Assert.Equal(JTokenType.Null, provider["AlertMsg"].Type);
             JToken node = Assert.Single(provider["TrackDataNodes"]);
             Assert.Equal("91613", (string)node["LinkExpression"]);
             Assert.Equal("7.00", (string)node["Value"]);
+
+            // the block sent back fixes the unit and period, so the refresh is sent no more than it and the nodes
+            node["Value"] = "";
+            JObject refreshed = Run("RefreshTrackData", new JObject { { "TaskId", 91601 }, { "DataAreaCode", "" }, { "AlertMsg", null },
+                { "TrackDataNodes", provider["TrackDataNodes"] }, { "QueryItem", provider["QueryItem"] } }.ToString());
+            Assert.Equal(JTokenType.Null, refreshed["AlertMsg"].Type);
+            Assert.Equal("7.00", (string)Assert.Single(refreshed["TrackDataNodes"])["Value"]);
+        }
+
+        [Fact]
+        public void OfThePickedIndicatorsThoseAFormulaComputesAreKeptWithTheirTitles()
+        {
+            JObject provider = Run("GetSelectedFields", "{\"TaskId\":91601,\"SelectedDataLinks\":{\"91654\":\"\",\"91655\":\"\"},\"AlertMsg\":null}");
+
+            Assert.Equal(JTokenType.Null, provider["AlertMsg"].Type);
+            Assert.Equal("{\"91654\":\"总额\"}", provider["SelectedDataLinks"].ToString(Newtonsoft.Json.Formatting.None));
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
         {
             get
             {
-                return (GatherEntityClass)Provider["GatherEntity"];
+                return Provider.Value<GatherEntityClass>("GatherEntity");
             }
             set
             {
@@ -51,7 +51,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
         {
             get
             {
-                return (GatherGridClass)Provider["GatherGrid"];
+                return Provider.Value<GatherGridClass>("GatherGrid");
             }
             set
             {
@@ -80,7 +80,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                 case "PageSelectChanged":
                     if (Provider["QueryItem"] != null)
                     {
-                        var item = (QueryBlockItem)Provider["QueryItem"];
+                        var item = Provider.Value<QueryBlockItem>("QueryItem");
                         RefreshGridData(item, false);
                         return;
                     }
@@ -93,7 +93,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                 case "RefreshGridData":
                     if (Provider["QueryItem"] != null)
                     {
-                        var item = (QueryBlockItem)Provider["QueryItem"];
+                        var item = Provider.Value<QueryBlockItem>("QueryItem");
                         RefreshGridData(item, true);
                         return;
                     }
@@ -184,7 +184,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                 {
                     // PageIndex in Provider is 1-based; the query uses a 0-based index, and values
                     // below 1 are clamped to the first page.
-                    pageIndex = (int)Provider["PageIndex"] - 1;
+                    pageIndex = Provider.Value<int>("PageIndex") - 1;
                 }
                 if (pageIndex < 0)
                 {
@@ -270,7 +270,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                 var queryBlock = this.GetQueryBlockByProvider();
                 // This assumes PageIndex was already set by a previous refresh; the cast fails if
                 // it is missing.
-                int pageIndex = (int)Provider["PageIndex"] - 1;
+                int pageIndex = Provider.Value<int>("PageIndex") - 1;
                 if (pageIndex < 0)
                 {
                     pageIndex = 0;
@@ -654,7 +654,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
             }
             else
             {
-                queryItem = (QueryBlockItem)Provider["QueryItem"];
+                queryItem = Provider.Value<QueryBlockItem>("QueryItem");
             }
             IQueryBlock queryBlock = QueryBlockItemService.ItemToBlock(queryItem);
             queryBlock.QueryInfo = new QueryInfo();

@@ -53,11 +53,11 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS.TrackData {
                 return;
             }
             
-            List<TrackDataNode> nextNodes = Provider["TrackDataNodes"] as List<TrackDataNode>;
+            List<TrackDataNode> nextNodes = Provider.Value<List<TrackDataNode>>("TrackDataNodes");
             //设置guid很重要：否则会对象缓存
-            QueryBlockItem item = Provider["QueryItem"] as QueryBlockItem;
-            // An empty node list or an item of the wrong type also falls back to a full rebuild,
-            // so the caller always gets a result or an alert.
+            QueryBlockItem item = Provider.Value<QueryBlockItem>("QueryItem");
+            // An empty node list also falls back to a full rebuild, so the caller always gets a
+            // result or an alert.
             if (nextNodes != null && nextNodes.Count>0 && item!=null) {
                 // A fresh Guid makes the block count as new, so the query layer does not return a
                 // result cached under the previous Guid.
@@ -420,7 +420,7 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS.TrackData {
                 // provider.
                 Provider["EntityViewId"] = evd.ID;
 
-                Dictionary<int, string> selectedLinks = Provider["SelectedDataLinks"] as Dictionary<int, string>;
+                Dictionary<int, string> selectedLinks = Provider.Value<Dictionary<int, string>>("SelectedDataLinks");
 
                 if (selectedLinks == null) {
                     Provider["AlertMsg"] = "请选择计算指标。";
