@@ -88,6 +88,16 @@ namespace CaltaFen.ROL.UI.Model.Tests
         }
 
         [Fact]
+        public void ABodyThatIsNotJsonGetsA500ThatNamesTheError()
+        {
+            var ex = Assert.Throws<WebException>(() => new WebClient().UploadString(_site.Url("Engine.axd"), "POST", "not json"));
+
+            var response = (HttpWebResponse)ex.Response;
+            Assert.Equal(500, (int)response.StatusCode);
+            Assert.StartsWith("Error : Unexpected character", response.StatusDescription);
+        }
+
+        [Fact]
         public void AModelTypeThatIsNotRegisteredIsNotFound()
         {
             JObject response = Post("counter.Add", "No.Such.Model");

@@ -43,7 +43,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
                     // Any failure, including a body that does not parse, becomes a 500 with the
                     // exception message in the status line.
                     response.StatusCode = 500;
-                    response.Status = "Error : " + ex.Message;
+                    response.StatusDescription = "Error : " + ex.Message;
                     return;
                 }
             }
