@@ -49,7 +49,8 @@ namespace XspHost
         public override byte[] GetQueryStringRawBytes() { return Encoding.UTF8.GetBytes(_query); }
         public override string GetRawUrl() { return _rawUrl; }
         public override string GetHttpVerbName() { return _method; }
-        public override string GetHttpVersion() { return "HTTP/1.1"; }
+        // HTTP/1.0, so that System.Web doesn't chunk a flushed reply: Exchange.Send sends the whole body with its length.
+        public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetRemoteAddress() { return _remote; }
         public override int GetRemotePort() { return 0; }
         public override string GetLocalAddress() { return "127.0.0.1"; }
