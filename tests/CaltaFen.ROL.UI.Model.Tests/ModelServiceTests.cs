@@ -270,6 +270,38 @@ namespace CaltaFen.ROL.UI.Model.Tests
     }
 
     [Collection("site")]
+    public class ThemeResourceHandlerTests
+    {
+        private readonly Site _site;
+
+        public ThemeResourceHandlerTests(Site site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void AThemesStyleComesWholeFromTheThemeHandlerAndThenAsNotModified()
+        {
+            _site.WriteFile("App_Themes/BaseTheme/Styles/grid.css", ".grid { color: #333; }");
+            var request = (HttpWebRequest)WebRequest.Create(_site.Url("App_Themes/BaseTheme/Styles/grid.css"));
+            string lastModified;
+            using (var response = (HttpWebResponse)request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                // the handler's public caching, not the static file handler's
+                Assert.Equal("public", response.Headers["Cache-Control"]);
+                Assert.Equal(".grid { color: #333; }", reader.ReadToEnd());
+                lastModified = response.Headers["Last-Modified"];
+            }
+
+            var again = (HttpWebRequest)WebRequest.Create(_site.Url("App_Themes/BaseTheme/Styles/grid.css"));
+            again.IfModifiedSince = DateTime.Parse(lastModified);
+            var ex = Assert.Throws<WebException>(() => again.GetResponse());
+            Assert.Equal(304, (int)((HttpWebResponse)ex.Response).StatusCode);
+        }
+    }
+
+    [Collection("site")]
     public class HtmlLoaderServiceTests
     {
         private readonly Site _site;
