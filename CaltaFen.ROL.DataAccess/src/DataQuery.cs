@@ -275,6 +275,7 @@ namespace CaltaFen.ROL.DataAccess
                 fields.AddColumn(column.Field, column.Type, writable && plain, plain && builder.IsKey(column.Field));
             }
             DataTable table = new DataTable(fields, builder.RowDimensions, writable ? (Action<DataTable, bool>)((t, onlyChanged) => Commit(context, builder, t, onlyChanged)) : null);
+            List<FieldDefine> keyFields = builder.KeyFields;
             using (IDaReader reader = dao.ExecuteReader(sql, builder.Parameters(dao)))
             {
                 while (reader.Read())
@@ -283,10 +284,10 @@ namespace CaltaFen.ROL.DataAccess
                     for (int i = 0; i < values.Length; i++)
                         values[i] = reader.IsDBNull(i) ? null : reader.GetValue(i);
                     DimValueSet keys = new DimValueSet(builder.RowDimensions);
-                    for (int i = 0; i < builder.RowDimensions.Count; i++)
+                    for (int i = 0; i < keyFields.Count; i++)
                     {
                         int ordinal = values.Length + i;
-                        keys[builder.RowDimensions[i]] = reader.IsDBNull(ordinal) ? null : Convert.ToString(reader.GetValue(ordinal));
+                        keys[keyFields[i].Code] = reader.IsDBNull(ordinal) ? null : Convert.ToString(reader.GetValue(ordinal));
                     }
                     table.Rows.Add(new DataRow(table, values, keys));
                 }

@@ -143,15 +143,10 @@ namespace CaltaFen.ROL.DataAccess
             get { return null; }
         }
 
+        /// <summary>the row's keys by dimension, as DimValueSet writes them and its ParseString reads them</summary>
         public string RowKeyData
         {
-            get
-            {
-                List<string> keys = new List<string>();
-                for (int i = 0; i < RowKeys.Count; i++)
-                    keys.Add(Convert.ToString(RowKeys[i]));
-                return string.Join(",", keys);
-            }
+            get { return RowKeys.ToString(); }
         }
 
         public string RowCaption

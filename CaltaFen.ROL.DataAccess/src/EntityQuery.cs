@@ -30,7 +30,7 @@ namespace CaltaFen.ROL.DataAccess
     {
         /// <summary>the value of the table's first business key</summary>
         string EntityKeyData { get; }
-        /// <summary>the row's key values, comma separated</summary>
+        /// <summary>the row's key: an entity's key value, a data row's keys by dimension</summary>
         string RowKeyData { get; }
         /// <summary>the caption fields of the view, joined by a space</summary>
         string RowCaption { get; }

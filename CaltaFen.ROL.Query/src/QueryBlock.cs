@@ -142,8 +142,9 @@ namespace CaltaFen.ROL.Query
         }
 
         /// <summary>
-        /// True when the rows and columns lay out every business key of the tables of the
-        /// block's indicators, so each cell stands for one record.
+        /// True when the rows and columns, or the indicators among them (as a drill adds them),
+        /// lay out every business key of the tables of the block's indicators, so each cell
+        /// stands for one record.
         /// </summary>
         public bool IsMaxDetail(IContext context)
         {
@@ -151,7 +152,7 @@ namespace CaltaFen.ROL.Query
             if (fields.Count == 0)
                 return false;
             HashSet<int> laidOut = new HashSet<int>(GetRowDrags().Concat(GetColDrags())
-                .Where(d => d.DragType != QueryDragType.Field).Select(d => d.RefFieldId));
+                .Where(d => d.DragType != QueryDragType.Field).Select(d => d.RefFieldId).Concat(fields.Select(f => f.ID)));
             IDataDefinitionsRuntimeController dc = DataDefinitionsManagerFactory.NewInstance().GetRuntimeController();
             foreach (int tableId in fields.Select(f => f.OwnerTableID).Distinct())
             {

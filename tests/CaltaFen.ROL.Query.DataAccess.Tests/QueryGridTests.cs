@@ -27,7 +27,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Tests
             _db.Dao.ExecuteNonQuery("INSERT INTO Q_SALES VALUES ('A', '2024', 10), ('A', '2025', 20), ('A1', '2024', 10), ('A2', '2024', 20), ('B', '2024', 5)");
             _db.Dao.ExecuteNonQuery("DELETE FROM SYS_TABLE_DEFINE WHERE ID = 91402");
             _db.Dao.ExecuteNonQuery("DELETE FROM SYS_FIELD_DEFINE WHERE ID IN (91414, 91415, 91416)");
-            _db.Dao.ExecuteNonQuery("INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr) VALUES (91402, '销售', 'Q_SALES', 'Q_SALES', '91414,91416')");
+            _db.Dao.ExecuteNonQuery("INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr) VALUES (91402, '销售', 'Q_SALES', 'Q_SALES', '91416,91414')");
             _db.Dao.ExecuteNonQuery("INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type, ReferField, GatherType) VALUES "
                 + "(91414, '单位', 'UNITCODE', 'UNITCODE', 91402, 2, 91411, 0), (91415, '金额', 'AMOUNT', 'AMOUNT', 91402, 1, 0, 1), "
                 + "(91416, '年度', 'YEARCODE', 'YEARCODE', 91402, 2, 0, 0)");
@@ -103,6 +103,19 @@ namespace CaltaFen.ROL.Query.DataAccess.Tests
             data.LoadData(context, 0);
 
             Assert.Equal(new[] { "甲=30.00", "乙=5.00" }, Enumerable.Range(0, data.RowLeafCount).Select(r => data.GetRowTitle(0, r, "") + "=" + data.GetValue(0, r)));
+        }
+
+        [Fact]
+        public void DrillOfARowWithoutChildrenListsItsRecords()
+        {
+            IContext context = Host();
+            DigInfo dig = new DigInfo { DigDefines = new[] { new DigDefine { PageIndex = 0, Row = 3, Col = 2, DigType = DigType.DigRowDown } } };
+            QueryData data = new QueryDig(context, new[] { 1 }, null, Block(), 10, 0, dig).QueryData;
+            data.LoadData(context, 0);
+
+            // B has no child unit: the drill keeps B's condition and lists its records under their keys (year first)
+            Assert.Equal(3, data.GridData.RowCount);
+            Assert.Equal(new[] { "2024", "B|乙", "5" }, Enumerable.Range(1, 3).Select(c => data.GridData.getCell(c, 2).CellData.ToString()));
         }
     }
 }

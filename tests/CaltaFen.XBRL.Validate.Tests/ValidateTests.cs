@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using AxJQGridViewControl;
 using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.TaxonomyService;
@@ -142,6 +143,20 @@ namespace CaltaFen.XBRL.Validate.Tests
                 // casElm.cfg lists cas:Assets, cas:CurrentAssets and ifrs:Revenue, but not NonCurrentAssets.
                 Assert.Equal(new[] { "Assets", "CurrentAssets", "Revenue" }, rule.Msg.Msg.Select(t => t.MsgInfo.Split('“', '”')[1]).OrderBy(t => t));
             }
+        }
+
+        [Fact]
+        public void EdgarRule6311FailsAnInstanceWithAnXmlBaseAttribute()
+        {
+            string path = Path.Combine(_dir, "plain.xbrl");
+            NewInstance().SaveAs(path);
+            Instance ins = Instance.Load(new Config(), path);
+            EDGARValidation.No6_3_11 rule = new EDGARValidation.No6_3_11();
+            Assert.True(rule.Validate(new ValidateCase { Instance = ins }));
+
+            ((XmlElement)ins.File.Document.GetElementsByTagName("*")[1]).SetAttribute("base", "http://www.w3.org/XML/1998/namespace", "http://example.org/");
+            Assert.False(rule.Validate(new ValidateCase { Instance = ins }));
+            Assert.Equal("The instance file plain.xbrl contains xml:base attribute.", rule.Msg.Msg.Single().MsgInfo);
         }
 
         [Fact]

@@ -32,9 +32,8 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             //instance
             if (_currentInstance != null)
             {
-                // Searching by the xml namespace and the local name "base" finds attributes as
-                // well as elements; any single hit fails the file.
-                XmlNodeList nodes = _currentInstance.File.Document.GetElementsByTagName("base", "http://www.w3.org/XML/1998/namespace");
+                // Any xml:base attribute, on any element, fails the file.
+                XmlNodeList nodes = _currentInstance.File.Document.SelectNodes("//@*[local-name()='base' and namespace-uri()='http://www.w3.org/XML/1998/namespace']");
                 if (nodes.Count > 0)
                 {
                     this.Msg.Add(string.Format("The instance file {0} contains xml:base attribute.", _currentInstance.File.FileName));
@@ -50,7 +49,7 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
                 // name, so it is never reported twice.
                 string pointFileName = _currentDTS.FileManager.PointFile.FileName;
                 //Point file
-                XmlNodeList pointNodes = _currentDTS.FileManager.PointFile.Document.GetElementsByTagName("base", "http://www.w3.org/XML/1998/namespace");
+                XmlNodeList pointNodes = _currentDTS.FileManager.PointFile.Document.SelectNodes("//@*[local-name()='base' and namespace-uri()='http://www.w3.org/XML/1998/namespace']");
                 if (pointNodes.Count > 0)
                 {
                     this.Msg.Add(string.Format("The taxonomy schema file {0} contains xml:base attribute.", pointFileName));
@@ -65,7 +64,7 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
                     // reported.
                     if (!file.ReadOnly &&! file.FileName.Equals(pointFileName))
                     {
-                        nodes = file.Document.GetElementsByTagName("base", "http://www.w3.org/XML/1998/namespace");
+                        nodes = file.Document.SelectNodes("//@*[local-name()='base' and namespace-uri()='http://www.w3.org/XML/1998/namespace']");
                         if (nodes.Count > 0)
                         {
                             this.Msg.Add(string.Format("{0}contains xml:base attribute.{2}{1}", GetErrorText(file), file.FileName, "``"));
