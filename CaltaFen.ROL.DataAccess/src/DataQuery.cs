@@ -283,7 +283,7 @@ namespace CaltaFen.ROL.DataAccess
                     object[] values = new object[_columns.Count];
                     for (int i = 0; i < values.Length; i++)
                         values[i] = reader.IsDBNull(i) ? null : reader.GetValue(i);
-                    DimValueSet keys = new DimValueSet(builder.RowDimensions);
+                    DimValueSet keys = new DimValueSet(table.RowDimensions);
                     for (int i = 0; i < keyFields.Count; i++)
                     {
                         int ordinal = values.Length + i;
@@ -302,6 +302,7 @@ namespace CaltaFen.ROL.DataAccess
         {
             TableDefine main = builder.MainTable;
             IDao dao = context.Dao;
+            List<FieldDefine> keyFields = builder.KeyFields;
             foreach (DataRow row in table.Rows)
             {
                 List<string> columns = new List<string>();
@@ -315,10 +316,10 @@ namespace CaltaFen.ROL.DataAccess
                     parameters.Add(dao.CreateParameter("v" + i, DbType.String, row.Values[i] ?? DBNull.Value));
                 }
                 List<string> keyColumns = new List<string>();
-                for (int k = 0; k < builder.KeyFields.Count; k++)
+                for (int k = 0; k < keyFields.Count; k++)
                 {
-                    keyColumns.Add(SqlNames.Quote(builder.KeyFields[k].FieldName));
-                    parameters.Add(dao.CreateParameter("k" + k, DbType.String, row.RowKeys[builder.KeyFields[k].Code] ?? DBNull.Value));
+                    keyColumns.Add(SqlNames.Quote(keyFields[k].FieldName));
+                    parameters.Add(dao.CreateParameter("k" + k, DbType.String, row.RowKeys[keyFields[k].Code] ?? DBNull.Value));
                 }
                 string tableName = SqlNames.Quote(SqlNames.TableName(main));
                 if (row.IsNew)
