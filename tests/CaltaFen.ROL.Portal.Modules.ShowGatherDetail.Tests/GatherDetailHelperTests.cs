@@ -30,11 +30,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         /// </summary>
         internal static IDao SeedForm()
         {
-            ShowTrackDataGlobalTests.Seed();
-            string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
-            if (string.IsNullOrEmpty(connection))
-                connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
-            IDao dao = new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
+            IDao dao = ShowTrackDataGlobalTests.Seed();
             foreach (string sql in new[]
             {
                 "DELETE FROM SYS_FORM_DEFINE WHERE ID = 91632",

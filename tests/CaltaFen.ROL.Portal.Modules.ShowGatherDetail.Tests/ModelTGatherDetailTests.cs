@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Text;
 using CaltaFen.ROL.UI.Model.Tests;
 using com.miletra.grid;
 using Newtonsoft.Json.Linq;
@@ -35,16 +33,9 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
         private JObject Run(string action, string provider)
         {
-            string body = "{\"Id\":\"r1\",\"HttpMethod\":\"POST\",\"Domains\":[{\"Name\":\"page\",\"Expressions\":\"detail." + action + "\","
-                          + "\"Models\":[{\"Name\":\"detail\",\"ModelId\":\"CaltaFen.ROL.Query.ShowDetail.CS.ModelTGatherDetail\","
-                          + "\"ProviderId\":\"default\",\"Provider\":" + provider + "}]}]}";
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                JObject response = JObject.Parse(client.UploadString(_site.Url("Engine.axd"), "POST", body));
-                var result = (JObject)response["Domains"][0]["Models"][0]["Provider"];
-                Assert.True(result["AlertMessage"].Type == JTokenType.Null, (string)result["AlertMessage"]);
-                return result;
-            }
+            JObject result = TrackDataModelTests.RunModel(_site, "detail", "CaltaFen.ROL.Query.ShowDetail.CS.ModelTGatherDetail", action, provider);
+            Assert.True(result["AlertMessage"].Type == JTokenType.Null, (string)result["AlertMessage"]);
+            return result;
         }
 
         private static List<string> Texts(JObject provider)

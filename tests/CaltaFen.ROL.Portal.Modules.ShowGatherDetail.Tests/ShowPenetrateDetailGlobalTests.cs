@@ -23,11 +23,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         /// <summary>The task of ShowTrackDataGlobalTests with a table of amounts by unit and period.</summary>
         internal static void SeedData()
         {
-            ShowTrackDataGlobalTests.Seed();
-            string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
-            if (string.IsNullOrEmpty(connection))
-                connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
-            IDao dao = new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
+            IDao dao = ShowTrackDataGlobalTests.Seed();
             foreach (string sql in new[]
             {
                 "CREATE TABLE IF NOT EXISTS Q015T_DATA (UNIT VARCHAR(20) NOT NULL, PERIOD VARCHAR(10) NOT NULL, AMOUNT DECIMAL(18,2), PRIMARY KEY (UNIT, PERIOD))",

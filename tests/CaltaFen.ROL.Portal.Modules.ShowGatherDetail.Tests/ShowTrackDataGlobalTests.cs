@@ -35,12 +35,18 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
         /// default scheme that writes the total (link 91654) from its part (link 91655); the site reads a scheme's
         /// formulas once, so it is laid before any request.
         /// </summary>
-        internal static void Seed()
+        /// <summary>The test database: ROL_TEST_DB, or the ROL database and rol user of schema/setup-mariadb.sh.</summary>
+        internal static IDao Database()
         {
             string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
             if (string.IsNullOrEmpty(connection))
                 connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
-            IDao dao = new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
+            return new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
+        }
+
+        internal static IDao Seed()
+        {
+            IDao dao = Database();
             foreach (string sql in new[]
             {
                 "CREATE TABLE IF NOT EXISTS Q015T_UNIT (CODE VARCHAR(20) NOT NULL PRIMARY KEY, NAME VARCHAR(50), PARENT VARCHAR(20))",
@@ -67,6 +73,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
                 "INSERT INTO SYS_FORMULA_DEFINE (ID, Title, SchemeID, FormID, Expression, UseCalculate) VALUES (91661, '总额', 0, 0, 'Q015T_SUM[TOTAL] = Q015T_SUM[PART]', 1)",
             })
                 dao.ExecuteNonQuery(sql);
+            return dao;
         }
 
         private static string Request(bool isPostBack, string eventName, string provider)

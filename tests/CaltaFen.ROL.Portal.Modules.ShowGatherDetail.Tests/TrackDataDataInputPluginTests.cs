@@ -29,14 +29,11 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
         public TrackDataDataInputPluginTests()
         {
-            string connection = Environment.GetEnvironmentVariable("ROL_TEST_DB");
-            if (string.IsNullOrEmpty(connection))
-                connection = "Server=localhost;Port=3306;Database=ROL;User ID=rol;Password=rol;AllowUserVariables=true";
             HttpContext http = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
             SessionStateUtility.AddHttpSessionStateToContext(http, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = http;
-            IDao dao = new Dao(MySqlConnectorFactory.Instance, connection, DatabaseType.MySql);
+            IDao dao = ShowTrackDataGlobalTests.Database();
             _context = new ContextImpl(dao, new KeyValueSession("alice-session"), "alice");
             AppUtils.CurrentContext = _context;
             Context.GetRolContext(_context).Instance.FormulaCache = new FormulaCacheManager();

@@ -25,13 +25,19 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
         private JObject Run(string action, string provider)
         {
-            string body = "{\"Id\":\"r1\",\"HttpMethod\":\"POST\",\"Domains\":[{\"Name\":\"page\",\"Expressions\":\"trace." + action + "\","
-                          + "\"Models\":[{\"Name\":\"trace\",\"ModelId\":\"CaltaFen.ROL.Query.ShowDetail.CS.TrackData.TrackDataModel\","
+            return RunModel(_site, "trace", "CaltaFen.ROL.Query.ShowDetail.CS.TrackData.TrackDataModel", action, provider);
+        }
+
+        /// <summary>Posts one action of a model to the site's UI engine and gives the provider it sends back.</summary>
+        internal static JObject RunModel(Site site, string name, string modelId, string action, string provider)
+        {
+            string body = "{\"Id\":\"r1\",\"HttpMethod\":\"POST\",\"Domains\":[{\"Name\":\"page\",\"Expressions\":\"" + name + "." + action + "\","
+                          + "\"Models\":[{\"Name\":\"" + name + "\",\"ModelId\":\"" + modelId + "\","
                           + "\"ProviderId\":\"default\",\"Provider\":" + provider + "}]}]}";
             // the engine's default provider sends back the values the page sent, as the model left them
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
-                JObject response = JObject.Parse(client.UploadString(_site.Url("Engine.axd"), "POST", body));
+                JObject response = JObject.Parse(client.UploadString(site.Url("Engine.axd"), "POST", body));
                 return (JObject)response["Domains"][0]["Models"][0]["Provider"];
             }
         }
