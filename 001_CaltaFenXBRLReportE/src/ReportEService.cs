@@ -225,14 +225,26 @@ namespace CaltaFen.XBRL.ReportE
             }
             finally
             {
-                // Once a task reaches an end state (-1 or 100) the shared ThreadMgr is cleared,
-                // which affects every task on it.
-                if (result.Step == -1 || result.Step == 100)
+                // Once a task reaches an end state (-1 or 100) and no other recorded task is still
+                // running, the shared ThreadMgr is cleared.
+                if ((result.Step == -1 || result.Step == 100) && AllTasksEnded())
                 {
                     this._threadMgr.Clear(); 
                 }
             }
 
+        }
+
+        private bool AllTasksEnded()
+        {
+            foreach (TaskRecorder t in _taskDic.Values)
+            {
+                if (t.CurValue != -1 && t.CurValue != 100)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #region IDisposable 成员
