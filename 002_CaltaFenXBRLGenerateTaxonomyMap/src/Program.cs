@@ -115,6 +115,7 @@ namespace CaltaFen.XBRL.GenerateTaxonomyMap
             catch (Exception ex)
             {
                 StreamWriter.WriteLine(ex.Message);
+                throw;
             }
         }
 

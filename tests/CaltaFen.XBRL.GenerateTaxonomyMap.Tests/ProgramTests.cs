@@ -73,5 +73,19 @@ namespace CaltaFen.XBRL.GenerateTaxonomyMap.Tests
             Assert.Equal("A01", ((XmlElement)role.SelectSingleNode("Form/Link[@key='test:Assets']/ZBItem")).GetAttribute("key"));
             Assert.Equal("", ((XmlElement)role.SelectSingleNode("Form/Link[@key='test:CurrentAssets']/ZBItem")).GetAttribute("key"));
         }
+
+        [Fact]
+        public void MainDoesNotLogSuccessWhenTheEntryFileDoesNotParse()
+        {
+            string entry = Path.Combine(_dir, "broken.xsd");
+            File.WriteAllText(entry, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><broken");
+            string map = Path.Combine(_dir, "map.xml");
+
+            string log = RunProgram(entry, map);
+
+            Assert.Contains("解析分类标准", log);
+            Assert.DoesNotContain("生成成功", log);
+            Assert.False(File.Exists(map));
+        }
     }
 }
