@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
 
 namespace CaltaFen.CommonControl
@@ -106,13 +107,39 @@ namespace CaltaFen.CommonControl
 
         #region Public Methods
         /// <summary>
-        /// Completion callback passed to ProgressHandler.BeginInvoke. Setting DialogResult to OK
-        /// ends the modal loop, so ShowDialog returns OK. The result argument is not read.
+        /// Completion callback passed to ProgressHandler.BeginInvoke. Setting DialogResult on the
+        /// UI thread ends the modal loop, so ShowDialog returns OK, or Abort if the handler threw.
         /// </summary>
         public void Finish(IAsyncResult result)
         {
-            this.DialogResult = DialogResult.OK;
-            this.Close();
+            bool failed = false;
+            try
+            {
+                ((EventHandler)((AsyncResult)result).AsyncDelegate).EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                failed = true;
+            }
+            if (this.IsDisposed || !this.IsHandleCreated)
+            {
+                return;
+            }
+            try
+            {
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (this.IsDisposed || !this.Visible)
+                    {
+                        return;
+                    }
+                    this.DialogResult = failed ? DialogResult.Abort : DialogResult.OK;
+                    this.Close();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         public DialogResult Start()

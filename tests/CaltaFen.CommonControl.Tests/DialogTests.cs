@@ -79,6 +79,15 @@ namespace CaltaFen.CommonControl.Tests
         }
 
         [Fact]
+        public void BusyLoadingEndsWithAbortWhenItsHandlerThrows()
+        {
+            BusyLoading done = new BusyLoading("加载", (s, e) => { }, null, false);
+            Assert.Equal(DialogResult.OK, done.DialogResult);
+            BusyLoading failed = new BusyLoading("加载", (s, e) => { throw new InvalidOperationException("失败"); }, null, false);
+            Assert.Equal(DialogResult.Abort, failed.DialogResult);
+        }
+
+        [Fact]
         public void StatusBarManagerShowsEachKeyOnceWithItsLatestMessage()
         {
             StatusStrip strip = new StatusStrip();
