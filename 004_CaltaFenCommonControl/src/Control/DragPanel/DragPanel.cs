@@ -80,6 +80,7 @@ namespace CaltaFen.CommonControl.Control.DragPanel
         {
             container.Add(this);
             InitializeComponent();
+            Init();
         }
 
         OrderLocationEnum _orderLocation = OrderLocationEnum.None;
