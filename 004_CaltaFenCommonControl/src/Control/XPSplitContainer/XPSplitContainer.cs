@@ -506,8 +506,12 @@ namespace CaltaFen.CommonControl.Control.XPSplitContainer
                 else
                 {
                     mCollpased = false;
-                    // When nothing has been stored, _HeightOrWidth is 0, so assigning false then
-                    // leaves Panel1 at zero size instead of using the 200 default.
+                    // When nothing has been stored, _HeightOrWidth is 0, so the 200 default is
+                    // used instead.
+                    if (_HeightOrWidth <= 0)
+                    {
+                        _HeightOrWidth = 200;
+                    }
                     SplitterDistance = _HeightOrWidth;
                 }
                 Invalidate(ControlRect);
