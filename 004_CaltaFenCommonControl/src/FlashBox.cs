@@ -113,8 +113,8 @@ namespace CaltaFen.CommonControl
 				// 指定启动的服务名
 				sc.ServiceName = m_ServName;
 				// Only the two exceptions below are caught; any other leaves through SysInit,
-				// whose finally still restores the cursor. TimeSpan(100) is 100 ticks, which is 10
-				// microseconds; if Running is not reached by then, WaitForStatus throws the
+				// whose finally still restores the cursor. The wait lasts up to 100 seconds; if
+				// Running is not reached by then, WaitForStatus throws the
 				// TimeoutException handled below.
 				try
 				{
@@ -126,7 +126,7 @@ namespace CaltaFen.CommonControl
 					// 启动服务
 					sc.Start();			
 					// 等待服务启动状态
-					sc.WaitForStatus(ServiceControllerStatus.Running,new TimeSpan(100));	
+					sc.WaitForStatus(ServiceControllerStatus.Running,TimeSpan.FromSeconds(100));	
 					return true;
 				}
 				catch (System.InvalidOperationException)
