@@ -61,7 +61,7 @@ namespace CaltaFen.CommonControl
         {
             // Before Shown the bar is 0 of 100, so the first test fails and Tsk, still null, is
             // never read.
-            if ((progressBar.Value == progressBar.Maximum) && (Tsk.ThreadState == System.Threading.ThreadState.Stopped))
+            if ((progressBar.Value == progressBar.Maximum) && ((Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0))
             {
                 this.Close();
                 this.Invalidate();
@@ -161,11 +161,11 @@ namespace CaltaFen.CommonControl
 
         private void btTerminate_Click(object sender, System.EventArgs e)
         {
-            if (_mClose && (Tsk.ThreadState == System.Threading.ThreadState.Stopped))
+            if (_mClose && ((Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0))
             {
                 this.Close();
             }
-            if (_mClose || Tsk.ThreadState == System.Threading.ThreadState.Stopped)
+            if (_mClose || (Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0)
             {
                 return;
             }
@@ -216,12 +216,12 @@ namespace CaltaFen.CommonControl
             // If the close is cancelled below, Idle polling is not hooked again.
             System.Windows.Forms.Application.Idle -= new EventHandler(ProgressProc);
 
-            if (_mClose && (Tsk.ThreadState == System.Threading.ThreadState.Stopped))
+            if (_mClose && ((Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0))
             {
                 e.Cancel = false;
             }
             // There is no prompt when code requested the close or the task has already stopped.
-            if (_mClose || Tsk.ThreadState == System.Threading.ThreadState.Stopped)
+            if (_mClose || (Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0)
             {
                 return;
             }
@@ -267,7 +267,7 @@ namespace CaltaFen.CommonControl
                     {
                         if ((progressBar.Value == progressBar.Maximum)
                             &&
-                            (Tsk.ThreadState == System.Threading.ThreadState.Stopped))
+                            ((Tsk.ThreadState & System.Threading.ThreadState.Stopped) != 0))
                         {
                             Close();
                             //WM_PAINT消息强制窗体从内存画图区刷新到前台
