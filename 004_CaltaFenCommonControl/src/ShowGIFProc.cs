@@ -149,21 +149,30 @@ namespace CaltaFen.CommonControl
         {
             try
             {
-                m_ProcForm = new ProgressGIFForm(m_Caption, m_ProcDesc);
+                ProgressGIFForm form = new ProgressGIFForm(m_Caption, m_ProcDesc);
+                m_ProcForm = form;
                 //自定义色
-                m_ProcForm.BackColor = ProcBackColor;
-                m_ProcForm.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+                form.BackColor = ProcBackColor;
+                form.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                 //设置铁度条居中并偏上
                 int panelTop;
                 int panelLeft;
                 Rectangle workAreaRect = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
                 // Centres vertically, then moves 100 pixels up; for a 1040-high work area and a
                 // 140-high form, top is 350.
-                panelTop = (workAreaRect.Height - m_ProcForm.Height) / 2 - 100 ;
-                panelLeft = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - m_ProcForm.Width) / 2;
+                panelTop = (workAreaRect.Height - form.Height) / 2 - 100 ;
+                panelLeft = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - form.Width) / 2;
 
-                m_ProcForm.DesktopLocation = new Point(panelLeft, panelTop);
-                m_ProcForm.ShowDialog();
+                form.DesktopLocation = new Point(panelLeft, panelTop);
+                form.Shown += (sender, e) =>
+                {
+                    if (m_Canceled)
+                    {
+                        form.CanClose = true;
+                        form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    }
+                };
+                form.ShowDialog();
             }
             catch (System.Threading.ThreadAbortException)
             {
