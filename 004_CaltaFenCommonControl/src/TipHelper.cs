@@ -62,6 +62,12 @@ namespace CaltaFen.CommonControl
                 ctl.KeyDown += new KeyEventHandler(ctl_KeyDown);
             }
 
+            if (!palContents.Controls.Contains(lblContent))
+            {
+                palContents.Controls.Clear();
+                palContents.Controls.Add(lblContent);
+            }
+
             lblContent.Text = helpString;
             ResizeForm();
 
@@ -215,12 +221,22 @@ namespace CaltaFen.CommonControl
                 {
                     StringBuilder builder = new StringBuilder();
 
-                    foreach (string item in _items)
+                    if (ContentCopyable)
                     {
-                        builder.Append(item).Append("\r\n");
+                        foreach (string item in _items)
+                        {
+                            builder.Append(item).Append("\r\n");
+                        }
+                    }
+                    else
+                    {
+                        builder.Append(lblContent.Text);
                     }
 
-                    Clipboard.SetText(builder.ToString());
+                    if (builder.Length > 0)
+                    {
+                        Clipboard.SetText(builder.ToString());
+                    }
                 }
                 else
                 {
@@ -367,7 +383,10 @@ namespace CaltaFen.CommonControl
             // previously stored list, which may be a list a caller handed in earlier.
             ContentCopyable = true;
 
-            _items.Clear();
+            if (!object.ReferenceEquals(_items, tipList))
+            {
+                _items.Clear();
+            }
             _items = tipList;
 
 
@@ -604,6 +623,7 @@ namespace CaltaFen.CommonControl
             // lblContent
             // 
             this.lblContent.BackColor = System.Drawing.Color.Transparent;
+            this.lblContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblContent.Location = new System.Drawing.Point(47, 2);
             this.lblContent.Margin = new System.Windows.Forms.Padding(10);
             this.lblContent.Name = "lblContent";

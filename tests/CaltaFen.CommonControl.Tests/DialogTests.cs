@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -85,6 +86,23 @@ namespace CaltaFen.CommonControl.Tests
             Assert.Equal(DialogResult.OK, done.DialogResult);
             BusyLoading failed = new BusyLoading("加载", (s, e) => { throw new InvalidOperationException("失败"); }, null, false);
             Assert.Equal(DialogResult.Abort, failed.DialogResult);
+        }
+
+        [Fact]
+        public void TipHelperKeepsTheRowsOfAListSetTwiceAndShowsTextSetAfterRows()
+        {
+            using (TextBox box = new TextBox())
+            using (TipHelper tip = new TipHelper())
+            {
+                List<string> rows = new List<string> { "客户端|RD", "版本|1.0" };
+                tip.SetHelpString(box, rows);
+                tip.SetHelpString(box, rows);
+                Assert.Equal(2, rows.Count);
+                Assert.True(tip.Contains("客户端|RD"));
+
+                tip.SetHelpString(box, "提示");
+                Assert.Equal("提示", tip.Controls.Find("lblContent", true).Single().Text);
+            }
         }
 
         [Fact]
