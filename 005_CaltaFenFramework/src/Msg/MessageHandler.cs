@@ -140,19 +140,23 @@ namespace CaltaFen.Framework.Msg
             lock (_listeners)
             {
                 Type msgType = msg.GetType();
-                foreach (Type messageType in _listenerTypes.Keys)
+                foreach (Type messageType in new List<Type>(_listenerTypes.Keys))
                 {
                     // With inherit, a message reaches listeners of its own type and of every base
                     // class or interface registered, e.g. a listener on object gets every message.
                     if (inherit && messageType.IsAssignableFrom(msgType) || !inherit && messageType == msgType)
                     {
                         List<Type> listenerTypeList = _listenerTypes[messageType];
-                        foreach (Type listenerType in listenerTypeList)
+                        foreach (Type listenerType in new List<Type>(listenerTypeList))
                         {
                             // Listeners run inside the lock, so a listener that registers or
                             // unregisters from another thread waits, and a listener that throws
                             // stops the rest.
-                            _listeners[listenerType].Listener.OnMessage(sender, msg);
+                            MessageListenerRef listenerRef;
+                            if (_listeners.TryGetValue(listenerType, out listenerRef))
+                            {
+                                listenerRef.Listener.OnMessage(sender, msg);
+                            }
                         }
                     }
                 }
