@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace CaltaFen.JavaLib.Util
 {
@@ -106,9 +107,14 @@ namespace CaltaFen.JavaLib.Util
 			{
 				throw new ArgumentNullException("value", "int 类型对象不能为空。");
 			}
-			// Uses the current culture. For example, a double 1.5 can render as "1,5" under a
-			// comma-decimal culture. A char is written unquoted.
-			return value.ToString();
+			// Uses the invariant culture, so a double 1.5 always renders as "1.5".
+			// A char is written as a quoted string literal.
+			if (value is char)
+			{
+				return GetStrResult(value, ParamType.Value);
+			}
+			var formattable = value as IFormattable;
+			return formattable != null ? formattable.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
 		}
 
 		/// <summary>
@@ -127,9 +133,9 @@ namespace CaltaFen.JavaLib.Util
 						// A null literal string becomes an empty JavaScript string, "".
 						return "\"\"";
 					}
-					// Only double quotes are escaped. Backslashes and newlines pass through
-					// unchanged into the JavaScript text.
-					return string.Format("\"{0}\"", value.ToString().Replace("\"", "\\\""));
+					// Backslashes, double quotes and line breaks are escaped for the
+					// JavaScript text.
+					return string.Format("\"{0}\"", value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029"));
 				case ParamType.Name:
 					if (value == null)
 					{
@@ -155,8 +161,8 @@ namespace CaltaFen.JavaLib.Util
 			{
 				throw new ArgumentNullException("value", "DateTime 类型对象不能为空。");
 			}
-			// Written without quotes, so the JavaScript argument is not a string literal.
-			return ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss");
+			// Written in quotes, so the JavaScript argument is a string literal.
+			return string.Format("\"{0}\"", ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 		}
 
 		/// <summary>
