@@ -1172,7 +1172,7 @@ namespace com.miletra.GridOne
 			if (request == null) return link;
 			if (link.ToLower().StartsWith("http:") || link.ToLower().StartsWith("https:")) return link;
 			if (request == null) return link;
-            String webRoot = request.ApplicationPath + "/webroot"; //默认的webroot为 /webroot
+            String webRoot = request.ApplicationPath.TrimEnd('/') + "/webroot"; //默认的webroot为 /webroot
 			if (webRoot == null || webRoot.Length == 0) return link;
 			if (!link.StartsWith("/"))
 			{
