@@ -53,9 +53,8 @@ namespace com.miletra.GridOne
             this.gridData = gridData;
             this.request = request;
             this.generator = new TableHTMLGenerator(gridData,request);
-            // The three Extend* values are copied as they stand at this moment. Later assignments
-            // to the public fields reach only the input-mode generators built in generatorTrs and
-            // generatorFloadArea.
+            // The three Extend* values are copied as they stand at this moment. Browse generation
+            // copies them again before rendering, so later assignments to the public fields apply.
             generator.ExtendGridDataCellProps = this.ExtendGridDataCellProps;
             generator.ExtendGridDataZeroColProps = this.ExtendGridDataZeroColProps;
             generator.ExtendGridDataZeroRowProps = this.ExtendGridDataZeroRowProps;
@@ -201,6 +200,9 @@ namespace com.miletra.GridOne
         {
             if (tableType == WEBTABLE_BROWSE)
             {
+                generator.ExtendGridDataCellProps = this.ExtendGridDataCellProps;
+                generator.ExtendGridDataZeroColProps = this.ExtendGridDataZeroColProps;
+                generator.ExtendGridDataZeroRowProps = this.ExtendGridDataZeroRowProps;
                 return generator.generate();
             }
             else if (tableType == WEBTABLE_INPUT)
@@ -300,6 +302,9 @@ namespace com.miletra.GridOne
         {
             if (tableType == WEBTABLE_BROWSE)
             {
+                generator.ExtendGridDataCellProps = this.ExtendGridDataCellProps;
+                generator.ExtendGridDataZeroColProps = this.ExtendGridDataZeroColProps;
+                generator.ExtendGridDataZeroRowProps = this.ExtendGridDataZeroRowProps;
                 return generator.generate();
             }
             else if (tableType == WEBTABLE_INPUT)
