@@ -84,10 +84,9 @@ namespace com.miletra.authority.impl
             if (_adminId == actorKey)
             {    //管理用户
                 this._owner.GetAllResources(actorKey, allowResourcesKey);
-                // Every operation except 0 drops the administrator's own key, matching
-                // GetControlData, which forbids it everything but 0 and 1. Operation 1 is also
-                // dropped here, even though GetControlData allows it.
-                if (operationId != 0)
+                // Every operation except 0 and 1 drops the administrator's own key, matching
+                // GetControlData, which forbids it everything but 0 and 1.
+                if (operationId != 0 && operationId != 1)
                 {
                     allowResourcesKey.Remove(_adminId);
                 }
