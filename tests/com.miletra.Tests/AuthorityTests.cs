@@ -37,6 +37,17 @@ namespace com.miletra.Tests
             Assert.False(integration.createTicket(Clerk, ActorResourceCategory.CODE).canAct(Admin, ActorOperations.OPER_READ));
         }
 
+        [Fact]
+        public void PolicyThatLeavesAdminRightsOpenFallsThroughToControlStrings()
+        {
+            ControlStrings strings = new ControlStrings();
+            strings.forceControlString(Admin, Admin, ActorResourceCategory.FullAccessControlString);
+            AuthorityIntegration integration = new AuthorityIntegration(0, null, null, null, new UserLinks(), strings, Admin, null, null);
+
+            // The administrator policy grants acting on the own record, and says nothing of administering it.
+            Assert.True(integration.GetJudger(ActorResourceCategory.CODE).canAdmin(Admin, Admin, ActorOperations.OPER_READ));
+        }
+
         /// <summary>Control strings held in memory, keyed by actor and resource.</summary>
         private sealed class ControlStrings : ControlStringDAO
         {

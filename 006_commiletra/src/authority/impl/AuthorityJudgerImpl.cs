@@ -192,16 +192,16 @@ namespace com.miletra.authority.impl
 			// If nothing in this category yields a result, rights derived from related parent
 			// categories are tried. If those are undefined too, an empty ControlData is returned,
 			// so callers never receive null.
-			return cd ?? (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct ) ?? NewUndefinedControlData());
+			return (cd != null && cd.isDefined( isForAct )) ? cd : (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct ) ?? NewUndefinedControlData());
 		}
 
 		private ControlData judgeInCategory( int actorKey, object resourceKey, int operationID, bool isForAct )
 		{
 			// This is the order within one category: priority policies, then control strings, then
-			// standby policies. Any non-null result from the priority step ends the search here,
-			// without checking isDefined.
+			// standby policies. A result from the priority step ends the search here only if it
+			// defines the requested mode.
 			ControlData controlData = judgeByPriorityPolicy( actorKey, resourceKey, operationID, isForAct );
-			if( controlData != null )
+			if( controlData != null && controlData.isDefined( isForAct ) )
 			{
 				return controlData;
 			}
@@ -222,14 +222,14 @@ namespace com.miletra.authority.impl
 		{
 			ControlData cd = judgeInCategory( actorKey, resourceKey, operationID, date, isForAct );
 			// Only the category step uses the date here. The derivation step is called without it.
-			return cd ?? (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct ) ?? NewUndefinedControlData());
+			return (cd != null && cd.isDefined( isForAct )) ? cd : (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct ) ?? NewUndefinedControlData());
 		}
 
 		private ControlData judgeInCategory( int actorKey, object resourceKey, int operationID, DateTime date,
 											bool isForAct )
 		{
 			ControlData controlData = judgeByPriorityPolicy( actorKey, resourceKey, operationID, isForAct, date );
-			if( controlData != null )
+			if( controlData != null && controlData.isDefined( isForAct ) )
 			{
 				return controlData;
 			}
@@ -248,7 +248,7 @@ namespace com.miletra.authority.impl
 											 bool isForAct )
 		{
 			ControlData cd = judgeInCategory( actorKey, resourceKey, operationID, fromDate, toDate, isForAct );
-			return cd ?? (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct) ?? NewUndefinedControlData());
+			return (cd != null && cd.isDefined( isForAct )) ? cd : (deriveThroughCategories( actorKey, resourceKey, operationID, isForAct) ?? NewUndefinedControlData());
 		}
 
 		private ControlData judgeInCategory( int actorKey, object resourceKey, int operationID,
@@ -256,7 +256,7 @@ namespace com.miletra.authority.impl
 											bool isForAct )
 		{
 			ControlData controlData = judgeByPriorityPolicy( actorKey, resourceKey, operationID, isForAct, fromDate, toDate );
-			if( controlData != null )
+			if( controlData != null && controlData.isDefined( isForAct ) )
 			{
 				return controlData;
 			}
@@ -1103,6 +1103,10 @@ namespace com.miletra.authority.impl
                         children.Add( key );
                     }
                 }
+                if( children.Count == 0 )
+                {
+                    break;
+                }
                 //copy to levelList
                 foreach( var key in children )
                 {
@@ -1306,7 +1310,7 @@ namespace com.miletra.authority.impl
 
                     var parentAllowSet = new HashSet<Object>();
                     var parentForbidSet = new HashSet<Object>();
-                    instance.searchCanActResources( actorKey, operationID, parentAllowSet, parentForbidSet );
+                    instance.searchCanActResources( actorKey, parentOperationKey, parentAllowSet, parentForbidSet );
 
                     //get children
                     searchResult[index][0] = derive.getChildResources( parentAllowSet );
