@@ -207,10 +207,7 @@ namespace com.miletra.authority.impl.actors
                     continue;
                 }
                 int parentKey = actorManager.getOrganizationParentKey(Convert.ToInt32(resourceGroupKey));
-                if (parentKey != 0)
-                {
-                    parentGroupsKey.Add(parentKey);
-                }
+                parentGroupsKey.Add(parentKey != 0 ? (Object)parentKey : null);
             }
         }
 
