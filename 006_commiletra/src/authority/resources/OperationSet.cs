@@ -89,7 +89,7 @@ namespace com.miletra.authority.resources {
 
             for (int i = 0; i < Size; i++) {
                 Operation oper = operations[i];
-                if (oper.isSuperOf(operationID)) {
+                if (oper != null && oper.isSuperOf(operationID)) {
                     arrayList.Add(oper.id);
                 }
             }
