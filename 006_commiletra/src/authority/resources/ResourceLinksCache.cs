@@ -104,7 +104,10 @@ namespace com.miletra.authority.resources
                     while (enum1.MoveNext())
                     {
                         HashSet<object> resItemKeys = (HashSet<object>)enum1.Value;
-                        resItemKeys.Remove(resItemKey);
+                        lock (resItemKeys)
+                        {
+                            resItemKeys.Remove(resItemKey);
+                        }
                     }
                 }
             }
@@ -118,7 +121,10 @@ namespace com.miletra.authority.resources
                     while (enum2.MoveNext())
                     {
                         HashSet<object> groupIds = (HashSet<object>)enum2.Value;
-                        groupIds.Remove(resItemKey);
+                        lock (groupIds)
+                        {
+                            groupIds.Remove(resItemKey);
+                        }
                     }
                 }
                 // The group's own resource set is dropped entirely; it is reloaded if the key is
@@ -276,12 +282,14 @@ namespace com.miletra.authority.resources
                 groupIds = new HashSet<object>(oCurentLinks);
                 resourceLinkGroups[resourceKey] = groupIds;
             }
-            // This enumeration is not locked, while link updates lock the set, so a concurrent
-            // change can make the enumeration throw.
-            System.Collections.IEnumerator enum1 = groupIds.GetEnumerator();
-            while (enum1.MoveNext())
+            // Link updates lock the set, so the enumeration holds the same lock.
+            lock (groupIds)
             {
-                groupsKey.Add(enum1.Current);
+                System.Collections.IEnumerator enum1 = groupIds.GetEnumerator();
+                while (enum1.MoveNext())
+                {
+                    groupsKey.Add(enum1.Current);
+                }
             }
         }
 
@@ -305,10 +313,13 @@ namespace com.miletra.authority.resources
                 groupLinkResources[resGroupKey] = resourcesKeyCache;
             }
 
-            System.Collections.IEnumerator enum1 = resourcesKeyCache.GetEnumerator();
-            while (enum1.MoveNext())
+            lock (resourcesKeyCache)
             {
-                resourcesKey.Add(enum1.Current);
+                System.Collections.IEnumerator enum1 = resourcesKeyCache.GetEnumerator();
+                while (enum1.MoveNext())
+                {
+                    resourcesKey.Add(enum1.Current);
+                }
             }
         }
 
