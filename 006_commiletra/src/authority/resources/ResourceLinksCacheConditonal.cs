@@ -159,10 +159,10 @@ namespace com.miletra.authority.resources {
                 refreshUnknownGroups();
             }
             HashSet<object> itemKeys = (HashSet<object>)groupMatchingResources[conditionGroupKey];
-            // The cast yields null for a key that is not a conditional group, and Contains then
-            // throws NullReferenceException. getMatchingResources handles this case by returning
+            // The cast yields null for a key that is not a conditional group, and false is then
+            // returned. getMatchingResources handles this case by returning
             // nothing.
-            return itemKeys.Contains(resourceKey);
+            return itemKeys != null && itemKeys.Contains(resourceKey);
         }
 
         public void getMatchingResources(object conditionGroupKey, IList resourcesKey) {
@@ -171,8 +171,8 @@ namespace com.miletra.authority.resources {
             }
             HashSet<object> keys = (HashSet<object>)groupMatchingResources[conditionGroupKey];
             if (keys != null) {
-                // Locks the set itself, not the table's SyncRoot, which the listener methods use.
-                lock (keys) {
+                // Locks the table's SyncRoot, which the listener methods also use.
+                lock (groupMatchingResources.SyncRoot) {
                     System.Collections.IEnumerator iter = keys.GetEnumerator();
                     while (iter.MoveNext()) {
                         resourcesKey.Add(iter.Current);
