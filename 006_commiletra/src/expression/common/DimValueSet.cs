@@ -385,9 +385,8 @@ namespace com.miletra.expression.common {
 					if (value2 != null) {
 						return -1;
 					}
-					// When both values are null, comparison stops and returns 0 without looking at
-					// later positions.
-					return 0; // 结束
+					// When both values are null, comparison goes on to later positions.
+					continue;
 				} else if (value2 == null) {
 					return 1;
 				}
@@ -657,10 +656,13 @@ namespace com.miletra.expression.common {
 			public object Deserialize(string value) {
 				if (value.Length == dim_date_format.Length
 					&& value[4] == '-' && value[7] == '-') {
-					// ParseExact throws on malformed text that matches the length and dash checks,
-					// so it never returns null for it.
-					return DateTime.ParseExact(value, dim_date_format,
-						CultureInfo.CurrentCulture);
+					// Malformed text that matches the length and dash checks gives null.
+					DateTime d;
+					if (DateTime.TryParseExact(value, dim_date_format,
+						CultureInfo.CurrentCulture, DateTimeStyles.None, out d)) {
+						return d;
+					}
+					return null;
 				} else if (value.Length == dim_datetime_format.Length
 					&& value[4] == '-' && value[7] == '-') {
 					return DateTime.ParseExact(value, dim_datetime_format,
