@@ -59,9 +59,8 @@ namespace com.miletra.expression.common {
 		/// </summary>
 		public object this[int index] {
 			get { return this[_names[index]]; }
-			// Setting by index writes to the dictionary directly and skips the null removal done
-			// by the string indexer.
-			set { _values[_names[index]] = value; }
+			// Setting by index goes through the string indexer, so null removal applies as well.
+			set { this[_names[index]] = value; }
 		}
 
 		/// <summary>
@@ -363,9 +362,15 @@ namespace com.miletra.expression.common {
 			if (result == 0) {
 				for (int i = 0, cnt = _names.Count; i < cnt; i++) {
 					string name = _names[i];
-					// Equal name sets are assumed to imply the same keys in both; values must
-					// implement IComparable.
-					result = ((IComparable)_values[name]).CompareTo(another._values[name]);
+					// Equal name sets are assumed to imply the same keys in both; values that are
+					// not comparable with each other fall back to comparing their string forms.
+					object v1 = _values[name];
+					object v2 = another._values[name];
+					if (v1 is IComparable && v1.GetType() == v2.GetType()) {
+						result = ((IComparable)v1).CompareTo(v2);
+					} else {
+						result = v1.Equals(v2) ? 0 : string.CompareOrdinal(v1.ToString(), v2.ToString());
+					}
 					if (result != 0) {
 						return result;
 					}
