@@ -1,4 +1,6 @@
+using System;
 using com.miletra.expression.common;
+using com.miletra.expression.data;
 using Xunit;
 
 namespace com.miletra.Tests
@@ -22,6 +24,12 @@ namespace com.miletra.Tests
         public void DimValueSetKeepsAnInvalidDateAsText()
         {
             Assert.Equal("2024-13-45", Dims("{A:1,B:2024-13-45}")["B"]);
+        }
+
+        [Fact]
+        public void DateTimeDataKeepsTheTimeOfDay()
+        {
+            Assert.Equal("2024-05-01 13:45:00", AbstractData.valueOfDateTime(new DateTime(2024, 5, 1, 13, 45, 0)).AsString);
         }
     }
 }

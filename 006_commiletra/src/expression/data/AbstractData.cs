@@ -221,8 +221,8 @@ namespace com.miletra.expression.data {
 		 * 获取日期时间类型的数据
 		 */
 		public static AbstractData valueOfDateTime(DateTime value) {
-			// Returns DateData, not DateTimeData.
-			return new DateData(value);
+			// Returns DateTimeData.
+			return new DateTimeData(value);
 		}
 
 		/**
@@ -257,8 +257,8 @@ namespace com.miletra.expression.data {
 				// 0.100000001490116.
 				return new FloatData((double)((float)value));
 			} else if (value is sbyte) {
-				// An sbyte is reinterpreted through byte, so -1 becomes 255.
-				return new IntData((int)((byte)(sbyte)value));
+				// An sbyte keeps its sign, so -1 stays -1.
+				return new IntData((int)(sbyte)value);
 			} else if (value is byte[]) {
 				return new ObjectData(value);
 			} else {
