@@ -59,7 +59,10 @@ namespace com.miletra.expression.executors
             // If either side has already been sorted and lost its orders, the lists are simply
             // appended, with no interleaving by order.
             if (_exprOrders == null|| another._exprOrders == null)
+            {
+                _exprOrders = null;
                 this.expressions.AddRange(another.expressions);
+            }
             else
             {
                 // SortedList.Add throws ArgumentException on a duplicate key, so the order numbers
@@ -114,7 +117,8 @@ namespace com.miletra.expression.executors
             if (_state == STATE_INITIALIZED && !this.sorted)
             {
                 this.sorted = true;
-                _exprOrders.Clear();
+                if (_exprOrders != null)
+                    _exprOrders.Clear();
                 _exprOrders = null;
                 this.sortExpressions();
             }
