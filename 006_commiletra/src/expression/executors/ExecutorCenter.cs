@@ -392,23 +392,29 @@ namespace com.miletra.expression.executors
 
             // The base returns the whole task once, then null, so a plain center runs a single
             // sub-task.
-            _currentTask = disassembleTask(taskInfo);
-            // No sub-task left means the whole task is finished; state 16 is set without running
-            // any child.
-            if (_currentTask == null)
+            if (!_isCurrentTaskActive)
             {
-                _state = 16;
-                return true;
+                _currentTask = disassembleTask(taskInfo);
+                // No sub-task left means the whole task is finished; state 16 is set without running
+                // any child.
+                if (_currentTask == null)
+                {
+                    _state = 16;
+                    return true;
+                }
+
+                // Children are reset and given the new sub-task before running, so results of the
+                // previous sub-task don't leak into it.
+                resetChildren();
+                assignChildren(_currentTask);
+                _isCurrentTaskActive = true;
             }
 
-            // Children are reset and given the new sub-task before running, so results of the
-            // previous sub-task don't leak into it.
-            resetChildren();
-            assignChildren(_currentTask);
-            _isCurrentTaskActive = true;
-
             bool somethingDone = false;
-            return executeChildren(_currentTask, ref somethingDone);
+            bool done = executeChildren(_currentTask, ref somethingDone);
+            if (done)
+                _isCurrentTaskActive = false;
+            return done;
         }
 
 
