@@ -72,6 +72,7 @@ namespace com.miletra.expression.executors
 				
 				//不需要合并的，直接移过来
 				another.remove(son);
+				j--;
 				add(son);
 				
 				CombineReplace(son, another.findCalcExecutor(), CalcExecutor);
