@@ -80,13 +80,15 @@ namespace com.miletra.expression.functions.date
 
         public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
         {
-            // Joined with AND, so the SQL null test holds only when all three parts are null,
-            // while callFunction returns null if any one is.
+            // Joined with OR, so the SQL null test holds when any one part is null,
+            // as callFunction returns null if any one is.
+            sqlBuffer.Append("(");
             parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
-            sqlBuffer.Append(" AND ");
+            sqlBuffer.Append(" OR ");
             parameters[1].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
-            sqlBuffer.Append(" AND ");
+            sqlBuffer.Append(" OR ");
             parameters[2].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+            sqlBuffer.Append(")");
         }
     }
 
@@ -225,6 +227,9 @@ namespace com.miletra.expression.functions.date
             AbstractData date1 = parameters[0].GetResult(context);
             AbstractData date2 = parameters[1].GetResult(context);
             AbstractData unit = parameters[2].GetResult(context);
+            if (date1.isNull || date2.isNull) {
+                return IntData.NULL;
+            }
 
             // VOID or an empty unit falls back to days.
             string unitString = object.ReferenceEquals(unit, VoidData.VOID) ? "天" : unit.AsString;
