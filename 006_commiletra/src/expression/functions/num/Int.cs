@@ -87,11 +87,13 @@ namespace com.miletra.expression.functions.num
 		{
 			Node data = (Node) parameters[0];
 			
-			// SQL FLOOR rounds toward negative infinity, so FLOOR(-2.7) is -3 while the in-memory
-			// path gives -2.
-			sqlBuffer.Append("FLOOR(");
+			// SIGN(x) * FLOOR(ABS(x)) truncates toward zero, so -2.7 gives -2 like the in-memory
+			// path.
+			sqlBuffer.Append("(SIGN(");
 			data.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
-			sqlBuffer.Append(")");
+			sqlBuffer.Append(") * FLOOR(ABS(");
+			data.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			sqlBuffer.Append(")))");
 		}
 
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
