@@ -70,7 +70,7 @@ namespace com.miletra.expression.functions.num
 						return new IntData((int) RoundFloat(number.AsFloat, 0));
 					
 					case DataTypes.DECIMAL: 
-						return new IntData((int) Math.Round(number.AsCurrency));
+						return new IntData((int) Math.Round(number.AsCurrency, MidpointRounding.AwayFromZero));
 					
 					default: 
 						throw new ExpressionException(parameters[0].Token, "不是数值类型");
@@ -98,10 +98,9 @@ namespace com.miletra.expression.functions.num
 						return new FloatData(RoundFloat(number.AsFloat, decimals));
 					
 					case DataTypes.DECIMAL: 
-						// Math.Round on decimal uses banker's rounding, so 2.5 becomes 2, unlike
-						// the offset used for doubles. A digit count above 28 throws
-						// ArgumentOutOfRangeException.
-						return new CurrencyData(Math.Round(number.AsCurrency, decimals));
+						// Halves round away from zero, so 2.5 becomes 3, as with doubles. A digit
+						// count above 28 throws ArgumentOutOfRangeException.
+						return new CurrencyData(Math.Round(number.AsCurrency, decimals, MidpointRounding.AwayFromZero));
 					
 					default: 
 						throw new ExpressionException(parameters[0].Token, "不是数值类型");
@@ -152,9 +151,9 @@ namespace com.miletra.expression.functions.num
 		
 		public static int callFunction(Decimal value)
 		{
-			// Decimal.Round is banker's rounding, and ToInt32 throws OverflowException outside the
+			// Halves round away from zero, and ToInt32 throws OverflowException outside the
 			// int range.
-			return Decimal.ToInt32(Decimal.Round(value));
+			return Decimal.ToInt32(Decimal.Round(value, MidpointRounding.AwayFromZero));
 		}
 		
 		public static double callFunction(int value, int decimal_Renamed)
@@ -169,7 +168,7 @@ namespace com.miletra.expression.functions.num
 		
 		public static Decimal callFunction(Decimal value, int decimal_Renamed)
 		{
-			return Decimal.Round(value, decimal_Renamed);
+			return Decimal.Round(value, decimal_Renamed, MidpointRounding.AwayFromZero);
 		}
 		
 		public static bool isNullResult(bool value)

@@ -1,0 +1,24 @@
+using com.miletra.expression;
+using com.miletra.expression.parsing;
+using com.miletra.expression.var;
+using Xunit;
+
+namespace com.miletra.Tests
+{
+    public class FormulaFunctionAndOperatorTests
+    {
+        [Theory]
+        [InlineData("ROUND([D])", "3")]
+        [InlineData("ROUND([D]/10, 1)", "0.3")]
+        public void RoundsDecimalHalvesUp(string formula, string expected)
+        {
+            Parser parser = new Parser();
+            VariableManager variables = new VariableManager();
+            parser.registerDataFinder(variables);
+            variables.add(new Variable("D", DataTypes.Currency, "金额", false));
+            variables.find("D").Value = 2.5m;
+
+            Assert.Equal(expected, parser.parseEvalExpression(formula).GetResult().AsString);
+        }
+    }
+}
