@@ -221,7 +221,7 @@ namespace com.miletra.expression.functions.stat{
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
-            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT, parameters[0].GetResultType(),token, function)
+            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT, DataTypeConstants.INTEGER,token, function)
             {
                 Parameters = parameters
             };
@@ -238,7 +238,7 @@ namespace com.miletra.expression.functions.stat{
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
-            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT_IGNOREZERO, parameters[0].GetResultType(), token, function)
+            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT_IGNOREZERO, DataTypeConstants.INTEGER, token, function)
             {
                 Parameters = parameters
             };
@@ -255,7 +255,7 @@ namespace com.miletra.expression.functions.stat{
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
-            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT_INCLUDENULL, parameters[0].GetResultType(), token, function) {
+            return new AnalFunctionNode(AnalFunctionNode.FUNCCODE_COUNT_INCLUDENULL, DataTypeConstants.INTEGER, token, function) {
 	                Parameters = parameters
 	            };
         }
