@@ -7,6 +7,11 @@ namespace com.miletra.Tests
 {
     public class FormulaFunctionAndOperatorTests
     {
+        private static string Eval(string formula)
+        {
+            return new Parser().parseEvalExpression(formula).GetResult().AsString;
+        }
+
         [Theory]
         [InlineData("ROUND([D])", "3")]
         [InlineData("ROUND([D]/10, 1)", "0.3")]
@@ -19,6 +24,12 @@ namespace com.miletra.Tests
             variables.find("D").Value = 2.5m;
 
             Assert.Equal(expected, parser.parseEvalExpression(formula).GetResult().AsString);
+        }
+
+        [Fact]
+        public void ChineseStrIsCapitalByDefault()
+        {
+            Assert.Equal("壹贰", Eval("CHINESESTR(12)"));
         }
     }
 }

@@ -45,9 +45,9 @@ namespace com.miletra.expression.functions.str
 			if( data1.isNull )
 				return StringData.NULL;
 
-			// An omitted capital argument arrives as VoidData.VOID. That case gives false here,
-			// which differs from the declared default of "true".
-			bool capital = !Object.ReferenceEquals(data2, VoidData.VOID) && data2.AsBool;
+			// An omitted capital argument arrives as VoidData.VOID. That case gives true here,
+			// matching the declared default of "true".
+			bool capital = Object.ReferenceEquals(data2, VoidData.VOID) || data2.AsBool;
 			ChineseNumberFormat format = new ChineseNumberFormat(capital);
 			// An omitted decimal count means 0, so 12.7 formats with no fractional part.
 			format.Decimal = (Object.ReferenceEquals(data3, VoidData.VOID))? 0 : data3.AsInt;
