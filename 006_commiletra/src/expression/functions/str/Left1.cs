@@ -104,8 +104,7 @@ namespace com.miletra.expression.functions.str
 		{
 			if( length <= 0 )
 				length = 1;// 为了确保本函数的返回值不是异常，对参数进行修正
-			if( length < text.Length )
-				text = text.Substring(0, length);
+			text = AnsiSubStr(text, 0, length);
 			return text;
 		}
 		
