@@ -113,9 +113,9 @@ namespace com.miletra.expression.functions.str
 				parameters[0].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(", ");
 				parameters[1].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
-				// SUBSTRB counts from 1 in bytes, so one is added to the start in the SQL text.
+				// SUBSTRB counts from 1 in bytes, like the user's start, so the start is passed as is.
 				// That SQL mirrors the byte-based slice done in memory.
-				sqlBuffer.Append(" + 1, ");
+				sqlBuffer.Append(", ");
 				parameters[2].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
