@@ -31,5 +31,13 @@ namespace com.miletra.Tests
         {
             Assert.Equal("壹贰", Eval("CHINESESTR(12)"));
         }
+
+        [Theory]
+        [InlineData("SUBSTR(\"abcdef\", -2, 3)", "abc")]
+        [InlineData("SUBSTR(\"abcdef\", 2, -1)", "")]
+        public void SubStrTakesNegativeStartOrLengthWithoutThrowing(string formula, string expected)
+        {
+            Assert.Equal(expected, Eval(formula));
+        }
     }
 }

@@ -51,13 +51,17 @@ namespace com.miletra.expression.functions.str
 			int start = data2.AsInt;
 			int length = (Object.ReferenceEquals(data3, VoidData.VOID))? 65536 : data3.AsInt;
 			
-			// A start at or beyond the end gives "". A negative start is not clamped.
+			// A start at or beyond the end gives "". A negative start is taken as 0.
+			if( start < 0 )
+				start = 0;
 			if( start >= text.Length )
 				text = "";
 			else
 			{
 				// The length is clipped to the characters available. For example, SUBSTR("abcdef",
 				// 4, 10) gives "ef".
+				if( length < 0 )
+					length = 0;
 				if( length > text.Length - start )
 					length = text.Length - start;
 				text = text.Substring(start, (length) - (0));
@@ -70,6 +74,8 @@ namespace com.miletra.expression.functions.str
         //编译执行时使用的方法
         public static string callFunction(string text, int start, int length)
         {
+			if( start < 0 )
+				start = 0;
 			if( start >= text.Length )
 				text = "";
 			else
