@@ -157,9 +157,9 @@ namespace com.miletra.expression.nodes
 
 		public override int GetResultType()
 		{
-			// An any-exists statistic and a non-statistic both report number; other statistics
+			// An any-exists statistic reports number; a non-statistic and other statistics
 			// take the inner formula's type.
-			return _statisticInfo != null && _statisticInfo.statKind != StatItem.KIND_ANY_EXISTS ? _expression.GetResultType() : AbstractData.TNumber;
+			return _statisticInfo == null || _statisticInfo.statKind != StatItem.KIND_ANY_EXISTS ? _expression.GetResultType() : AbstractData.TNumber;
 		}
 
 		public override AbstractData GetResult(ExprExecContext expExecContext)
