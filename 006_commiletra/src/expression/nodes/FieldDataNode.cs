@@ -302,6 +302,10 @@ namespace com.miletra.expression.nodes
 				case DataType.STRING:
 					// "LJ" marks an accumulated value. Any other string names a statistic kind,
 					// and only one kind may be given.
+					if (node.ContainsDynamicData)
+					{
+						throw new ExpressionException(node.Token, "限定属性无法解析");
+					}
 					if ("LJ" == node.GetResult(null).AsString)
 					{
 						qBuilder.IsLj = true;
@@ -554,6 +558,10 @@ namespace com.miletra.expression.nodes
 
 		override public bool canConvertToJS()
 		{
+			if (_relatedNode != null)
+			{
+				return false;
+			}
 			if (_statisticInfo != null)
 			{
 				return false;
