@@ -39,5 +39,11 @@ namespace com.miletra.Tests
         {
             Assert.Equal(expected, Eval(formula));
         }
+
+        [Fact]
+        public void IntegerDividedByIntegerZeroIsNull()
+        {
+            Assert.True(new Parser().parseEvalExpression("7/0").GetResult().isNull);
+        }
     }
 }

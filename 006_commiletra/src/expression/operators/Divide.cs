@@ -99,8 +99,8 @@ namespace com.miletra.expression.operators {
                                     returnResult = data2;
                                 } else {
                                     // Dividing by a float avoids integer truncation, and a zero
-                                    // divisor gives infinity.
-                                    returnResult = new FloatData( data1.AsFloat / data2.AsInt );
+                                    // divisor gives a null result.
+                                    returnResult = GetFloat( data1.AsFloat / data2.AsInt );
                                 }
                                 break;
                             case DataType.CURRENCY:
