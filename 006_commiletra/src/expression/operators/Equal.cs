@@ -535,8 +535,8 @@ namespace com.miletra.expression.operators
             }
 
             // This form counts the non-null operands with CASE expressions and yields null when
-            // that count is not 1, meaning both sides are null or both are not null. It inverts
-            // the one-side rule used in the constant branches above.
+            // that count is 1, meaning exactly one side is null. It follows the one-side rule
+            // used in the constant branches above.
             if (fixNvlCalcNull)
             {
                 sqlBuffer.Append("(");
@@ -549,7 +549,7 @@ namespace com.miletra.expression.operators
                 operand2.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
                 sqlBuffer.Append(" THEN 0 ELSE 1 END)");
 
-                sqlBuffer.Append("<>1)");
+                sqlBuffer.Append("=1)");
             }
             else
             {
