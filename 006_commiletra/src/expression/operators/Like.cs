@@ -66,20 +66,16 @@ namespace com.miletra.expression.operators
             //匹配的关键字.
             string keyWord = data2.AsString;
             //将配置的关键字转换为正则表达式.
-            //1.转移反斜杠符号.
-            string keyWordRegex = StringUtils.replace(keyWord, "\\", "\\\\");
-            //2.转移点符号.
-            keyWordRegex = StringUtils.replace(keyWordRegex, ".", "\\.");
-            //3.转移星号.
-            keyWordRegex = StringUtils.replace(keyWordRegex, "*", "\\*");
-            //4.百分号替换为点加星号.
+            //1.转义正则表达式的特殊字符.
+            string keyWordRegex = Regex.Escape(keyWord);
+            //2.百分号替换为点加星号.
             keyWordRegex = StringUtils.replace(keyWordRegex, "%", ".*");
-            //5.问号替换为点.
-            keyWordRegex = StringUtils.replace(keyWordRegex, "?", ".");
-            //6.井符号替换为\d.
-            keyWordRegex = StringUtils.replace(keyWordRegex, "#", "\\d");
+            //3.问号替换为点.
+            keyWordRegex = StringUtils.replace(keyWordRegex, "\\?", ".");
+            //4.井符号替换为\d.
+            keyWordRegex = StringUtils.replace(keyWordRegex, "\\#", "\\d");
             //生成正则表达式对象.
-            Regex regex = new Regex(keyWordRegex);
+            Regex regex = new Regex("\\A(?:" + keyWordRegex + ")\\z");
             if (regex.IsMatch(str))
             {
                 return BoolData.TRUE;
