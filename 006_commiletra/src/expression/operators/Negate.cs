@@ -86,10 +86,10 @@ namespace com.miletra.expression.operators
         }
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, Node operand1, Node operand2)
         {
-            // No space or parenthesis is written, so the operand's own SQL decides how the minus
-            // binds.
-            sqlBuffer.Append("-");
+            // The operand's SQL is wrapped in parentheses, so the minus binds to the whole operand.
+            sqlBuffer.Append("-(");
             operand2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            sqlBuffer.Append(")");
         }
 
         /// <summary>
