@@ -45,5 +45,13 @@ namespace com.miletra.Tests
         {
             Assert.True(new Parser().parseEvalExpression("7/0").GetResult().isNull);
         }
+
+        [Theory]
+        [InlineData("\"第\" + 3", "第3")]
+        [InlineData("\"x\" + 1.5", "x1.5")]
+        public void StringPlusNumberConcatenates(string formula, string expected)
+        {
+            Assert.Equal(expected, Eval(formula));
+        }
     }
 }

@@ -228,14 +228,20 @@ namespace com.miletra.expression.operators {
                     }
                     break;
                 case DataTypes.DATATYPE_STRING:
-                    if (data2.dataType == DataTypes.DATATYPE_STRING) {
-                        if(data1.isNull){
-                            return data2;
-                        }
-                        if(data2.isNull){
-                            return data1;
-                        }
-                        return new StringData(data1.AsString + data2.AsString);
+                    switch (data2.dataType) {
+                        case DataTypes.DATATYPE_INT:
+                        case DataTypes.DATATYPE_DECIMAL:
+                        case DataTypes.DATATYPE_FLOAT:
+                        case DataTypes.DATATYPE_STRING:
+                        case DataTypes.DATATYPE_DATE:
+                        case DataTypes.DATATYPE_TIME:
+                            if(data2.isNull){
+                                return data1;
+                            }
+                            if(data1.isNull){
+                                return data2.dataType == DataTypes.DATATYPE_STRING ? data2 : new StringData(data2.AsString);
+                            }
+                            return new StringData(data1.AsString + data2.AsString);
                     }
                     break;
                 case DataTypes.DATATYPE_ERROR:
