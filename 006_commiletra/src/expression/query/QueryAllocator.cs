@@ -209,7 +209,9 @@ namespace com.miletra.expression.query {
 		 */
 		public void TraceQueryField(QueryField queryField) {
 			// A later trace with the same UID replaces the earlier entry.
-			_traceQueryFields[queryField.UID] = queryField;
+			lock (this) {
+				_traceQueryFields[queryField.UID] = queryField;
+			}
 		}
 
 		/**
