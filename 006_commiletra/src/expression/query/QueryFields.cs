@@ -59,9 +59,10 @@ namespace com.miletra.expression.query
                 if (queryInfo.IsLj)
                     HasLj = true;
                 // String.Empty means "not yet computed". Resetting it forces SingleTableAlias to
-                // be recalculated. _cacheRegion is not reset here, so an execution region computed
-                // earlier stays in place until Clear.
+                // be recalculated. _cacheRegion is reset too, so the execution region is
+                // recomputed on the next call.
                 _singleTableAlias = String.Empty;
+                _cacheRegion = null;
             }
             return i;
         }
@@ -78,6 +79,7 @@ namespace com.miletra.expression.query
                     if (q.IsLj)
                         HasLj = true;
                     _singleTableAlias = String.Empty;
+                    _cacheRegion = null;
                 }
             }
         }
@@ -200,7 +202,7 @@ namespace com.miletra.expression.query
         public virtual DataRegion GetExecRegion(DimensionSet masterDimensions)
         {
             // Cached on first call, so later calls ignore a different masterDimensions argument
-            // until Clear runs.
+            // until Clear runs or a new field is added.
             if (_cacheRegion == null)
             {
                 _cacheRegion = DoGetExecRegion(masterDimensions);
@@ -259,9 +261,8 @@ namespace com.miletra.expression.query
 
             int len = Count;
             bool has = false;
-            // Throws NullReferenceException when masterDimensions is null, even though
-            // GetExecRegion accepts null.
-            bool hasTimeDim = masterDimensions.Contains("时期");
+            // A null masterDimensions, which GetExecRegion accepts, means no time dimension.
+            bool hasTimeDim = masterDimensions != null && masterDimensions.Contains("时期");
 
             for (int i = 0; i < len; ++i)
             {
