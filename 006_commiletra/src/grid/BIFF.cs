@@ -176,9 +176,12 @@ namespace com.miletra.grid
         {
             this.writeInfo(writer);
 
-            // Assumes a payload buffer exists; a block with no data fails here.
-            _biffData.Position = 0L;
-            _biffData.WriteTo(writer.BaseStream);
+            // A block with no payload buffer writes only its header.
+            if (_biffData != null)
+            {
+                _biffData.Position = 0L;
+                _biffData.WriteTo(writer.BaseStream);
+            }
         }
 
         private void writeInfo(JavaWriter writer)
