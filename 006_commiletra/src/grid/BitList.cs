@@ -184,6 +184,7 @@ namespace com.miletra.grid
 			else
 			{
 				this.bits = null;
+				this.count_Renamed_Field = 0;
 			}
 		}
 	}
