@@ -165,13 +165,9 @@ namespace com.miletra.grid
             }
             else
             {
-                // An overlap is only detected when a corner of field2 lies in field1; a
-                // cross-shaped overlap with no corner inside returns FIELDS_EXCLUDE.
-                if (field1.inField(field2.left, field2.top) || field1.inField(field2.right, field2.bottom))
-                {
-                    return FIELDS_CROSS;
-                }
-                if (field1.inField(field2.left, field2.bottom) || field1.inField(field2.right, field2.top))
+                // An overlap is detected when both the column and row ranges intersect;
+                // otherwise the fields are apart and FIELDS_EXCLUDE is returned.
+                if (field1.left <= field2.right && field2.left <= field1.right && field1.top <= field2.bottom && field2.top <= field1.bottom)
                 {
                     return FIELDS_CROSS;
                 }
