@@ -113,13 +113,13 @@ namespace com.miletra.grid
 				
 				case 3: 
 					localSplitChar = CURRENCY_UNIT_TITLES[localUnit];
-					if (showText.EndsWith(localSplitChar))
+					if (showText.StartsWith(localSplitChar))
 					{
-						pureNumber = showText.Substring(0, (showText.Length - localSplitChar.Length) - (0));
+						pureNumber = showText.Substring(localSplitChar.Length);
 					}
 					else
 					{
-						throw new System.ArgumentException("尾部的货币名称和定义的货币符号不符！");
+						throw new System.ArgumentException("开头的货币名称和定义的货币符号不符！");
 					}
 					break;
 				
