@@ -43,5 +43,19 @@ namespace com.miletra.Tests
             Assert.Equal("x", grid.getCellData(28, 4));
             Assert.Equal("AB4", new CellPostion(28, 4).ToString());
         }
+
+        [Fact]
+        public void DuplicatedColumnAndRowKeepTheirMerges()
+        {
+            GridData cols = new GridData(5, 5);
+            cols.mergeCells(2, 1, 2, 3);
+            Assert.True(cols.duplicateCols(2, 2, 1, 4));
+            Assert.Equal(new CellField(4, 1, 4, 3), cols.expandCell(4, 2));
+
+            GridData rows = new GridData(5, 5);
+            rows.mergeCells(1, 2, 3, 2);
+            Assert.True(rows.duplicateRows(2, 2, 1, 4));
+            Assert.Equal(new CellField(1, 4, 3, 4), rows.expandCell(2, 4));
+        }
     }
 }

@@ -706,7 +706,10 @@ public class GridData: ICloneable {
 			for (int j = top; j <= bottom; j++) {
 				if (com.miletra.util.StringUtils.isEmpty(getCellClass (i, j))) {
 					int num = getCellStyleIndex (i, j);
-					if (array [num] == null) {
+					if (num < 0) {
+						num = propList.indexOf (getCellPropData (i, j));
+					}
+					if (num >= 0 && array [num] == null) {
 						array [num] = new GridCell ();
 						if (fullMode) {
 							array [num].init (this, i, j);
@@ -1019,7 +1022,7 @@ public class GridData: ICloneable {
 			fromIndex += num;
 			toIndex += num;
 		}
-		IList arrayList = (fromIndex >= toIndex) ? null : rects.findFieldsInCols (fromIndex, toIndex);
+		IList arrayList = (fromIndex > toIndex) ? null : rects.findFieldsInCols (fromIndex, toIndex);
 		for (int i = 0; i < duplicateCount; i++) {
 			int num2 = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
 			for (int j = fromIndex; j <= toIndex; j++) {
@@ -1072,7 +1075,7 @@ public class GridData: ICloneable {
 			fromIndex += num;
 			toIndex += num;
 		}
-		IList arrayList = (fromIndex >= toIndex) ? null : rects.findFieldsInRows (fromIndex, toIndex);
+		IList arrayList = (fromIndex > toIndex) ? null : rects.findFieldsInRows (fromIndex, toIndex);
 		for (int i = 0; i < duplicateCount; i++) {
 			int num2 = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
 			for (int j = fromIndex; j <= toIndex; j++) {
@@ -1898,7 +1901,7 @@ public class GridData: ICloneable {
 			} finally {
 				javaWriter.Close ();
 			}
-			result = memoryStream.GetBuffer ();
+			result = memoryStream.ToArray ();
 		} finally {
 			memoryStream.Close ();
 		}
