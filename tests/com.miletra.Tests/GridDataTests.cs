@@ -45,6 +45,19 @@ namespace com.miletra.Tests
         }
 
         [Fact]
+        public void MergesMoveWithDeletedRowsAndColumns()
+        {
+            GridData grid = new GridData(8, 10);
+            grid.mergeCells(1, 4, 2, 6);
+            grid.mergeCells(4, 1, 6, 1);
+            grid.deleteRow(3, 2);
+            grid.deleteCol(3, 2);
+
+            Assert.Equal(new CellField(1, 3, 2, 4), grid.expandCell(1, 3));
+            Assert.Equal(new CellField(3, 1, 4, 1), grid.expandCell(3, 1));
+        }
+
+        [Fact]
         public void DuplicatedColumnAndRowKeepTheirMerges()
         {
             GridData cols = new GridData(5, 5);

@@ -191,7 +191,8 @@ namespace com.miletra.grid
 				int r2 = field.bottom < to ? field.bottom : to;
 				if (r2 >= r1)
 				{
-					field.bottom = field.bottom - (r2 - r1 + 1);
+					field.bottom = field.bottom - (r2 - from + 1);
+					field.top = field.top < from ? field.top : from;
 					if (field.bottom < field.top)
 					{
 						remove(i);
@@ -226,7 +227,8 @@ namespace com.miletra.grid
 				int r2 = field.right < to ? field.right : to;
 				if (r2 >= r1)
 				{
-					field.right = field.right - (r2 - r1 + 1);
+					field.right = field.right - (r2 - from + 1);
+					field.left = field.left < from ? field.left : from;
 				}
 				if (field.right < field.left)
 				{
