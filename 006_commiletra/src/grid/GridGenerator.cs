@@ -71,8 +71,9 @@ namespace com.miletra.grid
             htmlWriter.Write("\" ");
 
 
-            // The start tag is never closed with ">" before the tbody is written, and the row loop
+            // The start tag is closed with ">" before the tbody is written, and the row loop
             // does the same for each tr.
+            htmlWriter.Write(" >");
             GeneratorTbody(htmlWriter);
 
             htmlWriter.Write("</table>");
