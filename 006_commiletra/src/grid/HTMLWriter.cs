@@ -23,9 +23,9 @@ namespace com.miletra.grid
 		
 		public void WriteAttribute(string name, string value)
 		{
-            // Quotes in the value become &quot; before WriteString escapes it.
+            // The value is escaped here, quotes included, and written raw.
             WriteRaw(" " + name + "=\"");
-			WriteString(value.Replace("\"", "&quot;"));
+			WriteRaw(value.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;"));
             WriteRaw("\" ");
 		}
 	}
