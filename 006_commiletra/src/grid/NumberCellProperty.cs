@@ -81,6 +81,7 @@ namespace com.miletra.grid
 					bool negatived = value_Renamed < 0;
 					bool percent = IsPercent;
 					bool thoundsMark = ThoundsMark;
+					int decimalPlaces = Decimal;
 					
 					if (negatived)
 						value_Renamed = - value_Renamed;
@@ -90,24 +91,24 @@ namespace com.miletra.grid
 					if (percent && !thoundsMark)
 					{
 						value_Renamed *= 100;
-						Decimal -= 2;
+						decimalPlaces = Math.Max(decimalPlaces - 2, 0);
 					}
 					if (percent)
 					{
 						if (thoundsMark)
 						{
 							value_Renamed *= 1000;
-							Decimal -= 3;
+							decimalPlaces = Math.Max(decimalPlaces - 3, 0);
 						}
 					}
 					
 					// Math.Round rounds halves to even. A negative decimal count rounds to whole
 					// units.
-					value_Renamed = trimDouble(value_Renamed, Decimal);
+					value_Renamed = trimDouble(value_Renamed, decimalPlaces);
 					
 					if (!ChineseNumber)
 					{
-						result = formatNumberString(value_Renamed, Decimal, ThoundsMark);
+						result = formatNumberString(value_Renamed, decimalPlaces, ThoundsMark);
 						if (percent && !thoundsMark)
 							result += "%";
 						if (percent)
@@ -131,14 +132,14 @@ namespace com.miletra.grid
 						if (percent && !thoundsMark)
 						{
 							var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed / 100);
-							result = dbl.getPercentForm(Decimal, true, BigChineseChar);
+							result = dbl.getPercentForm(decimalPlaces, true, BigChineseChar);
 						}
 						if (percent)
 						{
 							if (thoundsMark)
 							{
 								var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed / 1000);
-								result = dbl.getPermillageForm(Decimal, true, BigChineseChar);
+								result = dbl.getPermillageForm(decimalPlaces, true, BigChineseChar);
 							}
 						}
 						if (!percent)
@@ -146,11 +147,11 @@ namespace com.miletra.grid
 							var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed);
 							if (!thoundsMark)
 							{
-								result = dbl.chineseValue(Decimal, false, BigChineseChar);
+								result = dbl.chineseValue(decimalPlaces, false, BigChineseChar);
 							}
 							else
 							{
-								result = dbl.chineseValue(Decimal, true, BigChineseChar);
+								result = dbl.chineseValue(decimalPlaces, true, BigChineseChar);
 							}
 						}
 						if (negatived)
