@@ -118,7 +118,7 @@ namespace com.miletra.io
 		public override byte read()
 		{
 			byte[] m_memory = curPage();
-			if (m_memory != null)
+			if (m_memory != null && curPageNo * PAGE_SIZE + curPos < size)
 			{
 				byte b = m_memory[curPos];
 				curPos++;
