@@ -242,7 +242,7 @@ namespace com.miletra.io
 				{
 					str = System.Text.Encoding.GetEncoding(charset).GetString(data);
 				}
-				catch (System.IO.IOException)
+				catch (System.ArgumentException)
 				{
 					str = new string(SupportClass.ToCharArray(data));
 				}
@@ -339,7 +339,7 @@ namespace com.miletra.io
 				{
 					b = System.Text.Encoding.GetEncoding(charset).GetBytes(value);
 				}
-				catch (System.IO.IOException)
+				catch (System.ArgumentException)
 				{
 					b = SupportClass.ToByteArray(value);
 				}
