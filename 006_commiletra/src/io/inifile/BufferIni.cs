@@ -711,9 +711,10 @@ namespace com.miletra.io.inifile
             }
             catch (System.Exception e)
             {
-                // Errors are printed to standard error and not rethrown, so a failed save returns
-                // normally.
+                // Errors are printed to standard error and then rethrown, so the caller learns of a
+                // failed save.
                 SupportClass.WriteStackTrace(e, System.Console.Error);
+                throw;
             }
         }
 	}
