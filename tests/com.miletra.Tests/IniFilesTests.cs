@@ -2,6 +2,8 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Text;
 using CaltaFen.JavaLib.text;
+using com.miletra.io;
+using com.miletra.io.inifile;
 using Xunit;
 
 namespace com.miletra.Tests
@@ -39,6 +41,20 @@ namespace com.miletra.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void StreamIniSavesWholeBuffer()
+        {
+            StreamIni ini = new StreamIni(new MemoryStream());
+            ini.writeString("general", "count", "2");
+            ini.writeString("keys", "0", "资产");
+            ReadWriteStream saved = new ReadWriteStream(new MemoryStream());
+            ini.saveToStream(saved);
+
+            StreamIni back = new StreamIni(new MemoryStream(saved.DataStream.ToArray()));
+            Assert.Equal("2", back.readString("general", "count", null));
+            Assert.Equal("资产", back.readString("keys", "0", null));
         }
 
         private static string[] ToArray(StringCollection c)

@@ -489,6 +489,7 @@ namespace com.miletra.io.inifile
 			try
 			{
 				aStream.DataStream.SetLength(0);
+				stream.DataStream.Position = 0;
 				aStream.copyFrom(stream, 0);
 			}
 			catch (System.Exception e)
