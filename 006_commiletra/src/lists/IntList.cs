@@ -89,10 +89,10 @@ namespace com.miletra.lists
 		}
 		public void AddAll(IntList another) {
 			if (another == null) return;
-			int index = _count;
+			int index = _count, added = another._count;
 			// Capture the old count before growing, since the appended block starts there.
-			Count = _count + another._count;
-			for (int i = 0; i < another._count; i++) _data[index + i] = another._data[i];
+			Count = _count + added;
+			for (int i = 0; i < added; i++) _data[index + i] = another._data[i];
 		}
 		public void Subtract(IntList another) { // 差集，避免元素重复，保留 this 独有的
 			if (another == null) return;
