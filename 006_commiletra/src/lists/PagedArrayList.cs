@@ -172,7 +172,7 @@ namespace com.miletra.lists
                 if (value > _size)	// expand list
                 {
                     // Pages that already exist up to startPage are reused as they are. Slots past
-                    // the old size keep whatever they held before.
+                    // the old size were cleared when the list was cut.
                     if (endPage > _pageEntry.Length)
                     {
                         // need to expand the page entry pool with arraycopy
@@ -187,10 +187,13 @@ namespace com.miletra.lists
                 }
                 else			// cut the list
                 {
-                    // Drops only the pages that are now unused. Stale entries stay in the last
-                    // kept page.
+                    // Drops the pages that are now unused and clears the tail of the last kept
+                    // page.
                     for (int i = startPage - 1; i >= endPage; i--)
                         _pageEntry[i] = null;
+                    int keep = value & PAGE_OFFSET;
+                    if (endPage > 0 && keep != 0)
+                        Array.Clear((object[])_pageEntry[endPage - 1], keep, PAGE_SIZE - keep);
                 }
                 _size = value;
             }
@@ -418,7 +421,8 @@ namespace com.miletra.lists
                 Array.Copy(beginPage, beginIndex + 1, beginPage, beginIndex, PAGE_OFFSET - beginIndex);
                 beginPage[PAGE_OFFSET] = _out;
             }
-            // The old last slot keeps its reference, since nothing clears it.
+            // The old last slot is cleared.
+            ((object[])_pageEntry[(_size - 1) >> PAGE_SHIFT])[(_size - 1) & PAGE_OFFSET] = null;
             _size--;
         }
         #endregion
@@ -495,11 +499,10 @@ namespace com.miletra.lists
 
         public void CopyTo(Array array, int index)
         {
-            // Starts at index in both the source and the destination array, so the elements before
-            // index are skipped and not offset.
-            for (int i = index; i < Count; i++)
+            // Copies every element, placing element i at index + i in the destination array.
+            for (int i = 0; i < Count; i++)
             {
-                array.SetValue(this[i], i);
+                array.SetValue(this[i], index + i);
             }
         }
 
