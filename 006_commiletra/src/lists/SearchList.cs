@@ -156,6 +156,23 @@ namespace com.miletra.lists
             return r2;
 		}
 
+		// lengthCompare over the partKey fields, with the descending flag applied to differing fields.
+		private int partCompare(object[] partKey, object[] key)
+		{
+			int count = partKey.Length;
+			if (count > key.Length)
+				count = key.Length;
+			for (int i = 0; i < count; i++)
+			{
+				int r = SearchList.compare(partKey[i], key[i]);
+				if (r != 0)
+					return (descfields != null && descfields[0]) ? -r : r;
+			}
+			if (count >= partKey.Length)
+				return 0;
+			return partKey.Length - key.Length;
+		}
+
 		#region 插入、查找、删除
 		public void  clear()
 		{
@@ -275,7 +292,7 @@ namespace com.miletra.lists
 			{
 				middle = (low + high)>>1;
 				// Every key must be an object[]. Keys of any other type throw on this cast.
-				ret = lengthCompare(partKey, (object[])keys[middle], partKey.Length);
+				ret = partCompare(partKey, (object[])keys[middle]);
 				if (ret > 0)
 					low = middle + 1;
 				else if (ret < 0)
@@ -303,7 +320,7 @@ namespace com.miletra.lists
 			while (low <= high)
 			{
 				middle = (low + high + 1) >> 1;
-				ret = lengthCompare(partKey, (object[])keys[middle], partKey.Length);
+				ret = partCompare(partKey, (object[])keys[middle]);
 				if (ret > 0)
 					low = middle + 1;
 				else if (ret < 0)
