@@ -260,7 +260,7 @@ namespace com.miletra.lists
                 // Items shift within the current node only up to slot NodeSize - 1, and the next
                 // node's first item is then pulled into slot 1023.
                 int end = index + move;
-                if (end > NodeSize) end = NodeSize;
+                if (end > NodeOffset) end = NodeOffset;
                 for (int i = index; i < end; i++)
                 {
                     node[i] = node[i + 1];
@@ -273,14 +273,26 @@ namespace com.miletra.lists
                     next = (Object[])node[NodeSize];
                     node[NodeOffset] = next[0];
                     node = next;
+                    move--;
                 }
             }
             _count--;
             // 更新 _lastNode，避免空的链表结点
             if ((_count & NodeOffset) == 0)
             {
-                _lastNode = node;
-                node[NodeSize] = null;
+                if (_count == 0)
+                {
+                    Clear();
+                }
+                else
+                {
+                    node = _firstNode;
+                    for (int p = NodeSize; p < _count; p += NodeSize)
+                        node = (Object[])node[NodeSize];
+                    _lastNode = node;
+                    node[NodeSize] = null;
+                    _cacheNode = null;
+                }
             }
         }
         /// <summary>将链表内容复制到数组中
