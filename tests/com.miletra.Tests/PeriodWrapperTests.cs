@@ -45,5 +45,13 @@ namespace com.miletra.Tests
             Assert.Throws<ArgumentException>(() => pw.parseString("2006J0005"));
             Assert.Equal("2006J0002", pw.ToString());
         }
+
+        [Fact]
+        public void ModifierTakesAPeriodTitle()
+        {
+            PeriodModifier modifier = new PeriodModifier();
+            Assert.True(modifier.parsePeriodModifier("季,2023年2季"));
+            Assert.Equal("2023J0002", modifier.modify("2024J0004"));
+        }
     }
 }

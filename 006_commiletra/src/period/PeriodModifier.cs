@@ -308,6 +308,8 @@ namespace com.miletra.period {
                                         PeriodWrapper periodWrapper = new PeriodWrapper();
                                         try {
                                             periodWrapper.parseTitleString(modifierString);
+                                            combinePeriodWrapper(periodWrapper);
+                                            return true;
                                         } catch (ArgumentException) {
                                             try {
                                                 periodWrapper.parseString(modifierString);
