@@ -47,6 +47,15 @@ namespace com.miletra.Tests
         }
 
         [Fact]
+        public void YearStepsKeepTheLastDayValid()
+        {
+            PeriodWrapper pw = new PeriodWrapper("2024R0366");
+            Assert.True(pw.priorYear());
+            Assert.Equal("2023R0365", pw.ToString());
+            Assert.Equal(new DateTime(2023, 12, 31), pw.GetFirstDate());
+        }
+
+        [Fact]
         public void ModifierTakesAPeriodTitle()
         {
             PeriodModifier modifier = new PeriodModifier();

@@ -450,6 +450,8 @@ public class PeriodWrapper: ICloneable, IComparable{
             return false;
         }
         year--;
+        if (this.period > this.HighBound)
+            this.period = this.HighBound;
         makePeriodString();
         return true;
     }
@@ -459,6 +461,8 @@ public class PeriodWrapper: ICloneable, IComparable{
             return false;
         }
         year++;
+        if (this.period > this.HighBound)
+            this.period = this.HighBound;
         makePeriodString();
         return true;
     }
@@ -470,6 +474,8 @@ public class PeriodWrapper: ICloneable, IComparable{
             year -= modifyCount;
             return false;
         }
+        if (this.period > this.HighBound)
+            this.period = this.HighBound;
         makePeriodString();
         return true;
     }
