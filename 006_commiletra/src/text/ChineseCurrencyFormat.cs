@@ -418,7 +418,7 @@ namespace com.miletra.text
             }
             // "0.##" rounds to at most two decimals and drops trailing zeros, which is all the
             // string overload reads; 0 yields "0", which becomes 零元整.
-            format(number.ToString("0.##"), toAppendTo);
+            format(number.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture), toAppendTo);
             if (suffix != null)
             {
                 toAppendTo.Append(suffix);
