@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using com.miletra.text.chinese;
@@ -198,10 +199,10 @@ namespace com.miletra.text
         public StringBuilder format(
             double number, StringBuilder toAppendTo)
         {
-            // Convert.ToString on a double may give exponent or culture-specific text that
-            // isDoubleString rejects, in which case parseToChinese throws.
+            // Plain positional text with '.' as separator; enough '#' places to cover the
+            // smallest double so no exponent form appears.
             String str = ChineseDouble.parseToChinese(
-                    Convert.ToString(number), decimal_Renamed, false, useCapital);
+                    number.ToString("0." + new String('#', 340), CultureInfo.InvariantCulture), decimal_Renamed, false, useCapital);
             toAppendTo.Append(str);
             return toAppendTo;
         }
