@@ -618,10 +618,10 @@ namespace com.miletra.text {
             {
                 return str;
             }
-            // If the string is all spaces the loop finds no break, a stays 1 and one char is cut,
-            // so "   " returns "  ".
-            int a = 1;
-            for (int i = a; i < str.Length; i++)
+            // If the string is all spaces the loop finds no break, a stays at the length and all
+            // chars are cut, so "   " returns "".
+            int a = str.Length;
+            for (int i = 1; i < str.Length; i++)
             {
                 if (str[i] != ' ')
                 {
@@ -652,10 +652,9 @@ namespace com.miletra.text {
             {
                 return str;
             }
-            // For an all-space string a stays len - 2, so "   " returns "  ", keeping all but the
-            // last space.
-            int a = len - 2;
-            for (int i = a; i >= 0; i--)
+            // For an all-space string a stays -1, so "   " returns "".
+            int a = -1;
+            for (int i = len - 2; i >= 0; i--)
             {
                 if (str[i] != ' ')
                 {
