@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -39,7 +40,8 @@ namespace com.miletra.text.chinese
         //     指定的阿拉伯数字
         public ChineseDouble(double value)
         {
-            dbValue = Convert.ToString(value);
+            dbValue = value.ToString("0." + new String('#', 340),
+                            CultureInfo.InvariantCulture);
         }
 
         //
@@ -51,7 +53,7 @@ namespace com.miletra.text.chinese
         //     阿拉伯数字字符串或中文数字形式的数值，无法解析时数值为0
         public ChineseDouble(String value)
         {
-            if (isDoubleString(value))
+            if (value != null && isDoubleString(value))
             {
                 dbValue = value;
                 return;
@@ -86,7 +88,7 @@ namespace com.miletra.text.chinese
         //     此对象表示为 double 类型的数值
         public double doubleValue()
         {
-            return Double.Parse(dbValue);
+            return Double.Parse(dbValue, CultureInfo.InvariantCulture);
         }
 
         //
