@@ -11,6 +11,8 @@ namespace com.miletra.Tests
         [InlineData("10050", "一万零五十")]
         [InlineData("-305", "(负)三百零五")]
         [InlineData("100000001", "一亿零一")]
+        [InlineData("350000000", "三亿五千万")]
+        [InlineData("0", "零")]
         public void IntegersReadBothWays(string digits, string chinese)
         {
             Assert.Equal(chinese, ChineseInt.parseToChinese(digits, true, false));

@@ -158,6 +158,7 @@ namespace com.miletra.text.chinese
 				{
 					//classic style
 					int ldata = 0;
+					long high = 0, highUnit = 0;
 					while (splitor.hasValidChar())
 					{
 						c = splitor.NextValidChar;
@@ -180,7 +181,7 @@ namespace com.miletra.text.chinese
 						}
 						else if (ChineseDigitUnit.isValidChineseDigitUnit(Convert.ToString(c)))
 						{
-							// A large unit scales everything read so far, e.g. "三百万" gives (300) *
+							// A large unit scales everything read since the last larger unit, e.g. "三百万" gives (300) *
 							// 10000 = 3000000.
 							if (ChineseDigitUnit.isLargeUnit(c))
 							{
@@ -188,7 +189,17 @@ namespace com.miletra.text.chinese
 								ldata = 0;
 								try
 								{
-									result *= Int64.Parse(ChineseDigitUnit.valueOf(Convert.ToString(c)));
+									long unitValue = Int64.Parse(ChineseDigitUnit.valueOf(Convert.ToString(c)));
+									if (unitValue >= highUnit)
+									{
+										result *= unitValue;
+									}
+									else
+									{
+										result = high + (result - high) * unitValue;
+									}
+									high = result;
+									highUnit = unitValue;
 								}
 								catch (NotValidChineseDigitUnitException)
 								{
@@ -320,6 +331,10 @@ namespace com.miletra.text.chinese
 						}
 						n = n - 4;
 						u++;
+					}
+					if (ChineseBuffer.Length == 0)
+					{
+						ChineseBuffer.Append(ChineseDigit.toChineseChar(0, useBigChar));
 					}
 				}
 				if (isNegative)
