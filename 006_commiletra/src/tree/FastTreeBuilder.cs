@@ -74,15 +74,24 @@ namespace com.miletra.tree
                     while (true)
                     {
                         idset.Add(getObjectCode(node.Item), "a");
-                        TreeNode parent = (TreeNode)map[getObjectParent(node.Item)];
+                        String parentCode = getObjectParent(node.Item);
+                        TreeNode parent = parentCode == null ? null : (TreeNode)map[parentCode];
                         if (parent == null || idset.ContainsKey(getObjectCode(parent.Item)))
                         {
+                            if (node.Parent == null)
+                            {
+                                node.Parent = root;
+                            }
                             break;
                         }
                         node.Parent = parent;
+                        if (parent.Parent != null)
+                        {
+                            break;
+                        }
                         node = parent;
                     }
-                    // Only the node that started the walk is hung on the synthetic root; a node
+                    // The node at the top of the walk is hung on the synthetic root; a node
                     // with no parent found, or the one that closed a cycle, becomes a top-level
                     // child.
                     node = (TreeNode)nodes[i];
