@@ -159,9 +159,9 @@ namespace com.miletra.util
             {
                 if (s.Length == 18)
                 {
-                    // Only the length, the characters and the birth date are checked; the check
-                    // digit of an 18-digit number is not compared.
-                    isIDCard = IdCard18Date(s) != DateTime.MinValue;
+                    // The length, the characters, the birth date and the check digit of an
+                    // 18-digit number are checked; 'X' is allowed only in the last position.
+                    isIDCard = IdCard18Date(s) != DateTime.MinValue && isNumber(s.Substring(0, 17)) && IDCardC(s.Substring(0, 17)) == s[17];
                 }
                 else if (s.Length == 15)
                 {
