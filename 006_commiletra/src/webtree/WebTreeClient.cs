@@ -42,7 +42,7 @@ namespace com.miletra.webtree
 			this.request = request;
 			this.response = response;
 			this.writer = writer;
-			this.serverUrl = request.ApplicationPath + servletMap;
+			this.serverUrl = request.ApplicationPath.TrimEnd('/') + servletMap;
 		}
 		
 		/// <summary>
@@ -53,7 +53,7 @@ namespace com.miletra.webtree
 			this.request = request;
 			this.response = response;
 			this.writer = writer;
-			this.serverUrl = request.ApplicationPath + servletMap;
+			this.serverUrl = request.ApplicationPath.TrimEnd('/') + servletMap;
 		}
 		
 		/// <summary>
@@ -233,7 +233,7 @@ namespace com.miletra.webtree
             // Only true is ever emitted, so the client default is assumed to be false.
             if (webTree.isAutoToFirstLeafNode())
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isAutoToFirstLeafNode").Append(" = ").Append(webTree.isAutoToFirstLeafNode()).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isAutoToFirstLeafNode").Append(" = ").Append(webTree.isAutoToFirstLeafNode().ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			// -1 or lower leaves the client default; 0 and above are emitted as bare numbers.
@@ -243,38 +243,37 @@ namespace com.miletra.webtree
 			}
 			
 			// The reverse of the other flags: only false is written, so the client default is
-			// assumed to be true. C# bool formats as "False", which lowercase JavaScript does not
-			// read as the literal false.
+			// assumed to be true. C# bool formats as "False", so the value is lowercased to give
+			// the JavaScript literal false.
 			if (!webTree.AutoToFirstNode)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isAutoToFirstNode").Append("     = ").Append(webTree.AutoToFirstNode).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isAutoToFirstNode").Append("     = ").Append(webTree.AutoToFirstNode.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
-			// C# writes true as "True". The client sees an identifier, not the literal true,
-			// unless the library defines one with that name.
+			// C# writes true as "True", so each flag is lowercased to give the literal true.
 			if (webTree.ShowCheckbox)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isShowCheckbox").Append("        = ").Append(webTree.ShowCheckbox).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isShowCheckbox").Append("        = ").Append(webTree.ShowCheckbox.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			if (webTree.ShowMenu)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isShowMenu").Append("            = ").Append(webTree.ShowMenu).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isShowMenu").Append("            = ").Append(webTree.ShowMenu.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			if (webTree.CollapseOtherNodes)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isCollapseOtherNodes").Append("  = ").Append(webTree.CollapseOtherNodes).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isCollapseOtherNodes").Append("  = ").Append(webTree.CollapseOtherNodes.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			if (webTree.ShiftLoadAllChildren)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isShiftLoadAllChildren").Append("  = ").Append(webTree.ShiftLoadAllChildren).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isShiftLoadAllChildren").Append("  = ").Append(webTree.ShiftLoadAllChildren.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			if (webTree.CtrlLoadAllDirChildren)
 			{
-				script.Append("    ").Append(treeDivId).Append(".").Append("isCtrlLoadAllDirChildren").Append("  = ").Append(webTree.CtrlLoadAllDirChildren).Append(";\n");
+				script.Append("    ").Append(treeDivId).Append(".").Append("isCtrlLoadAllDirChildren").Append("  = ").Append(webTree.CtrlLoadAllDirChildren.ToString().ToLowerInvariant()).Append(";\n");
 			}
 			
 			if (webTree.TreeStyle != null)
