@@ -20,15 +20,15 @@ namespace com.miletra.webtree
 			}
 		}
 		public abstract TreeNodeList getNodes(System.String nodeId, int pageNum, WebTreeInfo webTreeInfo);
-		public bool delNode(System.String nodeId, bool isDelAllChildren, System.String parentNodeId)
+		public virtual bool delNode(System.String nodeId, bool isDelAllChildren, System.String parentNodeId)
 		{
 			return false;
 		}
-		public System.String[] getNodePaths(System.String key)
+		public virtual System.String[] getNodePaths(System.String key)
 		{
 			return null;
 		}
-		public bool insertNode(System.String parentNodeId, System.String nodeName, System.Collections.Hashtable attributes)
+		public virtual bool insertNode(System.String parentNodeId, System.String nodeName, System.Collections.Hashtable attributes)
 		{
 			return false;
 		}
