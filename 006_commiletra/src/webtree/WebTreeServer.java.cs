@@ -523,7 +523,7 @@ namespace com.miletra.webtree
                     // Snapshot of the array size before recursion, so "count" below becomes the
                     // number of entries this node adds: itself plus every descendant appended
                     // after it. A leaf gives 1.
-                    int count = jsonRootArray.Count;
+                    int count = jsonRootArray.Count - 1;
                     if (isAll)
                     {
                         // Each child level gets its own WebTreeInfo carrying the caller's keys and
