@@ -8,6 +8,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using CaltaFen.Nep;
 using Oracle.DataAccess.Client;
 using System.Text;
+using System.Globalization;
 
 namespace CaltaFen.Library.DAO
 {
@@ -176,6 +177,10 @@ namespace CaltaFen.Library.DAO
                 if (i > 0)
                 {
                     int j = m_db.ConnectionString.IndexOf(";", i);
+                    if (j < 0)
+                    {
+                        j = m_db.ConnectionString.Length;
+                    }
                     int l = i + UserID.Length + 1;
                     _owner = m_db.ConnectionString.Substring(l, j - l).ToUpper();
                 }
@@ -197,6 +202,10 @@ namespace CaltaFen.Library.DAO
                 if (i > 0)
                 {
                     int j = m_db.ConnectionString.IndexOf(";", i);
+                    if (j < 0)
+                    {
+                        j = m_db.ConnectionString.Length;
+                    }
                     int l = i + Password.Length + 1;
 
                     return m_db.ConnectionString.Substring(l, j - l);
@@ -1450,8 +1459,9 @@ namespace CaltaFen.Library.DAO
 
         /// <summary>
         /// Replaces each ":name" with a literal. Only DbType.String values are inlined, quoted,
-        /// with embedded single quotes doubled: O'Brien becomes 'O''Brien'. Other types are
-        /// replaced by empty text. With no parameters it returns null.
+        /// with embedded single quotes doubled: O'Brien becomes 'O''Brien'. Dates become TO_DATE
+        /// literals, null values become NULL, and other values are written in invariant-culture
+        /// text. With no parameters it returns null.
         /// </summary>
         private string GetNoParamSql(string strSql, DbParameter[] cmdParms)
         {
@@ -1464,9 +1474,21 @@ namespace CaltaFen.Library.DAO
                     string strVal = ":" + cmdParms[i].ParameterName;
                     string strNewVal = "";
 
-                    if (cmdParms[i].DbType == DbType.String)
+                    if (cmdParms[i].DbType == DbType.String || cmdParms[i].Value is string)
                     {
                         strNewVal = "'" + Convert.ToString(cmdParms[i].Value).Replace("'", "''") + "'";
+                    }
+                    else if (cmdParms[i].Value is DateTime)
+                    {
+                        strNewVal = "TO_DATE('" + ((DateTime)cmdParms[i].Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "','YYYY-MM-DD HH24:MI:SS')";
+                    }
+                    else if (cmdParms[i].Value == null || cmdParms[i].Value == DBNull.Value)
+                    {
+                        strNewVal = "NULL";
+                    }
+                    else
+                    {
+                        strNewVal = Convert.ToString(cmdParms[i].Value, CultureInfo.InvariantCulture);
                     }
 
                     sql = sql.Replace(strVal, strNewVal);
@@ -1545,9 +1567,8 @@ namespace CaltaFen.Library.DAO
         /// <returns>IDataReader</returns>
         public IDataReader ExecuteProcedure(string storedProcName, DbParameter[] parameters)
         {
-            // The parameters are passed to GetStoredProcCommand and then added again through
-            // BuildDBParameter.
-            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName, parameters))
+            // The parameters are added to the command through BuildDBParameter.
+            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName))
             {
                 BuildDBParameter(dbCommand, parameters);
 
@@ -1567,7 +1588,7 @@ namespace CaltaFen.Library.DAO
 
         public DataSet ExecuteProcedure(string storedProcName, DbParameter[] parameters, string tableName)
         {
-            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName, parameters))
+            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName))
             {
                 BuildDBParameter(dbCommand, parameters);
 
@@ -1585,7 +1606,7 @@ namespace CaltaFen.Library.DAO
         /// <returns>DataSet</returns>
         public DataSet ExecuteProcedure(string storedProcName, DbParameter[] parameters, string tableName, int Times)
         {
-            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName, parameters))
+            using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName))
             {
                 if (Times == 0)
                 {
@@ -1633,14 +1654,14 @@ namespace CaltaFen.Library.DAO
             DbCommand insertCommand, DbCommand updateCommand, DbCommand deleteCommand,
             UpdateBehavior updateBehavior)
         {
-            return UpdateDataSet(dataSet, tableName, insertCommand, updateCommand, deleteCommand, updateBehavior);
+            return m_db.UpdateDataSet(dataSet, tableName, insertCommand, updateCommand, deleteCommand, updateBehavior);
         }
 
         protected int UpdateDataSet(DataSet dataSet, string tableName,
              DbCommand insertCommand, DbCommand updateCommand, DbCommand deleteCommand,
              DbTransaction transaction)
         {
-            return UpdateDataSet(dataSet, tableName, insertCommand, updateCommand, deleteCommand, transaction);
+            return m_db.UpdateDataSet(dataSet, tableName, insertCommand, updateCommand, deleteCommand, transaction);
         }
 
         protected DbCommandBuilder GetCommandBuiler()
