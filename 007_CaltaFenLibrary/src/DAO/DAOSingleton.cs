@@ -19,7 +19,7 @@ namespace CaltaFen.Library.DAO {
         static bool _isAutoTanscation = true;
         /// <summary>
         /// Commits everything; if the commit fails, logs it and rolls back. A rollback failure is
-        /// logged and rethrown. The commit exception itself is swallowed.
+        /// logged and rethrown. After a successful rollback the commit exception is rethrown.
         /// </summary>
         public static void Dispose() {
             try {
@@ -35,6 +35,7 @@ namespace CaltaFen.Library.DAO {
                                 CaltaFen.Library.Log.WriteLog(CaltaFen.Library.LogType.lt_Error, ExceptionDescribe.RollBackError, "DaoManager.Dispose_for_log", CaltaFen.Library.StorageType.st_Txt, LogTableName);
                                 throw;
                             }
+                            throw;
                         }
                     } finally {
                         DAOTrace.DaoClosed(_dao);
