@@ -472,10 +472,10 @@ namespace CaltaFen.Library.DAO.DataBase
             switch (ct)
             {
                 case ConstraintType.PrimaryKey:
-                    // The primary key statement uses the bare table name while the index forms
-                    // qualify it with the owner, so the key goes on a table in the connection's
-                    // current schema.
+                    // The primary key statement qualifies the table name with the owner, like the
+                    // index forms.
                     resultBuilder.Append("ALTER TABLE ");
+                    resultBuilder.Append(td.Owner).Append(".");
                     resultBuilder.Append(td.Name).Append(" ");
                     resultBuilder.Append(" ADD ").Append(" ");
                     resultBuilder.Append("constraint").Append(" ");
