@@ -49,16 +49,7 @@ namespace CaltaFen.Library.DAO
         {
             IDao dao = AppUtils.CurrentContext.Dao;
             StringBuilder sql = new StringBuilder(PurgeRecyclebinSql);
-            sql.Append(" WHERE ");
-            if (string.IsNullOrEmpty(sid))
-            {
-                sql.Append(" rownum=1");
-                dao.ExecuteNonQuery(sql.ToString(), 0);
-                return;
-            }
-            sql.AppendFormat("{0}={1}{0}", "flashback_on", ":");
-            IDaParameter pm = dao.CreateParameter("flashback_on", DbType.String, sid.ToUpper());
-            dao.ExecuteNonQuery(sql.ToString(), 0, new IDaParameter[] { pm });
+            dao.ExecuteNonQuery(sql.ToString(), 0);
         }
 
         /// <summary>
