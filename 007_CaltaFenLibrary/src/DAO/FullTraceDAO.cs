@@ -57,9 +57,9 @@ namespace CaltaFen.Library.DAO
         }
         public static void StartTrace()
         {
-            // Double-checked creation: the outer test skips the lock once the dictionary exists,
-            // and the inner test keeps two racing threads from both creating it.
-            if (DAOFullTrace.OpenedDaos == null)
+            // Double-checked creation: the outer test skips the lock once the dictionary exists
+            // and tracing is on, and the inner test keeps two racing threads from both creating it.
+            if (DAOFullTrace.OpenedDaos == null || !_isTracing)
             {
                 lock (lockobj)
                 {
@@ -135,9 +135,9 @@ namespace CaltaFen.Library.DAO
             Stack<InvokeInfo> stackInfos;
             // An unknown key gets a new empty stack, so even TraceRemove or TraceClear on a new
             // key leaves an entry that GetActiveDAOStacks will list.
-            if (!OpenedDaos.TryGetValue(key, out stackInfos))
+            lock (lockobj)
             {
-                lock (lockobj)
+                if (!OpenedDaos.TryGetValue(key, out stackInfos))
                 {
                     stackInfos = new Stack<InvokeInfo>();
                     OpenedDaos.Add(key, stackInfos);
@@ -284,6 +284,8 @@ namespace CaltaFen.Library.DAO
             {
                 return dictInfo;
             }
+            lock (lockobj)
+            {
             foreach (KeyValuePair<string, Stack<InvokeInfo>> kv in OpenedDaos)
             {
                 dictDetailInfo= new StringBuilder();
@@ -300,6 +302,7 @@ namespace CaltaFen.Library.DAO
                 }
                 dictDetailInfo.Append("DAO调跟踪结束==================\r\n");
                 dictInfo.Add(kv.Key, dictDetailInfo.ToString());
+            }
             }
 
             return dictInfo;
