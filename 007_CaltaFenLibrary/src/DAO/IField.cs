@@ -295,7 +295,7 @@ namespace CaltaFen.Library.DAO
             FieldItem _FieldItem = obj as FieldItem;
             if (_FieldItem != null && this.AllowDBNull == _FieldItem.AllowDBNull && this.ColumnDbName.ToUpper() == _FieldItem.ColumnDbName.ToUpper()
                 && this.ColumnName == _FieldItem.ColumnName && this.ColumnSize == _FieldItem.ColumnSize
-                && this.DbDataType == _FieldItem.DbDataType && this.Defaultvalue == (string.IsNullOrEmpty(_FieldItem.Defaultvalue) ? null : _FieldItem.Defaultvalue)
+                && this.DbDataType == _FieldItem.DbDataType && (string.IsNullOrEmpty(this.Defaultvalue) ? null : this.Defaultvalue) == (string.IsNullOrEmpty(_FieldItem.Defaultvalue) ? null : _FieldItem.Defaultvalue)
                 && this.IsAutoIncrement == _FieldItem.IsAutoIncrement && this.IsKey == _FieldItem.IsKey && this.IsUnique == _FieldItem.IsUnique
                 && this.NumericPrecision == _FieldItem.NumericPrecision && this.NumericScale == _FieldItem.NumericScale && this.Comments == _FieldItem.Comments)
             {
