@@ -291,6 +291,11 @@ namespace CaltaFen.Library.DAO
             // The lock here is on the instance, while IniInstance locks on _lockObj.
             lock(_Instance)
             {
+                if (DboManager.TableExsist(_Instance.GetTableName()))
+                {
+                    _Instance.GetDAO().ExecuteNonQuery(" drop table " + _Instance.GetTableName());
+                }
+                _Instance.DropSeq("SEQ_" + SEQ_WSLOG);
                 _Instance.InitTable();
             }
         }
@@ -333,8 +338,9 @@ namespace CaltaFen.Library.DAO
                 StreamWriter sw;
                 StringBuilder sb;
                 //超出设定的计数范围
-                if ((_countNum / ModeNum) == 0)
+                if ((_countNum % ModeNum) == 0)
                 {
+                    _countNum += 1;
                     DateTime dt = DateTime.Today;
                     fileName = dt.ToString(DataFormat) + _FileName;
                 }
