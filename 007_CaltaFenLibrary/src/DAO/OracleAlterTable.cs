@@ -222,7 +222,7 @@ namespace CaltaFen.Library.DAO
             {
                 case ReconstructMode.ShortenVarchar:
                     value.Append("substr").Append("(").Append(item.Field.ColumnDbName).Append(",").Append("1")
-                        .Append(",").Append("length").Append("(").Append(item.Field.ColumnDbName).Append(")")
+                        .Append(",").Append(item.Field.ColumnSize)
                         .Append(")");
                     break;
                 case ReconstructMode.NumricChangeNotLengthen:
@@ -275,7 +275,7 @@ namespace CaltaFen.Library.DAO
             // Order matters here. The old column is dropped or marked unused first, and only then
             // can the temp column take its name. Renaming first would collide with the existing
             // column.
-            if (DboManager.FieldExists(item.Field))
+            if (string.IsNullOrEmpty(error) && DboManager.FieldExists(item.Field))
             {
                 // Any other rule leaves the old column in place. The rename after it would then
                 // hit a name that is still in use.
@@ -414,6 +414,10 @@ namespace CaltaFen.Library.DAO
             foreach (ReconstructFieldItem reItem in AnalyzeField(newFields, oldFiledItems))
             {
                 AlterTableField(reItem, null, out error);
+                if (!string.IsNullOrEmpty(error))
+                {
+                    throw new DatabaseException(error);
+                }
             }
             #endregion
 
@@ -907,7 +911,7 @@ namespace CaltaFen.Library.DAO
                 }
                 else if (newItem.DbDataType == DataType.String && newItem.ColumnSize < oldItem.ColumnSize)
                 {
-                    reFieldItem.ReconstructMode = ReconstructMode.LengthenVarchar;
+                    reFieldItem.ReconstructMode = ReconstructMode.ShortenVarchar;
                     yield return reFieldItem;
                 }
 
