@@ -254,8 +254,6 @@ namespace CaltaFen.Library.DAO
 
             dropColumnSql.Append("DROP");
             dropColumnSql.Append(" ");
-            dropColumnSql.Append("COLUMN");
-            dropColumnSql.Append(" ");
             dropColumnSql.Append("(");
             StringBuilder sbTemp = new StringBuilder();
             foreach (FieldItem col in fieldItem)
