@@ -128,8 +128,8 @@ namespace CaltaFen.Library.DAO
 		}
 
 		/// <summary>
-		/// Primary keys and unique constraints are dropped with ALTER TABLE ... DROP CONSTRAINT.
-		/// Plain indexes are dropped with DROP INDEX. Unknown types return false.
+		/// Primary keys are dropped with ALTER TABLE ... DROP CONSTRAINT.
+		/// Unique and plain indexes are dropped with DROP INDEX. Unknown types return false.
 		/// </summary>
 		public bool DropConstraint( string constraintName, ConstraintType constraintType, TableDescribe tableDescribe )
 		{
@@ -141,7 +141,7 @@ namespace CaltaFen.Library.DAO
 					}
 				case ConstraintType.Unique:
 					{
-						return DropKeyConstraintCommon( constraintName, tableDescribe );
+						return DropIndexConstraintCommon( constraintName, tableDescribe.Owner );
 					}
 				case ConstraintType.Index:
 					{
