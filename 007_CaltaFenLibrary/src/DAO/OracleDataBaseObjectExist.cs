@@ -39,8 +39,8 @@ namespace CaltaFen.Library.DAO
         /// object_name 为对象名或表名称
         /// object_type 为对象类型
         /// </summary>
-        private const string UserObjectExistAndValidSql = @"select count(*) from user_objects
-                                                where object_name = :object_name and  object_type = :object_type  and  object_type = :object_type and status=:status";
+        private const string UserObjectExistAndValidSql = @"select count(*) from all_objects
+                                                where object_name = :object_name and owner = :owner  and  object_type = :object_type and status=:status";
 
         /// <summary>
         /// 主键存在
@@ -493,8 +493,11 @@ namespace CaltaFen.Library.DAO
             parameters[2] = parameterObjectType;
 
             object result = dao.ExecuteScalar(sql.ToString(), parameters);
-            // When no constraint matches, ExecuteScalar returns no value, and ToString is called
-            // on it directly.
+            // When no constraint matches, ExecuteScalar returns no value, and null is returned.
+            if (Equals(result, null) || Equals(result, DBNull.Value))
+            {
+                return null;
+            }
             return result.ToString();
         }
         /// <summary>
