@@ -94,6 +94,73 @@ namespace CaltaFen.Library.Tests
             }
         }
 
+        private static Dictionary<string, FieldItem> AlterFields(string table, int nameSize, int amtPrecision)
+        {
+            return new Dictionary<string, FieldItem>
+            {
+                { "ID", new FieldItem("ID", "编号", 0, DataType.Int, null, true, 10, 0, table, null, false) },
+                { "NAME", new FieldItem("NAME", "名称", nameSize, DataType.String, null, false, 0, 0, table, null, true) },
+                { "AMT", new FieldItem("AMT", "金额", 0, DataType.Double, null, false, amtPrecision, 2, table, null, true) }
+            };
+        }
+
+        private static void Reconstruct(string table, Dictionary<string, FieldItem> fields)
+        {
+            DboManager.GetAlterTableInstance(table, null).ReconstructTable(AppUtils.CurrentContext.Dao,
+                new CaltaFen.Library.DAO.Table.MysqlTableDescribe { Name = table, FielItemList = fields }, new CaltaFen.Library.DAO.Table.MysqlTableDescribe { Name = table });
+        }
+
+        [Fact]
+        public void ReconstructTableShortensATextColumnAndRefusesANarrowerNumberKeepingItsValues()
+        {
+            const string table = "H5_LIB_ALTER";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            DboManager.CreateTable(new TableDescribe { Name = table, FielItemList = AlterFields(table, 20, 12), IsCreatePrimaryKey = true });
+            IDao dao = AppUtils.CurrentContext.Dao;
+            try
+            {
+                dao.ExecuteNonQuery("insert into " + table + " (ID, NAME, AMT) values (1, 'abcdefghij', 1234.56), (2, 'xyz', 7.25)");
+
+                Reconstruct(table, AlterFields(table, 5, 12));
+                Assert.Equal(5, DboManager.GetTableFields(table).Single(f => f.Key == "NAME").Value.ColumnSize);
+                Assert.Equal("abcde", Convert.ToString(dao.ExecuteScalar("select NAME from " + table + " where ID = 1")));
+                Assert.Equal("xyz", Convert.ToString(dao.ExecuteScalar("select NAME from " + table + " where ID = 2")));
+
+                Assert.Throws<DatabaseException>(() => Reconstruct(table, AlterFields(table, 5, 8)));
+                Assert.Equal(1234.56m, Convert.ToDecimal(dao.ExecuteScalar("select AMT from " + table + " where ID = 1")));
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
+        [Fact]
+        public void SetDefaultValueGivesDefaultsToColumnsWithoutOne()
+        {
+            const string table = "H5_LIB_DEFAULT";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            IDao dao = AppUtils.CurrentContext.Dao;
+            // CODE has no default at all; NAME, being nullable, has NULL.
+            dao.ExecuteNonQuery("create table " + table + " (ID int primary key, CODE varchar(20) not null, NAME varchar(20))");
+            try
+            {
+                IAlterTable alter = DboManager.GetAlterTableInstance(table, null);
+                alter.SetDefaultValue(new ReconstructFieldItem { Field = new FieldItem("CODE", "代码", 20, DataType.String, "c0", false, 0, 0, table, null, false) });
+                alter.SetDefaultValue(new ReconstructFieldItem { Field = new FieldItem("NAME", "名称", 20, DataType.String, "none", false, 0, 0, table, null, true) });
+
+                Dictionary<string, FieldItem> read = DboManager.GetTableFields(table).ToDictionary(f => f.Key, f => f.Value);
+                Assert.Equal("'c0'", read["CODE"].Defaultvalue);
+                Assert.Equal("'none'", read["NAME"].Defaultvalue);
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
         [Fact]
         public void SequenceSqlFromDatabaseHelperRunsOnTheDatabase()
         {

@@ -155,8 +155,8 @@ namespace CaltaFen.Library.DAO.Table
                 }
                 // 设定新的默认值
                 newsqlbuiler = new StringBuilder(OracleAlterTableSql.AlterTableSqlPrefix(_dao, Owner, TableName));
-                newsqlbuiler.Append(MysqlAlterTableSql.SetDefaultValueSqlBuilder(fieldItem));
             }
+            newsqlbuiler.Append(MysqlAlterTableSql.SetDefaultValueSqlBuilder(fieldItem));
             _dao.ForDdlOps().DoAlter(newsqlbuiler.ToString());
         }
 
@@ -222,16 +222,16 @@ namespace CaltaFen.Library.DAO.Table
             }
 
             // For a column named "price" in FloatToNumric mode this builds roughly "UPDATE <table>
-            // SET price_temp= cast (price as decimal)".
+            // SET price_temp=price".
             StringBuilder sqlbuilderForUpdate = new StringBuilder(OracleAlterTableSql.UpdateTableSqlPrefix(_dao, Owner, TableName));
             string newcolumnname = item.Field.ColumnDbName + TempFieldSuffix;
             StringBuilder updatecolumnlist = new StringBuilder();
             switch (item.ReconstructMode)
             {
                 case ReconstructMode.ShortenVarchar:
-                    // Builds substr(col,1,char_length(col)), which copies the whole current value
-                    // into the scratch column.
-                    updatecolumnlist.Append("substr").Append("(").Append(item.Field.ColumnDbName).Append(",").Append("1").Append(",").Append("char_length").Append("(").Append(item.Field.ColumnDbName).Append(")").Append(")");
+                    // Builds substr(col,1,size), which cuts the current value to the new size of
+                    // the scratch column.
+                    updatecolumnlist.Append("substr").Append("(").Append(item.Field.ColumnDbName).Append(",").Append("1").Append(",").Append(item.Field.ColumnSize).Append(")");
                     break;
                 case ReconstructMode.NumricChangeNotLengthen:
                     // These modes only set an error and append no conversion. The UPDATE is then
@@ -254,10 +254,10 @@ namespace CaltaFen.Library.DAO.Table
                     error = ExceptionDescribe.FieldVarcharToGuidError;
                     break;
                 case ReconstructMode.NumricToFloat:
-                    updatecolumnlist.Append("to_binary_float").Append("(").Append(item.Field.ColumnDbName).Append(")");
+                    updatecolumnlist.Append(item.Field.ColumnDbName);
                     break;
                 case ReconstructMode.FloatToNumric:
-                    updatecolumnlist.Append(" cast ").Append("(").Append(item.Field.ColumnDbName).Append(" as decimal").Append(")");
+                    updatecolumnlist.Append(item.Field.ColumnDbName);
                     break;
             }
             // The trailing comma is appended and then cut off so the statement ends with a single
@@ -270,9 +270,9 @@ namespace CaltaFen.Library.DAO.Table
                 _dao.ForDdlOps().DoAlter(sqlbuilderForUpdate.ToString());
             }
 
-            // The drop and rename run only while the original column still exists, so a repeated
-            // call after a finished swap does not touch the table.
-            if (DboManager.FieldExists(item.Field) == true)
+            // The drop and rename run only when no error was reported and the original column still
+            // exists, so a repeated call after a finished swap does not touch the table.
+            if (string.IsNullOrEmpty(error) && DboManager.FieldExists(item.Field) == true)
             {
                 switch (deleteFieldRule)
                 {
@@ -410,10 +410,14 @@ namespace CaltaFen.Library.DAO.Table
 
             #region 排出非正常的修改
             // AnalyzeField is an iterator, so each change is applied before the next one is worked
-            // out. The error from each step is overwritten by the next and not returned.
+            // out. An error from any step stops the migration with an exception.
             foreach (var item in AnalyzeField(newFields, oldFields))
             {
                 this.AlterTableField(item, null, out error);
+                if (!string.IsNullOrEmpty(error))
+                {
+                    throw new DatabaseException(error);
+                }
             }
             #endregion
 
@@ -849,7 +853,7 @@ namespace CaltaFen.Library.DAO.Table
                     }
                     else if (newItem.ColumnSize < oldItem.ColumnSize)
                     {
-                        reFieldItem.ReconstructMode = ReconstructMode.LengthenVarchar;
+                        reFieldItem.ReconstructMode = ReconstructMode.ShortenVarchar;
                         yield return reFieldItem;
                     }
                 }

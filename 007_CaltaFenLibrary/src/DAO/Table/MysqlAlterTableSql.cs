@@ -121,10 +121,11 @@ namespace CaltaFen.Library.DAO.Table
             sqlSb.Append(" ");
             sqlSb.Append(fieldItem.Field.ColumnDbName);
             sqlSb.Append(" ");
-            sqlSb.Append("set default ");
+            sqlSb.Append("set");
             //是否有默认值
             var defaultValue = GetDefault(fieldItem);
-            // With no default value the clause ends at "set default " with nothing after it.
+            // GetDefault gives " DEFAULT value ", so the clause reads "set DEFAULT value"; with no
+            // default value it ends at "set" with nothing after it.
             if (!string.IsNullOrEmpty(defaultValue))
             {
                 sqlSb.Append(defaultValue);
