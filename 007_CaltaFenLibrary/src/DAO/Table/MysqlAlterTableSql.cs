@@ -456,9 +456,8 @@ namespace CaltaFen.Library.DAO.Table
                         break;
                 }
                 defaultSb.Append(" DEFAULT ");
-                // The default text itself is not escaped here; any quoting depends entirely on
-                // AddQuote.
-                defaultSb.Append(change ? Decorate.AddQuote(fieldItem.Field.Defaultvalue) : fieldItem.Field.Defaultvalue);
+                // Quoted defaults are passed through EscapeLiteral before AddQuote wraps them.
+                defaultSb.Append(change ? Decorate.AddQuote(EscapeLiteral(fieldItem.Field.Defaultvalue)) : fieldItem.Field.Defaultvalue);
                 defaultSb.Append(" ");
             }
 
