@@ -21,10 +21,10 @@ namespace CaltaFen.Library.Mail
     public class MailMessage
     {
         /// <summary>
-        /// Built without RegexOptions, so matching is case-sensitive; a null address makes IsMatch
+        /// Built without RegexOptions, so both letter cases are listed; a null address makes IsMatch
         /// throw ArgumentNullException instead of MailException.
         /// </summary>
-        private const string AddressReg = @"^[_a-z0-9-]+(.[_a-z0-9-]+)*@[a-z0-9-]+(.[a-z0-9-]+)*$";
+        private const string AddressReg = @"^[_a-zA-Z0-9!#$%&'*+/=?^`{|}~-]+(\.[_a-zA-Z0-9!#$%&'*+/=?^`{|}~-]+)*@[a-zA-Z0-9-]+(\.[a-zA-Z0-9-]+)*$";
 
         private readonly System.Net.Mail.MailMessage _message;
 
