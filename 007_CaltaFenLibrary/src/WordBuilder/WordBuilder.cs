@@ -19,25 +19,24 @@ namespace CaltaFen.Library.WordBuilder
     public class WordBuilder
     {   
         /// <summary>
-        /// _text is static, so every WordBuilder shares one buffer and each constructor call
-        /// replaces it through BuildStyleTemplate. A builder made earlier then reads the newest
-        /// document.
+        /// Each WordBuilder has its own buffer, which the constructor starts through
+        /// BuildStyleTemplate.
         /// </summary>
-        private static StringBuilder _text;
-        private static string _docTitle;
+        private StringBuilder _text;
+        private string _docTitle;
         private readonly bool _hasTableOfContent;
 
         /// <summary>
-        /// This is also static and is never cleared here. Every image in it goes into every MIME
-        /// document built afterwards, with the PNG content type.
+        /// This belongs to the builder and is never cleared here. Every image in it goes into every
+        /// MIME document this builder builds, with the PNG content type.
         /// </summary>
-        private static Dictionary<string, byte[]> _imgDict=new Dictionary<string, byte[]>();
+        private Dictionary<string, byte[]> _imgDict=new Dictionary<string, byte[]>();
 
         /// <summary>
-        /// This is static as well. A builder built without a table of contents keeps the one left
-        /// by an earlier builder, but never uses it because _hasTableOfContent stays false.
+        /// A builder built without a table of contents leaves this null and never uses it because
+        /// _hasTableOfContent stays false.
         /// </summary>
-        private static TableOfContents _tableOfContents=null;
+        private TableOfContents _tableOfContents=null;
  
         public string HtmlText
         {
@@ -243,8 +242,8 @@ namespace CaltaFen.Library.WordBuilder
         /// </summary>
         public string GetWordDoc()
         {
-            // Each call runs AppendTableOfConent on the shared buffer, so the contents are
-            // inserted again every time GetWordDoc, SaveAsDoc or GetBytes runs.
+            // Each call runs AppendTableOfConent on the buffer, and BuildHtmlDoc restores the
+            // buffer afterwards, so the contents appear once in every document.
             string str = BuildHtmlDoc(_docTitle);
 
             return BuildMhtDoc(str);
@@ -322,7 +321,7 @@ namespace CaltaFen.Library.WordBuilder
         /// <summary>
         /// 构建默认的样式模板
         /// </summary>
-        private static void BuildStyleTemplate()
+        private void BuildStyleTemplate()
         {
             _text = new StringBuilder("<Style><!--", 64);
             _text.AppendLine();
@@ -340,7 +339,7 @@ namespace CaltaFen.Library.WordBuilder
         /// <param name="pageStyle">word文档的页区样式</param>
         /// <param name="sectionName">样式对应的页区名称</param>
         /// <exception cref="SectionNameConflictException">word文档插入的页区名称已存在！</exception>
-        private static void InsertPageStyle(string pageStyle, string sectionName)
+        private void InsertPageStyle(string pageStyle, string sectionName)
         {
             string text = _text.ToString();
             int pageHead = text.IndexOf("/*Global Page Definitions*/", StringComparison.CurrentCultureIgnoreCase);
@@ -363,7 +362,7 @@ namespace CaltaFen.Library.WordBuilder
             }
         }
 
-        private static void InsertOtherStyle(string globalStyle)
+        private void InsertOtherStyle(string globalStyle)
         {
             string text = _text.ToString();
 
@@ -392,13 +391,15 @@ namespace CaltaFen.Library.WordBuilder
             StringBuilder builder = BuildHtmlHead(docTitle);
 
             //目录
+            string bodyText = _text.ToString();
             if (_hasTableOfContent)
                 AppendTableOfConent(_tableOfContents.Contents.ToString());
 
             builder.AppendLine();
             builder.AppendLine(_text.ToString());
+            _text = new StringBuilder(bodyText);
 
-            // Break markers are swapped only in this copy. The shared buffer keeps the placeholder
+            // Break markers are swapped only in this copy. The builder's buffer keeps the placeholder
             // form, so GetSectionTextById looks for the Word form only after a caller has passed
             // converted text.
             ReplaceHtmlBreakLabel(builder);
@@ -684,9 +685,9 @@ namespace CaltaFen.Library.WordBuilder
                 // id is a single token.
                 string contentId = guid.ToString("N");
                 string[] res = AddHyperlink(tempText, tempIndex, contentId);
-                // The comparison is case-sensitive. Only upper-case "<H1>" and "<H2>" headings go
-                // into the contents, though every heading matched still gets an anchor.
-                switch (res[0])
+                // The tag is compared in upper case, so "<h1>" and "<H1>" both count. Only level 1
+                // and 2 headings go into the contents, though every heading matched still gets an anchor.
+                switch (res[0].ToUpperInvariant())
                 {
                     case "<H1>":
                         _tableOfContents.AppendContent(res[1], contentId, 1,pageIndex);
@@ -746,10 +747,11 @@ namespace CaltaFen.Library.WordBuilder
                     textPrevBegin = text.LastIndexOf(label, indexEnd, (indexEnd - textPrevBegin + 1), StringComparison.CurrentCultureIgnoreCase);
                     if (textPrevBegin >= 0)
                     {
+                        texts.Add(Regex.Replace(text.Substring(temp, textPrevBegin - temp), "<[^>]*>", ""));
                         int end = textPrevBegin + label.Length;
                         int begin = text.IndexOf(">", end, (indexEnd - end), StringComparison.CurrentCultureIgnoreCase);
                         texts.Add(text.Substring(begin + 1, indexEnd - begin - 1));
-                        textPrevBegin = indexOldEnd;
+                        textPrevBegin = indexOldEnd + 1;
                     }
                     else
                     {
@@ -760,6 +762,8 @@ namespace CaltaFen.Library.WordBuilder
                 indexEnd = (indexOldEnd < text.Length) ? text.IndexOf("</", indexOldEnd, StringComparison.CurrentCultureIgnoreCase) : -1;
             }
 
+            if (textPrevBegin >= 0)
+                texts.Add(Regex.Replace(text.Substring(textPrevBegin), "<[^>]*>", ""));
             return texts;
         }
 
@@ -778,6 +782,8 @@ namespace CaltaFen.Library.WordBuilder
         private int[] GetTitleDefIndex(string text, int index)
         {
             int indexPrevMix = text.IndexOf("<h", index, StringComparison.CurrentCultureIgnoreCase);
+            while (indexPrevMix >= 0 && !IsTitleDefLabel(text, indexPrevMix, true))
+                indexPrevMix = text.IndexOf("<h", indexPrevMix + 2, StringComparison.CurrentCultureIgnoreCase);
             if (indexPrevMix >= 0)
             {
                 if (IsTitleDefLabel(text, indexPrevMix, true))
@@ -811,8 +817,10 @@ namespace CaltaFen.Library.WordBuilder
             // For an opening tag, the ">" must fall within 4 characters, as in "<h1>". For a
             // closing tag the window is 5, as in "</h1>".
             int end = text.IndexOf(">", start, 4 + sp, StringComparison.CurrentCultureIgnoreCase);
-            // The character after "<h" or "</h" must be a digit, otherwise Convert.ToInt16 throws
-            // FormatException. Only levels 1 to 6 count as headings.
+            // The character after "<h" or "</h" must be a digit, otherwise the tag is not a
+            // heading. Only levels 1 to 6 count as headings.
+            if (!char.IsDigit(text, start + 2 + sp))
+                return false;
             short headNum = Convert.ToInt16(text.Substring(start + 2 + sp, 1));
             return end >= 0 && headNum <= 6 && headNum >= 1;
         }
