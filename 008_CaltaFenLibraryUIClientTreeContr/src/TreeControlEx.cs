@@ -519,7 +519,7 @@ namespace CaltaFen.Library.UIClient.TreeControlEx
                 // The selection is checked by name after assigning it, because BeforeSelect can
                 // cancel it. The right-click event is raised only when the clicked node actually
                 // became selected.
-                if (selectedNode.Name.Equals(TreeControlBase.TreeViewControl.SelectedNode.Name) && OnTreeViewNodeRightMouseClick != null)
+                if (TreeControlBase.TreeViewControl.SelectedNode != null && selectedNode.Name.Equals(TreeControlBase.TreeViewControl.SelectedNode.Name) && OnTreeViewNodeRightMouseClick != null)
                 {
                     OnTreeViewNodeRightMouseClick(sender, e);
                 }
@@ -1019,7 +1019,7 @@ namespace CaltaFen.Library.UIClient.TreeControlEx
             // item.
             IsShowCode = chkCode;
             // The result list is refreshed only while it is shown and still holds paged results.
-            if (pnlFilterResult.Visible && filterResult.Count > 0)
+            if (pnlFilterResult.Visible && filterResult != null && filterResult.Count > 0)
             {
                 AddNodeToListBox();
             }

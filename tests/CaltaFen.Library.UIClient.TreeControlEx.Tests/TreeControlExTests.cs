@@ -121,6 +121,21 @@ namespace CaltaFen.Library.UIClient.TreeControlEx.Tests
         }
 
         [Fact]
+        public void RightClickThatBeforeSelectCancelsRaisesNoRightClickEvent()
+        {
+            using (Fixture f = new Fixture(10, true))
+            {
+                bool raised = false;
+                f.Tree.OnTreeViewNodeRightMouseClick += (s, e) => raised = true;
+                f.Tree.TreeView.BeforeSelect += (s, e) => e.Cancel = true;
+                typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f.Tree.TreeView, new object[] { new TreeNodeMouseClickEventArgs(f.Tree.TreeView.Nodes[1], MouseButtons.Right, 1, 0, 0) });
+                Assert.Null(f.Tree.TreeView.SelectedNode);
+                Assert.False(raised);
+            }
+        }
+
+        [Fact]
         public void SearchMarksLoadedHitsSelectsTheFirstAndStepsThroughThem()
         {
             using (Fixture f = new Fixture(0, true))
