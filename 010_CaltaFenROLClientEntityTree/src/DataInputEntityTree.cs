@@ -82,8 +82,8 @@ namespace CaltaFen.ROL.Client.EntityTree
             var taskSelInfo = ShowTaskSelect();
             if (taskSelInfo == null)
             {
-                // A null task info closes the form instead of loading. ShowTaskSelect throws
-                // rather than returning null when no task is chosen.
+                // A null task info closes the form instead of loading. ShowTaskSelect returns
+                // null when no task is chosen.
                 this.FormClose();
                 return;
             }
@@ -198,11 +198,11 @@ namespace CaltaFen.ROL.Client.EntityTree
                 DataInputEntityTreeModel.TaskInfo taskSelInfo;
                 bool isCanceled = TaskUtil.ShowTaskSelect(this, out taskSelInfo);
                 // Despite its name, isCanceled is true when a task was chosen; false closes the
-                // form and then throws.
+                // form.
                 if (!isCanceled)
                 {
                     this.FormClose();
-                    throw new Exception("Oops,something wrong!");
+                    return;
                 }
                 TaskInfoMember = taskSelInfo;
                 if (TaskSelectEvent != null)
@@ -413,7 +413,7 @@ namespace CaltaFen.ROL.Client.EntityTree
             // dialog was closed without one.
             if (!isCanceled)
             {
-                throw new Exception("Oops,something wrong!");
+                return null;
             }
             return taskSelInfo;
         }
@@ -428,12 +428,12 @@ namespace CaltaFen.ROL.Client.EntityTree
             }
             if (!isBlock) return;
             //当点击选择任务时，触发EventEntitySelectBefore,当Cancel为true时，取消点击 
-            if (this.EntitySelectBeforeEvent != null)
+            if (this.EntitySelectBeforeEvent != null && this.CurrentEntityMember != null)
             {
                 CancelEventArgs CancelSelect = new CancelEventArgs(false);
                 NameValueSet nvs = new NameValueSet();
-                // CurrentEntityMember is read here without a null check, so this path needs a
-                // selected unit whenever EntitySelectBeforeEvent has listeners.
+                // EntitySelectBeforeEvent listeners are asked only once a unit has been
+                // selected.
                 nvs.ParseString(CurrentEntityMember.EntitySelectInfo);
 
                 this.EntitySelectBeforeEvent(nvs, CancelSelect);
@@ -459,7 +459,7 @@ namespace CaltaFen.ROL.Client.EntityTree
             }
             if (!isBlock) return;
             //当点击选择单位时，触发EventEntitySelectBefore,当Cancel为true时，取消点击 
-            if (this.EntitySelectBeforeEvent != null)
+            if (this.EntitySelectBeforeEvent != null && this.CurrentEntityMember != null)
             {
                 CancelEventArgs CancelSelect = new CancelEventArgs(false);
                 NameValueSet nvs = new NameValueSet();
