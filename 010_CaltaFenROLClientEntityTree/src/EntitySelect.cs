@@ -970,7 +970,6 @@ namespace CaltaFen.ROL.Client.EntityTree
                 ShowGIFProc.Start("", "正在加载数据，请稍候");
                 try
                 {
-                    SelectMode = 1;
                     KeyWordsMember = entityselectbyname.SearchString;
                     //按空格连接的字符进行查找
                     string[] datasArrary = KeyWordsMember.Split(' ');
@@ -978,6 +977,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                     {
                         // KeyWordsMember is overwritten with each word because the server action
                         // reads the keyword from this bound property.
+                        SelectMode = 1;
                         KeyWordsMember = data;
                         if (UnUseCache)
                             Action("ModelNEntitySelect.SearchByName");
@@ -1377,8 +1377,11 @@ namespace CaltaFen.ROL.Client.EntityTree
                 SelectMode = 1;
                 // The period key is taken by the combo box's selected index, so cmbPeriod.Items
                 // and PeriodItemsMember.KeyData must line up. When nothing is selected the index
-                // is -1.
-                PeriodMember = PeriodItemsMember.KeyData[cmbPeriod.SelectedIndex];
+                // is -1 and the current period is kept.
+                if (PeriodItemsMember != null && cmbPeriod.SelectedIndex >= 0)
+                {
+                    PeriodMember = PeriodItemsMember.KeyData[cmbPeriod.SelectedIndex];
+                }
                 FormulaStrMember = cmbFormula.Text;
                 if (UnUseCache)
                     Action("ModelNEntitySelect.FormulaSubmit");
