@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AxJQGridViewControl;
 using CaltaFen.ROL.Client.Cache.UI;
+using CaltaFen.ROL.Client.EntityTree.StaticTree;
 using CaltaFen.ROL.Definitions;
 using com.miletra.grid;
 using JQGridViewControl;
@@ -99,6 +100,24 @@ namespace CaltaFen.ROL.Client.EntityTree.Tests
                 Assert.Equal(4, editor.TotalCount);
                 Assert.Same(editor, grid.GetEitor(1, 1));
                 Assert.Equal("分部二", StaticTreeClass.GetHashList(RolServer.Id)["E0102"]);
+            }
+        }
+
+        [Fact]
+        public void AStaticTreeBuildsAGridTreeEditorForAnotherCellToo()
+        {
+            StaticTreeClass.ClearAll();
+            using (Form form = new Form())
+            {
+                AxJQGridView grid = new AxJQGridView { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                grid.SetWebGrid(GridData.gridToBase64(new GridData(3, 3)));
+                IStaticTree tree = StaticTreeManager.NewInstance(false, grid);
+                tree.GenerateTreeInJQGridById(1, 1, RolServer.Id, DataLinkEnumStyle.Both);
+                TreeEditor editor = tree.GenerateTreeInJQGridById(2, 1, RolServer.Id, DataLinkEnumStyle.Both);
+
+                Assert.Equal(4, editor.TotalCount);
+                Assert.Same(editor, grid.GetEitor(2, 1));
             }
         }
     }

@@ -176,6 +176,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 // The editor is fetched only after the cell is switched to tree-popup mode, so
                 // these two steps must stay in this order.
                 TreeEditor treeboxx = (TreeEditor)((AxJQGridView)_control).GetEitor(colnumber, rownumber);
+                _jQtreeViewdicRoot.Clear();
+                _jQtreeViewdic.Clear();
                 int maxWidth = 0;
                 //对根节点进行添加
                 string[] rootTemp = dic[0][1].Split(',');
@@ -252,6 +254,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             string[] rootTemp = dic[0][1].Split(',');
             // The control must be a TreeView for this method to work.
             TreeView treeView = ((TreeView)_control);
+            this._treeViewdicRoot.Clear();
+            this._treeViewDic.Clear();
             foreach (string item1 in rootTemp)
             {
                 string rootkey = item1.Split(':')[0];

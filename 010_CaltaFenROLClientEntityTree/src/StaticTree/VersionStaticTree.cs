@@ -306,9 +306,11 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 // same control.
                 if (JudgeVerisonJs(entityid))
                 {
-                    // This fills the instance field dic, and parsed sections are added with Add.
-                    // Calling this twice on one instance throws on duplicate section keys, and the
-                    // root maps below also keep their old entries.
+                    // This fills the instance field dic, which is emptied first like the root maps
+                    // below, so the editor can be built again on the same instance.
+                    dic.Clear();
+                    _jQtreeViewdicRoot.Clear();
+                    _jQtreeViewdic.Clear();
                     GenerateDicByEntityId(entityid);
                     JQGridViewControl.TreeEditor editor =
                         (JQGridViewControl.TreeEditor)((AxJQGridViewControl.AxJQGridView)_control).GetEitor(colnumber, rownumber);
@@ -363,6 +365,9 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
         public void GenerateTreeInTreeViewByJSStr(string JSStr, DataLinkEnumStyle style)
         {
             Dictionary<string, object> dic = new Dictionary<string, object>();
+            this.dic.Clear();
+            _treeViewdicRoot.Clear();
+            _treeViewDic.Clear();
 
             foreach (var str in JSStr.Split('\n'))
             {
