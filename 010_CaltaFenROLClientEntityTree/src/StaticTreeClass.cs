@@ -715,7 +715,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                             // open end is taken as current.
                                             if (((ArrayList)currenti).Count == 4 || Convert.ToInt32(((ArrayList)currenti)[1]) == -1)
                                             {
-                                                key.Add(child.Key, currenti);
+                                                key[child.Key] = currenti;
                                             }
                                         }
 
@@ -988,7 +988,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                                     if (((ArrayList)currenti).Count == 4 || Convert.ToInt32(((ArrayList)currenti)[1]) == -1)
                                                     {
                                                         System.Collections.ArrayList rs = (ArrayList)currenti;
-                                                        result.Add(child.Key, rs[2].ToString());
+                                                        result[child.Key] = rs[2].ToString();
                                                     }
                                                 }
 

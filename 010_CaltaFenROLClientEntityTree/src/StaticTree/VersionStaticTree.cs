@@ -187,13 +187,13 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                         {
                                             object obj7 = ((ArrayList)dics.Value)[num5];
                                             // Without time filtering, rows with a fourth field or
-                                            // an open end are kept. Several such rows for one code
-                                            // each reach Add.
+                                            // an open end are kept. Of several such rows for one
+                                            // code the last one gives the name.
                                             if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
                                             {
                                                 ArrayList list13 = (ArrayList)obj7;
                                                 //获取节点的名称 编号
-                                                StaticTreeDataHashList.Add(dics.Key, list13[2].ToString());
+                                                StaticTreeDataHashList[dics.Key] = list13[2].ToString();
                                             }
                                         }
                                         continue;
@@ -445,7 +445,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                     object obj7 = ((ArrayList)dics.Value)[num5];
                                     if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
                                     {
-                                        dic.Add(dics.Key, obj7);
+                                        dic[dics.Key] = obj7;
                                     }
                                 }
                                 continue;
@@ -582,7 +582,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                         object obj7 = ((ArrayList)dics.Value)[num5];
                                         if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
                                         {
-                                            dic.Add(dics.Key, obj7);
+                                            dic[dics.Key] = obj7;
                                         }
                                     }
                                     continue;
