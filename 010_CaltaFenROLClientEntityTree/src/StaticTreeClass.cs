@@ -28,6 +28,7 @@ namespace CaltaFen.ROL.Client.EntityTree
 
         //自动实体树版本信息  begin
         static Dictionary<DynamicTreeKey, HashList<string, string>> _cacheVersionHash = new Dictionary<DynamicTreeKey, HashList<string, string>>();
+        static Dictionary<DynamicTreeKey, HashList<string, string>> _cacheAllVersionHash = new Dictionary<DynamicTreeKey, HashList<string, string>>();
         static Dictionary<int, bool> _mutlVerTreeFinder = new Dictionary<int, bool>(); // bool:是否支持多版本
         static Dictionary<int, string> _cacheTreeData = new Dictionary<int, string>();
         static int cha;  // 当前时间距离开始时间的月份
@@ -167,6 +168,7 @@ namespace CaltaFen.ROL.Client.EntityTree
             _cachefilterHashList.Clear();
             _cacheTreeData.Clear();
             _cacheVersionHash.Clear();
+            _cacheAllVersionHash.Clear();
             _mutlVerTreeFinder.Clear();
         }
 
@@ -525,6 +527,10 @@ namespace CaltaFen.ROL.Client.EntityTree
 
                             foreach (KeyValuePair<string, object> child in (Dictionary<string, object>)obj)
                             {
+                                if (child.Key == KeyArray)
+                                {
+                                    continue;
+                                }
                                 TreeItem item = FindChild(child, isMultVer, minusTime, maxTree);
                                 if (item == null || string.IsNullOrEmpty(child.Key))
                                 {
@@ -662,6 +668,11 @@ namespace CaltaFen.ROL.Client.EntityTree
                             if (!allEdition)  // 全版本不需要初始化截止时间
                             {
                                 cha = CalculateMonth(MinTime, Time);
+                                // With no cut-off every version is shown, as for the full tree.
+                                if (cha == -100000)
+                                {
+                                    allEdition = true;
+                                }
                             }
                         }
                         else
@@ -899,7 +910,8 @@ namespace CaltaFen.ROL.Client.EntityTree
                 key.EntityViewId = entityViewId;
                 key.CurPeriod = CurPeriod;
                 key.Operation = Operation;
-                if (!_cacheVersionHash.TryGetValue(key, out result))
+                Dictionary<DynamicTreeKey, HashList<string, string>> versionCache = allEdition ? _cacheAllVersionHash : _cacheVersionHash;
+                if (!versionCache.TryGetValue(key, out result))
                 {
                     result = new HashList<string, string>();
                     String[] entityList = temp.Split("\n".ToCharArray());
@@ -1010,7 +1022,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                             }
                         }
                     }
-                    _cacheVersionHash.Add(key, result);
+                    versionCache.Add(key, result);
                 }
             }
             else
