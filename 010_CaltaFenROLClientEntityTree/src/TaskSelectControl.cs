@@ -225,6 +225,8 @@ namespace CaltaFen.ROL.Client.EntityTree
             {
                 this._inited++;
 
+                this.TaskChangeMember = null;
+
                 this.InitTask();
                 this.InitPeriod();
 

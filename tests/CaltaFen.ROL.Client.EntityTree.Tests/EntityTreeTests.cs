@@ -1,8 +1,10 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using AxJQGridViewControl;
 using CaltaFen.ROL.Client.Cache.UI;
 using CaltaFen.ROL.Client.EntityTree.StaticTree;
+using CaltaFen.Nep.DA;
 using CaltaFen.ROL.Definitions;
 using com.miletra.grid;
 using JQGridViewControl;
@@ -53,6 +55,51 @@ namespace CaltaFen.ROL.Client.EntityTree.Tests
                 Assert.Equal(RolServer.Id, select.TaskSelectControl.TaskSelectInfo.TaskId);
                 Assert.Equal(RolServer.Period, select.TaskSelectControl.TaskSelectInfo.PeriodKeyData);
                 Assert.Equal(RolServer.Id, CacheMgr.EntityCache.CurEntityViewId);
+            }
+        }
+
+        [Fact]
+        public void TaskSelectSubmitsTheTaskOfTheGroupSwitchedTo()
+        {
+            int[] ids = { 9303, 9304, 9305 };
+            string[] groups = { "TaskSelectA", "TaskSelectA", "TaskSelectB" };
+            try
+            {
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    IDaParameter id = _server.Dao.CreateParameter("id", DbType.Int32, ids[i]);
+                    _server.Dao.ExecuteNonQuery("insert into SYS_TASK_DEFINE (ID, Title, OrderKey, EntitiesID, GroupName) values (:id, :t, :o, :e, :g)", id,
+                        _server.Dao.CreateParameter("t", DbType.String, "T" + ids[i]), _server.Dao.CreateParameter("o", DbType.String, i.ToString()),
+                        _server.Dao.CreateParameter("e", DbType.String, RolServer.Id.ToString()), _server.Dao.CreateParameter("g", DbType.String, groups[i]));
+                    _server.Dao.ExecuteNonQuery("insert into SYS_TASK_PERIOD_DUR (TaskId, PeriodCode) values (:id, :p)", id, _server.Dao.CreateParameter("p", DbType.String, RolServer.Period));
+                }
+                using (Form form = new Form())
+                {
+                    TaskSelect select = new TaskSelect { Dock = DockStyle.Fill };
+                    int handed = 0;
+                    select.OnTaskSelected = delegate (int taskId, string period, string dataArea, out string error) { handed = taskId; error = null; return true; };
+                    form.Controls.Add(select);
+                    form.Show();
+                    Application.DoEvents();
+
+                    ComboBox groupList = Find<ComboBox>(select, "cmbTaskGroup");
+                    ComboBox tasks = Find<ComboBox>(select, "cmbTaskList");
+                    groupList.SelectedIndex = groupList.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("TaskSelectA");
+                    tasks.SelectedIndex = 1;
+                    groupList.SelectedIndex = groupList.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("TaskSelectB");
+                    Assert.Equal("T9305", tasks.SelectedItem.ToString());
+
+                    Find<Button>(select, "btnOk").PerformClick();
+
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    Assert.Equal(9305, select.TaskSelectControl.TaskSelectInfo.TaskId);
+                    Assert.Equal(9305, handed);
+                }
+            }
+            finally
+            {
+                _server.Dao.ExecuteNonQuery("delete from SYS_TASK_DEFINE where ID in (9303, 9304, 9305)");
+                _server.Dao.ExecuteNonQuery("delete from SYS_TASK_PERIOD_DUR where TaskId in (9303, 9304, 9305)");
             }
         }
 
