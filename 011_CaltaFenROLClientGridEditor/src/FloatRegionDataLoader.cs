@@ -97,34 +97,40 @@ namespace CaltaFen.ROL.Client.GridEditor
 
         public string BackLoad()
         {
-            if (Loading)
-                return null;
-
-            // A null list means the queue has not been built yet; the thread builds it, so only an
-            // empty built list stops here.
-            if (_loadDatas != null && _loadDatas.Count == 0)
-                return null;
-            if (_dataGetter == null)
-                return null;
-
-            try
+            lock (_syncRoot)
             {
-                _cancelLoaded = false;
-                // Each run gets a new TaskInfo, so CancelLoad only flags the task that started
-                // last.
-                _curTaskInfo = new TaskInfo();
-                _loadThread = new Thread(BackLoadDataStart);
-                _loadThread.Name = Guid.NewGuid().ToString();
-                _loadThread.Start(_curTaskInfo);
+                if (Loading)
+                    return null;
 
-                return _curTaskInfo.TaskId;
-            }
-            catch (Exception ex) {
-                WriteException(ex);
-                return null;
+                // A null list means the queue has not been built yet; the thread builds it, so only an
+                // empty built list stops here.
+                if (_loadDatas != null && _loadDatas.Count == 0)
+                    return null;
+                if (_dataGetter == null)
+                    return null;
+
+                try
+                {
+                    _cancelLoaded = false;
+                    // Each run gets a new TaskInfo, so CancelLoad only flags the task that started
+                    // last.
+                    _curTaskInfo = new TaskInfo();
+                    _loadThread = new Thread(BackLoadDataStart);
+                    _loadThread.Name = Guid.NewGuid().ToString();
+                    Loading = true;
+                    _loadThread.Start(_curTaskInfo);
+
+                    return _curTaskInfo.TaskId;
+                }
+                catch (Exception ex) {
+                    Loading = false;
+                    WriteException(ex);
+                    return null;
+                }
             }
         }
 
+        private readonly object _syncRoot = new object();
         private Thread _loadThread;
         private TaskInfo _curTaskInfo;
         private bool _cancelLoaded;
@@ -144,26 +150,35 @@ namespace CaltaFen.ROL.Client.GridEditor
         {
             try
             {
-                Loading = true;
                 
                 TaskInfo taskInfo = (TaskInfo)args;
-                InitLoadDatas();
-
-                if (_loadDatas == null || _loadDatas.Count == 0)
-                    return;
-
-                while (_loadDatas != null && _loadDatas.Count > 0)
+                lock (_syncRoot)
                 {
-                    if (taskInfo.IsCanceled)
+                    InitLoadDatas();
+
+                    if (_loadDatas == null || _loadDatas.Count == 0)
                         return;
+                }
 
-                    int index = _loadDatas.Count - 1;
-                    RegionDataLoadInfo loadInfo = _loadDatas[index];
-
-                    if (loadInfo.PagesLoaded)
+                while (true)
+                {
+                    RegionDataLoadInfo loadInfo;
+                    lock (_syncRoot)
                     {
-                        _loadDatas.RemoveAt(index);
-                        continue;
+                        if (_loadDatas == null || _loadDatas.Count == 0)
+                            break;
+
+                        if (taskInfo.IsCanceled)
+                            return;
+
+                        int index = _loadDatas.Count - 1;
+                        loadInfo = _loadDatas[index];
+
+                        if (loadInfo.PagesLoaded)
+                        {
+                            _loadDatas.RemoveAt(index);
+                            continue;
+                        }
                     }
 
                     bool stopLoad;
@@ -191,8 +206,13 @@ namespace CaltaFen.ROL.Client.GridEditor
             }
             finally
             {
-                // Loading is cleared even after an error, so the next BackLoad can start.
-                Loading = false;
+                // Loading is cleared even after an error, unless a newer task has started, so the
+                // next BackLoad can start.
+                lock (_syncRoot)
+                {
+                    if (ReferenceEquals(args, _curTaskInfo))
+                        Loading = false;
+                }
             }
         }
 
@@ -205,16 +225,18 @@ namespace CaltaFen.ROL.Client.GridEditor
         private void WriteException(Exception ex)
         {
             // Appends to err.log in the application folder.
-            StreamWriter sw = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "err.log", true, Encoding.UTF8);
+            StreamWriter sw = null;
             try
             {
+                sw = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "err.log", true, Encoding.UTF8);
                 sw.WriteLine("===============================" + DateTime.Now.ToString("M/d/yyyy hh:mm:ss tt") + "================================================");                
                 sw.WriteLine(ex.Message + "\n\nStack Trace:\n" + ex.StackTrace);
             }
             catch { }
             finally
             {
-                sw.Close();
+                if (sw != null)
+                    sw.Close();
             }
         }
 
@@ -223,11 +245,14 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         public void LoadByRow(string regionId, int recPageStartIndex)
         {
-            InitLoadDatas();
-            string key = GetLoadDataInfoKey(regionId, recPageStartIndex);
-            RegionDataLoadInfo loadInfo;
-            if (_loadDataInfoFinder.TryGetValue(key, out loadInfo))
-                SetLoadPriority(loadInfo);
+            lock (_syncRoot)
+            {
+                InitLoadDatas();
+                string key = GetLoadDataInfoKey(regionId, recPageStartIndex);
+                RegionDataLoadInfo loadInfo;
+                if (_loadDataInfoFinder.TryGetValue(key, out loadInfo))
+                    SetLoadPriority(loadInfo);
+            }
 
             BackLoad();
         }
@@ -260,17 +285,20 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         internal void ReInit()
         {
-            this.Loading = false;
-            CancelLoad();
-            _cancelLoaded = false;
-            _loadDataInfoFinder.Clear();
-            _regionList.Clear();
-            _regionFinder.Clear();
-
-            if (_loadDatas != null)
+            lock (_syncRoot)
             {
-                _loadDatas.Clear();
-                _loadDatas = null;
+                this.Loading = false;
+                CancelLoad();
+                _cancelLoaded = false;
+                _loadDataInfoFinder.Clear();
+                _regionList.Clear();
+                _regionFinder.Clear();
+
+                if (_loadDatas != null)
+                {
+                    _loadDatas.Clear();
+                    _loadDatas = null;
+                }
             }
         }
     }
@@ -338,7 +366,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                     RecStart -= 1;
                     LastRecIdx -= 1;
                 }
-                else if (rowIndex <= RecStart + RecCount * RecSpan)
+                else if (rowIndex < RecStart + RecCount * RecSpan)
                 {
                     if ((++si) % RecSpan == 0)
                         RecCount -= 1;

@@ -290,4 +290,33 @@ namespace CaltaFen.ROL.Client.GridEditor.Tests
             }
         }
     }
+
+    public class RegionTests
+    {
+        private sealed class FreeRegion : IRegionInfo
+        {
+            public string Id { get; set; }
+            public int FormId { get { return 1; } }
+            public string Title { get { return Id; } }
+            public int Left { get; set; }
+            public int Top { get; set; }
+            public int Right { get { return Left; } }
+            public int Bottom { get { return Top; } }
+            public int CardInputFormID { get { return 0; } }
+            public bool IsFloat { get { return true; } }
+            public int RecDir { get { return (int)RecDirection.FREEMODEL_REC_TABLE; } }
+            public int RecSpan { get { return 1; } }
+            public int RecLeastCount { get { return 1; } }
+        }
+
+        [Fact]
+        public void DeletingTheRowBelowAFloatRegionKeepsItsRecords()
+        {
+            RegionExtInfo region = new RegionExtInfo(new FreeRegion { Id = "2", Left = 1, Top = 3 }) { RecStart = 3, RecCount = 2 };
+            region.FixDelRows(new[] { 5 });
+            Assert.Equal(2, region.RecCount);
+            region.FixDelRows(new[] { 4 });
+            Assert.Equal(1, region.RecCount);
+        }
+    }
 }

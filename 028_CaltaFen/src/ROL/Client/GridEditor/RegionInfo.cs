@@ -400,7 +400,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                     LastRecIdx--;
                     continue;
                 }
-                if (curRow <= RecStart + RecCount * RecSpan)
+                if (curRow < RecStart + RecCount * RecSpan)
                 {
                     if ((++curCount) % RecSpan == 0)
                         RecCount--;
