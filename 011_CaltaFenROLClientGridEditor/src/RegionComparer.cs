@@ -41,19 +41,12 @@ namespace CaltaFen.ROL.Client.GridEditor
             if (x.RecDir == y.RecDir && x.RecDir == (int)RecDirection.FREEMODEL_REC_TABLE)
             {
                 //自由表结构下的数据区域插入顺序，按照Left和Top字段插入
-                if (x.Left < y.Left || x.Top < y.Top)
-                {
-                    return -1;
-                }
-                else
-                {
-                    // Equal only when all four edges match; otherwise 1.
-                    if (x.Left == y.Left && x.Top == y.Top
-                        && x.Bottom == y.Bottom && x.Right == y.Right)
-                        return 0;
-                    else
-                        return 1;
-                }
+                if (x.Left != y.Left) return (x.Left < y.Left) ? -1 : 1;
+                if (x.Top != y.Top) return (x.Top < y.Top) ? -1 : 1;
+                // Equal only when all four edges match; otherwise ordered by Bottom, then Right.
+                if (x.Bottom != y.Bottom) return (x.Bottom < y.Bottom) ? -1 : 1;
+                if (x.Right != y.Right) return (x.Right < y.Right) ? -1 : 1;
+                return 0;
             }
 
             // In a mixed pair, a free-form region sorts before the other kind.

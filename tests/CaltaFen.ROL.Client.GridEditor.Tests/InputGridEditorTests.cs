@@ -310,6 +310,20 @@ namespace CaltaFen.ROL.Client.GridEditor.Tests
         }
 
         [Fact]
+        public void FreeRegionsSortTheSameWhateverTheirOrder()
+        {
+            IRegionInfo a = new FreeRegion { Id = "A", Left = 1, Top = 5 };
+            IRegionInfo b = new FreeRegion { Id = "B", Left = 2, Top = 3 };
+            IRegionInfo c = new FreeRegion { Id = "C", Left = 3, Top = 1 };
+            foreach (IRegionInfo[] order in new[] { new[] { a, b, c }, new[] { a, c, b }, new[] { b, a, c }, new[] { b, c, a }, new[] { c, a, b }, new[] { c, b, a } })
+            {
+                List<IRegionInfo> list = new List<IRegionInfo>(order);
+                list.Sort(new RegionComparer());
+                Assert.Equal("ABC", string.Concat(list.Select(r => r.Id)));
+            }
+        }
+
+        [Fact]
         public void DeletingTheRowBelowAFloatRegionKeepsItsRecords()
         {
             RegionExtInfo region = new RegionExtInfo(new FreeRegion { Id = "2", Left = 1, Top = 3 }) { RecStart = 3, RecCount = 2 };

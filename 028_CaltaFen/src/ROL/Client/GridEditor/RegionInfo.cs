@@ -38,18 +38,19 @@ namespace CaltaFen.ROL.Client.GridEditor
                 return 1;
             }
 
-            // For two RecDir 0 regions, 0 is returned only when all four edges match. Otherwise
-            // the result is -1 if either Left or Top is smaller.
+            // Two RecDir 0 regions order by Left, then Top, Bottom and Right; 0 is returned only
+            // when all four edges match.
             if (x.RecDir == y.RecDir && x.RecDir == 0)
             {
-                if (x.Left < y.Left || x.Top < y.Top)
-                    return -1;
-                else if (x.Left == y.Left && x.Top == y.Top &&
-                         x.Bottom == y.Bottom && x.Right == y.Right)
-                {
-                    return 0;
-                }
-                return 1;
+                if (x.Left != y.Left)
+                    return x.Left < y.Left ? -1 : 1;
+                if (x.Top != y.Top)
+                    return x.Top < y.Top ? -1 : 1;
+                if (x.Bottom != y.Bottom)
+                    return x.Bottom < y.Bottom ? -1 : 1;
+                if (x.Right != y.Right)
+                    return x.Right < y.Right ? -1 : 1;
+                return 0;
             }
 
             // A RecDir 0 region sorts before any other kind. Mixing RecDir 1 with RecDir 2 throws.
