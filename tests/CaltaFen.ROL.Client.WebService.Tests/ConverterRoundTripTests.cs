@@ -26,5 +26,17 @@ namespace CaltaFen.ROL.Client.WebService.Tests
                 Assert.True(Equals(property.GetValue(form), property.GetValue(back)), property.Name);
             }
         }
+
+        [Fact]
+        public void ByUnitAndFormRunOptionsAndTheFormulaSchemeEntityTypeCrossBetweenTheServices()
+        {
+            foreach (var option in new[] { Webservice.TaskService.TaskRunOptions.tr_SubmitByBothUnitAndForm,
+                Webservice.TaskService.TaskRunOptions.tr_SubmitAndApproveByBothUnitAndForm, Webservice.TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveByBothUnitAndForm })
+            {
+                Assert.Equal(option, EnumConvert.ToTSTaskRunOptions(EnumConvert.ToWSTaskRunOptionsFormTaskService(option)));
+            }
+            Assert.Equal(ParamCheck.Enum.MasterEntityType.me_FormulaScheme,
+                EnumConvert.ToDBEntityType(EnumConvert.ToCSEntityType(ParamCheck.Enum.MasterEntityType.me_FormulaScheme)));
+        }
     }
 }

@@ -360,6 +360,7 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
                 case ParamCheck.Enum.MasterEntityType.me_Task: return CommonService.MasterEntityType.me_Task;
                 case ParamCheck.Enum.MasterEntityType.me_TaskLink: return CommonService.MasterEntityType.me_TaskLink;
                 case CaltaFen.ROL.ParamCheck.Enum.MasterEntityType.me_FormGroup: return CaltaFen.ROL.Client.Webservice.CommonService.MasterEntityType.me_FormGroup;
+                case ParamCheck.Enum.MasterEntityType.me_FormulaScheme: return CommonService.MasterEntityType.me_FormulaScheme;
 
                 default: throw new Exception("unsupported type");
             }
@@ -812,6 +813,9 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
                 case TaskService.TaskRunOptions.tr_SubmitAndApproveByForm: return CommonService.TaskRunOptions.tr_SubmitAndApproveByForm;
                 case TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveWholly: return CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveWholly;
                 case TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveByForm: return CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveByForm;
+                case TaskService.TaskRunOptions.tr_SubmitByBothUnitAndForm: return CommonService.TaskRunOptions.tr_SubmitByBothUnitAndForm;
+                case TaskService.TaskRunOptions.tr_SubmitAndApproveByBothUnitAndForm: return CommonService.TaskRunOptions.tr_SubmitAndApproveByBothUnitAndForm;
+                case TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveByBothUnitAndForm: return CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveByBothUnitAndForm;
                 default: throw new Exception("unsupported type");
             }
         }
@@ -917,6 +921,9 @@ namespace CaltaFen.ROL.Client.Webservice.Convent
                 case CommonService.TaskRunOptions.tr_SubmitWholly: return TaskService.TaskRunOptions.tr_SubmitWholly;
                 case CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveByForm: return TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveByForm;
                 case CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveWholly: return TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveWholly;
+                case CommonService.TaskRunOptions.tr_SubmitByBothUnitAndForm: return TaskService.TaskRunOptions.tr_SubmitByBothUnitAndForm;
+                case CommonService.TaskRunOptions.tr_SubmitAndApproveByBothUnitAndForm: return TaskService.TaskRunOptions.tr_SubmitAndApproveByBothUnitAndForm;
+                case CommonService.TaskRunOptions.tr_TrackingSubmitAndApproveByBothUnitAndForm: return TaskService.TaskRunOptions.tr_TrackingSubmitAndApproveByBothUnitAndForm;
                 default: throw new Exception("unsupported type");
             }
         }
