@@ -458,9 +458,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
                             root.Child.Add(new TreeItem(m.ResKey, m.ShareType));
                         }
 
-                        // The shared set is computed here, but nothing is added to
-                        // allowResourcesKey.
+                        // The shared set is computed here and added to allowResourcesKey.
                         SetShare(root);
+                        allowResourcesKey.UnionWith(hash);
                     }
                     break;
             }
