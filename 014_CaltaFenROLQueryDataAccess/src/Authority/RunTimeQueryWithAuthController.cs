@@ -639,7 +639,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
                     havedAuthorityDefines.Add(define);
                 }
             }
-            IList<CaliberGroup> groups = QueryCaliberGroupsByParentId(groupId);
+            IList<CaliberGroup> groups = controller.QueryCaliberGroupsByParentId(groupId);
             foreach (CaliberGroup group in groups)
             {
                 if (!QueryDataAuthority.CanReadCaliberGroup(_context, group.ID))
