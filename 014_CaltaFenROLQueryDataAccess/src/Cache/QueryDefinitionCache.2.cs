@@ -209,8 +209,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             int key = getGroupKey(modalGroup.ParentID, modalGroup.FunType);
             QueryModalGroupRunInfo info = new QueryModalGroupRunInfo();
             info.Value = modalGroup;
-            _modalgroups.Add(modalGroup.ID, info);
-            _modalgroups[key].ChildrenGroups.Add(modalGroup.Order, modalGroup);
+            lock (LockObj)
+            {
+                _modalgroups.Add(modalGroup.ID, info);
+                _modalgroups[key].ChildrenGroups.Add(modalGroup.Order, modalGroup);
+            }
         }
 
         /// <summary>
@@ -239,11 +242,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// </summary>
         private void UpdateQueryModalGroupCache(QueryModalGroup modalGroup)
         {
-            QueryModalGroupRunInfo mgInfo = _modalgroups[modalGroup.ID];
+            lock (LockObj)
+            {
+                QueryModalGroupRunInfo mgInfo = _modalgroups[modalGroup.ID];
 
-            _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Remove(mgInfo.Value.Order);
-            mgInfo.Value.CopyFrom(modalGroup);
-            _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Add(mgInfo.Value.Order, mgInfo.Value);
+                _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Remove(mgInfo.Value.Order);
+                mgInfo.Value.CopyFrom(modalGroup);
+                _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Add(mgInfo.Value.Order, mgInfo.Value);
+            }
         }
 
         /// <summary>
@@ -272,9 +278,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// </summary>
         private void DeleteQueyrModalGroupCache(int groupId)
         {
-            QueryModalGroupRunInfo mgInfo = _modalgroups[groupId];
-            _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Remove(mgInfo.Value.Order);
-            _modalgroups.Remove(groupId);
+            lock (LockObj)
+            {
+                QueryModalGroupRunInfo mgInfo = _modalgroups[groupId];
+                _modalgroups[getGroupKey(mgInfo.Value.ParentID, mgInfo.Value.FunType)].ChildrenGroups.Remove(mgInfo.Value.Order);
+                _modalgroups.Remove(groupId);
+            }
         }
 
         /// <summary>
@@ -285,11 +294,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         public QueryModalGroup FindModalGroupById(int modalGroupId)
         {
             CheckInited();
-            if (!_modalgroups.ContainsKey(modalGroupId))
+            lock (LockObj)
             {
-                return null;
+                if (!_modalgroups.ContainsKey(modalGroupId))
+                {
+                    return null;
+                }
+                return new QueryModalGroup(_modalgroups[modalGroupId].Value);
             }
-            return new QueryModalGroup(_modalgroups[modalGroupId].Value);
         }
 
         /// <summary>
@@ -309,17 +321,20 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         public List<QueryModalGroup> GetChildQueryModalGroups(int modalGroupId, int funType)
         {
             CheckInited();
-            if (!_modalgroups.ContainsKey(getGroupKey(modalGroupId, funType)))
+            lock (LockObj)
             {
-                return new List<QueryModalGroup>();
+                if (!_modalgroups.ContainsKey(getGroupKey(modalGroupId, funType)))
+                {
+                    return new List<QueryModalGroup>();
+                }
+                IList<QueryModalGroup> all = _modalgroups[getGroupKey(modalGroupId, funType)].ChildrenGroups.Values;
+                List<QueryModalGroup> result = new List<QueryModalGroup>();
+                for (int i = 0; i < all.Count; i++)
+                {
+                    result.Add(new QueryModalGroup(all[i]));
+                }
+                return result;
             }
-            IList<QueryModalGroup> all = _modalgroups[getGroupKey(modalGroupId, funType)].ChildrenGroups.Values;
-            List<QueryModalGroup> result = new List<QueryModalGroup>();
-            for (int i = 0; i < all.Count; i++)
-            {
-                result.Add(new QueryModalGroup(all[i]));
-            }
-            return result;
         }
 
         /// <summary>
@@ -346,16 +361,19 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         {
             //面对潜在的非法修改数据
             CheckInited();
-            QueryModalGroup modalGroup1 = _modalgroups[groupId1].Value;
-            QueryModalGroup modalGroup2 = _modalgroups[groupId2].Value;
-            string dis = modalGroup1.Order;
-            modalGroup1.Order = modalGroup2.Order;
-            modalGroup2.Order = dis;
-            int key = getGroupKey(modalGroup1.ParentID, modalGroup1.FunType);
-            // Both slots already exist, so the indexer overwrites the two entries. After the swap
-            // each Order key points to the other group.
-            _modalgroups[key].ChildrenGroups[modalGroup1.Order] = modalGroup1;
-            _modalgroups[key].ChildrenGroups[modalGroup2.Order] = modalGroup2;
+            lock (LockObj)
+            {
+                QueryModalGroup modalGroup1 = _modalgroups[groupId1].Value;
+                QueryModalGroup modalGroup2 = _modalgroups[groupId2].Value;
+                string dis = modalGroup1.Order;
+                modalGroup1.Order = modalGroup2.Order;
+                modalGroup2.Order = dis;
+                int key = getGroupKey(modalGroup1.ParentID, modalGroup1.FunType);
+                // Both slots already exist, so the indexer overwrites the two entries. After the swap
+                // each Order key points to the other group.
+                _modalgroups[key].ChildrenGroups[modalGroup1.Order] = modalGroup1;
+                _modalgroups[key].ChildrenGroups[modalGroup2.Order] = modalGroup2;
+            }
         }
         #endregion
 
@@ -386,19 +404,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// </summary>
         private void InsertQueryModalDefineCache(QueryModalDefine modalDefine)
         {
-            QueryModalRunInfo info = new QueryModalRunInfo();
-            info.Value = modalDefine;
-            if (_modals.Keys.Contains(modalDefine.ID))
+            lock (LockObj)
             {
-                _modals[modalDefine.ID] = info;
+                QueryModalRunInfo info = new QueryModalRunInfo();
+                info.Value = modalDefine;
+                if (_modals.Keys.Contains(modalDefine.ID))
+                {
+                    _modals[modalDefine.ID] = info;
+                }
+                else
+                {
+                    _modals.Add(modalDefine.ID, info);
+                }
+                // A GroupId of 0 or less files the modal under the root of its FunType.
+                int key = getGroupKey(modalDefine.GroupId, modalDefine.FunType);
+                _modalgroups[key].Modals.Add(modalDefine.Order, modalDefine);
             }
-            else
-            {
-                _modals.Add(modalDefine.ID, info);
-            }
-            // A GroupId of 0 or less files the modal under the root of its FunType.
-            int key = getGroupKey(modalDefine.GroupId, modalDefine.FunType);
-            _modalgroups[key].Modals.Add(modalDefine.Order, modalDefine);
         }
         /// <summary>
         /// 删除查询报告
@@ -425,10 +446,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// </summary>
         private void DeleteQueryModalDefineCache(int modalId)
         {
-            QueryModalRunInfo modalInfo = _modals[modalId];
-            _modals.Remove(modalId);
-            int key = getGroupKey(modalInfo.Value.GroupId, modalInfo.Value.FunType);
-            _modalgroups[key].Modals.Remove(modalInfo.Value.Order);
+            lock (LockObj)
+            {
+                QueryModalRunInfo modalInfo = _modals[modalId];
+                _modals.Remove(modalId);
+                int key = getGroupKey(modalInfo.Value.GroupId, modalInfo.Value.FunType);
+                _modalgroups[key].Modals.Remove(modalInfo.Value.Order);
+            }
         }
         /// <summary>
         /// 更新查询报告
@@ -455,10 +479,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// </summary>
         private void UpdateQueryModalDefineCache(QueryModalDefine modal)
         {
-            QueryModalRunInfo info = _modals[modal.ID];
-            _modalgroups[getGroupKey(info.Value.GroupId, info.Value.FunType)].Modals.Remove(info.Value.Order);
-            info.Value.CopyFrom(modal);
-            _modalgroups[getGroupKey(info.Value.GroupId, info.Value.FunType)].Modals.Add(info.Value.Order, info.Value);
+            lock (LockObj)
+            {
+                QueryModalRunInfo info = _modals[modal.ID];
+                _modalgroups[getGroupKey(info.Value.GroupId, info.Value.FunType)].Modals.Remove(info.Value.Order);
+                info.Value.CopyFrom(modal);
+                _modalgroups[getGroupKey(info.Value.GroupId, info.Value.FunType)].Modals.Add(info.Value.Order, info.Value);
+            }
         }
         /// <summary>
         /// 查找查询报告
@@ -468,11 +495,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         public QueryModalDefine FindQueryModalDefine(int modalId)
         {
             CheckInited();
-            if (!_modals.ContainsKey(modalId))
+            lock (LockObj)
             {
-                return null;
+                if (!_modals.ContainsKey(modalId))
+                {
+                    return null;
+                }
+                return new QueryModalDefine(_modals[modalId].Value);
             }
-            return new QueryModalDefine(_modals[modalId].Value);
         }
         /// <summary>
         /// 查找查询分析模板目录下数据
@@ -482,17 +512,20 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         public List<QueryModalDefine> GetQueryModalsByGroupID(int querygroupID, int funType)
         {
             CheckInited();
-            if (!_modalgroups.ContainsKey(getGroupKey(querygroupID, funType)))
+            lock (LockObj)
             {
-                return new List<QueryModalDefine>();
+                if (!_modalgroups.ContainsKey(getGroupKey(querygroupID, funType)))
+                {
+                    return new List<QueryModalDefine>();
+                }
+                IList<QueryModalDefine> all = _modalgroups[getGroupKey(querygroupID, funType)].Modals.Values;
+                List<QueryModalDefine> result = new List<QueryModalDefine>();
+                for (int i = 0; i < all.Count; i++)
+                {
+                    result.Add(new QueryModalDefine(all[i]));
+                }
+                return result;
             }
-            IList<QueryModalDefine> all = _modalgroups[getGroupKey(querygroupID, funType)].Modals.Values;
-            List<QueryModalDefine> result = new List<QueryModalDefine>();
-            for (int i = 0; i < all.Count; i++)
-            {
-                result.Add(new QueryModalDefine(all[i]));
-            }
-            return result;
         }
         /// <summary>
         /// 查询报告根目录
@@ -512,15 +545,18 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         {
 
             CheckInited();
-            List<QueryModalDefine> result = new List<QueryModalDefine>();
-            foreach (QueryModalRunInfo info in _modals.Values)
+            lock (LockObj)
             {
-                if (info.Value.FunType == funType)
+                List<QueryModalDefine> result = new List<QueryModalDefine>();
+                foreach (QueryModalRunInfo info in _modals.Values)
                 {
-                    result.Add(new QueryModalDefine(info.Value));
+                    if (info.Value.FunType == funType)
+                    {
+                        result.Add(new QueryModalDefine(info.Value));
+                    }
                 }
+                return result;
             }
-            return result;
 
         }
         /// <summary>
@@ -531,14 +567,17 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         {
             CheckInited();
             //面对潜在的非法修改数据
-            QueryModalDefine modal1 = _modals[modalId1].Value;
-            QueryModalDefine modal2 = _modals[modalId2].Value;
-            string dis = modal1.Order;
-            modal1.Order = modal2.Order;
-            modal2.Order = dis;
-            int key = getGroupKey(modal1.GroupId, modal1.FunType);
-            _modalgroups[key].Modals[modal1.Order] = modal1;
-            _modalgroups[key].Modals[modal2.Order] = modal2;
+            lock (LockObj)
+            {
+                QueryModalDefine modal1 = _modals[modalId1].Value;
+                QueryModalDefine modal2 = _modals[modalId2].Value;
+                string dis = modal1.Order;
+                modal1.Order = modal2.Order;
+                modal2.Order = dis;
+                int key = getGroupKey(modal1.GroupId, modal1.FunType);
+                _modalgroups[key].Modals[modal1.Order] = modal1;
+                _modalgroups[key].Modals[modal2.Order] = modal2;
+            }
         }
         #endregion
 
