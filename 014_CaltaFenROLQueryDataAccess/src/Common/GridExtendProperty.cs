@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using CaltaFen.ROL.Definitions;
@@ -235,6 +236,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 memStream = new MemoryStream(property);
                 memStream.Flush();
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new GridPropertyBinder();
                 object o = formatter.Deserialize(memStream);
                 if (o is Dictionary<string, object>)
                 {
@@ -244,6 +246,49 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             }
             catch
             {
+            }
+        }
+        private sealed class GridPropertyBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("Unexpected type: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    Type definition = type.GetGenericTypeDefinition();
+                    bool knownDefinition = definition == typeof(Dictionary<,>) || definition == typeof(KeyValuePair<,>)
+                        || definition == typeof(List<>) || definition == typeof(Nullable<>)
+                        || (definition.Assembly == typeof(object).Assembly && typeof(IEqualityComparer).IsAssignableFrom(definition));
+                    if (!knownDefinition)
+                    {
+                        return false;
+                    }
+                    foreach (Type argument in type.GetGenericArguments())
+                    {
+                        if (!IsAllowed(argument))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string)
+                    || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan)
+                    || type == typeof(Guid) || type == typeof(JsonObject)
+                    || (type.Assembly == typeof(object).Assembly && typeof(IEqualityComparer).IsAssignableFrom(type));
             }
         }
         void GetAllProperty(JsonObject strProperty)
