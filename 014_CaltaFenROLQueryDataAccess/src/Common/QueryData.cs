@@ -424,10 +424,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
             if (iscaliber) {
                 if (fieldType == FieldType.FLOAT || fieldType == FieldType.INTEGER ||
                     fieldType == FieldType.CURRENCY) {
-                    double d = (string.IsNullOrEmpty(value)) ? 0 : Double.Parse(value);
+                    double d = (string.IsNullOrEmpty(value) || value == NoAct) ? 0 : Double.Parse(value);
                     oldvalue = m_matrix.getItem(col, row);
                     double oldvalued = 0;
-                    oldvalued = (string.IsNullOrEmpty(oldvalue)) ? 0 : Double.Parse(oldvalue);
+                    oldvalued = (string.IsNullOrEmpty(oldvalue) || oldvalue == NoAct) ? 0 : Double.Parse(oldvalue);
                     d = d + oldvalued;
                     value = FormatNumber(d.ToString(), len, fieldType);
                     m_matrix.setItem(col, row, value);
@@ -1516,7 +1516,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                         LevelNode colNode = m_Access.Cols.GetLeafNode(i);
                         for (int j = 0; j < m_matrix.RowCount; j++) {
                             LevelNode rowNode = m_Access.Rows.GetLeafNode(j);
-                            if (colNode.NodeType == NodeType.Sort) {
+                            if (colNode != null && colNode.NodeType == NodeType.Sort) {
                                 LevelNode sortNode = colNode;
                                 SortNoManager manager;
                                 if (m_SortNo.ContainsKey(sortNode)) {
@@ -1535,7 +1535,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                 if (rowNode != null && rowNode.NodeType != NodeType.Sum && rowNode.NodeType != NodeType.Field && rowNode.NodeType != NodeType.Seq)
                                     manager.AddSortItem(i, j, value, SortLevel.GetNode(j));
                             }
-                            if (rowNode.NodeType == NodeType.Sort) {
+                            if (colNode != null && rowNode.NodeType == NodeType.Sort) {
                                 //行排序节点
                                 LevelNode sortNode = rowNode;
                                 SortNoManager manager;
@@ -3188,10 +3188,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                             && !m_Access.OnlyZB && m_Access.MaxDetail) {
                                             cellstr = GetSumData(node.NodeIndex, node.GatherType, node.DotNum, fieldType);
                                         } else {
-                                            cellstr = table[0].GetAsString(zbid);
+                                            cellstr = GetTableString(table, 0, zbid);
                                         }
-                                        cell.DataFlag = node.DotNum;
-                                        grid.setCellData(colIndex, r, FormatNumber(cellstr, node.DotNum, fieldType));
+                                        if (cellstr != NoAct) {
+                                            cell.DataFlag = node.DotNum;
+                                            grid.setCellData(colIndex, r, FormatNumber(cellstr, node.DotNum, fieldType));
+                                        } else {
+                                            grid.setCellData(colIndex, r, cellstr);
+                                        }
                                     }
                                     grid.setCell(cell);
                                 }
@@ -3410,10 +3414,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                 QueryAccess access = (QueryAccess)transferdl.RelatedInfo;
                 reobject.Relation = access.QueryNodes;
                 reobject.RelationBlock = access.Block;
-                if (colNode.RelatedLevels != null) {
+                if (colNode != null && colNode.RelatedLevels != null) {
                     reobject.ColId = access.QueryNodes.Cols.GetLeafNode(colNode.Name).NodeIndex;
                 }
-                if (rowNode.RelatedLevels != null) {
+                if (rowNode != null && rowNode.RelatedLevels != null) {
                     reobject.RowId = access.QueryNodes.Rows.GetLeafNode(rowNode.Name).NodeIndex;
                 }
             } else {
