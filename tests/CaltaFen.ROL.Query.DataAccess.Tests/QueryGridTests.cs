@@ -117,5 +117,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Tests
             Assert.Equal(3, data.GridData.RowCount);
             Assert.Equal(new[] { "2024", "B|乙", "5" }, Enumerable.Range(1, 3).Select(c => data.GridData.getCell(c, 2).CellData.ToString()));
         }
+
+        [Fact]
+        public void ReplayedDrillStepsFindEachClickOnThePageItWasMadeOn()
+        {
+            IContext context = Host();
+            // no level of a new block is buffered, so the steps before the last are replayed; one row a page,
+            // and a step's PageIndex is the page of its level that the next step was clicked on: the second
+            // step clicks A2, on page 1 of A's children A1 and A2
+            DigDefine down = new DigDefine { PageIndex = 1, Row = 2, Col = 2, DigType = DigType.DigRowDown };
+            DigDefine downA2 = new DigDefine { PageIndex = 0, Row = 2, Col = 2, DigType = DigType.DigRowDown };
+            DigDefine stay = new DigDefine { PageIndex = 0, Row = 2, Col = 2, DigType = DigType.None };
+
+            QueryData data = new QueryDig(context, new[] { 1 }, null, Block(), 1, 0, new DigInfo { DigDefines = new[] { down, downA2, stay } }).QueryData;
+            data.LoadData(context, 0);
+
+            Assert.Equal(new[] { "2024", "A2|甲二", "20" }, Enumerable.Range(1, 3).Select(c => data.GridData.getCell(c, 2).CellData.ToString()));
+        }
     }
 }

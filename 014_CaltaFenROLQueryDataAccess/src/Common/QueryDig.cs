@@ -84,9 +84,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     DigDefine digDefine = m_digInfo.DigDefines[i];
                     // Every replayed step is applied to the QueryData of the level before it. The
                     // cell at Row/Col must be resolved against the page that the user clicked.
+                    block = CreateDigBlock(m_bufferInfo.OriginalBuffer.Access.Block, block, queryData, digDefine);
                     queryData = new QueryData(m_context
-                            , m_dataAreaCode, CreateDigBlock(m_bufferInfo.OriginalBuffer.Access.Block, block, queryData, digDefine), m_maxpageRow, digDefine.PageIndex, i, m_bufferInfo);
-                    queryData.LoadData(m_context, 0);
+                            , m_dataAreaCode, block, m_maxpageRow, digDefine.PageIndex, i, m_bufferInfo);
+                    queryData.LoadData(m_context, digDefine.PageIndex);
                     m_bufferInfo.PushBuffer(queryData.CreateBuffer(), i);
                 }
             }
@@ -562,7 +563,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     // Any existing block condition is kept and ANDed with the new ones, for
                     // example (A) AND (B) AND (old).
                     if (!String.IsNullOrEmpty(digBlock.BlockCondition))
-                        list.Add(digBlock.BlockCondition);
+                        list.Add("(" + digBlock.BlockCondition + ")");
                     digBlock.BlockCondition = String.Join(" AND ", list.ToArray());
                 }
             }
