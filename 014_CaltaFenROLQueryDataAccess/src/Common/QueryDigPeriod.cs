@@ -388,6 +388,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
             }
             // Example: from month (index 2) a depth of 2 reaches year (index 4); depth 3 would run
             // past the end and fail.
+            if(digDepth == -1) {
+                digDepth = 0;
+            }
             if(index >= QueryDigPeriod.DefaultPeriodTypes.Length || (index + digDepth) >= QueryDigPeriod.DefaultPeriodTypes.Length) {
                 return QueryDigPeriod.Period_Type_Error;
             }
