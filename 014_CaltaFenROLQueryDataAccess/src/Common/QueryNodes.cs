@@ -186,6 +186,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
 
                 if (RowCol.UseRowNum)
                 {
+                    rowColNode = new LevelNode();
+                    rowColNode.Name = "&";
+                    rowColNode.Title = "行次";
+                    rowColNode.isSum = false;
                     rowColNode.NodeType = NodeType.RowNo;
                     // The same 1-based to 0-based clamp applies against the column leaves. For
                     // example, RowPosition 0 gives -1, which is raised to 0.
@@ -341,16 +345,16 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         if (comp != 0)
                         {
                             // 如果不包含
-                            if (!master.Contains(checkSet.ToString()) && checkSet.Contains(master.ToString()))
+                            if (!master.ContainsAll(checkSet) && !checkSet.ContainsAll(master))
                             {
-                                if (!checkSet.Contains(master.ToString()))
+                                if (!checkSet.ContainsAll(master))
                                 {
                                     throw new Exception(select.Title + "维度不一致，不能进行查询");
                                 }
                             }
                             else
                             {
-                                if (checkSet.Contains(master.ToString()))
+                                if (checkSet.ContainsAll(master))
                                 {
                                     master = checkSet;
                                 }
@@ -1037,8 +1041,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         {
                             string tableName = "";
                             // Checks the dimensions of the selected indicators before a floating
-                            // detail level is built. It throws when no indicator is selected or
-                            // one lacks dimension data.
+                            // detail level is built. It throws when no indicator is selected, one
+                            // lacks dimension data, or two have dimensions neither of which holds
+                            // the other.
                             DimensionSet floatLockedDesion = this.FloatDeatailCheck(Cache, da, out tableName);
                             if (floatLockedDesion != null)
                             {
