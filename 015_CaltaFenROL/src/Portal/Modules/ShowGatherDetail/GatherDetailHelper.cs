@@ -417,13 +417,14 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                                 if (isFloat > 0)
                                 {
                                     #region 查询数金额维度指标对应的列ID
+                                    field = GetRefrentsField(showItem.AmountField, true, out viewid, out linkExpress);
                                     if (!refFieldsTemp.ContainsKey(showItem.AmountField))
                                     {
-                                        field = GetRefrentsField(showItem.AmountField, true, out viewid, out linkExpress);
                                         if (field != null)
                                         {
                                             refFieldsTemp.Add(showItem.AmountField, viewid);
-                                            hashReffieldid.Add(viewid, linkExpress);
+                                            if (!hashReffieldid.ContainsKey(viewid))
+                                                hashReffieldid.Add(viewid, linkExpress);
                                         }
                                     }
                                     #endregion
@@ -865,7 +866,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                 field.Code = dataLink.LinkExpression;//账本关联维度表值和账本值
             }
 
-            DataLinkDefine linkDefine = ViewGetter.QueryDataLinkDefine(item.DataLinkId);
+            DataLinkDefine linkDefine = ViewGetter.QueryDataLinkDefine(item.CalDataLinkId != 0 ? item.CalDataLinkId : item.DataLinkId);
             int ReffieldId;
             if (linkDefine != null && int.TryParse(linkDefine.LinkExpression, out ReffieldId))//下拉Code值翻译指标
             {
@@ -878,6 +879,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     {
                         sb.AppendFormat("( {0} - {1})/abs({1})*100", field.Code, refField.Code);//同比增长等于1减去同比百分比
                         typeDes = " 同比增长";
+                        var day = new QuerySelectItem();
+                        day.Code = sb.ToString();
+                        day.Title = field.Title + typeDes;
+                        day.FieldType = (field.Type == FieldType.FieldTypeNone) ? FieldType.FloatingPoint : field.Type;
+                        day.Selected = true;
+                        selectItems.Add(day);
                     }
                 }
                 else
@@ -885,7 +892,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     if ((item.CalType & CalculateType.SamePeriodIncrease) == CalculateType.SamePeriodIncrease)//同比增长
                     {
                         var day = new QuerySelectItem();
-                        sb.AppendFormat("([{0},-{1}{2}] - [{3}])/abs([{3}])*100", field.Code, PeriodConsts.PERIOD_TYPE_HIGH_BOUNDs[pw.Type], PeriodConsts.typeToCode(pw.Type), refField.Code);//同比增长等于1减去同比百分比
+                        sb.AppendFormat("([{3}] - [{0},-{1}{2}])/abs([{0},-{1}{2}])*100", field.Code, PeriodConsts.PERIOD_TYPE_HIGH_BOUNDs[pw.Type], PeriodConsts.typeToCode(pw.Type), refField.Code);//同比增长等于1减去同比百分比
                         typeDes = " 同比增长";
                         day.Code = sb.ToString();
                         day.Title = field.Title + typeDes;
@@ -896,7 +903,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     if ((item.CalType & CalculateType.PreviousPeriodOncrease) == CalculateType.PreviousPeriodOncrease)//环比增长
                     {
                         var day2 = new QuerySelectItem();
-                        sb.AppendFormat("([{0},-1{1}] - [{2}])/abs([{2}])*100", field.Code, PeriodConsts.typeToCode(pw.Type), refField.Code);
+                        sb.Length = 0;
+                        sb.AppendFormat("([{2}] - [{0},-1{1}])/abs([{0},-1{1}])*100", field.Code, PeriodConsts.typeToCode(pw.Type), refField.Code);
                         typeDes = " 环比增长";
                         day2.Code = sb.ToString();
                         day2.Title = field.Title + typeDes;
@@ -1008,7 +1016,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     }
                     else
                     {
-                        GenerateEntityItems(context, eg, groupQuery, ev, selectEntityKey, ref selectItems, allChild == 2, 1);
+                        GenerateEntityItems(context, eg, groupQuery, ev, currentRow.EntityKeyData, ref selectItems, allChild == 2, 1);
                     
                     }
                 }
