@@ -244,7 +244,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
             lowerSelDrag.Id = 1;
             lowerSelDrag.ConditionLen = 200;
             leftSelectDrag.BlockId = block.BlockId;
-            lowerSelDrag.Id = 2;
+            leftSelectDrag.Id = 2;
             leftSelectDrag.ConditionLen = 200;
             lowerSelDrag.HasSelectItem = true;             //当前选中的叶子节点
             block.QueryDrags.Add(leftSelectDrag);
