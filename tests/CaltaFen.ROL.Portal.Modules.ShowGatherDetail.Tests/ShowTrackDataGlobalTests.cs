@@ -32,8 +32,10 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
         /// <summary>
         /// The task, units, periods and cell the detail pages are opened on, and a calculation formula of the
-        /// default scheme that writes the total (link 91654) from its part (link 91655); the site reads a scheme's
-        /// formulas once, so it is laid before any request.
+        /// default scheme that writes the total (link 91654) from its part (link 91655), and two that write the income
+        /// (link 91656) from the cost (link 91657) and the cost from the income, cells of the form of GatherDetailHelperTests
+        /// over a table of income and cost by unit and period; the site reads a scheme's formulas once, so they are laid
+        /// before any request.
         /// </summary>
         /// <summary>The test database: ROL_TEST_DB, or the ROL database and rol user of schema/setup-mariadb.sh.</summary>
         internal static IDao Database()
@@ -55,22 +57,30 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
                 "CREATE TABLE IF NOT EXISTS Q015T_PERIOD (PERIOD VARCHAR(10) NOT NULL PRIMARY KEY)",
                 "DELETE FROM Q015T_PERIOD",
                 "INSERT INTO Q015T_PERIOD VALUES ('2024'), ('2025')",
-                "DELETE FROM SYS_TABLE_DEFINE WHERE ID IN (91601, 91603, 91605)",
-                "DELETE FROM SYS_FIELD_DEFINE WHERE ID IN (91611, 91616, 91617, 91618, 91619, 91620)",
+                "CREATE TABLE IF NOT EXISTS Q015T_FLOW (UNIT VARCHAR(20) NOT NULL, PERIOD VARCHAR(10) NOT NULL, INCOME DECIMAL(18,2), COST DECIMAL(18,2), PRIMARY KEY (UNIT, PERIOD))",
+                "DELETE FROM Q015T_FLOW",
+                "INSERT INTO Q015T_FLOW VALUES ('U11', '2025N0001', 8, 4)",
+                "DELETE FROM SYS_TABLE_DEFINE WHERE ID IN (91601, 91603, 91605, 91606)",
+                "DELETE FROM SYS_FIELD_DEFINE WHERE ID IN (91611, 91616, 91617, 91618, 91619, 91620, 91623, 91624, 91625, 91626)",
                 "DELETE FROM SYS_ENTITY_VIEW WHERE ID IN (91621, 91622)",
                 "DELETE FROM SYS_TASK_DEFINE WHERE ID = 91601",
-                "DELETE FROM SYS_DATA_LINK WHERE ID IN (91651, 91654, 91655)",
-                "DELETE FROM SYS_FORMULA_DEFINE WHERE ID = 91661",
+                "DELETE FROM SYS_DATA_LINK WHERE ID IN (91651, 91654, 91655, 91656, 91657)",
+                "DELETE FROM SYS_FORMULA_DEFINE WHERE ID IN (91661, 91662, 91663)",
                 "INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr, PeriodFieldID) VALUES "
-                    + "(91601, '单位', 'Q015T_UNIT', 'Q015T_UNIT', '91611', 0), (91603, '时期', 'Q015T_PERIOD', 'Q015T_PERIOD', '91616', 91616), (91605, '合计', 'Q015T_SUM', 'Q015T_SUM', '', 0)",
+                    + "(91601, '单位', 'Q015T_UNIT', 'Q015T_UNIT', '91611', 0), (91603, '时期', 'Q015T_PERIOD', 'Q015T_PERIOD', '91616', 91616), (91605, '合计', 'Q015T_SUM', 'Q015T_SUM', '', 0), "
+                    + "(91606, '收支', 'Q015T_FLOW', 'Q015T_FLOW', '91625,91626', 91626)",
                 "INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type) VALUES (91611, '代码', 'CODE', 'CODE', 91601, 2), "
                     + "(91617, '名称', 'NAME', 'NAME', 91601, 2), (91618, '上级', 'PARENT', 'PARENT', 91601, 2), (91616, '时期', 'PERIOD', 'PERIOD', 91603, 2), "
                     + "(91619, '总额', 'TOTAL', 'TOTAL', 91605, 1), (91620, '分项', 'PART', 'PART', 91605, 1)",
+                "INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type, ReferField) VALUES (91625, '单位', 'CODE', 'UNIT', 91606, 2, 91611), "
+                    + "(91626, '时期', 'PERIOD', 'PERIOD', 91606, 2, 91616), (91623, '收入', 'INCOME', 'INCOME', 91606, 1, 0), (91624, '成本', 'COST', 'COST', 91606, 1, 0)",
                 "INSERT INTO SYS_ENTITY_VIEW (ID, Title, TableID, IsDefault, CaptionFieldsStr, ParentPointerFieldID) VALUES "
                     + "(91621, '单位', 91601, 1, '91617', 91618), (91622, '时期', 91603, 1, NULL, 0)",
                 "INSERT INTO SYS_TASK_DEFINE (ID, Title, EntitiesID) VALUES (91601, '月报', '91621,91622')",
-                "INSERT INTO SYS_DATA_LINK (ID, Title, DataRegionID, LinkExpression) VALUES (91651, '合计', 0, '91613'), (91654, '总额', 0, '91619'), (91655, '分项', 0, '91620')",
-                "INSERT INTO SYS_FORMULA_DEFINE (ID, Title, SchemeID, FormID, Expression, UseCalculate) VALUES (91661, '总额', 0, 0, 'Q015T_SUM[TOTAL] = Q015T_SUM[PART]', 1)",
+                "INSERT INTO SYS_DATA_LINK (ID, Title, DataRegionID, LinkExpression) VALUES (91651, '合计', 0, '91613'), (91654, '总额', 0, '91619'), (91655, '分项', 0, '91620'), "
+                    + "(91656, '收入', 91642, '91623'), (91657, '成本', 91642, '91624')",
+                "INSERT INTO SYS_FORMULA_DEFINE (ID, Title, SchemeID, FormID, Expression, UseCalculate) VALUES (91661, '总额', 0, 0, 'Q015T_SUM[TOTAL] = Q015T_SUM[PART]', 1), "
+                    + "(91662, '收入', 0, 0, 'Q015T_FLOW[INCOME] = Q015T_FLOW[COST] * 2', 1), (91663, '成本', 0, 0, 'Q015T_FLOW[COST] = Q015T_FLOW[INCOME] / 2', 1)",
             })
                 dao.ExecuteNonQuery(sql);
             return dao;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Text;
 using CaltaFen.ROL.UI.Model.Tests;
@@ -9,7 +10,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
     /// <summary>
     /// The trace model run by the site's UI engine, for the amount cell (link 91653) of the form of
     /// GatherDetailHelperTests, over the amounts of ShowPenetrateDetailGlobalTests, and for the
-    /// indicators picked among the links of the formula of ShowTrackDataGlobalTests.
+    /// indicators picked among the links of the formula of ShowTrackDataGlobalTests, and for its income
+    /// cell, whose formula reads the cost, whose formula reads the income.
     /// </summary>
     [Collection("trace site")]
     public class TrackDataModelTests
@@ -68,6 +70,21 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
 
             Assert.Equal(JTokenType.Null, provider["AlertMsg"].Type);
             Assert.Equal("{\"91654\":\"总额\"}", provider["SelectedDataLinks"].ToString(Newtonsoft.Json.Formatting.None));
+        }
+
+        [Fact]
+        public void FormulasThatReadEachOthersCellsAreTracedOnceRound()
+        {
+            JObject provider = Run("GetTrackData",
+                "{\"TaskId\":91601,\"EntityViewId\":91621,\"EntityKey\":\"U11\",\"Period\":\"2025N0001\",\"DataAreaCode\":\"\",\"DataLinkId\":91656,\"AlertMsg\":null,\"TrackDataNodes\":null,\"QueryItem\":null}");
+
+            // the income (link 91656) from the cost (91657), and the cost from the income again, which is not traced anew
+            Assert.Equal(JTokenType.Null, provider["AlertMsg"].Type);
+            JToken income = Assert.Single(provider["TrackDataNodes"]);
+            JToken cost = Assert.Single(Assert.Single(income["ChildNodes"])["ChildNodes"]);
+            JToken again = Assert.Single(Assert.Single(cost["ChildNodes"])["ChildNodes"]);
+            Assert.Equal(new[] { "91656=8.00", "91657=4.00", "91656=8.00" }, new[] { income, cost, again }.Select(n => n["NodeId"] + "=" + n["Value"]));
+            Assert.Equal(JTokenType.Null, again["ChildNodes"].Type);
         }
 
         [Fact]

@@ -43,6 +43,8 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
             get { return DataDefinitionsManagerFactory.NewInstance().GetEntityViewRuntimeController(); }
         }
 
+        private readonly HashSet<int> tracingLinkIds = new HashSet<int>();
+
         public TaskDefine GetTaskDefineById(int id,IContext context)
         {
             return EntityUtil.QueryTaskDefine(context, id);
@@ -108,7 +110,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                 pid.Code = dataLink.LinkExpression;
             }
 
-            var calDataLink = ViewGetter.QueryDataLinkDefine((int)item.DataLinkId);
+            var calDataLink = ViewGetter.QueryDataLinkDefine((int)(item.CalDataLinkId != 0 ? item.CalDataLinkId : item.DataLinkId));
             int calId;
             StringBuilder sb = new StringBuilder();
             if (calDataLink != null && int.TryParse(calDataLink.LinkExpression, out calId))
@@ -120,6 +122,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     {
                         sb.AppendFormat("( {0} - {1})/abs({1})*100", pid.Code, calfield.Code);
                         calculateName = " 同比增长";
+                        QuerySelectItem seltemCal = new QuerySelectItem();
+                        seltemCal.Code = sb.ToString();
+                        seltemCal.Title = pid.Title + calculateName;
+                        seltemCal.FieldType = (pid.Type == FieldType.FIELD_TYPE_NONE ? FieldType.FIELD_TYPE_DOUBLE : pid.Type);
+                        seltemCal.Selected = true;
+                        checkItemlst.Add(seltemCal);
                     }
                 }
                 else
@@ -132,7 +140,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         // year-over-year shift uses the number of periods of this type in a higher
                         // period. Assuming that bound is 12 for monthly data, the expression reads
                         // the field 12 months back.
-                        sb.AppendFormat("([{0},-{1}{2}] - [{3}])/abs([{3}])*100", pid.Code, PeriodConsts.PERIOD_TYPE_HIGH_BOUNDs[periodWrapper.Type],
+                        sb.AppendFormat("([{3}] - [{0},-{1}{2}])/abs([{0},-{1}{2}])*100", pid.Code, PeriodConsts.PERIOD_TYPE_HIGH_BOUNDs[periodWrapper.Type],
                         PeriodConsts.typeToCode(periodWrapper.Type), calfield.Code);
                         calculateName = " 同比增长";
                         seltemSame.Code = sb.ToString();
@@ -149,7 +157,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         sb.Clear();
                         // The period-over-period shift is always one period of the current type,
                         // as in -1 followed by the type code.
-                        sb.AppendFormat("([{0},-1{1}] - [{2}])/abs([{2}])*100", pid.Code, PeriodConsts.typeToCode(periodWrapper.Type), calfield.Code);
+                        sb.AppendFormat("([{2}] - [{0},-1{1}])/abs([{0},-1{1}])*100", pid.Code, PeriodConsts.typeToCode(periodWrapper.Type), calfield.Code);
                         calculateName = " 环比增长";
                         seltemPre.Code = sb.ToString();
                         seltemPre.Title = pid.Title + calculateName;
@@ -198,6 +206,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
             retDragDefine.ViewId = entityViewId;
             retDragDefine.SelectCode = selectEntityKey;
             retDragDefine.SelectTitle = row.RowCaption;
+            retDragDefine.SelectItems = retSelectItemDefines.ToArray();
             retDragDefine.HasSelectItem = false;
 
             return retDragDefine;
@@ -504,6 +513,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     trackDataNodes = new List<TrackDataNode>();
                 }
                 trackDataNodes.Clear();
+                tracingLinkIds.Clear();
 
                 int defaultSchemeId = GetDefaultSchemeId(context, taskId);
 
@@ -579,11 +589,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
         /// <summary>
         /// Builds the trace tree depth-first: for each formula that writes this data link, a
         /// Formula node is added under trackDataNode, and each cell the formula reads becomes a
-        /// DataLink node under it, which is expanded in turn. No visited set is kept, so recursion
-        /// ends only where a read link has no formulas of its own.
+        /// DataLink node under it, which is expanded in turn. A link already being expanded higher
+        /// on the same path is not expanded again.
         /// </summary>
         private void GetSelectItems(IContext context, int taskId, int dataLinkId, int dragId, int defaultSchemeId, ref List<QuerySelectItem> retSelectItemsDefines, ref TrackDataNode trackDataNode)
         {
+            if (!tracingLinkIds.Add(dataLinkId)) return;
             // 查找以此的数据连接为结果字段的集合
             IDataAssist dataAssist = DefaultDataAccessProvider.NewSimpleAccess(context);
             List<CalcFormulaInfo> calcFormulaInfos = dataAssist.GetDataLinkCalcInfos(taskId, defaultSchemeId, dataLinkId);
@@ -661,6 +672,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                     }
                 }
             }
+            tracingLinkIds.Remove(dataLinkId);
         }
 
         /// <summary>
