@@ -52,7 +52,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail {
                 XmlNode pNode = GetParentNode(path, out curDocument); //获取父节点
                 if (pNode != null) {
                     XmlNode fontNode = pNode.SelectSingleNode(name);
-                    if (fontNode != null && fontNode.Attributes != null) {
+                    if (fontNode != null && fontNode.Attributes != null && fontNode.Attributes["value"] != null) {
                         return fontNode.Attributes["value"].Value;
                     }
                 }
@@ -103,7 +103,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail {
                 if (pNode != null) {
                     XmlNode fontNode = pNode.SelectSingleNode(name);
                     if (fontNode != null && fontNode.Attributes != null) {
-                        fontNode.Attributes["value"].Value = value;
+                        XmlAttribute valueAttr = fontNode.Attributes["value"];
+                        if (valueAttr == null) {
+                            valueAttr = curDocument.CreateAttribute("value");
+                            fontNode.Attributes.Append(valueAttr);
+                        }
+                        valueAttr.Value = value;
                     }
                     // The file is saved whenever the parent exists, even if the named node was not
                     // found and nothing changed.
@@ -117,7 +122,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail {
         }
 
         //XML文档文件路径
-        private static string _configFilePath = "";
+        private string _configFilePath = "";
 
         //根节点名称
         private string rootNode = "";
