@@ -497,7 +497,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Global
             if (floatUnify == 2 && this.Provider.ShowDirectChildOnly == (int)ShowEntityEnum.AllChild)//包含下级的情况下，明细不能从数据源中做汇总，应该先找出所有的下级记录，展现找到结果的SAP浮动合计明细
             {
                 blockCondition = GetFilterFormular(task.TaskSign, tableId);
-                blockItem.BlockCondition = blockItem.BlockCondition +blockCondition;
+                blockItem.BlockCondition = string.IsNullOrEmpty(blockItem.BlockCondition) || string.IsNullOrEmpty(blockCondition) ? blockItem.BlockCondition + blockCondition : "(" + blockItem.BlockCondition + ") and (" + blockCondition + ")";
             }
 
             // For history queries the field drag stays in rows and the period drag below goes to
