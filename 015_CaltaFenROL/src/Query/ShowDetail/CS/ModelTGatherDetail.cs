@@ -849,9 +849,9 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
                 block.QueryDrags.Add(floatDrag);
             }
 
-            // Any hasFloatNode value of 0 or more also clears the block condition, so the
-            // condition from GenreateFieldSelectItems is kept only for negative values.
-            if (hasFloatNode >= 0)
+            // A negative hasFloatNode value clears the block condition, so the condition from
+            // GenreateFieldSelectItems is kept for values of 0 or more.
+            if (hasFloatNode < 0)
             {
                 block.BlockCondition = "";
             }
