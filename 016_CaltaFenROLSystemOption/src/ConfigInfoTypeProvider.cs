@@ -21,8 +21,8 @@ namespace CaltaFen.ROL.SystemOption
             Dictionary<string, ConfigInfoAttribute> dic = new Dictionary<string, ConfigInfoAttribute>();
             foreach (var key in ConfigInfoTypeManager.ConfigInfoAttributeCache.Keys)
             {
-                // This is a substring match, so module "啊啊" also matches "啊啊2" and "啊啊222".
-                if (key.IndexOf("|" + module) > -1)
+                // The module name must match whole, so module "啊啊" does not match "啊啊2" or "啊啊222".
+                if (key.EndsWith("|" + module))
                     dic.Add(key, GetConfigInfoAttribute(key));
             }
             return dic;
