@@ -187,9 +187,9 @@ namespace CaltaFen.ROL.SystemOption
                     ci.ConfigName = reader["C_CONFIGNAME"].ToString();
                     ci.Module = reader["C_MODULE"].ToString();
                     ci.ConfigInf = reader["C_CONFIGINFO"].ToString();
-                    // Keyed by code only, across all modules, so the same code in two modules
-                    // throws.
-                    dic.Add(ci.ConfigCode, ci);
+                    // Keyed by code only, across all modules, so when the same code is in two
+                    // modules the last one read is kept.
+                    dic[ci.ConfigCode] = ci;
                 }
             }
             return dic;
