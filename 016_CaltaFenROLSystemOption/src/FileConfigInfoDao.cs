@@ -79,10 +79,20 @@ namespace CaltaFen.ROL.SystemOption
         public bool UpdateConfigInfo<T>(string configCode, T configInfo)
         {
             // Delete runs first and throws if the code does not exist, so Update cannot create a
-            // new entry. If the insert then fails, the previous file is already gone and no value
-            // remains for this code.
+            // new entry. If the insert then fails, the previous file content is written back and
+            // the exception is rethrown.
+            string filePath = FilePath + configCode + ".xml";
+            byte[] previous = File.Exists(filePath) ? File.ReadAllBytes(filePath) : null;
             DeleteConfigInfo(configCode);
-            InsertConfigInfo(configCode, configInfo);
+            try
+            {
+                InsertConfigInfo(configCode, configInfo);
+            }
+            catch (Exception)
+            {
+                File.WriteAllBytes(filePath, previous);
+                throw;
+            }
 
             return true;
         }
