@@ -164,9 +164,9 @@ namespace CaltaFen.ROL.SystemOption
                     defaultValue = time.Month;
                     break;
                 case 5: // 旬
-                    // Ten-day period number counted from the start of the year: day-of-year 45
-                    // gives ceil(4.5) = 5.
-                    defaultValue = (int)Math.Ceiling(((double)time.DayOfYear / 10));
+                    // Ten-day period number: three per month (days 1-10, 11-20, 21 to month end),
+                    // so 14 February gives 3 + 2 = 5.
+                    defaultValue = (time.Month - 1) * 3 + (time.Day <= 10 ? 1 : (time.Day <= 20 ? 2 : 3));
                     break;
                 case 6: // 天
                     defaultValue = time.DayOfYear;

@@ -89,5 +89,13 @@ namespace CaltaFen.ROL.SystemOption.Tests
             Assert.True(manager.InsertConfigInfo(new ConfigInfoAttribute("DefaultCount3", "默认行数3", "啊啊222", 3, 1) { ConfigInfo = 8 }, context));
             Assert.Equal(8, DataConfigInfo.DefaultCount3);
         }
+
+        [Fact]
+        public void TenDayPeriodOfADateCountsThreeToAMonth()
+        {
+            // days 1 to 10, 11 to 20 and 21 to the month's end: 1 March opens the seventh, 28 December is in the 36th
+            Assert.Equal("2025X0007", EntityTreeSystemOption.GetDefaultPeriod(5, "9903", new DateTime(2025, 3, 1)));
+            Assert.Equal("2025X0036", EntityTreeSystemOption.GetDefaultPeriod(5, "9903", new DateTime(2025, 12, 28)));
+        }
     }
 }
