@@ -337,6 +337,14 @@ namespace CaltaFen.ROL.CS.Chart
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            int number;
+            if (!int.TryParse(tbWidth.Text, out number) || !int.TryParse(tbHeight.Text, out number)
+                || !int.TryParse(tbPointgapdepth.Text, out number) || !int.TryParse(tbPointdepth.Text, out number)
+                || !int.TryParse(txPerspective.Text, out number))
+            {
+                MessageBox.Show("宽、高、项间距、深度和透视必须是整数。");
+                return;
+            }
             ControlToChartSettings();
             string errmessage;
             // When the callback returns false, errmessage is the text shown to the user.
