@@ -3,9 +3,9 @@ using System.Collections;
 namespace CaltaFen.ROL.UI.Chart.Window
 {
     /// <summary>
-    /// Acts as both the sequence and its own cursor, so GetEnumerator hands back this same instance
-    /// and two enumerations of one object share one row position. The row count is read once at
-    /// construction, so rows added to the source later are never visited.
+    /// Acts as both the sequence and a cursor; GetEnumerator hands back a fresh instance, so each
+    /// enumeration has its own row position. The row count is read once when each instance is
+    /// constructed, so rows added to the source later are not visited by that enumeration.
     /// </summary>
     public class FieldDataEnumerable : IEnumerable, IEnumerator
     {
@@ -34,7 +34,7 @@ namespace CaltaFen.ROL.UI.Chart.Window
 
         public IEnumerator GetEnumerator()
         {
-            return this;
+            return new FieldDataEnumerable(this._DataResource, this._ColIndex);
         }
 
         /// <summary>
