@@ -49,6 +49,7 @@ namespace CaltaFen.ROL.UI.Chart.Window
         /// <returns></returns>
         public IEnumerator GetEnumerator()
         {
+            Reset();
             return this;
         }
         /// <summary>
