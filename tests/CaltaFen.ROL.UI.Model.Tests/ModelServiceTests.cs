@@ -65,14 +65,18 @@ namespace CaltaFen.ROL.UI.Model.Tests
     }
 
     /// <summary>
-    /// A data-entry form that keeps the value typed in cell A1 of area R1 when saved.
+    /// A data-entry form that keeps the value typed in cell A1 of area R1, and its "unit" attribute, when saved.
     /// </summary>
     public class EntryForm : GridForm<IGridProvider>
     {
         protected override bool SaveFormData(FormData formData)
         {
             Dictionary<string, object> area = new FormDataFixed(formData.Fixed)["R1"];
-            Domain.UserState["saved"] = new FormDataCell((Dictionary<string, object>)area["A1"]).Value;
+            FormDataCell cell = new FormDataCell((Dictionary<string, object>)area["A1"]);
+            Domain.UserState["saved"] = cell.Value;
+            string unit;
+            if (cell.Attributes.TryGetValue("unit", out unit))
+                Domain.UserState["unit"] = unit;
             return true;
         }
     }
@@ -194,6 +198,21 @@ namespace CaltaFen.ROL.UI.Model.Tests
             Assert.Contains("\"CommandResult\":true", script);
             // The saved data is not sent back.
             Assert.Contains("\"FormData\":null", script);
+        }
+
+        [Fact]
+        public void SavingAFormHandsTheCellsAttributesToTheForm()
+        {
+            var cookies = new CookieContainer();
+            Text(Send(_site.Url("ModelService.axd"), "GET", null, cookies));
+            string body = "{\"Id\":11,\"HttpMethod\":\"POST\",\"DomainId\":\"page1\",\"ModelName\":\"form\",\"EventName\":\"Command\",\"Args\":[],"
+                          + "\"ModelDomains\":[{\"Id\":\"page1\",\"ModelDefines\":[{\"Name\":\"form\","
+                          + "\"Type\":\"CaltaFen.ROL.UI.Model.Tests.EntryForm, CaltaFen.ROL.UI.Model.Tests\",\"Scope\":0,\"IsPostBack\":true,"
+                          + "\"Provider\":{\"CommandName\":\"save\",\"FormData\":{\"Fixed\":{\"R1\":{\"A1\":{\"Value\":\"12.5\",\"Attrs\":{\"unit\":\"yuan\"}}}}}}}]}]}";
+            string script = Text(Send(_site.Url("ModelService.axd"), "POST", body, cookies));
+
+            Assert.Contains("\"unit\":\"yuan\"", script);
+            Assert.Contains("\"CommandResult\":true", script);
         }
 
         [Fact]

@@ -133,7 +133,14 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 			{
 				object json;
 				if (this._jsonData.TryGetValue(AttributesName, out json))
-					return json as Dictionary<string, string>;
+				{
+					Dictionary<string, string> attrs = json as Dictionary<string, string>;
+					IDictionary<string, object> source = json as IDictionary<string, object>;
+					if (attrs != null || source == null) return attrs;
+					attrs = source.ToDictionary(p => p.Key, p => p.Value == null ? null : p.Value.ToString());
+					this._jsonData[AttributesName] = attrs;
+					return attrs;
+				}
 				else
 				{
 					json = new Dictionary<string, string>();
