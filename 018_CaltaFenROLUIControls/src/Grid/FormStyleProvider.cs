@@ -182,7 +182,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 			writer.WriteLine("<script  type='text/javascript'>");
 
 			writer.WriteLine("var tmpFlag=true;");
-			writer.WriteLine("var FormId = '" + formStyle.Id + "';");
+			writer.WriteLine("var FormId = '" + HttpUtility.JavaScriptStringEncode(formStyle.Id) + "';");
 
 			//脚本从本地获取
 			writer.WriteLine(Resource.formScript);
@@ -201,7 +201,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 		public static void WriteXsltFormStyle(HttpContext context, FormStyle formStyle, string theme, TextWriter writer, string ss)
 		{
 			writer.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
-			writer.WriteLine(@"<xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" exclude-result-prefixes=""msxsl"" >");
+			writer.WriteLine(@"<xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" xmlns:myNS=""urn:myNS"" exclude-result-prefixes=""msxsl myNS"" >");
 			writer.WriteLine(@"<xsl:template   match=""/"" >");
 			writer.WriteLine("<html style='height:100%'>");
 			writer.WriteLine("<head>");
