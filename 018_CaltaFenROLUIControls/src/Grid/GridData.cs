@@ -453,7 +453,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
             object regions;
             if (_jsonData.TryGetValue(regionid, out regions))
             {
-                return (FormDataRegion)regions;
+                return (FormDataRegion)(Dictionary<string, object>)regions;
             }
             return null;
         }
