@@ -280,6 +280,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                     FormDataFload formDataFload = formData.HasFload ? formData.Fload : null;
 
                     _BaseIndex baseIndex = new _BaseIndex();
+                    _BaseIndex colBaseIndex = new _BaseIndex();
 
                     Dictionary<string, _Region> regions = new Dictionary<string, _Region>();
                     
@@ -328,7 +329,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                 {
                                     if (!regions.ContainsKey(floatregionid))
                                     {
-                                        regions[floatregionid] = new _Region(baseIndex, _Region.TypeCode.Column);
+                                        regions[floatregionid] = new _Region(colBaseIndex, _Region.TypeCode.Column);
                                     }
                                     regions[floatregionid].Put(colIndex);
                                 }
@@ -339,9 +340,9 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                 if (lid != null && _Region != null)
                                 {
                                     // A row region shifts only the row of its links by baseIndex,
-                                    // and a column region only the column, so one shared baseIndex
-                                    // moves every recorded position as copies are inserted.
-                                    _Region[lid] = _Region.Type == _Region.TypeCode.Row ? new _DataLink(rowIndex, colIndex, baseIndex, null) : new _DataLink(rowIndex, colIndex, null, baseIndex);
+                                    // and a column region only the column by colBaseIndex, so each
+                                    // shared offset moves the recorded positions on its own axis.
+                                    _Region[lid] = _Region.Type == _Region.TypeCode.Row ? new _DataLink(rowIndex, colIndex, baseIndex, null) : new _DataLink(rowIndex, colIndex, null, colBaseIndex);
                                 }
                             }
 #endregion
@@ -354,8 +355,9 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 
 #region 处理表格数据
 
-                    // All regions share one baseIndex, so the shift from each inserted block
-                    // carries over to every region handled after it.
+                    // Row regions share baseIndex and column regions share colBaseIndex, so the
+                    // shift from each inserted block carries over to every region of the same kind
+                    // handled after it.
                     foreach (String regionId in regions.Keys)
                     {
                         _Region region = regions[regionId];
@@ -437,7 +439,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                 for (int j = 0; j < dataRegion.Count; j++)
                                 {
                                     FormDataFloadRegionData data = (FormDataFloadRegionData)dataRegion[j];
-                                    baseIndex.Index += len;
+                                    colBaseIndex.Index += len;
                                     // Same scheme as the row case, but for columns. No grid lines
                                     // are redrawn for column copies.
                                     gridData.duplicateCols(index, maxIndex, 1, region.Index);
@@ -588,7 +590,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
         #region 私有类
 
         /// <summary>
-        /// Shared mutable offset. Every _Region and _DataLink built in one LoadPrintGridData call
+        /// Shared mutable offset. Every _Region and _DataLink given it in one LoadPrintGridData call
         /// reads it live, so raising it moves all of them at once.
         /// </summary>
         private class _BaseIndex
