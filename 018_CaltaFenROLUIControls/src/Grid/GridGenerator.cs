@@ -66,6 +66,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                 OnExtendGridTableStype(_gridData, htmlTextWriter);
             GeneratorTableStyle(htmlTextWriter);
             htmlTextWriter.Write("\" ");
+            htmlTextWriter.Write(" >");
             GeneratorTbody(htmlTextWriter);
             htmlTextWriter.Write("</table>");
             // Closing the HtmlTextWriter also closes the writer passed in, so callers must not
