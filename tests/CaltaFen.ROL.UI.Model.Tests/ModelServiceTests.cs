@@ -81,6 +81,13 @@ namespace CaltaFen.ROL.UI.Model.Tests
         }
     }
 
+    /// <summary>
+    /// A data-entry form whose saves are refused, as its base refuses them.
+    /// </summary>
+    public class RefusingForm : GridForm<IGridProvider>
+    {
+    }
+
     [Collection("site")]
     public class ModelServiceTests
     {
@@ -213,6 +220,21 @@ namespace CaltaFen.ROL.UI.Model.Tests
 
             Assert.Contains("\"unit\":\"yuan\"", script);
             Assert.Contains("\"CommandResult\":true", script);
+        }
+
+        [Fact]
+        public void ARefusedSaveIsReportedAsFailedAfterAnEarlierSuccess()
+        {
+            var cookies = new CookieContainer();
+            Text(Send(_site.Url("ModelService.axd"), "GET", null, cookies));
+            // The browser's provider still holds the result of the save before.
+            string body = "{\"Id\":12,\"HttpMethod\":\"POST\",\"DomainId\":\"page1\",\"ModelName\":\"form\",\"EventName\":\"Command\",\"Args\":[],"
+                          + "\"ModelDomains\":[{\"Id\":\"page1\",\"ModelDefines\":[{\"Name\":\"form\","
+                          + "\"Type\":\"CaltaFen.ROL.UI.Model.Tests.RefusingForm, CaltaFen.ROL.UI.Model.Tests\",\"Scope\":0,\"IsPostBack\":true,"
+                          + "\"Provider\":{\"CommandName\":\"save\",\"CommandResult\":true,\"FormData\":{\"Fixed\":{}}}}]}]}";
+            string script = Text(Send(_site.Url("ModelService.axd"), "POST", body, cookies));
+
+            Assert.Contains("\"CommandResult\":false", script);
         }
 
         [Fact]

@@ -103,8 +103,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                 if (Provider.FormData != null)
                 {
                     FormData formData = (FormData)Provider.FormData;
-                    if (SaveFormData(formData))
-                        Provider.CommandResult = true;
+                    Provider.CommandResult = SaveFormData(formData);
                     // The submitted data is cleared whether the save succeeds or not.
                     Provider.FormData = null;
                 }

@@ -106,12 +106,9 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                 if (Provider["FormData"] != null)
                 {
                     // The payload arrives as a dictionary and is converted to FormData.
-                    // CommandResult is set only on success and is never reset to false. FormData
+                    // The save result, true or false, is always written back. FormData
                     // is cleared either way.
-                    if (SaveFormData((FormData)(Dictionary<string, object>)Provider["FormData"]))
-                    {
-                        Provider["CommandResult"] = true;
-                    }
+                    Provider["CommandResult"] = SaveFormData((FormData)(Dictionary<string, object>)Provider["FormData"]);
                     Provider["FormData"] = null;
                 }
 
@@ -247,8 +244,8 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
         }
 
         /// <summary>
-        /// Shared, mutable offset, one per print build. Every region and data link holds the same
-        /// instance, so growing it shifts all their indexes at once.
+        /// Shared, mutable offset, one per axis per print build. Every region and data link on that
+        /// axis holds the same instance, so growing it shifts all their indexes at once.
         /// </summary>
         private class _BaseIndex
         {
@@ -387,6 +384,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                     FormDataFload formDataFload = (FormDataFload)(formData.HasFload ? formData.Fload : null);
 
                     _BaseIndex baseIndex = new _BaseIndex();
+                    _BaseIndex colBaseIndex = new _BaseIndex();
 
                     Dictionary<String, _Region> regions = new Dictionary<string, _Region>();
 
@@ -434,7 +432,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                                     {
                                         if (!regions.ContainsKey(floatId))
                                         {
-                                            regions.Add(floatId, new _Region(baseIndex, _Region.TypeCode.Column));
+                                            regions.Add(floatId, new _Region(colBaseIndex, _Region.TypeCode.Column));
                                         }
                                         regions[floatId].Put(colNum);
                                     }
@@ -449,7 +447,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                                         // other coordinate stays fixed.
                                         region[dataLinkId] = region.Type == _Region.TypeCode.Row
                                             ? new _DataLink(rowNum, colNum, baseIndex, null)
-                                            : new _DataLink(rowNum, colNum, null, baseIndex);
+                                            : new _DataLink(rowNum, colNum, null, colBaseIndex);
                                     }
                                 }
                                 #endregion
@@ -518,7 +516,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                                 for (int cnt = 0; cnt < dataRegion.Count; cnt++)
                                 {
                                     FormDataFloadRegionData dataRegionData = (FormDataFloadRegionData)dataRegion[cnt];
-                                    baseIndex.Index += colCount;
+                                    colBaseIndex.Index += colCount;
                                     //复制模版列
                                     gridData.duplicateCols(srcColIndex, srcColMaxIndex, 1, region.Index);
                                     //设置模板列数据
