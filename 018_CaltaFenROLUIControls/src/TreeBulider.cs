@@ -40,7 +40,7 @@ namespace CaltaFen.ROL.UI.Controls
             {
                 // Parents missing from the set leave ParentNode null, and the second pass picks
                 // those nodes up as roots.
-                if (!nodes.ContainsKey(node1.Pid))
+                if (null == node1.Pid || !nodes.ContainsKey(node1.Pid))
                 {
                     continue;
                 }
