@@ -118,20 +118,23 @@ namespace CaltaFen.ROL.UI.Model.Data
                         i = int.Parse(v);
                     }
 
-                    dataSource.Index = i;
-
                     var encodedRequest = HttpUtility.JavaScriptStringEncode(request);
 
                     context.Response.Write("<script>var e = window.parent.parent.$.s('" + HttpUtility.JavaScriptStringEncode(name) + "');</script>");
 
-                    foreach (var data in dataSource.LoadData())
+                    lock (dataSource)
                     {
-                        context.Response.Write("<script>e.appendData('");
-                        context.Response.Write(encodedRequest);
-                        context.Response.Write("',");
-                        context.Response.Write(data ?? "null");
-                        context.Response.Write(");</script>");
-                        context.Response.Flush();
+                        dataSource.Index = i;
+
+                        foreach (var data in dataSource.LoadData())
+                        {
+                            context.Response.Write("<script>e.appendData('");
+                            context.Response.Write(encodedRequest);
+                            context.Response.Write("',");
+                            context.Response.Write(data ?? "null");
+                            context.Response.Write(");</script>");
+                            context.Response.Flush();
+                        }
                     }
 
                     context.Response.Write("<script>e.finish('");
