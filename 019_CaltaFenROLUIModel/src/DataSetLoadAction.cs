@@ -135,6 +135,14 @@ namespace CaltaFen.ROL.UI.Model
 
         public static bool operator ==(DataSetLoadAction action, DataSetLoadAction action2)
         {
+            if (ReferenceEquals(action, action2))
+            {
+                return true;
+            }
+            if (ReferenceEquals(action, null) || ReferenceEquals(action2, null))
+            {
+                return false;
+            }
             if (action.Model == action2.Model)
             {
                 return true;
