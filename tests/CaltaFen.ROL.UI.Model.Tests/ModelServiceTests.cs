@@ -269,6 +269,18 @@ namespace CaltaFen.ROL.UI.Model.Tests
 
             Assert.Contains("\"State\":0", script);
         }
+
+        [Fact]
+        public void AnEventThatThrowsStillAnswersWithAScriptTheBrowserCanRun()
+        {
+            var cookies = new CookieContainer();
+            Text(Send(_site.Url("ModelService.axd"), "GET", null, cookies));
+
+            string body = Request("save").Replace("\"EventName\":\"Command\",\"Args\":[]", "\"EventName\":\"SetItemTitle\",\"Args\":[\"save\"]");
+            string script = Text(Send(_site.Url("ModelService.axd"), "POST", body, cookies));
+
+            Assert.StartsWith("var beforeScript = function(){", script);
+        }
     }
 
     [Collection("site")]

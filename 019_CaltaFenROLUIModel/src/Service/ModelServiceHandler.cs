@@ -184,7 +184,6 @@ namespace CaltaFen.ROL.UI.Model.Service
                 {
                     var exs = new MultiInnersException();
                     exs.Add(exception);
-                    httpContext.Response.Write(exs.StackTrace);
                     response.Ex = exception.Message + "\r\n" + exs.StackTrace;
                     response.State = ModelResponse.STATE_ERROR;
                 }
