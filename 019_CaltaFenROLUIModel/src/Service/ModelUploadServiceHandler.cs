@@ -28,7 +28,7 @@ namespace CaltaFen.ROL.UI.Model.Service
             internal UploadContext(string id, HttpContext context)
             {
                 Id = id;
-                _path = context.Server.MapPath(string.Format("~/Data/TmpFile/{0}.rq", id));
+                _path = context.Server.MapPath(string.Format("~/Data/TmpFile/{0}.rq", Path.GetFileName(id)));
                 if (File.Exists(_path))
                 {
                     _stream = new FileStream(_path, FileMode.Open);
@@ -114,7 +114,7 @@ namespace CaltaFen.ROL.UI.Model.Service
                         Directory.CreateDirectory(webUploadPath);
                     }
                     using (FileStream fileStream = new FileStream(context.Server.MapPath(
-                        string.Format("~/Data/TmpFile/{0}.rq", id)), FileMode.Create))
+                        string.Format("~/Data/TmpFile/{0}.rq", Path.GetFileName(id))), FileMode.Create))
                     {
                         TokenStream stream = new TokenStream(fileStream);
                         byte[] buffer = new byte[1024 * 2];
@@ -136,7 +136,7 @@ namespace CaltaFen.ROL.UI.Model.Service
                     }
                     //指回上层页面的上传完毕触发事件。
                     context.Response.Write("<script>if(window.parent._UploadFinish){window.parent._UploadFinish('"
-                        + id + "');}</script>");
+                        + HttpUtility.JavaScriptStringEncode(id) + "');}</script>");
                 }
 
                 StringBuilder sb = new StringBuilder();
@@ -146,7 +146,7 @@ namespace CaltaFen.ROL.UI.Model.Service
                 }
 
                 //生成上传文件的表单
-                context.Response.Write(Resource.UploadFileHtml.Replace("{0}", id)
+                context.Response.Write(Resource.UploadFileHtml.Replace("{0}", HttpUtility.HtmlEncode(id))
                     .Replace("{1}", sb.ToString()).Replace("{2}", count.ToString())
                     .Replace("{3}", Interlocked.Increment(ref UploadFileCount).ToString()));
             }
