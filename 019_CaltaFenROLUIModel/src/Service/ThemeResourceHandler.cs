@@ -25,15 +25,24 @@ namespace CaltaFen.ROL.UI.Model.Service
             else
             {
                 string path = null;
+                string themesRoot;
                 if(!string.IsNullOrEmpty(ConfigurationManager.AppSettings["App_ThemesRelativePath"])
                     && request.Url.AbsolutePath.StartsWith("/App_Themes/"))
                 {
-                    path = HttpContext.Current.Request.PhysicalApplicationPath + ConfigurationManager.AppSettings["App_ThemesRelativePath"] +
-                            HttpUtility.UrlDecode(request.Url.AbsolutePath);
+                    themesRoot = Path.GetFullPath(HttpContext.Current.Request.PhysicalApplicationPath + ConfigurationManager.AppSettings["App_ThemesRelativePath"] +
+                            "/App_Themes/");
+                    path = Path.GetFullPath(HttpContext.Current.Request.PhysicalApplicationPath + ConfigurationManager.AppSettings["App_ThemesRelativePath"] +
+                            HttpUtility.UrlDecode(request.Url.AbsolutePath));
                 }
                 else
                 {
-                    path = context.Server.MapPath(HttpUtility.UrlDecode(request.Url.AbsolutePath));
+                    themesRoot = Path.GetFullPath(context.Server.MapPath("~/App_Themes") + "/");
+                    path = Path.GetFullPath(context.Server.MapPath(HttpUtility.UrlDecode(request.Url.AbsolutePath)));
+                }
+                if (!path.StartsWith(themesRoot, StringComparison.OrdinalIgnoreCase))
+                {
+                    response.StatusCode = 404;
+                    return;
                 }
                 if (!File.Exists(path)){
                     var theme = ThemeSetting.CurrentTheme.Name;
