@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Text;
+using System.Threading;
 using CaltaFen.ROL.UI.Core.Action;
 using CaltaFen.ROL.UI.Core.Registory;
 using Newtonsoft.Json.Linq;
@@ -8,6 +9,7 @@ using Xunit;
 
 [assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.CounterModel))]
 [assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.SaveToolbarNew))]
+[assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.LoadOrderModel))]
 
 namespace CaltaFen.ROL.UI.Model.Tests
 {
@@ -32,6 +34,24 @@ namespace CaltaFen.ROL.UI.Model.Tests
         public override void Load()
         {
             AddItem(new CaltaFen.ROL.UI.Controls.ToolItem { Name = "save" }, name => Provider["AlertMessage"] = "saved " + name);
+        }
+    }
+
+    /// <summary>
+    /// A model that notes in its provider when, and how often, the engine loads it.
+    /// </summary>
+    public class LoadOrderModel : CaltaFen.ROL.UI.Core.Model
+    {
+        private static int _loaded;
+
+        public override void Load()
+        {
+            Provider["LoadedAt"] = Interlocked.Increment(ref _loaded);
+            Provider["Loads"] = Convert.ToInt32(Provider["Loads"]) + 1;
+        }
+
+        public void Touch()
+        {
         }
     }
 
@@ -85,6 +105,27 @@ namespace CaltaFen.ROL.UI.Model.Tests
             Assert.Equal("saved save", (string)provider["AlertMessage"]);
             // CommandName only travels from the browser.
             Assert.Null(provider["CommandName"]);
+        }
+
+        [Fact]
+        public void AReferencedModelIsLoadedFirstAndEveryModelOnce()
+        {
+            // "a" and "b" name each other; "a" comes first.
+            string model = "{{\"Name\":\"{0}\",\"ModelId\":\"" + typeof(LoadOrderModel).FullName + "\",\"ProviderId\":\"default\","
+                           + "\"References\":[\"{1}\"],\"Provider\":{{\"LoadedAt\":0,\"Loads\":0}}}}";
+            string body = "{\"Id\":\"r3\",\"HttpMethod\":\"POST\",\"Domains\":[{\"Name\":\"page\",\"Expressions\":\"a.Touch\",\"Models\":["
+                          + string.Format(model, "a", "b") + "," + string.Format(model, "b", "a") + "]}]}";
+            JObject response;
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                response = JObject.Parse(client.UploadString(_site.Url("Engine.axd"), "POST", body));
+            }
+
+            JToken a = response["Domains"][0]["Models"][0]["Provider"];
+            JToken b = response["Domains"][0]["Models"][1]["Provider"];
+            Assert.Equal(1, (int)a["Loads"]);
+            Assert.Equal(1, (int)b["Loads"]);
+            Assert.True((int)b["LoadedAt"] < (int)a["LoadedAt"]);
         }
 
         [Fact]

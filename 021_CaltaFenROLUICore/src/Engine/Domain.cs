@@ -49,13 +49,15 @@ namespace CaltaFen.ROL.UI.Core.Engine
         {
             String[] names = model.References;
             String mn = model.Name;
+            // Recorded before its references, so a cycle of references ends here.
+            models[mn] = model;
             if (names != null && names.Length > 0)
             {
                 foreach (String name in names)
                 {
-                    // Recursion only happens for references already in models; a reference not yet
-                    // loaded is not loaded first here. A self-reference is skipped.
-                    if (name != mn && models.ContainsKey(name))
+                    // Recursion only happens for references not yet in models, so each is loaded
+                    // first and only once. A self-reference is skipped.
+                    if (name != mn && !models.ContainsKey(name))
                     {
                         IModel m = FindModel(name);
                         if (m != null)
@@ -66,11 +68,10 @@ namespace CaltaFen.ROL.UI.Core.Engine
                 }
             }
 
-            // Load runs before the model is recorded, so if it throws, the model is left out of
-            // models and _loads.
+            // Load runs before the model is added, so if it throws, the model is left out of
+            // _loads.
             model.Load();
 
-            models[mn] = model;
             _loads.Add(model);
         }
 
