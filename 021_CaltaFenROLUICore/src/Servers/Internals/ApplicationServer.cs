@@ -16,7 +16,10 @@ namespace CaltaFen.ROL.UI.Core.Servers.Internals
             get
             {
                 object obj;
-                _datas.TryGetValue(key, out obj);
+                lock (_datas)
+                {
+                    _datas.TryGetValue(key, out obj);
+                }
                 return obj;
             }
             set
