@@ -24,6 +24,10 @@ namespace CaltaFen.ROL.UI.Core.Servers.Servers
         
         public bool Login(object authKey)
         {
+            if (Parent != null)
+            {
+                return Parent.Login(authKey);
+            }
             return AuthenticationMarshal.Login(authKey);
         }
     }
