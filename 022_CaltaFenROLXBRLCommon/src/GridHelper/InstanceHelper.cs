@@ -111,8 +111,8 @@ namespace CaltaFen.ROL.XBRL.Common.GridHelper
         private IDimItemBase TreeItem2DimItem(bool isElm, IDimBase dimBase, TreeItem treeItem)
         {
 
-            // In presentation mode a dimension-default member is not built; the caller then stops
-            // or skips that branch.
+            // In presentation mode a dimension-default member is not built; the caller then skips
+            // that branch.
             if (_isPres && !isElm && !string.IsNullOrEmpty(treeItem.ArcRole) &&
                 treeItem.ArcRole.Equals("dimension-default", StringComparison.OrdinalIgnoreCase))
                 return null;
@@ -158,10 +158,9 @@ namespace CaltaFen.ROL.XBRL.Common.GridHelper
             foreach (TreeItem item in items)
             {
                 imp = TreeItem2DimItem(isElmDim, dim, item);
-                // Stops at the first skipped member, so later siblings of this dimension are not
-                // added either.
+                // A skipped member is left out; later siblings of this dimension are still added.
                 if (imp == null)
-                    return;
+                    continue;
 
                 dim.RootItems.Add(imp);
                 RecursiveAddRowDimItemEx(dim, isElmDim, item.ChildNodes, imp);
