@@ -93,6 +93,27 @@ namespace CaltaFen.ROL.XBRL.Common.Tests
             Assert.Equal("70", equity["default"]);
         }
 
+        [Fact]
+        public void AMapWithAnEntityAnchorLoadsBackAndGivesItsIni()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "rdh-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            var helper = new ReflectDocHelper();
+            Content content = helper.Init(Taxonomy);
+            Role role = content.role.Values.Single();
+            foreach (Link link in role.form.SelectMany(f => f.Link))
+                link.zbItem.key = "[" + link.key + ",0]";
+            // An anchor cell at row and column -1 is saved with its key and ZBItem only, without an element.
+            role.form[0].Link.Add(new Link { key = "DWDM", row = -1, col = -1, zbItem = new ZBItem { key = "[DWDM,0]", title = "", dataInfo = "", decimals = "" } });
+            string map = Path.Combine(work, "map.xml");
+            string ini = Path.Combine(work, "layout.ini");
+            helper.SaveXml(map);
+
+            helper.SaveIni(ini, helper.LoadRefInfo(map));
+
+            Assert.Contains("cas:Cash,cas:EquityComponentsAxis-cas:TotalMember", ReadSectionKeys(ini, role.key));
+        }
+
         static List<string> ReadSectionKeys(string ini, string section)
         {
             List<string> keys = new List<string>();

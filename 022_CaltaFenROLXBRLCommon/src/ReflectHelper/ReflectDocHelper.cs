@@ -459,10 +459,14 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
                         foreach (Link link in form.Link)
                         {
                             string key = string.Empty;
-                            // The key is rebuilt from element and Dimention, not taken from
-                            // link.key. It matches Init's key format, and a loaded Dimention of ""
-                            // gives the non-dimensional form.
-                            if (string.IsNullOrEmpty(link.Dimention))
+                            // The key is rebuilt from element and Dimention. A link without an
+                            // element uses link.key. It matches Init's key format, and a loaded
+                            // Dimention of "" gives the non-dimensional form.
+                            if (link.element == null)
+                            {
+                                key = link.key;
+                            }
+                            else if (string.IsNullOrEmpty(link.Dimention))
                             {
                                 key = string.Format("{0}:{1}", link.element.NamespacePrefix, link.element.name);
                             }
