@@ -56,7 +56,6 @@ namespace CaltaFen.ROL.XBRL.Core
         }
         public void AddElmItem(string id,string title,int type)
         {
-            OnAction("AddElmItem", new object[]{ id, title,type});
             DoOnAddElmItem(id, title, type);
         }
 
