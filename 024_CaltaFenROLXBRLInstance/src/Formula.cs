@@ -55,6 +55,8 @@ namespace CaltaFen.ROL.XBRL.Instance
             Dictionary<string, string> dict = new Dictionary<string, string>();
             Dictionary<string, string> dimm = new Dictionary<string, string>();
             Dictionary<string, string> dimmvalue = new Dictionary<string, string>();
+            List<KeyValuePair<string, string>> filterArcs = new List<KeyValuePair<string, string>>();
+            HashSet<string> concepts = new HashSet<string>();
             foreach (XmlNode node1 in Document.GetElementsByTagName("gen:link"))
             {
                 foreach (XmlNode node in node1.ChildNodes)
@@ -71,12 +73,13 @@ namespace CaltaFen.ROL.XBRL.Instance
                         string to = NodeBase.GetAttributes(node, "xlink:to");
                         if (!varArcs.ContainsKey(from)) varArcs.Add(from, new List<string>());
                         varArcs[from].Add(to);
-                        // A variable label reached by two arcs makes Add throw here.
-                        varNames.Add(to, NodeBase.GetAttributes(node, "name"));
+                        // A variable shared by two formulas keeps the name each formula's arc gives it.
+                        varNames[from + "#" + to] = NodeBase.GetAttributes(node, "name");
                     }
                     else if (node.Name == "cf:conceptName")
                     {
                         dict.Add(NodeBase.GetAttributes(node, "xlink:label"), NodeBase.GetAttributes(node, "cf:concept/cf:qname", null));
+                        concepts.Add(NodeBase.GetAttributes(node, "xlink:label"));
                     }
                     else if (node.Name == "df:explicitDimension")
                     {
@@ -91,23 +94,40 @@ namespace CaltaFen.ROL.XBRL.Instance
                     else if (node.Name == "variable:variableFilterArc")
                     {
                         string to = NodeBase.GetAttributes(node, "xlink:to");
-                        // Only filter arcs that point at a concept-name or explicit-dimension
-                        // filter are kept, mapping variable label to filter label.
-                        if (dict.ContainsKey(to))
-                            dimm.Add(NodeBase.GetAttributes(node, "xlink:from"), to);
+                        // Filter arcs are collected and matched to filters once all nodes are read.
+                        filterArcs.Add(new KeyValuePair<string, string>(NodeBase.GetAttributes(node, "xlink:from"), to));
                     }
                 }
             }
+            // Only filter arcs that point at a concept-name or explicit-dimension
+            // filter are kept, mapping variable label to filter label; a concept filter wins over
+            // a dimension filter of the same variable.
+            foreach (var arc in filterArcs)
+            {
+                if (dict.ContainsKey(arc.Value) && (!dimm.ContainsKey(arc.Key) || concepts.Contains(arc.Value)))
+                    dimm[arc.Key] = arc.Value;
+            }
+            List<string> skipped = new List<string>();
             foreach (var pair in FormulaDict)
             {
                 List<string> list;
                 varArcs.TryGetValue(pair.Key, out list);
-                // When a formula has no variable arcs, list stays null and the foreach throws. The
-                // same happens with the indexers below when a variable has no kept filter.
+                // A formula with no variable arcs, or with a variable that has no kept filter, is
+                // left out, as its XPath could not be built.
+                if (list == null)
+                {
+                    skipped.Add(pair.Key);
+                    continue;
+                }
                 foreach (string str in list)
                 {
-                    string scode = varNames[str];
-                    string idcode = dimm[str];
+                    string scode = varNames[pair.Key + "#" + str];
+                    string idcode;
+                    if (!dimm.TryGetValue(str, out idcode))
+                    {
+                        skipped.Add(pair.Key);
+                        break;
+                    }
                     string des = dict[idcode];
                     // A later variable with a member linkrole overwrites an earlier one's; the
                     // last one read wins.
@@ -120,6 +140,8 @@ namespace CaltaFen.ROL.XBRL.Instance
                     pair.Value.VarDict.Add(scode, des);
                 }
             }
+            foreach (string label in skipped)
+                FormulaDict.Remove(label);
         }
 
         public Dictionary<string, double> Execute()
@@ -134,7 +156,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             {
                 string formula = item.FormulaText;
                 bool ignore = false;
-                foreach (var seek in item.VarDict)
+                foreach (var seek in item.VarDict.OrderByDescending(v => v.Key.Length))
                 {
                     // A formula is skipped when any input element has no fact. The source variable
                     // is exempt unless it is the only variable, since it names the output.
@@ -144,8 +166,8 @@ namespace CaltaFen.ROL.XBRL.Instance
                         break;
                     }
                     // Each "$name" is replaced textually by the element qname, giving a plain
-                    // XPath over the instance. A name that is the prefix of another, such as "$a"
-                    // inside "$ab", is replaced within it too.
+                    // XPath over the instance. Longer names are replaced first, so "$a" is not
+                    // replaced inside "$ab".
                     formula = formula.Replace("$" + seek.Key, seek.Value);
                 }
                 if (ignore) continue;
