@@ -33,7 +33,7 @@ namespace CaltaFen.ROL.XBRL.Instance
                 settings.Schemas.Add(Instance.DTS.ElementFile.FileNamespace, Instance.DTS.ElementFile.URL);
                 settings.ValidationType = ValidationType.Schema;
 
-                XmlReader r = XmlReader.Create(Instance.Current.FileDirectory + "\\" + Instance.Current.FileName, settings);
+                using (XmlReader r = XmlReader.Create(Instance.Current.FileDirectory + "\\" + Instance.Current.FileName, settings))
                 while (r.Read())
                 {
                 }
@@ -42,7 +42,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             {
                 // Only schema errors from a local file outside the listed taxonomy are rethrown,
                 // with the offending source line; any other schema error ends validation silently.
-                if (ex.SourceUri.StartsWith(" file:///") && !ex.Message.Contains(" http://xbrl.mof.gov.cn/taxonomy/2010-09-30/cas"))
+                if (ex.SourceUri.StartsWith("file:///") && !ex.Message.Contains(" http://xbrl.mof.gov.cn/taxonomy/2010-09-30/cas"))
                 {
                     string[] contents = File.ReadAllLines(ex.SourceUri.Replace("file:///", ""));
                     // LineNumber is 1-based, so the array index is one less; for an error on line
