@@ -53,9 +53,15 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             }
             catch (Exception ex)
             {
-                // logPath is never assigned, so every exception returns here silently and no log
+                Environment.ExitCode = 1;
+                // logPath is never assigned, so every exception is reported on standard error and no log
                 // file is written.
-                if (string.IsNullOrEmpty(logPath)) return;
+                if (string.IsNullOrEmpty(logPath))
+                {
+                    Console.Error.WriteLine(ex.Message);
+                    Console.Error.WriteLine(ex.StackTrace);
+                    return;
+                }
                 
                 using (
                     var fileStream = new FileStream(Path.Combine(logPath, @"log.txt"),
