@@ -12,18 +12,18 @@ namespace CaltaFen.ROL.XBRL.InstanceService
     {
         public string Serialize()
         {
-            // Format: "label:text|...@" followed by the link map. Footnote text holding "|", ":"
-            // or "@" breaks Deserialize.
+            // Format: "label:text|...@" followed by the link map. Footnote text holding "|" or ":"
+            // breaks Deserialize.
             return XmlUtil.Serialize(Fid2DataFinder) + "@" + DictFootId2FactId.Serialize();
         }
 
         public void Deserialize(string dataStr)
         {
-            // The first "@" segment is the label dictionary and all later segments go to the link
-            // map. This stays consistent only while footnote values themselves contain no "@", yet
-            // Load joins languages with "@".
+            // Everything before the last "@" is the label dictionary and the rest goes to the link
+            // map, so footnote values may contain "@", as Load joins languages with "@".
             var iIndex = 0;
-            var strs = dataStr.Split('@');
+            var splitIndex = dataStr.LastIndexOf('@');
+            var strs = splitIndex < 0 ? new[] { dataStr } : new[] { dataStr.Substring(0, splitIndex), dataStr.Substring(splitIndex + 1) };
             for (int i = 0; i < strs.Length; i++)
             {
                 var rightStr = strs[i];

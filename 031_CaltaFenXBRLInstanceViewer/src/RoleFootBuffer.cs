@@ -15,15 +15,16 @@ namespace CaltaFen.XBRL.InstanceViewer
         public string Serialize()
         {
             // The '@' between the two parts is also the separator between languages inside a
-            // footnote value, so Deserialize splits on every '@'.
+            // footnote value, so Deserialize splits on the last '@'.
             return XmlUtil.Serialize(Fid2DataFinder) + "@" + DictFootId2FactId.Serialize();
         }
         public void Deserialize(string dataStr)
         {
             int i = 0;
-            foreach (var subStr in dataStr.Split('@'))
+            int split = dataStr.LastIndexOf('@');
+            foreach (var subStr in split < 0 ? new[] { dataStr } : new[] { dataStr.Substring(0, split), dataStr.Substring(split + 1) })
             {
-                // The first segment is the dictionary, and every later segment is handed to
+                // The part before the last '@' is the dictionary, and the rest is handed to
                 // DictFootId2FactId.Deserialize.
                 if (i++ > 0)
                     DictFootId2FactId.Deserialize(subStr);

@@ -87,6 +87,23 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
         }
 
         [Fact]
+        public void RefreshShowsAFootnoteInBothItsLanguages()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ins-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(Data, "instance.xml")).Replace("含受限资金</link:footnote>",
+                "含受限资金</link:footnote><link:footnote xlink:type=\"resource\" xlink:label=\"footnote1\" xlink:role=\"http://www.xbrl.org/2003/role/footnote\" xml:lang=\"en-US\">Restricted cash</link:footnote>"));
+            string work = Init(file);
+
+            Main("refresh", "ROLE-0", work, Section, "E009;2020-01-01-", "CNY;iso4217:CNY");
+            var role = new IniFiles(Path.Combine(work, "ROLE-0.ini"));
+            Assert.Equal(2, Grid(role, "CURFORMDATA_CN").ColCount);
+            Main("refresh", "ROLE-0", work, Section, "E001;2023-12-31-", "CNY;iso4217:CNY");
+            role = new IniFiles(Path.Combine(work, "ROLE-0.ini"));
+            Assert.Equal("[3,3]:含受限资金", role.ReadString(Section, "CURFOOTNOTE_CN", null));
+            Assert.Equal("[3,3]:Restricted cash", role.ReadString(Section, "CURFOOTNOTE_EN", null));
+        }
+
+        [Fact]
         public void EachUnitAndPeriodGetsItsOwnBlockAndRefreshKeepsTheChosenUnit()
         {
             string work = Init("units-periods.xml");
