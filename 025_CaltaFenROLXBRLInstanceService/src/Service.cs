@@ -43,9 +43,9 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             ParseXBRL(_instanceFileName);
             ParseInstance(_instanceFileName);
             WriteIniFile();
-            // OpenOrCreate does not truncate, so a shorter new buffer leaves old bytes at the end
-            // of an older, longer file.
-            using (var fileStream = new FileStream(Path.Combine(_workDir, _dataBufferFileName), FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates an existing file, so no bytes of an older, longer buffer remain at
+            // the end.
+            using (var fileStream = new FileStream(Path.Combine(_workDir, _dataBufferFileName), FileMode.Create, FileAccess.Write))
             {
                 _insDataTable.Serialize(fileStream);
             }
@@ -112,6 +112,7 @@ namespace CaltaFen.ROL.XBRL.InstanceService
         private void ParseXBRL(string instanceFileName)
         {
             InfoWriter.Log(logType.lt_Info, "解析分类标准", "开始解析分类标准");
+            var oldDts = CaltaFen.ROL.XBRL.Instance.Instance.DTS;
             try
             {
                 CaltaFen.ROL.XBRL.Instance.Instance.Load(instanceFileName);
@@ -120,6 +121,10 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             catch(Exception ex)
             {
                 InfoWriter.Log(logType.lt_Error, "解析分类标准", @"解析分类标准失败：" + ex.Message);
+                // Init needs only the taxonomy, so a failure after it loaded (in the instance's own
+                // contexts, units, facts or footnotes, which InsDataTable reads) does not stop it.
+                if (CaltaFen.ROL.XBRL.Instance.Instance.DTS == oldDts)
+                    throw;
             }
 
         }

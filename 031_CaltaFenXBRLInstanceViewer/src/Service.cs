@@ -91,9 +91,9 @@ namespace CaltaFen.XBRL.InstanceViewer
             ParseXBRL(_instanceFileName);
             ParseInstance(_instanceFileName);
             WriteIniFile();
-            // OpenOrCreate does not truncate, so a shorter buffer written over an older, longer
-            // file keeps that file's trailing bytes.
-            using (FileStream fs = new FileStream(Path.Combine(_workDir, _dataBufferFileName), FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates an existing file, so no bytes of an older, longer buffer remain at
+            // the end.
+            using (FileStream fs = new FileStream(Path.Combine(_workDir, _dataBufferFileName), FileMode.Create, FileAccess.Write))
             {
                 _insDataTable.Serialize(fs);
             }
