@@ -167,7 +167,8 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                             }
                             catch (Exception ex)
                             {
-                                _logWriter.WriteErrorMessage(ex.Message);
+                                if (_logWriter != null)
+                                    _logWriter.WriteErrorMessage(ex.Message);
                                 continue;
                             }
 
@@ -948,7 +949,8 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 else
                 {
                     fact.SetAttribute("decimals", "0");
-                    _logWriter.WriteErrorMessage(string.Format("元素{0}-{1}-{2}-{3}没有设置decimals或precision, 取默认decimals = 0", elementZbInfo.RoleKey, elementZbInfo.RoleName, elementZbInfo.RoleTitle, nodeName));
+                    if (_logWriter != null)
+                        _logWriter.WriteErrorMessage(string.Format("元素{0}-{1}-{2}-{3}没有设置decimals或precision, 取默认decimals = 0", elementZbInfo.RoleKey, elementZbInfo.RoleName, elementZbInfo.RoleTitle, nodeName));
                 }
 
                 // Sys_Divisor(映射里有些值就是除以100生成的值)
@@ -1051,6 +1053,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
         {
             decimal arcorder = Convert.ToDecimal("1.0");
             string factID = "";
+            bool newLoc = !elementRecord.ContainsKey(group + "@" + key);
             foreach (var item in dicFootnoteField)
             {
                 // 该单元格对应的脚注是否已经存在文档中
@@ -1060,7 +1063,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 // A footnote is skipped unless this column appears among its '#'-separated keys.
                 if (!footnoteRowCol.Contains(key)) continue;
 
-                bool hasAdd = false;
+                bool hasAdd = newLoc;
                 // 如果footnote还没添加过
                 if (!usedFootnoteRecord.ContainsKey(footnoteText))
                 {
@@ -1245,6 +1248,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                                     resultFacts = JsonConvert.DeserializeObject<List<ResultFact>>(value);
                                     foreach (var fact in resultFacts)
                                     {
+                                        factID = GetFactId(zb, dicFootnote);
                                         // An explicit period on the entry replaces the period
                                         // derived from the row and the column setting.
                                         if (!string.IsNullOrEmpty(fact.period)) periodString = ConvertPeriod(iniValue, fact);
@@ -1257,7 +1261,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                                             // actually added, which keeps fact ids and locators in
                                             // step.
                                             if (!string.IsNullOrEmpty(factID))
-                                                AddFootnote(key + "@" + entity + "@" + oriPeriod, zb, dicFootnote, document, ref listFootnotes);
+                                                AddFootnote(key + "@" + entity + "@" + oriPeriod + "@" + periodString, zb, dicFootnote, document, ref listFootnotes);
                                         }
                                     }
                                 }
@@ -1276,7 +1280,8 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                             }
                             catch (Exception ex)
                             {
-                                _logWriter.WriteErrorMessage(ex.Message);
+                                if (_logWriter != null)
+                                    _logWriter.WriteErrorMessage(ex.Message);
                                 continue;
                             }
                         }
@@ -1320,7 +1325,8 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             {
                 // Any failure for a single fact, such as a non-numeric value, is logged and
                 // skipped, so one bad cell does not stop the document.
-                _logWriter.WriteErrorMessage(ex.Message);
+                if (_logWriter != null)
+                    _logWriter.WriteErrorMessage(ex.Message);
                 return null;
             }
         }

@@ -80,6 +80,39 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance.Tests
         }
 
         [Fact]
+        public void EveryFactOfAFootnotedColumnGetsItsOwnIdAndAnArcToEachOfItsFootnotes()
+        {
+            string work = NewDir();
+            string middle = Path.Combine(work, "middle");
+            Directory.CreateDirectory(middle);
+            File.Copy(Path.Combine(DataDir, "middle", "IS.txt"), Path.Combine(middle, "IS.txt"));
+            // The 2023 row's Cash holds two values with their own periods; both rows' Cash carry the same two footnotes.
+            File.WriteAllText(Path.Combine(middle, "BS.txt"),
+                "\"E001\"\t\"2023N0001\"\t\"[{\"value\":\"100\",\"period\":\"2023-12-31\"},{\"value\":\"200\",\"period\":\"2021-12-31\"}]\"\t\"\"\t\"\"\n" +
+                "\"E001\"\t\"2022N0001\"\t\"900\"\t\"\"\t\"\"\n");
+            File.WriteAllText(Path.Combine(middle, "BSjz.txt"),
+                "[E001@2023N0001]\ncas_Cash=1=Note A,Note B\n[E001@2022N0001]\ncas_Cash=1=Note A,Note B\n");
+            string output = Path.Combine(work, "instance.xml");
+            string log = Run(Path.Combine(DataDir, "layout.ini"), Path.Combine(DataDir, "map.xml"), output, middle, Path.Combine(work, "log"));
+
+            Assert.Contains("实例生成成功！", log);
+            var doc = new XmlDocument();
+            doc.Load(output);
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("link", "http://www.xbrl.org/2003/linkbase");
+            ns.AddNamespace("xlink", "http://www.w3.org/1999/xlink");
+            ns.AddNamespace("cas", "http://xbrl.mof.gov.cn/taxonomy/2010-09-30/cas");
+            var ids = doc.SelectNodes("//cas:Cash", ns).Cast<XmlElement>().Select(e => e.GetAttribute("id")).ToList();
+            Assert.Equal(3, ids.Distinct().Count());
+            Assert.Equal(2, doc.SelectNodes("//link:footnote", ns).Count);
+            foreach (string id in ids)
+            {
+                var loc = (XmlElement)doc.SelectSingleNode("//link:loc[@xlink:href='#" + id + "']", ns);
+                Assert.Equal(2, doc.SelectNodes("//link:footnoteArc[@xlink:from='" + loc.GetAttribute("label", "http://www.w3.org/1999/xlink") + "']", ns).Count);
+            }
+        }
+
+        [Fact]
         public void AMissingInputOrDataFileIsLoggedAndNothingIsWritten()
         {
             string work = NewDir();
