@@ -84,8 +84,12 @@ namespace CaltaFen.ROL.XBRL.Service
             // occurrence of the digits, not just a trailing suffix.
             while (DictNode.Values.Count(t => t.ID == id || t.Name == name) > 0)
             {
-                id = id.Replace((count + step - 1).ToString(), (count + step).ToString());
-                name = name.Replace((count + step - 1).ToString(), (count + step).ToString());
+                string newId = id.Replace((count + step - 1).ToString(), (count + step).ToString());
+                string newName = name.Replace((count + step - 1).ToString(), (count + step).ToString());
+                if ((newId == id && DictNode.Values.Any(t => t.ID == id)) || (newName == name && DictNode.Values.Any(t => t.Name == name)))
+                    throw new XBRLServerException("id或名称重复！");
+                id = newId;
+                name = newName;
                 step++;
             }
 
@@ -116,7 +120,7 @@ namespace CaltaFen.ROL.XBRL.Service
                         e.Nillable = "false";
                         break;
                     case "xbrldt:hypercubeItem":
-                        e.Type = "xbrli:montaryItemType";
+                        e.Type = "xbrli:monetaryItemType";
                         e.SubstitutionGroup = "xbrldt:hypercubeItem";
                         e.PeriodType = "duration";
                         e.Abstract = "true";
@@ -163,7 +167,7 @@ namespace CaltaFen.ROL.XBRL.Service
                     e.Nillable = "false";
                     break;
                 case "xbrldt:hypercubeItem":
-                    e.Type = "xbrli:montaryItemType";
+                    e.Type = "xbrli:monetaryItemType";
                     e.SubstitutionGroup = "xbrldt:hypercubeItem";
                     e.PeriodType = "duration";
                     e.Abstract = "true";
@@ -239,13 +243,14 @@ namespace CaltaFen.ROL.XBRL.Service
         {
             // Definition, presentation, calculation and label links refer to elements by ID. The
             // ID is therefore frozen once any of them points at this element.
-            if (HasReferenceLinkBase(el.ID))
+            if (el.ID != null && HasReferenceLinkBase(el.ID))
                 return false;
             if (DictElementByID.ContainsKey(id))
                 return false;
             // The old key must be removed before ID is reassigned. After that, the entry can no
             // longer be found by the element's ID.
-            DictElementByID.Remove(el.ID);
+            if (el.ID != null)
+                DictElementByID.Remove(el.ID);
             el.ID = id;
             DictElementByID.Add(el.ID, el);
             return true;
