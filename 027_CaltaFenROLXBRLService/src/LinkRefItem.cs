@@ -289,10 +289,14 @@ namespace CaltaFen.ROL.XBRL.Service
                     //to有可能为空，如果标准的ref有问题
                     continue;
                 }
+                // An arc whose from label has no loc is skipped, like one with an unknown target.
+                TreeItem from;
+                if (!linkRef.DictItem.TryGetValue(arcnode.Attributes["xlink:from"].Value, out from))
+                {
+                    continue;
+                }
                 to.ArcNode = arcnode;
-                // The from label must exist in the dictionary; an unknown from label throws
-                // KeyNotFoundException here.
-                to.ParentNode = linkRef.DictItem[arcnode.Attributes["xlink:from"].Value];
+                to.ParentNode = from;
                 // An item reached by several arcs takes the parent and arc node of the last one,
                 // yet is added to each parent's children.
                 to.ParentNode.ChildNodes.Add(to);
