@@ -391,8 +391,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             XmlNode parentNode = xnl[0];
 
             XmlNode node;
-            // Members are appended to whatever is already there, so setting the same list twice
-            // adds each member twice.
+            // SetAttributes above empties the container, so it holds only the given members.
             foreach (var item in value)
             {
                 node = CreateXmlElement(Node.OwnerDocument, "xbrldi:explicitMember", null);

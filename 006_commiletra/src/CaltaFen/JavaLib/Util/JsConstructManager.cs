@@ -147,8 +147,8 @@ namespace CaltaFen.JavaLib.Util
 				_infos.Add(type, list);
 				_sb.Length = 0;
 				// The template reserves {0} for the variable name and {1} for the JS type name, so
-				// arguments start at {2}. GetFormat receives Count - 1, so with three parameters
-				// it gets 2 and yields "{2},{3}", one slot short of the argument count.
+				// arguments start at {2}. The list's first parameter is that type name, so
+				// GetFormat receives Count - 1: with three parameters it yields "{2},{3}".
 				_sb.Append("var {0} = new {1}(").Append(GetFormat(list.Count - 1)).Append(");");
 				_constructStrFormat.Add(type, _sb.ToString());
 			}
