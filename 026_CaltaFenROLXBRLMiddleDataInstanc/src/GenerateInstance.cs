@@ -62,6 +62,15 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             Init(xmlMapPath, mapPath);
         }
 
+        /// <summary>
+        /// Writes an error through _logWriter when the Init overload with a log writer set one.
+        /// </summary>
+        private void WriteErrorMessage(string message)
+        {
+            if (_logWriter != null)
+                _logWriter.WriteErrorMessage(message);
+        }
+
         #endregion
 
         #region 生成
@@ -167,8 +176,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                             }
                             catch (Exception ex)
                             {
-                                if (_logWriter != null)
-                                    _logWriter.WriteErrorMessage(ex.Message);
+                                WriteErrorMessage(ex.Message);
                                 continue;
                             }
 
@@ -949,8 +957,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 else
                 {
                     fact.SetAttribute("decimals", "0");
-                    if (_logWriter != null)
-                        _logWriter.WriteErrorMessage(string.Format("元素{0}-{1}-{2}-{3}没有设置decimals或precision, 取默认decimals = 0", elementZbInfo.RoleKey, elementZbInfo.RoleName, elementZbInfo.RoleTitle, nodeName));
+                    WriteErrorMessage(string.Format("元素{0}-{1}-{2}-{3}没有设置decimals或precision, 取默认decimals = 0", elementZbInfo.RoleKey, elementZbInfo.RoleName, elementZbInfo.RoleTitle, nodeName));
                 }
 
                 // Sys_Divisor(映射里有些值就是除以100生成的值)
@@ -1280,8 +1287,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                             }
                             catch (Exception ex)
                             {
-                                if (_logWriter != null)
-                                    _logWriter.WriteErrorMessage(ex.Message);
+                                WriteErrorMessage(ex.Message);
                                 continue;
                             }
                         }
@@ -1325,8 +1331,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             {
                 // Any failure for a single fact, such as a non-numeric value, is logged and
                 // skipped, so one bad cell does not stop the document.
-                if (_logWriter != null)
-                    _logWriter.WriteErrorMessage(ex.Message);
+                WriteErrorMessage(ex.Message);
                 return null;
             }
         }
