@@ -69,8 +69,12 @@ namespace CaltaFen.ROL.XBRL.Service
             XmlNode parentNode = GetParentNode(file);
             parentNode.AppendChild(obj.Node);
             NodeBase.SetAttributes(obj.Node, obj.KeyText, key);
-            // The key is checked for duplicates here only by Dictionary.Add, which throws after
-            // the node has already been appended to the document.
+            // A duplicate key detaches the node again before the exception is thrown.
+            if (DictNode.ContainsKey(obj.Key))
+            {
+                parentNode.RemoveChild(obj.Node);
+                throw new XBRLServerException("主键值[{0}]重复！", key);
+            }
             DictNode.Add(obj.Key, obj);
             return obj;
         }
@@ -87,7 +91,7 @@ namespace CaltaFen.ROL.XBRL.Service
         {
             // The duplicate check comes before the old entry is removed, so a rejected rename
             // leaves both the index and the XML untouched.
-            if (DictNode.ContainsKey(newKey)) throw new XBRLServerException("主键值[{0}]重复！", newKey);
+            if (DictNode.ContainsKey(string.Format("{0}:{1}", obj.XBRLFile.NamespacePrefix, newKey))) throw new XBRLServerException("主键值[{0}]重复！", newKey);
             DictNode.Remove(obj.Key);
             NodeBase.SetAttributes(obj.Node, obj.KeyText, newKey);
             // The entry is re-added under the key read back from the node, which carries the
