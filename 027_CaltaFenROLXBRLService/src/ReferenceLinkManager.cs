@@ -743,6 +743,22 @@ namespace CaltaFen.ROL.XBRL.Service
                         ChangeRoleFromRefFiles(roleLink, refFiles, currentRoleLink);
                     }
                 }
+                Dictionary<string, int> target = null;
+                if (LinkRoleItems.TryGetValue(currentRoleLink, out target) && target != dict)
+                {
+                    foreach (var pair in dict)
+                    {
+                        target[pair.Key] = (target.ContainsKey(pair.Key) ? target[pair.Key] : 0) + pair.Value;
+                    }
+                }
+                else
+                {
+                    LinkRoleItems[currentRoleLink] = dict;
+                }
+                if (!roleLink.Equals(currentRoleLink))
+                {
+                    LinkRoleItems[roleLink] = new Dictionary<string, int>();
+                }
             }
             else
             {
