@@ -191,7 +191,7 @@ namespace CaltaFen.ROL.XBRL.Service
                 else
                 {
                     XmlNode newXmlNode = CreateXmlElement(Node.OwnerDocument, "link:definition", value);
-                    Node.AppendChild(newXmlNode);
+                    Node.PrependChild(newXmlNode);
                 }
             }
         }
