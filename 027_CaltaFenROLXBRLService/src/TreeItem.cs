@@ -57,6 +57,8 @@ namespace CaltaFen.ROL.XBRL.Service
             {
                 SetAttributes(LocNode, "xlink:label", value);
                 if (ArcNode != null) SetAttributes(ArcNode, "xlink:to", value);
+                foreach (TreeItem child in ChildNodes)
+                    if (child.ArcNode != null && child.ParentNode == this) SetAttributes(child.ArcNode, "xlink:from", value);
             }
         }
 
