@@ -30,7 +30,7 @@ namespace CaltaFen.ROL.XBRL.Service
             }
             catch (XmlSchemaException ex)
             {
-                if (ex.SourceUri.StartsWith("file:///"))
+                if (!string.IsNullOrEmpty(ex.SourceUri) && ex.SourceUri.StartsWith("file:///"))
                 {
                     throw new XBRLServerException("{0}\n{1}\n文件：{2}\n行号：{3}",
                         File.ReadAllLines(ex.SourceUri.Replace("file:///", ""))[ex.LineNumber - 1],
@@ -38,6 +38,7 @@ namespace CaltaFen.ROL.XBRL.Service
                         ex.SourceUri,
                         ex.LineNumber);
                 }
+                throw;
             }
         }
 
