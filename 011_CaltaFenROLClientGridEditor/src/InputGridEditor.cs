@@ -1126,7 +1126,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 JQGridView tmpView = new JQGridView();
                 tmpView.SetWebGrid(_gridView.GetWebGrid());
                 JQGridCells cells = tmpView.GridData.GetCells(0, 0, tmpView.ColCount - 1, tmpView.RowCount - 1);
-                cells.BackColor = GridColorConverter.ColorToUint(SystemColors.WindowText);
+                cells.BackColor = GridColorConverter.ColorToUint(SystemColors.Window);
                 tmpView.CallExportToExcelEx(fileName, sheetTitle);
             }
         }
@@ -1575,6 +1575,10 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int row = 1; row < _gridView.RowCount; row++)
                         {
                             IRecInfo aRec = GetRecInfo(row, col);
+                            if (aRec == null)
+                            {
+                                continue;
+                            }
                             if (!aRec.IsFixed)
                             {
                                 break;
@@ -1595,6 +1599,10 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int col = 1; col < _gridView.ColCount; col++)
                         {
                             IRecInfo aRec = GetRecInfo(row, col);
+                            if (aRec == null)
+                            {
+                                continue;
+                            }
                             if (!aRec.IsFixed)
                             {
                                 break;
@@ -1654,7 +1662,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 // With an empty key, nothing is searched and the result is false.
                 if (!string.IsNullOrEmpty(floatKey))
                 {
-                    for (int i = 1; i <= aRegion.RecCount; i += aRegion.RecSpan)
+                    for (int i = 1; i <= aRegion.RecCount; i++)
                     {
                         //按浮动区域解决冲突的问题,有可能定位到浮动区域以外的(如第一行冲突了)
                         //原因: 服务端会到内存去找高前端的值就再到数据库取了,当后台加载时最后一行冲突了但考虑覆盖了第一行
@@ -1681,6 +1689,10 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int row = 1; row < _gridView.RowCount; row++)
                         {
                             IRecInfo aRec = GetRecInfo(row, col);
+                            if (aRec == null)
+                            {
+                                continue;
+                            }
                             if (!aRec.IsFixed)
                             {
                                 break;
@@ -1701,6 +1713,10 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int col = 1; col < _gridView.ColCount; col++)
                         {
                             IRecInfo aRec = GetRecInfo(row, col);
+                            if (aRec == null)
+                            {
+                                continue;
+                            }
                             if (!aRec.IsFixed)
                             {
                                 break;
@@ -1928,7 +1944,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             //选择区域为非浮动区域不允许删除
             RegionExtInfo info = GetRegionInfo(regionId);
             // Only floating regions allow insert and delete, so fixed selections count as 0.
-            if (!info.IsFloat)
+            if (info == null || !info.IsFloat)
             {
                 return 0;
             }
@@ -1953,6 +1969,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                             else if (!flag.Equals((FormDataFloadRegionData)info1.RegionData))
                             {
                                 ret++;
+                                flag = (FormDataFloadRegionData)info1.RegionData;
                             }
                         }
                     }
@@ -1973,6 +1990,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                             else if (!flag.Equals((FormDataFloadRegionData)info1.RegionData))
                             {
                                 ret++;
+                                flag = (FormDataFloadRegionData)info1.RegionData;
                             }
                         }
                     }
@@ -2091,6 +2109,10 @@ namespace CaltaFen.ROL.Client.GridEditor
             List<int> sortRowNums = new List<int>(rowNumsNeedDel.Count);
             sortRowNums.AddRange(rowNumsNeedDel.Keys);
             sortRowNums.Sort();
+            if (sortRowNums.Count == 0)
+            {
+                return recCount;
+            }
             try
             {
                 int tmpRow = _isColDir ? _gridView.CurRow : sortRowNums[0];
@@ -2276,7 +2298,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 // there.
                 int from = _isColDir ? col - (col - aRegionExtInfo.RecStart) % aRegionExtInfo.RecSpan :
                                     row - (row - aRegionExtInfo.RecStart) % aRegionExtInfo.RecSpan;
-                FixedFloatRows(row, col, 1, from, aRegionExtInfo);
+                FixedFloatRows(row, col, aRegionExtInfo.RecSpan, from, aRegionExtInfo);
                 List<int> sortRowNums = new List<int>(aRegionExtInfo.RecSpan);
                 for (int i = 0; i < aRegionExtInfo.RecSpan; i++)
                 {

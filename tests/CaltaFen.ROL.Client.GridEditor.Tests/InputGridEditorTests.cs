@@ -289,6 +289,46 @@ namespace CaltaFen.ROL.Client.GridEditor.Tests
                 editor.Form.Dispose();
             }
         }
+
+        [Fact]
+        public void FindsAFixedLinkBelowARowOfLabelsOnly()
+        {
+            FormEditor editor = FormEditor.Create();
+            try
+            {
+                editor.Load(FormEditor.Data(), FormEditor.Layout());
+                int col, row;
+                Assert.True(editor.DataPos2GridPos("3", "NOTE", 0, out col, out row));
+                Assert.Equal(2, col);
+                Assert.Equal(5, row);
+            }
+            finally
+            {
+                editor.Form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DeletingWithOnlyAFixedCellSelectedDeletesNothingAndKeepsEditing()
+        {
+            FormEditor editor = FormEditor.Create();
+            try
+            {
+                editor.DataWritable = true;
+                editor.Load(FormEditor.Data(), FormEditor.Layout());
+                editor.GridView.SetCurrent(2, 1);
+                Assert.Equal(0, editor.DelSelectRec());
+
+                Assert.True(editor.DataWritable);
+                Assert.Equal(6, editor.GridView.RowCount);
+                editor.Type(2, 1, "Beta Co");
+                Assert.Equal("Beta Co", editor.Value(1, 2, "NAME"));
+            }
+            finally
+            {
+                editor.Form.Dispose();
+            }
+        }
     }
 
     public class RegionTests

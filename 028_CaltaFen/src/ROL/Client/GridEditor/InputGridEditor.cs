@@ -781,12 +781,12 @@ namespace CaltaFen.ROL.Client.GridEditor
             else
             {
                 // Without back colours, a separate grid is built from the same layout and its back
-                // colour is set to the system window-text colour before exporting. The visible
+                // colour is set to the system window colour before exporting. The visible
                 // grid is left as it is.
                 JQGridView view = new JQGridViewClass();
                 view.SetWebGrid(_gridView.GetWebGrid());
                 var cells = view.GridData.GetCells(0, 0, view.ColCount - 1, view.RowCount - 1);
-                cells.BackColor = GridColorConverter.ColorToUint(SystemColors.WindowText);
+                cells.BackColor = GridColorConverter.ColorToUint(SystemColors.Window);
                 view.CallExportToExcelEx(fileName, sheetTitle);
             }
         }
@@ -1184,8 +1184,11 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int row = 1; row < _gridView.RowCount; row++)
                         {
                             var recInfo = GetRecInfo(row, col);
-                            // A cell without a record returns null here, so recInfo is expected to
-                            // exist for every cell scanned.
+                            // A cell without a record returns null here and is skipped.
+                            if (recInfo == null)
+                            {
+                                continue;
+                            }
                             if (!recInfo.IsFixed)
                             {
                                 break;
@@ -1206,6 +1209,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int col = 1; col < _gridView.ColCount; col++)
                         {
                             var recInfo = GetRecInfo(row, col);
+                            if (recInfo == null) { continue; }
                             if (!recInfo.IsFixed)
                             {
                                 break;
@@ -1258,9 +1262,8 @@ namespace CaltaFen.ROL.Client.GridEditor
                 IRecInfo recInfo = this.GetRecInfo((_isColDir ? 0 : initRow), (_isColDir ? initRow : 0));
                 if (!string.IsNullOrEmpty(floatKey))
                 {
-                    // The loop bound counts i in steps of RecSpan up to RecCount, while idx
-                    // advances by i * RecSpan.
-                    for (int i = 1; i <= region.RecCount; i += region.RecSpan)
+                    // i counts records up to RecCount, while idx advances by i * RecSpan.
+                    for (int i = 1; i <= region.RecCount; i++)
                     {
                         if (!recInfo.IsLoading && ((FormDataFloadRegionData)recInfo.RegionData).Key.EndsWith(floatKey, StringComparison.OrdinalIgnoreCase))
                         {
@@ -1285,6 +1288,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int row = 1; row < this._gridView.RowCount; row++)
                         {
                             var recInfo = GetRecInfo(row, col);
+                            if (recInfo == null) { continue; }
                             if (!recInfo.IsFixed)
                             {
                                 break;
@@ -1305,6 +1309,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                         for (int col = 1; col < this._gridView.ColCount; col++)
                         {
                             var recInfo = GetRecInfo(row, col);
+                            if (recInfo == null) { continue; }
                             if (!recInfo.IsFixed)
                             {
                                 break;
@@ -1491,7 +1496,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 return 0;
             }
             RegionExtInfo region = this.GetRegionInfo(regionId);
-            if (!region.IsFloat)
+            if (region == null || !region.IsFloat)
             {
                 return 0;
             }
@@ -1508,8 +1513,8 @@ namespace CaltaFen.ROL.Client.GridEditor
                         {
                             continue;
                         }
-                        // Only consecutive lines are compared. A record is counted again each time
-                        // its data object differs from the first one seen in that rectangle.
+                        // Only consecutive lines are compared. A record is counted when its data
+                        // object differs from the one on the previous line in that rectangle.
                         if (lastFloadData==null)
                         {
                             result = result + 1;
@@ -1518,6 +1523,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                         else if(!lastFloadData.Equals( (FormDataFloadRegionData)floatInfo.RegionData))
                         {
                             result = result + 1;
+                            lastFloadData = (FormDataFloadRegionData)floatInfo.RegionData;
                         }
                     }
                 }
@@ -1538,6 +1544,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                         else if(!lastFloadData.Equals( (FormDataFloadRegionData)floatInfo.RegionData))
                         {
                             result = result + 1;
+                            lastFloadData = (FormDataFloadRegionData)floatInfo.RegionData;
                         }
                     }
                 }
@@ -1644,6 +1651,10 @@ namespace CaltaFen.ROL.Client.GridEditor
             List<int> delRows = new List<int>(resultPoses.Count);
             delRows.AddRange(resultPoses.Keys);
             delRows.Sort();
+            if (delRows.Count == 0)
+            {
+                return deleteCount;
+            }
             try
             {
                 // The cursor is moved to the first deleted row (or column) and clamped after the
@@ -1690,11 +1701,11 @@ namespace CaltaFen.ROL.Client.GridEditor
                 {
                     _gridView.GridData.DeleteMultiRow(prior, length);
                 }
-                if (curRow > _gridView.RowCount)
+                if (curRow >= _gridView.RowCount)
                 {
                     curRow = _gridView.RowCount - 1;
                 }
-                if(curCol > _gridView.ColCount){
+                if(curCol >= _gridView.ColCount){
                     curCol = _gridView.ColCount - 1;
                 }
                 _gridView.SetCurrent(curCol, curRow);
@@ -1805,7 +1816,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 // This is the first row (or column) of the record, rounded down by RecSpan from
                 // RecStart.
                 int delIndex = (_isColDir ? (col - ((col - region.RecStart) % region.RecSpan)) : (row - ((row - region.RecStart) % region.RecSpan)));
-                FixedFloatRows(row, col, 1, delIndex, region);
+                FixedFloatRows(row, col, region.RecSpan, delIndex, region);
                 List<int> numSet = new List<int>(region.RecSpan);
                 for (int j = 0; j < region.RecSpan; j++)
                 {
@@ -2403,7 +2414,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             for (int i = 1; i < 50 && i < (_gridView.RowCount - _gridView.TopRow); i++)
             {
                 recInfo = GetRecInfoByRow(_gridView.TopRow + i, 0, _gridView.ColCount - 1);
-                if (recInfo.IsLoading)
+                if (recInfo != null && recInfo.IsLoading)
                 {
                     if (!recInfo.RegionId.Equals(regionInfo.Id))
                     {
@@ -2438,7 +2449,7 @@ namespace CaltaFen.ROL.Client.GridEditor
 
         /// <summary>
         /// Horizontal counterpart of the row-scroll handler, used only in column direction. It
-        /// expects a record on the left column.
+        /// returns when the left column has no record.
         /// </summary>
         private void _gridView_AfterColScroll(object sender, IJQGridViewEvents_AfterColScrollEvent e)
         {
@@ -2453,6 +2464,10 @@ namespace CaltaFen.ROL.Client.GridEditor
             }
             this._backLoadHelper.Clear();
             var recInfo = GetRecInfoByCol(_gridView.LeftCol, 0, _gridView.RowCount - 1);
+            if (recInfo == null)
+            {
+                return;
+            }
             RegionExtInfo regionInfo = this.GetRegionInfo(recInfo.RegionId);
             int pageSize = regionInfo.PageSize;
             List<int> pageRs = null;
@@ -2466,7 +2481,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             for (int i = 1; i < 50 && i < (_gridView.ColCount - _gridView.LeftCol); i++)
             {
                 recInfo =GetRecInfoByCol(_gridView.LeftCol + i, 0, _gridView.RowCount - 1);
-                if (recInfo.IsLoading)
+                if (recInfo != null && recInfo.IsLoading)
                 {
                     if (!recInfo.RegionId.Equals(regionInfo.Id))
                     {
