@@ -244,8 +244,6 @@ namespace CaltaFen.XBRL.Common
             try
             {
 
-                // The static helpers dereference m_Instance directly, so Instance must have been
-                // read at least once before any of them is called.
                 if (Logger.m_Instance == null)
                     return false;
                 m_CurLines = 0;
@@ -259,6 +257,9 @@ namespace CaltaFen.XBRL.Common
                 
                 if (!string.IsNullOrEmpty(filePostfix))
                     m_FilePostfix = filePostfix;
+
+                if (!string.IsNullOrEmpty(fileFormat))
+                    m_FileNameFormat = fileFormat;
                 
                 // Zero or negative limits fall back to the defaults, so a limit can never be
                 // disabled by passing 0.
@@ -279,6 +280,9 @@ namespace CaltaFen.XBRL.Common
                 if ((logControlMode & LogMode.FileCountLimited) == LogMode.FileCountLimited)
                     CleannpLogFile(m_DirName, m_FilePrefix, m_FilePostfix, m_FileMaxCount);
                 
+                if (!Directory.Exists(m_DirName))
+                    Directory.CreateDirectory(m_DirName);
+
                 if ((logControlMode & LogMode.Append) == LogMode.Append)
                 {
 
@@ -462,9 +466,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ErrorLog(string content)
         {
-            // All static helpers use m_Instance without a null check; calling one before Instance
-            // is first read throws NullReferenceException.
-            m_Instance.WriteLog(Level.ERROR, content);
+            Instance.WriteLog(Level.ERROR, content);
         }
 
         /// <summary>
@@ -472,7 +474,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ErrorLog(string owner, string method, string content, string remark)
         {
-            m_Instance.WriteLog(Level.ERROR, owner, method, content, remark);
+            Instance.WriteLog(Level.ERROR, owner, method, content, remark);
         }
 
         /// <summary>
@@ -480,7 +482,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ImportantLog(string content)
         {
-            m_Instance.WriteLog(Level.IMPORTANT, content);
+            Instance.WriteLog(Level.IMPORTANT, content);
         }
 
         /// <summary>
@@ -488,7 +490,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ImportantLog(string owner, string method, string content, string remark)
         {
-            m_Instance.WriteLog(Level.IMPORTANT, owner, method, content, remark);
+            Instance.WriteLog(Level.IMPORTANT, owner, method, content, remark);
         }
 
 
@@ -497,7 +499,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void DebugLog(string content)
         {
-            m_Instance.WriteLog(Level.DEBUG, content);
+            Instance.WriteLog(Level.DEBUG, content);
         }
 
         /// <summary>
@@ -505,7 +507,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void DebugLog(string owner, string method, string content, string remark)
         {
-            m_Instance.WriteLog(Level.DEBUG, owner, method, content, remark);
+            Instance.WriteLog(Level.DEBUG, owner, method, content, remark);
         }
 
         /// <summary>
@@ -513,7 +515,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void InfoLog(string content)
         {
-            m_Instance.WriteLog(Level.INFO, content);
+            Instance.WriteLog(Level.INFO, content);
         }
 
         /// <summary>
@@ -521,7 +523,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void InfoLog(string owner, string method, string content, string remark)
         {
-            m_Instance.WriteLog(Level.INFO, owner, method, content, remark);
+            Instance.WriteLog(Level.INFO, owner, method, content, remark);
         }
 
         /// <summary>
@@ -534,16 +536,16 @@ namespace CaltaFen.XBRL.Common
             switch (level.GetLevel())
             {
                 case LogLevel.Error:
-                    m_Instance.WriteLog(Level.ERROR, owner, method, content, remark);
+                    Instance.WriteLog(Level.ERROR, owner, method, content, remark);
                     break;
                 case LogLevel.Important:
-                    m_Instance.WriteLog(Level.IMPORTANT, owner, method, content, remark);
+                    Instance.WriteLog(Level.IMPORTANT, owner, method, content, remark);
                     break;
                 case LogLevel.Information:
-                    m_Instance.WriteLog(Level.INFO, owner, method, content, remark);
+                    Instance.WriteLog(Level.INFO, owner, method, content, remark);
                     break;
                 default:
-                    m_Instance.WriteLog(Level.DEBUG, owner, method, content, remark);
+                    Instance.WriteLog(Level.DEBUG, owner, method, content, remark);
                     break;
             }
         }
@@ -732,7 +734,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ERROR(string content)
         {
-            m_Instance.WriteLog(Level.ERROR, content);
+            Instance.WriteLog(Level.ERROR, content);
         }
 
         /// <summary>
@@ -742,7 +744,7 @@ namespace CaltaFen.XBRL.Common
         /// <param name="args"></param>
         public static void ERROR(string format, params object[] args)
         {
-            m_Instance.WriteLog(Level.ERROR, format, args);
+            Instance.WriteLog(Level.ERROR, format, args);
         }
 
         /// <summary>
@@ -750,7 +752,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void ERROR(string owner, string method, string content, string remarks)
         {
-            m_Instance.WriteLog(Level.ERROR, owner, method, content, remarks);
+            Instance.WriteLog(Level.ERROR, owner, method, content, remarks);
         }
 
         /// <summary>
@@ -758,7 +760,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void WARN(string content)
         {
-            m_Instance.WriteLog(Level.WARN, content);
+            Instance.WriteLog(Level.WARN, content);
         }
 
         /// <summary>
@@ -766,7 +768,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void WARN(string format, params object[] args)
         {
-            m_Instance.WriteLog(Level.WARN, format, args);
+            Instance.WriteLog(Level.WARN, format, args);
         }
 
         /// <summary>
@@ -774,7 +776,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void WARN(string owner, string method, string content, string remarks)
         {
-            m_Instance.WriteLog(Level.WARN, owner, method, content, remarks);
+            Instance.WriteLog(Level.WARN, owner, method, content, remarks);
         }
 
         /// <summary>
@@ -782,7 +784,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void IMPORTANT(string content)
         {
-            m_Instance.WriteLog(Level.IMPORTANT, content);
+            Instance.WriteLog(Level.IMPORTANT, content);
         }
 
         /// <summary>
@@ -790,7 +792,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void IMPORTANT(string format, params object[] args)
         {
-            m_Instance.WriteLog(Level.IMPORTANT, format, args);
+            Instance.WriteLog(Level.IMPORTANT, format, args);
         }
 
         /// <summary>
@@ -798,7 +800,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void IMPORTANT(string owner, string method, string content, string remarks)
         {
-            m_Instance.WriteLog(Level.IMPORTANT, owner, method, content, remarks);
+            Instance.WriteLog(Level.IMPORTANT, owner, method, content, remarks);
         }
 
 
@@ -807,7 +809,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void INFO(string content)
         {
-            m_Instance.WriteLog(Level.INFO, content);
+            Instance.WriteLog(Level.INFO, content);
         }
 
         /// <summary>
@@ -815,7 +817,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void INFO(string format, params object[] args)
         {
-            m_Instance.WriteLog(Level.INFO, format, args);
+            Instance.WriteLog(Level.INFO, format, args);
         }
 
         /// <summary>
@@ -823,7 +825,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void INFO(string owner, string method, string content, string remarks)
         {
-            m_Instance.WriteLog(Level.INFO, owner, method, content, remarks);
+            Instance.WriteLog(Level.INFO, owner, method, content, remarks);
         }
 
 
@@ -832,7 +834,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void DEBUG(string content)
         {
-            m_Instance.WriteLog(Level.DEBUG, content);
+            Instance.WriteLog(Level.DEBUG, content);
         }
 
         /// <summary>
@@ -840,7 +842,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void DEBUG(string format, params object[] args)
         {
-            m_Instance.WriteLog(Level.DEBUG, format, args);
+            Instance.WriteLog(Level.DEBUG, format, args);
         }
 
         /// <summary>
@@ -848,7 +850,7 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void  DEBUG(string owner, string method, string content, string remarks)
         {
-            m_Instance.WriteLog(Level.DEBUG, owner, method, content, remarks);
+            Instance.WriteLog(Level.DEBUG, owner, method, content, remarks);
         }
 
     }
