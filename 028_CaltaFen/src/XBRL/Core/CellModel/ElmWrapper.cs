@@ -80,9 +80,12 @@ namespace CaltaFen.XBRL.Core.CellModel
         private string GenDomainKey(Dictionary<string, Loc> dimesionDefualtKey)
         {
             List<string> ls = new List<string>();
-            for (int i = 0; i < Domains.Count; i++)
+            // Ordering by axis makes the key independent of the order the members were added; e.g.
+            // pairs "B-1" and "A-2" give "A-2;B-1". The axis order matches the one used in ParseKey.
+            List<AxisWrapper> ordered = Domains.OrderBy(d => d.Axis.Element.Key, StringComparer.OrdinalIgnoreCase).ToList();
+            for (int i = 0; i < ordered.Count; i++)
             {
-                string domainKey = Domains[i].Axis.Element.Key + "-" + Domains[i].DomainItem.Element.Key;
+                string domainKey = ordered[i].Axis.Element.Key + "-" + ordered[i].DomainItem.Element.Key;
                 // Pairs that appear in the defaults dictionary are left out, so an item that only
                 // uses default members gets the same key as one with no dimensions.
                 if (dimesionDefualtKey == null || !dimesionDefualtKey.ContainsKey(domainKey))
@@ -92,12 +95,6 @@ namespace CaltaFen.XBRL.Core.CellModel
             }
             if (ls.Count > 0)
             {
-                if (ls.Count > 1)
-                {
-                    // Sorting makes the key independent of the order the members were added; e.g.
-                    // pairs "B-1" and "A-2" give "A-2;B-1".
-                    ls.Sort();
-                }
                 return string.Join(";", ls.ToArray()).ToUpper();
             }
             // Null when nothing is left, so GetKey returns the bare concept key.
