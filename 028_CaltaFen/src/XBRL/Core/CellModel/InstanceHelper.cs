@@ -89,6 +89,7 @@ namespace CaltaFen.XBRL.Core.CellModel
                 _dts.Config.Lang = tmpLan;
 
                 CaltaFen.XBRL.TaxonomyService.CommonConst.DefaultLang = tmpLan;
+                _lan = null;
             }
 
             PosFinder = new GridPosFinder(GridInfo, DimItemFinder);
@@ -475,7 +476,7 @@ namespace CaltaFen.XBRL.Core.CellModel
             CalcCols(ref cols, colElmKeys, 0);
 
             List<int> rows = new List<int>();
-            CalcCols(ref rows, rowElmKeys, 0);
+            CalcCols(ref rows, rowElmKeys, 0, _rowInfos);
 
             foreach (int col in cols)
             {
@@ -501,25 +502,29 @@ namespace CaltaFen.XBRL.Core.CellModel
         }
         void CalcCols(ref List<int> cols, string[] rowElmKeys, int index)
         {
-            if (index >= cols.Count)
+            CalcCols(ref cols, rowElmKeys, index, _colInfos);
+        }
+        private void CalcCols(ref List<int> cols, string[] rowElmKeys, int index, List<AxisInfo> infos)
+        {
+            if (index >= rowElmKeys.Length)
                 return;
 
-            if (cols.Count == 0)
+            if (index == 0)
             {
-                cols.AddRange(_colInfos[index].FindIndex(rowElmKeys[index]));
+                cols.AddRange(infos[index].FindIndex(rowElmKeys[index]));
             }
             else
             {
 
-                AxisInfo nowInfo = _colInfos[index];
+                AxisInfo nowInfo = infos[index];
                 int[] nowIndexArr = nowInfo.FindIndex(rowElmKeys[index]);
                 if (nowIndexArr.Length == 1)
                 {
                     //append
-                    AxisInfo preInfo = _colInfos[index - 1];
+                    AxisInfo preInfo = infos[index - 1];
                     for (int i = 0; i < cols.Count; i++)
                     {
-                        cols[i] = cols[i] * preInfo.ChildCount + nowIndexArr[0];
+                        cols[i] = cols[i] * nowInfo.Count + nowIndexArr[0];
                     }
                 }
                 else
@@ -529,23 +534,23 @@ namespace CaltaFen.XBRL.Core.CellModel
                     tmp.AddRange(cols);
                     cols.Clear();
 
-                    AxisInfo preInfo = _colInfos[index - 1];
+                    AxisInfo preInfo = infos[index - 1];
 
-                    for (int j = 0; j < cols.Count; j++)
+                    for (int j = 0; j < tmp.Count; j++)
                     {
                         int count = nowIndexArr.Length;
 
 
                         for (int x = 0; x < count; x++)
                         {
-                            cols[j * count + x] = tmp[j] * preInfo.ChildCount + nowIndexArr[x];
+                            cols.Add(tmp[j] * nowInfo.Count + nowIndexArr[x]);
                         }
                     }
 
                 }
 
             }
-            CalcCols(ref cols, rowElmKeys, index + 1);
+            CalcCols(ref cols, rowElmKeys, index + 1, infos);
         }
 
         /// <summary>
@@ -563,7 +568,7 @@ namespace CaltaFen.XBRL.Core.CellModel
                 if (!isRowDimsItemEmpty || !isColDimsItemEmpty)
                 {
                     if (isRowDimsItemEmpty)
-                        CalcAllColPos(row, null, new List<IDimItemBase>(), _colInfos, 0, _gridInfo.TopLeft, ref pos2ElmFinder);
+                        CalcAllColPos(row, null, new List<IDimItemBase>(), _colInfos, 0, 0, ref pos2ElmFinder);
                     else
                         CalcAllRowPos(0, new List<IDimItemBase>(), _rowInfos, 0, ref pos2ElmFinder);
                 }
