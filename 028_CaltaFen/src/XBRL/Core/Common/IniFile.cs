@@ -128,7 +128,7 @@ namespace CaltaFen.XBRL.Core.Common
             if (_preLoaded) return;
             if (_sr == null) return;
 
-            _sr.BaseStream.Position = 0;
+            SetPosition(null);
             var offset = _sr.BaseStream.Position;
             var line = _sr.ReadLine();
             while (line != null)
@@ -327,6 +327,7 @@ namespace CaltaFen.XBRL.Core.Common
 
             //已存在的文件写到临时文件
             var toFile = isNewFile ? FileName : FileName + ".tmp";
+            bool written = false;
             try
             {
                 // New file: each buffered section is written with its non-deleted entries, in
@@ -425,15 +426,15 @@ namespace CaltaFen.XBRL.Core.Common
                         }
                     }
                 }
+                written = true;
 
             }
             finally
             {
                 //使用临时文件替换原INI文件
-                if (!isNewFile)
+                if (!isNewFile && written)
                 {
-                    // This runs in finally, so the temp file replaces the original even when
-                    // writing threw partway.
+                    // The temp file replaces the original only when writing completed.
                     File.Delete(FileName);
                     File.Move(toFile, FileName);
                 }
