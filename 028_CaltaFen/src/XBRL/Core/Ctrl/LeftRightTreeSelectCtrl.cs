@@ -81,8 +81,11 @@ namespace CaltaFen.XBRL.Core.Ctrl
                 // with the node, and their left counterparts must be unchecked too.
                 foreach (TreeNode node in this.tvRight.SelectedNodes)
                 {
-                    removedItemDic.Add(node.Name, node);
-                    RecursiveSelNode(node.Nodes, ref removedItemDic);
+                    if (removedItemDic.ContainsKey(node.Name)) continue;
+                    Dictionary<string, TreeNode> subItemDic = new Dictionary<string, TreeNode>();
+                    RecursiveSelNode(node.Nodes, ref subItemDic);
+                    removedItemDic[node.Name] = node;
+                    foreach (var pair in subItemDic) removedItemDic[pair.Key] = pair.Value;
                 }
 
                 foreach (TreeNode node in removedItemDic.Values)
@@ -430,7 +433,7 @@ namespace CaltaFen.XBRL.Core.Ctrl
                     // KeyNotFoundException.
                     treeNode = leftTreeNodeDic[item.Id];
 
-                    // For a root entry only its direct children are copied, not deeper levels. A
+                    // For a root entry its children are copied at every level. A
                     // non-root entry gets its missing ancestors from SetParentCheck. Adding an Id
                     // that is already on the right, even as an auto-added parent, throws on
                     // Dictionary.Add.
@@ -441,16 +444,8 @@ namespace CaltaFen.XBRL.Core.Ctrl
                         this.tvRight.Nodes.Add(newNode);
                         rightTreeNodeDic.Add(newNode.Name, newNode);
 
-                        foreach (var childItem in item)
-                        {
-                            //创建右侧节点
-                            TreeNode childNode = leftTreeNodeDic[childItem.Id];
-
-                            TreeNode tmpNode = ToSelNode(childNode);
-                            childNode.Checked = true;
-                            newNode.Nodes.Add(tmpNode);
-                            rightTreeNodeDic.Add(tmpNode.Name, tmpNode);
-                        }
+                        //创建右侧节点
+                        AddSelChildren(item, newNode, leftTreeNodeDic, rightTreeNodeDic);
                     }
                     else
                     {
@@ -470,6 +465,19 @@ namespace CaltaFen.XBRL.Core.Ctrl
                 this.tvRight.EndUpdate();
                 this.tvLeft.EndUpdate();
                 _inited--;
+            }
+        }
+
+        private void AddSelChildren(SelecItemWrapper item, TreeNode selNode, Dictionary<string, TreeNode> leftTreeNodeDic, Dictionary<string, TreeNode> rightTreeNodeDic)
+        {
+            foreach (var childItem in item)
+            {
+                TreeNode childNode = leftTreeNodeDic[childItem.Id];
+                TreeNode tmpNode = ToSelNode(childNode);
+                childNode.Checked = true;
+                selNode.Nodes.Add(tmpNode);
+                rightTreeNodeDic.Add(tmpNode.Name, tmpNode);
+                AddSelChildren(childItem, tmpNode, leftTreeNodeDic, rightTreeNodeDic);
             }
         }
 
