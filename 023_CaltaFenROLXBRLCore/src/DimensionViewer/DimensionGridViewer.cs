@@ -576,14 +576,16 @@ namespace CaltaFen.ROL.XBRL.Core.DimensionViewer
 						maxChildLevel = 1;
 					}
 
-					// In the non-element row layout only parents get a cell; leaf items are not
-					// written to the grid here.
+					// In the non-element row layout parents and leaves both get a cell.
 					int left = rowOffset + (localChildCount);
 					int top = rowDim.RegionLeft;
 					int right = rowOffset + (allChildCount + 1) * rowDim.ItemSpan - 1;
 					int bottom = colOffset;
 					if (haveChild)
 						MergeCell(1, top, right - rowDim.ItemSpan + 1, bottom, right,
+							-1, rowDim.BackColor, di.Key);
+					else
+						MergeCell(1, bottom, right - rowDim.ItemSpan + 1, bottom + rowDim.RegionRight - rowDim.RegionLeft - level, right,
 							-1, rowDim.BackColor, di.Key);
 					localChildCount += (childCount + 1) * rowDim.ItemSpan;
 					allChildCount++;
@@ -667,7 +669,7 @@ namespace CaltaFen.ROL.XBRL.Core.DimensionViewer
 					cell.Indent = ((left - 1)) * 2;
 
 					if (top != bottom) //占用多个区域
-						_gridData.mergeCells(left, top, left, bottom);
+						_gridData.mergeCells(1, top, 1, bottom);
 
 					//开始设置行高
 					cell.WrapLine = true;

@@ -611,14 +611,20 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     {
                         maxChildLevel = 1;
                     }
-                    // Only parents are drawn here, and leaves write no cell. The parent's own row
-                    // comes after its children.
+                    // Parents and leaves are both drawn here. The parent's own row comes after
+                    // its children.
                     int coll = rowDim.RegionLeft;
                     int row = rowOffset + (allChildCount + 1) * rowDim.ItemSpan - 1;
                     int colr = colOffset;
                     if (hasChild)
                     {
                         MergeCell(1, coll, row - rowDim.ItemSpan + 1, colr, row,
+                            -1, rowDim.BackColor, dimItem.Key);
+                    }
+                    else
+                    {
+                        MergeCell(1, colOffset, row - rowDim.ItemSpan + 1,
+                            colOffset + rowDim.RegionRight - rowDim.RegionLeft - level, row,
                             -1, rowDim.BackColor, dimItem.Key);
                     }
                     gapCols = gapCols + (tmpChildCount + 1) * rowDim.ItemSpan;
@@ -706,7 +712,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     }
                     if (top != bottom)
                     {
-                        _gridData.mergeCells(left, top, left, bottom);
+                        _gridData.mergeCells(1, top, 1, bottom);
                     }
                     cell.WrapLine = true;
                     // Row height is estimated from a capacity of about 26 units plus 4.5 per extra
