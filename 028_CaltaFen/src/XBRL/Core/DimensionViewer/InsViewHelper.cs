@@ -140,9 +140,10 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                 Loc loc = arc.GetLoc();
                 // A parent with a hypercube child becomes a primary item, and that branch is not
                 // descended further.
-                if (loc.Element != null && loc.Element.SubstitutionGroup.Equals("xbrldt:hypercubeItem") && !primaryElmFinder.ContainsKey(parentLoc.Element.Id))
+                if (loc.Element != null && loc.Element.SubstitutionGroup.Equals("xbrldt:hypercubeItem"))
                 {
-                    primaryElmFinder.Add(parentLoc.Element.Id, new InsViewLocWrapper(parentLoc));
+                    if (!primaryElmFinder.ContainsKey(parentLoc.Element.Id))
+                        primaryElmFinder.Add(parentLoc.Element.Id, new InsViewLocWrapper(parentLoc));
                 }
                 else if (loc.Element != null && loc.Element.IsTuple() && !primaryElmFinder.ContainsKey(loc.Element.Id))
                 {
