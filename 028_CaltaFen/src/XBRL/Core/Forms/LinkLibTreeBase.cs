@@ -317,10 +317,11 @@ namespace CaltaFen.XBRL.Core.Forms
         /// </summary>
         public void SetNodesSelectedById(object id)
         {
-            // Expects id to match the tag of a node with a parent. Only the direct parent is
+            // An id that matches no node clears the selection. Only the direct parent is
             // expanded, unlike SetNodesSelectedByNode, which opens every ancestor.
             this.treeView.SelectedNode = this.treeView.FindNodeByTag(id);
-            this.treeView.SelectedNode.Parent.Expand();
+            if (null != this.treeView.SelectedNode && null != this.treeView.SelectedNode.Parent)
+                this.treeView.SelectedNode.Parent.Expand();
         }
 
         #region Component Designer
