@@ -92,5 +92,21 @@ namespace CaltaFen.XBRL.Core.Tests
             Assert.Equal(string.Empty, role.form[0].Link.Single(t => t.Key == "test:Assets").ZbItem.Key);
             Assert.All(content.Role.Values.Where(t => t.RoleName != BalanceSheet), t => Assert.Equal(string.Empty, t.Segment));
         }
+
+        [Fact]
+        public void LoadRefInfoReadsBackTheLanguageOfAZBItem()
+        {
+            string path = Path.Combine(_dir, "old.xml");
+            File.WriteAllText(path,
+                "<content nameSpace=\"http://www.example.com/test\">" +
+                "<Role key=\"old\" roleName=\"http://old/BS\" roleTitle=\"[01] Balance sheet\">" +
+                "<Form FormId=\"other\" FormKey=\"test:BalanceSheetAbstract\">" +
+                "<Link key=\"test:Assets\" row=\"2\" col=\"2\"><ZBItem key=\"[A01]\" Lang=\"en\" /></Link>" +
+                "</Form></Role></content>");
+
+            ReflectContent loaded = new ReflectDocHelper().LoadRefInfo(path);
+
+            Assert.Equal("en", loaded.Role["old"].form.Single().Link.Single().ZbItem.Lang);
+        }
     }
 }

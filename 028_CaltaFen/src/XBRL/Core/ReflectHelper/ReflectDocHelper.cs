@@ -335,8 +335,7 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                                 this.AppendAttribute(linkItemElement, "precision", link.ZbItem.Precision);
                                 this.AppendAttribute(linkItemElement, "unit", link.ZbItem.Unit);
                                 this.AppendAttribute(linkItemElement, "Sys_Divisor", link.ZbItem.Sys_Divisor);
-                                // Lang is written here but AddLink does not read it back, so it is
-                                // lost on a save/load round trip.
+                                // Lang is written here and AddLink reads it back.
                                 this.AppendAttribute(linkItemElement, "Lang", link.ZbItem.Lang);
                             }
                             else
@@ -421,7 +420,11 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                         foreach (Link link in form.Link)
                         {
                             var zbKey = string.Empty;
-                            if (string.IsNullOrEmpty(link.Dimention))
+                            if (link.Element == null)
+                            {
+                                zbKey = link.Key;
+                            }
+                            else if (string.IsNullOrEmpty(link.Dimention))
                             {
                                 zbKey = string.Format("{0}:{1}", link.Element.NamespacePrefix, link.Element.Name);
                             }
@@ -478,10 +481,9 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                     {
                         refItems.Clear();
                         // Each table index gets a section named role key + ".F" + its position in
-                        // dimentionIndex, so the first index seen is ".F0". The StartsWith test
-                        // can also pick up an index that begins with another index's text, for
-                        // example "T1" and "T10".
-                        refItems = dicSysDivisor.Where(t => (t.Value.Split(new char[] { ',' }).First().Contains(":") && t.Value.TrimStart(new char[] { '[' }).StartsWith(index))).ToDictionary(t => t.Key, t => t.Value);
+                        // dimentionIndex, so the first index seen is ".F0". Items are matched on
+                        // their exact index, so "T1" and "T10" stay apart.
+                        refItems = dicSysDivisor.Where(t => (t.Value.Split(new char[] { ',' }).First().Contains(":") && t.Value.Split(new char[] { ',' }).First().Split(new char[] { ':' })[0].Trim(new char[] { '[', ']', ' ' }) == index)).ToDictionary(t => t.Key, t => t.Value);
                         keyValue = role.Key + ".F" + dimentionIndex.IndexOf(index);
                         if (refItems.Count > 0)
                         {
@@ -792,6 +794,7 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                                 zbItem.Decimals = ele1.GetAttribute("decimal");
                                 zbItem.Precision = ele1.GetAttribute("precision");
                                 zbItem.Sys_Divisor = ele1.GetAttribute("Sys_Divisor");
+                                zbItem.Lang = ele1.GetAttribute("Lang");
                                 linkInfo.ZbItem = zbItem;
                             }
                         }
