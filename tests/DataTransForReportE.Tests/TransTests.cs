@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Xml;
 using CaltaFen.XBRL.Core.Common;
 using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.MappingOcx;
@@ -178,6 +179,55 @@ namespace DataTransForReportE.Tests
             Assert.Equal(5, ins.FactList.Count);
             Assert.Equal("CNY", ins.FactList.Select(t => t.UnitRef).Distinct().Single());
             Assert.Equal("iso4217:CNY", ins.UnitList.Single().MeasureList.Single().Value);
+        }
+
+        /// <summary>
+        /// Adds tuples to the test taxonomy and to the mapping settings.
+        /// </summary>
+        private void AddTuples(params string[] names)
+        {
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("</xsd:schema>", string.Concat(names.Select(t => "<xsd:element name=\"" + t + "\" id=\"test_" + t +
+                "\" substitutionGroup=\"xbrli:tuple\" nillable=\"true\"><xsd:complexType><xsd:sequence /></xsd:complexType></xsd:element>")) + "</xsd:schema>"));
+            DTS dts = LoadDts();
+            TaxMapCache cache = new TaxMapCache(dts);
+            cache.LoadSysInfoFromIni(dts, _ini);
+            cache.Save(dts, _ini);
+        }
+
+        [Fact]
+        public void ExportNestsEachTupleInsideItsOwnParent()
+        {
+            // Group holds Assets and a Part; the Part holds CurrentAssets and two tuples of its own.
+            AddTuples("Group", "Part", "Sales", "Staff");
+            string data = Path.Combine(_dir, "data");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "task.xml"), TaskXml.Replace("[test:Assets]", "[test:Assets]{test:Group}")
+                .Replace("[test:CurrentAssets,P_0]", "[test:CurrentAssets]{test:Part}{test:Group}")
+                .Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}").Replace("[test:Employees]", "[test:Employees]{test:Staff}{test:Part}{test:Group}"));
+            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "\"E001\"\r\n");
+            File.WriteAllText(Path.Combine(data, "A01.txt"), "\"E001\",\"1\",\"100\",\"60\",\"25\",\"90\",\"12\"\r\n");
+            string dataZip = Path.Combine(_dir, "data.zip");
+            new FastZip().CreateZip(dataZip, data, false, null);
+            string outDir = Path.Combine(_dir, "out");
+            Directory.CreateDirectory(outDir);
+
+            DataExportManager mgr = new DataExportManager(new ThreadMgr());
+            Listener listener = new Listener();
+            mgr.SetListener(listener, listener);
+            mgr.Init(_ini, dataZip, outDir);
+            mgr.Export();
+            Wait(listener);
+
+            XmlDocument ins = new XmlDocument();
+            ins.Load(Directory.GetFiles(Unzip(Directory.GetFiles(outDir, "*.zip").Single(), Path.Combine(_dir, "ins")), "*.xml").Single());
+            XmlNamespaceManager ns = new XmlNamespaceManager(ins.NameTable);
+            ns.AddNamespace("test", "http://www.example.com/test");
+            XmlNode part = ins.SelectSingleNode("//test:Group/test:Part", ns);
+            Assert.Equal(1, ins.SelectNodes("//test:Part", ns).Count);
+            Assert.Equal("60", part.SelectSingleNode("test:CurrentAssets", ns).InnerText);
+            Assert.Equal("25", part.SelectSingleNode("test:Sales/test:Revenue", ns).InnerText);
+            Assert.Equal("12", part.SelectSingleNode("test:Staff/test:Employees", ns).InnerText);
         }
 
         [Fact]

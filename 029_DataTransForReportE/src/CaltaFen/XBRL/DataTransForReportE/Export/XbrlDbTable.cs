@@ -105,7 +105,9 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
                         string pKey = keys[i - 1];
                         string sKey = keys[i];
                         //若当前key是以前面的key开头，则为子元素
-                        if (sKey.StartsWith(pKey) && sKey.Length > pKey.Length && sKey[pKey.Length] == '-')
+                        // A key whose own children are still unattached waits for a later pass.
+                        bool hasOpenChild = rKeys.Count > 0 && rKeys[rKeys.Count - 1].StartsWith(sKey + "-");
+                        if (!hasOpenChild && sKey.StartsWith(pKey) && sKey.Length > pKey.Length && sKey[pKey.Length] == '-')
                         {
                             _table[pKey].AddTupleDb(_table[sKey]);
                             cnt++;
