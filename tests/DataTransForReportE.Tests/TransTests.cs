@@ -266,6 +266,36 @@ namespace DataTransForReportE.Tests
         }
 
         [Fact]
+        public void ImportMapsTheFactsOfATupleThreeLevelsDown()
+        {
+            AddTuples("Group", "Part", "Sales", "Item");
+            string xml = Path.Combine(_dir, "task.xml");
+            File.WriteAllText(xml, TaskXml.Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}")
+                .Replace("[test:Employees]", "[test:Employees]{test:Item}{test:Sales}{test:Part}{test:Group}"));
+            string insDir = Path.Combine(_dir, "ins");
+            Directory.CreateDirectory(insDir);
+            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), InstanceXml(
+                Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
+                Context("d2013", "E001", "<xbrli:startDate>2013-01-01</xbrli:startDate>", "<xbrli:endDate>2013-12-31</xbrli:endDate>"),
+                Cny,
+                "  <test:Group><test:Part><test:Sales><test:Revenue contextRef=\"d2013\" unitRef=\"CNY\" decimals=\"0\">25</test:Revenue>",
+                "  <test:Item><test:Employees contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">12</test:Employees></test:Item></test:Sales></test:Part></test:Group>"));
+            string inZip = Path.Combine(_dir, "in.zip");
+            new FastZip().CreateZip(inZip, insDir, false, null);
+            string outZip = Path.Combine(_dir, "rows.zip");
+
+            DataImportManager mgr = new DataImportManager(new ThreadMgr());
+            Listener listener = new Listener();
+            mgr.SetListener(listener, listener);
+            mgr.Init(_ini, xml, inZip, outZip, Period);
+            mgr.Import();
+            Wait(listener);
+
+            Assert.Equal(new[] { "\"E001\",\"1\",\"\",\"\",\"25\",\"\",\"12\"" },
+                File.ReadAllLines(Path.Combine(Unzip(outZip, Path.Combine(_dir, "rows")), "A01.txt"), Encoding.GetEncoding("GB2312")));
+        }
+
+        [Fact]
         public void ValidationReportsTheGzwRulesAndTheFaultsTheArelleValidatorFinds()
         {
             IConfig config = ConfigHelper.CreateDefConfig();

@@ -449,8 +449,8 @@ namespace CaltaFen.XBRL.ReportE
                 string preKey = null;
                 for (int j = 0; j <= idxValidCd; j++)
                 {
-                    // The prefix entries are joined with no separator.
-                    preKey += tupleCdList[j];
+                    // The prefix entries are joined with ';', as the chain keys are.
+                    preKey = j == 0 ? tupleCdList[j] : preKey + ";" + tupleCdList[j];
                 }
                 return FindCdSub(preKey, ref tupleCdList, idxValidCd, dataSetBufferList, 0, out cdStr);
             }
