@@ -75,6 +75,10 @@ namespace CaltaFen.XBRL.ReportE
                 // Blocks until the validator exits. Output lines are handled on another thread
                 // while it runs.
                 exeProcess.WaitForExit();
+                if (exeProcess.ExitCode != 0 && _dicError.Count == 0)
+                {
+                    throw new Exception(string.Format("Validator exited with code {0}", exeProcess.ExitCode));
+                }
                 errList.AddRange(_dicError.Values);
                 // Returns true only if the built-in rules and the external validator both report
                 // nothing.
