@@ -231,6 +231,28 @@ namespace DataTransForReportE.Tests
         }
 
         [Fact]
+        public void ExportOfAPackageWhoseFormsHaveNoRowsEnds()
+        {
+            string data = Path.Combine(_dir, "data");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "task.xml"), TaskXml);
+            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "");
+            File.WriteAllText(Path.Combine(data, "A01.txt"), "");
+            string dataZip = Path.Combine(_dir, "data.zip");
+            new FastZip().CreateZip(dataZip, data, false, null);
+            string outDir = Path.Combine(_dir, "out");
+            Directory.CreateDirectory(outDir);
+
+            DataExportManager mgr = new DataExportManager(new ThreadMgr());
+            Listener listener = new Listener();
+            mgr.SetListener(listener, listener);
+            mgr.Init(_ini, dataZip, outDir);
+            mgr.Export();
+            Wait(listener);
+            Assert.Equal(100, listener.Steps.Last());
+        }
+
+        [Fact]
         public void ImportWritesTheFactsOfAnInstanceAsTextRowsOfTheirForms()
         {
             string xml = Path.Combine(_dir, "task.xml");

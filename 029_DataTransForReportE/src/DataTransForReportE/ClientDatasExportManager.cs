@@ -225,8 +225,8 @@ namespace DataTransForReportE
             }
             catch (Exception e)
             {
-                // Any failure ends the run with the exception message; End also deletes the data
-                // file and the output folder.
+                // Any failure ends the run with the exception message; End also deletes the
+                // output folder.
                 this.End(e.Message ?? "程序执行出错，请联系管理员");
                 return;
             }            
@@ -376,6 +376,11 @@ namespace DataTransForReportE
             _count = xbrlDbList.Count;
 
             ExecTrans(transSetting, xbrlDbList);
+            // With no per-unit files no conversion calls back, so completion is reported here.
+            if (_count == 0)
+            {
+                SetThreadValue(string.Empty);
+            }
 
             #endregion
 
@@ -428,7 +433,7 @@ namespace DataTransForReportE
             // The count is not incremented atomically, so callbacks from several threads may race
             // on it.
             _finishCount++;
-            if (_finishCount == _count && !_end)
+            if (_finishCount >= _count && !_end)
             {
                 _end = true;
                 // The zip sits beside the timestamped folder, e.g. "out\2020-01-01 10-00-00.zip".
@@ -495,10 +500,16 @@ namespace DataTransForReportE
                 WriteLog(1, "解析出错" + errStr);
             }
 
-            // Runs on success and on failure: the input package and the unzipped output folder are
-            // both removed, leaving only the zip.
-            File.Delete(_dataFileName);
-            Directory.Delete(_tarOutFolder, true);
+            // The input package is removed only on success; the unzipped output folder is removed
+            // in both cases, leaving only the zip.
+            if (string.IsNullOrEmpty(errStr))
+            {
+                File.Delete(_dataFileName);
+            }
+            if (Directory.Exists(_tarOutFolder))
+            {
+                Directory.Delete(_tarOutFolder, true);
+            }
         }
         #endregion
     }
