@@ -337,7 +337,8 @@ namespace DataTransForReportE
             var dtfi = new DateTimeFormatInfo();
             dtfi.ShortDatePattern = format;
             dtfi.LongDatePattern = format;
-            bool ret_val = DateTime.TryParse(dateString, dtfi, DateTimeStyles.None, out date);
+            bool ret_val = DateTime.TryParse(dateString, dtfi, DateTimeStyles.None, out date)
+                || DateTime.TryParseExact(dateString, format, dtfi, DateTimeStyles.None, out date);
             return ret_val;
         }
     }
