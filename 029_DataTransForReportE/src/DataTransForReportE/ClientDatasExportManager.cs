@@ -305,7 +305,7 @@ namespace DataTransForReportE
         /// <param name="tmpFolder"></param>
         private void DoExport(TransSetting transSetting, string tmpFolder)
         {
-            List<AutoDbItem> xbrlDbList = new List<AutoDbItem>();
+            List<AutoDbItem> xbrlDbList;
             using (XbrlWriterMgr xdmFileMgr = new XbrlWriterMgr(tmpFolder))
             {
                 XbrlDBFileWriter xdmFileWriter = null;
@@ -362,9 +362,9 @@ namespace DataTransForReportE
                         }
                     }
                 }
-                // Read before the manager is disposed, since each list item names one per-unit
-                // file to convert.
-                xbrlDbList.AddRange(xdmFileMgr.DBFileList);
+                // The manager's own list is kept, as Dispose drops from it the files that fail to
+                // close; each list item names one per-unit file to convert.
+                xbrlDbList = xdmFileMgr.DBFileList;
             }
 
 

@@ -47,7 +47,7 @@ namespace DataTransForReportE
         }
 
         /// <summary>
-        /// Errors while closing one writer are swallowed so the remaining writers still get closed.
+        /// Errors while closing one writer drop its file from the list, and the remaining writers still get closed.
         /// </summary>
         public void Dispose()
         {
@@ -59,6 +59,7 @@ namespace DataTransForReportE
                 }
                 catch
                 {
+                    DBFileList.RemoveAll(item => item.DbFile == writer.DBFileName);
                 }
             }
         }
@@ -94,11 +95,7 @@ namespace DataTransForReportE
 
         public void Dispose()
         {
-            try
-            {
-                _sw.Close();
-            }
-            catch { }
+            _sw.Close();
         }
 
         public void WriteLine(string code, string lineValue)
