@@ -301,7 +301,7 @@ namespace CaltaFen.XBRL.InstanceService
 					continue;
 				}
 
-				if (node.Name == sreflinkprefix + ":roleRef" || node.Name == sreflinkprefix + ":arcroleRef ")
+				if (node.Name == sreflinkprefix + ":roleRef" || node.Name == sreflinkprefix + ":arcroleRef")
 				{
 					continue;
 				}
@@ -515,21 +515,7 @@ namespace CaltaFen.XBRL.InstanceService
 
 			foreach (Tuple tuple in TupleList)
 			{
-				XmlNode node = TaxonomyService.NodeBase.CreateXmlElement(this.File.Document, tuple.Name, null);
-				this.File.Document.DocumentElement.AppendChild(node);
-				TaxonomyService.NodeFactory.WriteXmlNode(typeof(Tuple), this.File, node, tuple);
-
-				// Only the direct facts of each top-level tuple are written; nested tuples are not
-				// emitted here.
-				foreach (Fact fact in tuple.FactList)
-				{
-					if (!string.IsNullOrEmpty(fact.Value))
-					{
-						XmlNode chilnNode = TaxonomyService.NodeBase.CreateXmlElement(this.File.Document, fact.Name, null);
-						node.AppendChild(chilnNode);
-						TaxonomyService.NodeFactory.WriteXmlNode(typeof(Fact), this.File, chilnNode, fact);
-					}
-				}
+				this.WriteNestedTuple(this.File.Document.DocumentElement, tuple);
 			}
 
 			// The footnote link is written only when it has locators, so an empty link never
@@ -544,6 +530,35 @@ namespace CaltaFen.XBRL.InstanceService
 			// folder.
 			if (Path.GetDirectoryName(path) + "\\" != rootPath.LocalPath)
 				rootPath = new Uri(Path.GetDirectoryName(path) + "\\");
+		}
+
+		/// <summary>
+		/// The WriteNestedTuple
+		/// </summary>
+		/// <param name="parent">The parent<see cref="XmlNode"/></param>
+		/// <param name="tuple">The tuple<see cref="Tuple"/></param>
+		private void WriteNestedTuple(XmlNode parent, Tuple tuple)
+		{
+			XmlNode node = TaxonomyService.NodeBase.CreateXmlElement(this.File.Document, tuple.Name, null);
+			parent.AppendChild(node);
+			TaxonomyService.NodeFactory.WriteXmlNode(typeof(Tuple), this.File, node, tuple);
+
+			// The direct facts of the tuple are written first, then its nested tuples
+			// recursively.
+			foreach (Fact fact in tuple.FactList)
+			{
+				if (!string.IsNullOrEmpty(fact.Value))
+				{
+					XmlNode chilnNode = TaxonomyService.NodeBase.CreateXmlElement(this.File.Document, fact.Name, null);
+					node.AppendChild(chilnNode);
+					TaxonomyService.NodeFactory.WriteXmlNode(typeof(Fact), this.File, chilnNode, fact);
+				}
+			}
+
+			foreach (Tuple subtuple in tuple.TupleList)
+			{
+				this.WriteNestedTuple(node, subtuple);
+			}
 		}
 
 		/// <summary>

@@ -67,5 +67,27 @@ namespace CaltaFen.XBRL.InstanceService.Tests
             Assert.NotNull(loaded.DTS.ElementList.GetElementByKey("test:Revenue"));
             Assert.Same(loaded.ContextList[0], loaded.FactList[0].GetContext());
         }
+
+        [Fact]
+        public void NestedTuplesAreSavedAndAnArcroleRefIsNoTuple()
+        {
+            Instance ins = Instance.Create(new Config(), Path.Combine(_dir, "test.xsd"));
+            Context instant = NewContext("c_instant", new Period { Instant = "2020-12-31" });
+            ins.ContextList.Add(instant);
+            ins.FactList.Add(new Fact(ins.DTS.ElementList.GetElementByKey("test:Assets"), instant) { Value = "100" });
+            string path = Path.Combine(_dir, "out.xml");
+            ins.SaveAs(path);
+            File.WriteAllText(path, File.ReadAllText(path).Replace("</xbrli:xbrl>",
+                "<link:arcroleRef arcroleURI='http://www.example.com/arcrole/a' xlink:type='simple' xlink:href='test.xsd#a' />"
+                + "<test:Group><test:Assets contextRef='c_instant'>1</test:Assets><test:Row><test:Assets contextRef='c_instant'>2</test:Assets></test:Row></test:Group></xbrli:xbrl>"));
+
+            Instance.Load(new Config(), path).SaveAs(path);
+            Instance loaded = Instance.Load(new Config(), path);
+
+            Tuple group = loaded.TupleList.Single();
+            Assert.Equal("test:Group", group.Name);
+            Assert.Equal("1", group.FactList.Single().Value);
+            Assert.Equal("2", group.TupleList.Single().FactList.Single().Value);
+        }
     }
 }
