@@ -108,18 +108,18 @@ namespace CaltaFen.XBRL.MappingOcx
                 sb.Append("{").Append(tupleCondtion).Append("}");
             }
             _strValue = sb.ToString();
+            _floatDimCount = -1;
             _valid = true;
             return _strValue;
         }
 
         /// <summary>
         /// Same format as ToStr, but skips any dimension whose "axis-member" text is in
-        /// dicDefMember. It writes the result into the same cache that ToStr uses.
+        /// dicDefMember. The result is not cached.
         /// </summary>
         public string ToStrWithoutDefMember(HashSet<string> dicDefMember)
         {
             if (string.IsNullOrEmpty(_elmKey)) return null;
-            if (_valid) return _strValue;
             StringBuilder sb = new StringBuilder();
             sb.Append("[").Append(_elmKey);
             if (_dims.Count > 0)
@@ -147,9 +147,7 @@ namespace CaltaFen.XBRL.MappingOcx
             {
                 sb.Append("{").Append(tupleCondtion).Append("}");
             }
-            _strValue = sb.ToString();
-            _valid = true;
-            return _strValue;
+            return sb.ToString();
         }
         /// <summary>
         /// Strips a leading qualifier. Text after the first "@." wins. Otherwise the segment
@@ -313,6 +311,7 @@ namespace CaltaFen.XBRL.MappingOcx
         public void ClearDim()
         {
             _dims.Clear();
+            _valid = false;
         }
 
         /// <summary>
