@@ -150,6 +150,7 @@ namespace CaltaFen.XBRL.MappingOcx
                 // 维度缺省值:
                 {
                     int index = 0;
+                    iniWriter.EraseSection("SYS_DEFMEMBER");
                     foreach (string item in dts.DimesionDefualtKey.Keys)
                     {
                         // The keys are the sequence numbers 0, 1, 2 and so on. On reading, only

@@ -252,5 +252,21 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
                     list.Items.Cast<ListViewItem>().Select(t => string.Join(" ", t.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
             }
         }
+
+        [Fact]
+        public void SaveDropsDefaultMembersTheTaxonomyNoLongerHas()
+        {
+            DTS dts = LoadDts();
+            string ini = Path.Combine(_dir, "map.ini");
+            // Saved with an earlier taxonomy, which had a default member; this one has none.
+            File.WriteAllText(ini, "[SYS_DEFMEMBER]\n0=ax-m1\n");
+            TaxMapCache cache = new TaxMapCache(dts);
+            cache.LoadSysInfoFromIni(dts, ini);
+            cache.Save(dts, ini);
+
+            TaxMapCache reloaded = new TaxMapCache(dts);
+            reloaded.LoadSysInfoFromIni(dts, ini);
+            Assert.Empty(reloaded.DefMembers);
+        }
     }
 }
