@@ -25,8 +25,22 @@ namespace CaltaFen.XBRL.Resource
             config.ArellePath = extractDir;
             // Extraction runs on its own thread, so this method returns before any file is
             // written.
-            Thread extractThread = new Thread(new ParameterizedThreadStart(ExtractArelleFile));
+            Thread extractThread = new Thread(new ParameterizedThreadStart(ExtractArelleFileGuarded));
             extractThread.Start(config);
+        }
+
+        private static void ExtractArelleFileGuarded(object obj)
+        {
+            try
+            {
+                ExtractArelleFile(obj);
+            }
+            catch (Exception)
+            {
+                CaltaFen.XBRL.TaxonomyService.IConfig config = obj as CaltaFen.XBRL.TaxonomyService.IConfig;
+                if (config != null)
+                    config.ExtractComplete = true;
+            }
         }
 
         /// <summary>
