@@ -63,7 +63,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             List<DType> complexContents = new List<DType>();
             foreach (XBRLFile file in xbrlFile.GetDescendantAndSelfSchemas())
             {
-                string namespaceUri = xbrlFile.GetTargetNamespaceOfIncludingSchema();
+                string namespaceUri = file.GetTargetNamespaceOfIncludingSchema();
                 if (String.IsNullOrEmpty(namespaceUri) || (!"http://www.xbrl.org/2003/instance".Equals(namespaceUri) && !"http://www.xbrl.org/2003/linkbase".Equals(namespaceUri)
                         && !"http://www.xbrl.org/2003/XLink".Equals(namespaceUri) && !"http://www.w3.org/1999/xlink".Equals(namespaceUri)))
                 {
