@@ -267,7 +267,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 && schemaType != null)
             {
                 string nsUri = schemaType.BaseType.NameSpaceURI;
-                string localName = schemaType.Name;
+                string localName = schemaType.BaseType.Name;
 
                 // A missing namespace or name yields null rather than a type with a null part.
                 if (nsUri == null
