@@ -77,7 +77,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
         {
             GroupBase groupBase = Group;
             object userObject = contentModelModel.GetUserObject();
-            return userObject is Particle
+            return groupBase != null && userObject is Particle
                     && Enumerable.Contains<Particle>(groupBase.ParticleList, (Particle)userObject);
         }
 
