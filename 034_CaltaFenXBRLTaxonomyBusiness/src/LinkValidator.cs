@@ -29,7 +29,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
                                 // A loop check runs only for definition, calculation and
                                 // presentation links with an arc. Label and reference links skip
                                 // it, and so does adding a bare loc.
-                                if (LinkLoopValidate(file.Loc, file.Arc, file.Link))//验证加入链接，目的resource(to）重复结点链接，避免环路
+                                if (LinkLoopValidate(file.Loc ?? file.Link.GetLoc(file.Arc.To), file.Arc, file.Link))//验证加入链接，目的resource(to）重复结点链接，避免环路
                                 {
                                     throw new TaxonomyBusinessException("link loop");
                                 }
