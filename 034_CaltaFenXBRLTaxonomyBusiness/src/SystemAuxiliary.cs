@@ -35,7 +35,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
                             LinkItemParameter parc = (LinkItemParameter)args[0];
                             // When the link has no files of its own, the file of the resource is
                             // marked, or else the file of the arc.
-                            if (parc.Link.GetFiles().Count == 0 && parc.Arc != null)
+                            if (parc.Link.GetFiles().Count == 0 && (parc.Arc != null || parc.Resource != null))
                             {
                                 //如果没有关联主分类文件，那么找出关联的该链接库下的可以找到的文件
                                 if (parc.Resource != null)
