@@ -49,8 +49,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
 
         /// <summary>
         /// Attribute groups are not checked for id clashes here. Every exception, including the
-        /// clash errors, is swallowed, so a failed change leaves the id as it was without telling
-        /// the caller.
+        /// clash errors, is passed on to the caller.
         /// </summary>
         public static void RelatedChangesID(DTS dts, NodeObject type, string newid)
         {
@@ -72,14 +71,14 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
                 {
                     throw new TaxonomyBusinessException("Id重复！");
                 }
-                // The id is set by reflection through a property named "ID". The element
+                // The id is set by reflection through a property named "Id". The element
                 // dictionary is then rebuilt so that lookups see the new id.
-                type.GetType().GetProperty("ID").SetValue(type, newid, null);
+                type.GetType().GetProperty("Id").SetValue(type, newid, null);
                 dts.ElementList.UpdateDict();
             }
             catch (System.Exception)
             {
-
+                throw;
             }
         }
     }

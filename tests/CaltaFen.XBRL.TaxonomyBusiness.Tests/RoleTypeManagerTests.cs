@@ -60,5 +60,21 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Tests
             ArcRoleTypeManager.RemoveArcRoleType(reloaded, "http://www.example.com/arcrole/note");
             Assert.DoesNotContain(reloaded.ArcroleTypeList, t => t.ArcroleURI.EndsWith("note"));
         }
+
+        [Fact]
+        public void TypeIdChangeIsMadeAndAClashIsReported()
+        {
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("</xsd:schema>",
+                "<xsd:simpleType name=\"CodeType\" id=\"test_CodeType\"><xsd:restriction base=\"xsd:string\" /></xsd:simpleType>" +
+                "<xsd:simpleType name=\"NameType\" id=\"test_NameType\"><xsd:restriction base=\"xsd:string\" /></xsd:simpleType></xsd:schema>"));
+            DTS dts = DTS.Load(xsd, new Config());
+            SimpleType code = dts.SimpleTypeList.Single(t => t.Name == "CodeType");
+
+            // An id another type holds is refused; a free one is taken.
+            Assert.Throws<TaxonomyBusinessException>(() => TypeAndAttributLogic.RelatedChangesID(dts, code, "test_NameType"));
+            TypeAndAttributLogic.RelatedChangesID(dts, code, "test_Code");
+            Assert.Equal("test_Code", code.Id);
+        }
     }
 }
