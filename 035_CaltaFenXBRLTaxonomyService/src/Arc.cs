@@ -119,7 +119,7 @@ namespace CaltaFen.XBRL.TaxonomyService
     #endregion
 
     [Serializable]
-    [NodeSet("gen:arc ")]
+    [NodeSet("gen:arc")]
     public class GenArc : Arc
     {
         public GenArc()
