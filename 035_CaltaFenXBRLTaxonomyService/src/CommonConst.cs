@@ -21,9 +21,9 @@ namespace CaltaFen.XBRL.TaxonomyService
 		/// </summary>
 		public const string PositiveIntegerRegExp = "^[+-]?[0-9]+$";
         //非负数判断
-        public const string PositiveNumberRegExp = @"^(0|[1-9]\d*(.\d+)?)$";
+        public const string PositiveNumberRegExp = @"^(0|[1-9]\d*)(\.\d+)?$";
         //非零数判断
-        public const string NtZeroRegExp = @"^([+-]?[0-9]+.\d*[1-9]|[+-]?[1-9]+|[+-]?[1-9]+.\d*)$";
+        public const string NtZeroRegExp = @"^([+-]?[0-9]+\.\d*[1-9]|[+-]?[1-9]\d*|[+-]?[1-9]\d*\.\d*)$";
                    
         /// <summary>
         /// <see cref="Node.NodeName">Node.NodeName</see>
