@@ -390,7 +390,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 		public static bool IsDataElm(bool? isAbstract, string elmType, string elmSubstitutionGroup)
 		{
 			// 抽象的
-			if (true == isAbstract || null == isAbstract)
+			if (true == isAbstract)
 			{
 				return false;
 			}
@@ -630,7 +630,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 
 		public bool IsNumericItemDecl()
 		{
-			if (_innerType == InnerType.None)
+			if (_innerType == InnerType.None || _innerType == InnerType.Item)
 			{
 				if (string.IsNullOrEmpty(this.Type))
 				{

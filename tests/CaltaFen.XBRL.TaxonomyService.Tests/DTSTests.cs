@@ -188,5 +188,13 @@ namespace CaltaFen.XBRL.TaxonomyService.Tests
             Element copy = new Element(dts, "Assets") { Id = "test_Assets2" };
             Assert.Throws<TaxonomyServiceException>(() => dts.ElementList.Add(copy));
         }
+
+        [Fact]
+        public void ANumericItemStaysNumericAfterTheItemCheck()
+        {
+            Element revenue = Load(_dir).ElementList.GetElementByKey("test:Revenue");
+            Assert.True(revenue.IsItem());
+            Assert.True(revenue.IsNumericItemDecl());
+        }
     }
 }
