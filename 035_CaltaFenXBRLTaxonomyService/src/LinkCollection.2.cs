@@ -486,7 +486,7 @@ namespace CaltaFen.XBRL.TaxonomyService
                     t.LinkType = LinkType;
                     // 1文字もない場合のケアは不要か?
                     if ( t.ResourceList.Count < 1 ) {
-                        break;
+                        continue;
                     }
                     // ロケータに親リンク情報を格納。
                     foreach (var loc in t.LocList) {
