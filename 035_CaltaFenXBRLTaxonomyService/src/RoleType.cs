@@ -66,8 +66,8 @@ namespace CaltaFen.XBRL.TaxonomyService
                 else
                 {
                     // A label is looked up by the exact relative URI first.
-                    label = DTS.GenLinkList.GetLabelTextByRelativeUri(RelativeUri);
-                    if (string.IsNullOrEmpty(label))
+                    label = RelativeUri == null ? null : DTS.GenLinkList.GetLabelTextByRelativeUri(RelativeUri);
+                    if (string.IsNullOrEmpty(label) && RelativeUri != null)
                         label = DTS.GenLinkList.GetLabelTextByRelativeUri(RelativeUri.Substring(0, RelativeUri.Length - 1));
                     if (string.IsNullOrEmpty(label))
                         label = Definition;
@@ -170,6 +170,7 @@ namespace CaltaFen.XBRL.TaxonomyService
         }
     }
 
+    [Serializable]
     public class UsedOnList : List<UsedOn> 
     {
         /// <summary>
