@@ -10,15 +10,17 @@ namespace CaltaFen.XBRL.TaxonomyService
     {
         private string _formatStr = null;
         private readonly object[] _errStrArr;
+        private readonly string _errStr = null;
 
         /// <summary>
-        /// With this constructor _formatStr stays null, so Message gives the generic text and never
-        /// errStr.
+        /// With this constructor _formatStr stays null, so Message gives errStr, or the generic text
+        /// when errStr is null or empty.
         /// </summary>
         public TaxIllegalException(string errStr)
             : base(errStr)
         {
             _errStrArr = new object[0];
+            _errStr = errStr;
         }
 
         /// <summary>
@@ -34,10 +36,10 @@ namespace CaltaFen.XBRL.TaxonomyService
         {
             get
             {
-                // A null or empty format string gives the fixed generic text.
+                // A null or empty format string gives the plain text, or the fixed generic text without one.
                 if (string.IsNullOrEmpty(_formatStr))
                 {
-                    return "Taxonomy illegal exception occured";
+                    return string.IsNullOrEmpty(_errStr) ? "Taxonomy illegal exception occured" : _errStr;
                 }
                 else
                 {
