@@ -491,23 +491,16 @@ namespace CaltaFen.XBRL.TaxonomyService
         }
 
         /// <summary>
-        /// Unique keys are drawn from the labels in the DTS's label links that belong to xbrlFile,
-        /// not from existing references.
+        /// Unique keys are drawn from the references already in the given reference link.
         /// </summary>
         public static Reference NewReference(XBRLFile xbrlFile, ReferenceLink refLink, Element element)
         {
             List<string> source = new List<string>();
             List<string> list2 = new List<string>();
-            foreach (LabelLink link in refLink.DTS.LabelLinkList)
+            foreach (Reference reference in refLink.ResourceList)
             {
-                foreach (Label label in link.ResourceList)
-                {
-                    if (label.XBRLFile == xbrlFile)
-                    {
-                        source.Add(label.Label);
-                        list2.Add(label.ID);
-                    }
-                }
+                source.Add(reference.Label);
+                list2.Add(reference.ID);
             }
             return new Reference(refLink, NodeBase.StructureKey(source, "reference_" + element.Name)) { ID = NodeBase.StructureKey(list2, "reference_" + element.Name) };
         }
