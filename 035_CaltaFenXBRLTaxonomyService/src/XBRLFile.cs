@@ -604,7 +604,7 @@ namespace CaltaFen.XBRL.TaxonomyService
         public string GetTargetNamespaceOfIncludingSchema()
         {
             string ns = this.GetTargetNamespace();
-            if (ns != null) { return ns; }
+            if (!string.IsNullOrEmpty(ns)) { return ns; }
             // The stack records files already visited, so circular parent links end with null
             // instead of looping.
             return this.GetTargetNamespaceOfIncludingSchema_int(new Stack());
@@ -618,7 +618,7 @@ namespace CaltaFen.XBRL.TaxonomyService
         private string GetTargetNamespaceOfIncludingSchema_int(Stack stack)
         {
             string ns = GetTargetNamespace();
-            if (ns != null) { return ns; }
+            if (!string.IsNullOrEmpty(ns)) { return ns; }
             // A file already on the stack means a cycle, so the search stops here.
             if (stack.Contains(this)) { return null; }
 
@@ -675,6 +675,12 @@ namespace CaltaFen.XBRL.TaxonomyService
         {
             return this.ChildNodes;
         }
+
+        /// <summary>
+        /// 是否正在取得后代schema
+        /// </summary>
+        [NonSerialized]
+        private bool _walkingDescendants = false;
         /// <summary>
         /// 取得该schema的后代的schema文件集合
         /// </summary>
@@ -684,10 +690,19 @@ namespace CaltaFen.XBRL.TaxonomyService
             // The result always starts with this file, and no file is added twice.
             List<XBRLFile> newSchemas = new List<XBRLFile>();
             newSchemas.Add(this);
-            HashSet<XBRLFile> hashSet = new HashSet<XBRLFile>();
-            foreach (XBRLFile baseSchema in GetBaseSchemas())
+            if (_walkingDescendants) { return newSchemas; }
+            _walkingDescendants = true;
+            try
             {
-                GetDescendantAndSelfSchemas(ref newSchemas, baseSchema, hashSet);
+                HashSet<XBRLFile> hashSet = new HashSet<XBRLFile>();
+                foreach (XBRLFile baseSchema in GetBaseSchemas())
+                {
+                    GetDescendantAndSelfSchemas(ref newSchemas, baseSchema, hashSet);
+                }
+            }
+            finally
+            {
+                _walkingDescendants = false;
             }
             return newSchemas;
         }

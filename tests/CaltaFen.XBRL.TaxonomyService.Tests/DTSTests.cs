@@ -196,5 +196,17 @@ namespace CaltaFen.XBRL.TaxonomyService.Tests
             Assert.True(revenue.IsItem());
             Assert.True(revenue.IsNumericItemDecl());
         }
+
+        [Fact]
+        public void SchemasThatImportEachOtherGiveTheirDescendants()
+        {
+            File.WriteAllText(Path.Combine(_dir, "other.xsd"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><xsd:schema targetNamespace=\"http://www.example.com/other\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">"
+                + "<xsd:import namespace=\"http://www.example.com/test\" schemaLocation=\"test.xsd\" /></xsd:schema>");
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:element name=\"BalanceSheetAbstract\"",
+                "<xsd:import namespace=\"http://www.example.com/other\" schemaLocation=\"other.xsd\" />\n  <xsd:element name=\"BalanceSheetAbstract\""));
+            DTS dts = Load(_dir);
+            Assert.Contains(dts.FileManager.PointFile.GetDescendantAndSelfSchemas(), t => t.FileName == "other.xsd");
+        }
     }
 }
