@@ -243,6 +243,10 @@ namespace CaltaFen.XBRL.TaxonomyService
             if (file.ReadOnly)
                 throw new TaxonomyServiceException("{0}文件为只读，不能修改！", file.URL);
 
+            string newRelative = file.RelativeUri.Replace(file.FileName, newName);
+            if (newRelative != file.RelativeUri && DictFile.ContainsKey(newRelative))
+                throw new TaxonomyServiceException("{0}文件已存在，不能修改！", newName);
+
             var oldUri = file.URI;
             string oldRelativeUri = HttpUtility.UrlPathEncode(file.RelativeUri);
             if (file.Node != null)
@@ -617,6 +621,8 @@ namespace CaltaFen.XBRL.TaxonomyService
             //解析依赖的schema文件
             foreach (XmlNode childNode in NodeBase.GetElementsByTagName(file.Document, "xsd:import"))
             {
+                if (childNode.Attributes["schemaLocation"] == null)
+                    continue;
                 var uriRel = GetUriAndRelative(file.URI, childNode.Attributes["schemaLocation"].Value);
 
                 //加载外部schema文件

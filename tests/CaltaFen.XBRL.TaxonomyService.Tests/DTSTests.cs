@@ -208,5 +208,14 @@ namespace CaltaFen.XBRL.TaxonomyService.Tests
             DTS dts = Load(_dir);
             Assert.Contains(dts.FileManager.PointFile.GetDescendantAndSelfSchemas(), t => t.FileName == "other.xsd");
         }
+
+        [Fact]
+        public void AnImportWithoutSchemaLocationDoesNotStopTheLoad()
+        {
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:element name=\"BalanceSheetAbstract\"",
+                "<xsd:import namespace=\"http://www.example.com/other\" />\n  <xsd:element name=\"BalanceSheetAbstract\""));
+            Assert.NotNull(Load(_dir).ElementList.GetElementByKey("test:Assets"));
+        }
     }
 }
