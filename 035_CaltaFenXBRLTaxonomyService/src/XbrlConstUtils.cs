@@ -441,7 +441,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 			}
 			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2003/xbrl-instance-2003-12-31.xsd");
 			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2003/xbrl-linkbase-2003-12-31.xsd");
-			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2003/_dicxl-2003-12-31.xsd");
+			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2003/xl-2003-12-31.xsd");
 			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2003/xlink-2003-12-31.xsd");
 			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2004/ref-2004-08-10.xsd");
 			_dicXbrlIgnorableSysId.Add("http://www.xbrl.org/2006/ref-2006-02-27.xsd");
@@ -463,7 +463,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 			}
 			_dicDefaultSystemId.Add("http://www.xbrl.org/2003/instance", "http://www.xbrl.org/2003/xbrl-instance-2003-12-31.xsd");
 			_dicDefaultSystemId.Add("http://www.xbrl.org/2003/linkbase", "http://www.xbrl.org/2003/xbrl-linkbase-2003-12-31.xsd");
-			_dicDefaultSystemId.Add("http://www.xbrl.org/2003/XLink", "http://www.xbrl.org/2003/_dicxl-2003-12-31.xsd");
+			_dicDefaultSystemId.Add("http://www.xbrl.org/2003/XLink", "http://www.xbrl.org/2003/xl-2003-12-31.xsd");
 			_dicDefaultSystemId.Add("http://www.w3.org/1999/xlink", "http://www.xbrl.org/2003/xlink-2003-12-31.xsd");
 			_dicDefaultSystemId.Add("http://www.xbrl.org/2004/ref", "http://www.xbrl.org/2004/ref-2004-08-10.xsd");
 			_dicDefaultSystemId.Add("http://www.xbrl.org/2006/ref", "http://www.xbrl.org/2006/ref-2006-02-27.xsd");
@@ -694,10 +694,10 @@ namespace CaltaFen.XBRL.TaxonomyService
 			}
 			if (!_dicak.Contains(inputStr))
 			{
-				// The split runs on tab, LF, CR and form feed only, not on the space character, so
-				// "extension restriction" is one token and fails. An empty string, or two
-				// separators in a row, produces an empty token, which also fails.
-				string[] array = inputStr.Split(new char[] { '\t', '\n', '\r', '\f' });
+				// The split runs on space, tab, LF, CR and form feed, so "extension restriction"
+				// gives two tokens. An empty string, or two
+				// separators in a row, produces an empty token, which fails.
+				string[] array = inputStr.Split(new char[] { ' ', '\t', '\n', '\r', '\f' });
 				foreach (string item in array)
 				{
 					if (!_dicBlockAttr.Contains(item))
@@ -721,9 +721,8 @@ namespace CaltaFen.XBRL.TaxonomyService
 			}
 			if (!_dicf.Contains(inputStr))
 			{
-				// Splits on the same characters as IsBlockAttr, so a space between words fails and
-				// an empty input returns false.
-				string[] array = inputStr.Split(new char[] { '\t', '\n', '\r', '\f' });
+				// Splits on the same characters as IsBlockAttr, so an empty input returns false.
+				string[] array = inputStr.Split(new char[] { ' ', '\t', '\n', '\r', '\f' });
 				foreach (string item in array)
 				{
 					if (!_dicFinalAttr.Contains(item))
