@@ -143,6 +143,8 @@ namespace CaltaFen.XBRL.Validate
                 foreach (PresentationArc arc in link.ArcList)
                 {
                     var loc = arc.GetLoc();
+                    if (loc.Element == null)
+                        continue;
                     var checkKey = new PrefLabelCheckKey()
                     {
                         ElementKey = loc.Element.Key,
@@ -286,8 +288,8 @@ namespace CaltaFen.XBRL.Validate
         /// </summary>
         public static List<Element> GetElementsHasUnLabel(DTS curDTS)
         {
-            Regex reg1 = new Regex("{(^[a-z])|:b([a-z])}");
-            Regex reg2 = new Regex("[a-zA-Z0-9]");
+            Regex reg1 = new Regex("(^[a-z])|(\\s[a-z])");
+            Regex reg2 = new Regex("[^a-zA-Z0-9]");
             List<Element> result = new List<Element>();
 
             foreach (Element e in curDTS.ElementList)
@@ -301,7 +303,7 @@ namespace CaltaFen.XBRL.Validate
 
                         if (l.Lang == "en" && l.Role == "http://www.xbrl.org/2003/role/label")
                         {
-                            string c = reg1.Replace(l.Text, "\\u\\1");
+                            string c = reg1.Replace(l.Text, new MatchEvaluator(MyMatchEvaluator));
                             c = reg2.Replace(c, "");
 
                             if (c != e.Name)
