@@ -35,7 +35,7 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
                 // A valid instance name fills baseRegex and dateRegex, e.g. "abc-20101231.xml"
                 // gives base "abc" and date "20101231". The schema check below depends on this
                 // running first.
-                result = ValidateFileName(@"The instance file name", instanceFileName, @"(?<base>[a-z][a-z0-9_]*)-(?<date>(([1|2]\d{3})(0?[1-9]|1[0-2])((0?[1-9])|((1|2)[0-9])|30|31)))\.xml");
+                result = ValidateFileName(@"The instance file name", instanceFileName, @"^(?<base>[a-z][a-z0-9_]*)-(?<date>(([1|2]\d{3})(0?[1-9]|1[0-2])((0?[1-9])|((1|2)[0-9])|30|31)))\.xml$");
             }
 
             //Schema文件名称校验
