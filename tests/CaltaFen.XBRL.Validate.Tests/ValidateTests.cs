@@ -115,6 +115,16 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void GzwValidationGoesOnPastADurationDateThatDoesNotParse()
+        {
+            Instance ins = NewInstance();
+            ins.ContextList.Single(t => t.Id == "d_2013").Period.StartDate = "20130101";
+            List<ValidateMsg> errList = ValidateGzw(ins);
+
+            Assert.Contains("20130101", errList.Single(t => t.Id == "3.09.01").Msg.Single().MsgInfo);
+        }
+
+        [Fact]
         public void CalculationRulesReportAParentAndChildOfDifferentPeriods()
         {
             string cal = Path.Combine(_dir, "test_cal.xml");

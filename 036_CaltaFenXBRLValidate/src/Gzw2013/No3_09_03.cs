@@ -45,8 +45,12 @@ namespace CaltaFen.XBRL.Validate.Gzw2013
                         result = false;
                     }
 
-                    // Convert.ToDateTime throws when either date cannot be parsed.
-                    if (Convert.ToDateTime(context.Period.StartDate) > Convert.ToDateTime(context.Period.EndDate))
+                    // The order check is only made when both dates can be parsed.
+                    DateTime startDate;
+                    DateTime endDate;
+                    if (DateTime.TryParse(context.Period.StartDate, out startDate)
+                        && DateTime.TryParse(context.Period.EndDate, out endDate)
+                        && startDate > endDate)
                     {
                         Msg.Add(string.Format("上下文“{0}”的起始日期大于结束日期。", context.Id));
                         result = false;
