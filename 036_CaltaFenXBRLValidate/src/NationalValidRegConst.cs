@@ -11,19 +11,19 @@ namespace CaltaFen.XBRL.Validate
         /// Each pattern is a single character class, so IsMatch reports whether the text contains
         /// at least one such character, not whether every character belongs to the class.
         /// </summary>
-        private const string RegLabelValidCharEnStr = @"[a-zA-Z0-9\(\),-\s\[\]\/]";
-        private const string RegLabelValidCharZhStr = @"[\u4e00-\u9fa5a-zA-Z0-9\(\),-\s\[\]\/]";
+        private const string RegLabelValidCharEnStr = @"[a-zA-Z0-9\(\),\-\s\[\]\/]";
+        private const string RegLabelValidCharZhStr = @"[\u4e00-\u9fa5a-zA-Z0-9\(\),\-\s\[\]\/]";
         private const string RegLabelInValidCharEnStr = @"[\u4e00-\u9fa5\?\|<>\:\*\+\"";\=\.&!@#\{\}]";
         private const string RegLabelInValidCharZhStr = @"[\?\|<>\:\*\+\"";\=\.&!@#\{\}]";
 
         private const string RegElementNameValidCharStrEn = @"[a-zA-Z0-9_]";
-        private const string RegElementNameValidCharStrZh = @"[\u4e00-\u9fa5\a-zA-Z0-9_]";
+        private const string RegElementNameValidCharStrZh = @"[\u4e00-\u9fa5a-zA-Z0-9_]";
         /// <summary>
         /// The negated classes match any one character outside the allowed set, so a match means
         /// the name holds a disallowed character.
         /// </summary>
         private const string RegElementNameInValidCharStrEn = @"[^a-zA-Z0-9_]";
-        private const string RegElementNameInValidCharStrZh = @"[^\u4e00-\u9fa5\a-zA-Z0-9_]";
+        private const string RegElementNameInValidCharStrZh = @"[^\u4e00-\u9fa5a-zA-Z0-9_]";
 
         private static Regex _regElementNameValidCharEn;
 
