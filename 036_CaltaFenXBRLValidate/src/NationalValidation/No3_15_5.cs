@@ -67,9 +67,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 // extension elements are checked.
                 if (!element.XBRLFile.ReadOnly)//企业扩展元素
                 {
-                    // A null Abstract counts as concrete in the first test and as not abstract in
-                    // the second. Such an element is therefore checked only against the facts.
-                    if (!(element.Abstract??true) && !factHs.Contains(element.Key))
+                    // A null Abstract counts as concrete in both tests. Such an element is
+                    // therefore checked only against the facts.
+                    if (!(element.Abstract??false) && !factHs.Contains(element.Key))
                     {
                         Msg.Add(string.Format(@"扩展分类标准模式文件中定义了实元素“{0}”但未在实例文档中使用。", element.Key));
                     }
