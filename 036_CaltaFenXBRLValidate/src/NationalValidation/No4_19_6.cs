@@ -38,28 +38,30 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     {
                         foreach (Label l in label.Value)
                         {
+                            // A label without a role is a standard label.
+                            string role = l.Role ?? "http://www.xbrl.org/2003/role/label";
                             // Languages are compared exactly, so "zh-CN" or "en-US" are neither
                             // counted nor treated as missing.
                             if (l.Lang == "zh")
                             {
-                                if (roleCount.ContainsKey(l.Role))
+                                if (roleCount.ContainsKey(role))
                                 {
-                                    roleCount[l.Role] += 1;
+                                    roleCount[role] += 1;
                                 }
                                 else
                                 {
-                                    roleCount.Add(l.Role, 1);
+                                    roleCount.Add(role, 1);
                                 }
                             }
                             if (l.Lang == "en")
                             {
-                                if (roleCount.ContainsKey(l.Role))
+                                if (roleCount.ContainsKey(role))
                                 {
-                                    roleCount[l.Role] -= 1;
+                                    roleCount[role] -= 1;
                                 }
                                 else
                                 {
-                                    roleCount.Add(l.Role, -1);
+                                    roleCount.Add(role, -1);
                                 }
                             }
                         }

@@ -42,26 +42,28 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     {
                         foreach (var lValue in llist.Value)
                         {
+                            // A label without a role is a standard label.
+                            string role = lValue.Role ?? "http://www.xbrl.org/2003/role/label";
                             if (lValue.Lang == "zh")
                             {
-                                if (Dic.ContainsKey(lValue.Role))
+                                if (Dic.ContainsKey(role))
                                 {
-                                    Dic[lValue.Role]++;
+                                    Dic[role]++;
                                 }
                                 else
                                 {
-                                    Dic.Add(lValue.Role, 1);
+                                    Dic.Add(role, 1);
                                 }
                             }
                             if (lValue.Lang == "en")
                             {
-                                if (Dic.ContainsKey(lValue.Role))
+                                if (Dic.ContainsKey(role))
                                 {
-                                    Dic[lValue.Role]--;
+                                    Dic[role]--;
                                 }
                                 else
                                 {
-                                    Dic.Add(lValue.Role, -1);
+                                    Dic.Add(role, -1);
                                 }
                             }
 
