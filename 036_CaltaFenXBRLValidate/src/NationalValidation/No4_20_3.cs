@@ -45,8 +45,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                             {
                                 if (node.Attributes["order"] == null)
                                 {
-                                    // Reports by xlink:title. An arc without a title throws here.
-                                    Msg.Add(string.Format("没有为列报链接库元素“{0}”设置次序(order)属性。", node.Attributes["xlink:title"].Value));
+                                    // Reports by xlink:title, or by xlink:to when the arc has no title.
+                                    var titleAttr = node.Attributes["xlink:title"] ?? node.Attributes["xlink:to"];
+                                    Msg.Add(string.Format("没有为列报链接库元素“{0}”设置次序(order)属性。", titleAttr != null ? titleAttr.Value : string.Empty));
                                     flag = false;
                                 }
                             }
