@@ -32,10 +32,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             {
                 foreach (CalculationArc curCalculationArc in curCalculationLink.ArcList)
                 {
-                    // Uses the text before the first underscore, so "Assets_1" looks for a locator
-                    // labelled "Assets".
+                    // When no locator has the full label, uses the text before the first underscore,
+                    // so "Assets_1" looks for a locator labelled "Assets".
                     string parentElement = curCalculationArc.From;
-                    if (parentElement.Contains("_"))
+                    if (parentElement.Contains("_") && !curCalculationLink.LocList.Any(t => t.Label == curCalculationArc.From))
                     {
                         parentElement = parentElement.Split('_')[0];
                     }
