@@ -77,8 +77,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 if (cells.Count() == 7)
                 {
                     string isdate = cells[6];
-                    // Substring(0, 6) throws if the last URI segment is shorter than six
-                    // characters.
+                    // A last URI segment shorter than six characters is reported as a naming
+                    // problem.
+                    if (cells[6].Length < 6)
+                    {
+                        Msg.Add(string.Format("角色“{0}”命名不符合“[编码] 财务报告标记层级 - 财务信息主题”规范",roletype.Definition));
+                        continue;
+                    }
                     string re = cells[6].Substring(0, 6);
                     char hierachy = re[5];
                     // The text before the first '-' is compared without spaces. For example, code
