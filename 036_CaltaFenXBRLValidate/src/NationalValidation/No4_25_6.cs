@@ -27,6 +27,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 if (roles.Count() == 7)
                 {
                     string isdate = roles[6];
+                    if (isdate.Length < 6)
+                    {
+                        continue;
+                    }
                     string re = roles[6].Substring(0, 6);
                     char hierachy = re[5];
                     bool result = false;
