@@ -31,8 +31,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         Msg.Add(string.Format("上下文“{0}”具有相同的起始日期和结束日期。", context.Id));
                         pass = false;
                     }
-                    // Convert.ToDateTime throws on text it cannot parse as a date.
-                    if (Convert.ToDateTime(context.Period.StartDate) >Convert.ToDateTime(context.Period.EndDate))
+                    // The order check is only made when both dates can be parsed.
+                    DateTime startDate;
+                    DateTime endDate;
+                    if (DateTime.TryParse(context.Period.StartDate, out startDate)
+                        && DateTime.TryParse(context.Period.EndDate, out endDate)
+                        && startDate > endDate)
                     {
                         Msg.Add(string.Format("上下文“{0}”的起始日期大于结束日期。", context.Id));
                         pass = false;
