@@ -19,7 +19,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             foreach (Fact fact in _currentInstance.FactList)
             {
                 //需要验证小数位与值是否统一
-                if (!String.IsNullOrEmpty(fact.Decimals) && Double.TryParse(fact.Value, out value))
+                if (!String.IsNullOrEmpty(fact.Decimals) && fact.Decimals.Trim() != "INF" && Double.TryParse(fact.Value, out value))
                 {
                     if (!Int32.TryParse(fact.Decimals, out decimals))
                     {
