@@ -83,11 +83,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 }
                 else
                 {
-                    // One message is added per unbalanced role, so an element can be reported
+                    // One message is added per unbalanced role (a documentation role with only a zh
+                    // label is allowed), so an element can be reported
                     // several times. Two zh and two en labels in a role still balance to zero.
                     foreach (var item in Dic)
                     {
-                        if (item.Value != 0)
+                        if (item.Value != 0 && !(item.Value == 1 && item.Key != null && item.Key.EndsWith("/documentation")))
                         {
                             Msg.Add(string.Format("元素“{0}”没有同时设置中英文标签，或有重复角色标签。", ele.Key));
                             res = false;
