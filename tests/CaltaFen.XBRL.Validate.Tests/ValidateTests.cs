@@ -125,6 +125,20 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void OrderRulesReportAPresentationArcWithoutOrderOrTitle()
+        {
+            string pre = Path.Combine(_dir, "test_pre.xml");
+            File.WriteAllText(pre, File.ReadAllText(pre).Replace(" order=\"2\"", ""));
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+
+            foreach (IValidate rule in new IValidate[] { new Cas2012.No4_20_3(), new Cas2013.No4_21_3() })
+            {
+                Assert.False(rule.Validate(new ValidateCase { Dts = dts }), rule.ValidateId);
+                Assert.Contains("order", Assert.Single(rule.Msg.Msg).MsgInfo);
+            }
+        }
+
+        [Fact]
         public void CalculationRulesReportAParentAndChildOfDifferentPeriods()
         {
             string cal = Path.Combine(_dir, "test_cal.xml");

@@ -51,9 +51,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                             {
                                 if(arc.Attributes["order"] == null)
                                 {
-                                    // The message reads xlink:title, so an arc missing both order
-                                    // and title throws here.
-                                    Msg.Add(string.Format("没有为列报链接库元素“{0}”设置次序(order)属性。",arc.Attributes["xlink:title"].Value));
+                                    // The message reads xlink:title, which is optional and may be
+                                    // missing as well.
+                                    Msg.Add(string.Format("没有为列报链接库元素“{0}”设置次序(order)属性。",arc.Attributes["xlink:title"] != null ? arc.Attributes["xlink:title"].Value : string.Empty));
                                     res = false;
                                 }
                             }
