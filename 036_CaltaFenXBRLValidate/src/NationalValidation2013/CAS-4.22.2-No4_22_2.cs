@@ -36,10 +36,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 foreach (CalculationArc arc in ro.ArcList)
                 {
                     #region 获取父子元素
-                    // The locator label is cut at the first underscore before matching, so a label
-                    // such as "X_1" matches a locator labelled "X".
+                    // When no locator has the full label, the label is cut at the first underscore,
+                    // so a label such as "X_1" matches a locator labelled "X".
                     string parentElement = arc.From;
-                    if (parentElement.Contains("_"))
+                    if (parentElement.Contains("_") && !ro.LocList.Any(t => t.Label == arc.From))
                     {
                         parentElement = parentElement.Split('_')[0];
                     }
