@@ -202,6 +202,18 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void ValidateManagerGoesOnPastAPresentationArcWhoseLocatorIsMissing()
+        {
+            string pre = Path.Combine(_dir, "test_pre.xml");
+            File.WriteAllText(pre, File.ReadAllText(pre).Replace("xlink:to=\"NonCurrentAssets\"", "xlink:to=\"NoSuchLoc\""));
+            ValidateManager manager = new ValidateManager { CurDts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config()), ShowUnPass = true };
+            manager.Validate("财政部分类标准编报规则校验", "2012");
+
+            // The arc is left out: NonCurrentAssets and its terse label no longer fail 4.20.4.
+            Assert.Equal(new[] { "3.13", "3.17.1", "3.17.2", "4.18", "4.19.6" }, manager._resultList.Select(t => t.ValidateId).Distinct());
+        }
+
+        [Fact]
         public void ValidateManager2013RunsTheCasTaxonomyRulesWithTheConditionsOfTheDialog()
         {
             DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());

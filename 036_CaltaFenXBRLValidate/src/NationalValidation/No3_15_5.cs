@@ -54,7 +54,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 foreach (PresentationArc arc in presentationLink.GetAllArc())
                 {
                     var loc = arc.GetLoc();
-                    if (loc.Element != null && !roleHs.Contains(loc.Element.Key))
+                    if (loc != null && loc.Element != null && !roleHs.Contains(loc.Element.Key))
                     {
                         roleHs.Add(loc.Element.Key);
                     }

@@ -186,6 +186,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             {
                 int times = 0;
                 var toLoc = one.GetLoc();
+                if (toLoc == null)
+                    continue;
                 var element = toLoc.Element;
 
                 if (one is PresentationArc)

@@ -49,7 +49,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     // Only the target of each arc is added. Parent elements are covered either as
                     // roots or as the target of another arc.
                     var loc = curArc.GetLoc();
-                    if (loc.Element!=null&&!presentationElementKeySet.Contains(loc.Element.Key))
+                    if (loc!=null&&loc.Element!=null&&!presentationElementKeySet.Contains(loc.Element.Key))
                     {
                         presentationElementKeySet.Add(loc.Element.Key);
                     }

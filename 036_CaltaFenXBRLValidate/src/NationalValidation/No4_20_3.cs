@@ -63,7 +63,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 foreach (PresentationArc curArc in curPresentationLink.ArcList)
                 {
                    // Arcs whose child or parent has no resolved element are skipped.
-                   if (curArc.GetLoc().Element!=null&&curArc.GetParentLoc().Element!=null)
+                   if (curArc.GetLoc()!=null&&curArc.GetLoc().Element!=null&&curArc.GetParentLoc().Element!=null)
                    {
                        // Example key: "Cash:order:1:father:Assets". A second arc with this exact
                        // key is reported.

@@ -70,6 +70,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             foreach (PresentationArc presentation in loc.GetArc())
             {
                 var element = presentation.GetLoc();
+                if (element == null)
+                    continue;
                 HashSet<string> lableHs;
                 if (!refElmDic.TryGetValue(element.Element.Key, out lableHs))
                 {

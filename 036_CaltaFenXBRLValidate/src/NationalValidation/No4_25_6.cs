@@ -55,6 +55,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                 }
                                 foreach (Arc arc in loc.GetArc())
                                 {
+                                    if (arc.GetLoc() == null)
+                                        continue;
                                     var tloc = arc.GetLoc().Element;
                                     if (tloc == null)
                                     {
@@ -86,6 +88,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                 }
                                 foreach (Arc arc in loc.GetArc())
                                 {
+                                    if (arc.GetLoc() == null)
+                                        continue;
                                     var tloc = arc.GetLoc().Element;
                                     if (tloc == null)
                                     {

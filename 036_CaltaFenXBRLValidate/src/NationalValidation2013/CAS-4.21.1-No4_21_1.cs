@@ -56,7 +56,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 {
                     Loc aLoc = arc.GetLoc();
 
-                    if (aLoc.Element != null && !eles.Contains(aLoc.Element.Key))
+                    if (aLoc != null && aLoc.Element != null && !eles.Contains(aLoc.Element.Key))
                     {
                         eles.Add(aLoc.Element.Key);
                     }

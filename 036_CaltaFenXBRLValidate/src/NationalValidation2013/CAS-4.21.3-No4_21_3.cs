@@ -70,7 +70,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 HashSet<string> nameStrList = new HashSet<string>();
                 foreach (PresentationArc arc in ro.ArcList)
                 {
-                    if ((arc.GetLoc().Element != null) && (arc.GetParentLoc().Element != null))
+                    if (arc.GetLoc() != null && (arc.GetLoc().Element != null) && (arc.GetParentLoc().Element != null))
                     { 
                         if (nameStrList.Contains(arc.GetLoc().Element.Name + ":order:" + arc.Order+":father:"+arc.GetParentLoc().Element.Name))
                         {

@@ -74,6 +74,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             foreach (PresentationArc arc in loc.GetArc())
             {
                 var childLoc = arc.GetLoc();
+                if (childLoc == null)
+                    continue;
                 HashSet<string> se;
                 if (!tempElement.TryGetValue(childLoc.Element.Key, out se))
                 {

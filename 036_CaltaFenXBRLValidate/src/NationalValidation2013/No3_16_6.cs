@@ -95,9 +95,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     foreach (Arc arc in dLink.GetAllArc())
                     {
                         Loc t = arc.GetLoc();
-                        // Unlike No3_16_2, GetLoc is not null-checked here, so an arc without a
-                        // locator throws.
-                        if (t.Element != null
+                        // As in No3_16_2, GetLoc is null-checked here, so an arc without a
+                        // locator is skipped.
+                        if (t != null && t.Element != null
                             && !checkElm.Contains(t.Element.Key))
                             checkElm.Add(t.Element.Key);
                     }

@@ -61,6 +61,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     foreach (Arc subitem in item.GetAllArc())
                     {
                         //查询报表中的每一个元素，将货币类型的对象赋给verifyObj
+                        if (subitem.GetLoc() == null)
+                            continue;
                         Element verifyObj = subitem.GetLoc().Element;
 
                         //排除通用元素

@@ -198,6 +198,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             {
                 int labelCount = 0;
                 Loc loc = arc.GetLoc();
+                if (loc == null)
+                    continue;
                 Element elm = loc.Element;
                 if (arc is PresentationArc)
                 {

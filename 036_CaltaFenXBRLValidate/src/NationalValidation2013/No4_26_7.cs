@@ -61,6 +61,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                         // come from. The type test below still skips read-only files.
                         foreach (Arc a in root.GetArc())
                         {
+                            if (a.GetLoc() == null)
+                                continue;
                             Element ele = a.GetLoc().Element;
                             if (!ele.Name.EndsWith("Explanatory"))
 
@@ -126,6 +128,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                                 , pL.RoleText, loc.Key));
                         foreach (Arc a in root.GetArc())
                         {
+                            if (a.GetLoc() == null)
+                                continue;
                             Element ele = a.GetLoc().Element;
                             // Both the name rule and the type rule apply only to elements from
                             // files that are not read-only.

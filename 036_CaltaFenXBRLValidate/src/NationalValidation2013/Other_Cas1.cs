@@ -88,6 +88,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 {
                     foreach (Arc arc in rootLoc.GetArc())
                     {
+                        if (arc.GetLoc() == null)
+                            continue;
                         Element childElement = arc.GetLoc().Element;
                         // Only direct children of root locators are read. Deeper elements in the
                         // level-2 link are not scanned.

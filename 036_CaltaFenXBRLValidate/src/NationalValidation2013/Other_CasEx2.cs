@@ -106,6 +106,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 foreach (Arc arc in presentationLink.GetAllArc())
                 {
                     Loc curLoc = arc.GetLoc();
+                    if (curLoc == null)
+                        continue;
                     Element elm = curLoc.Element;
                     // The curSet test reports each element once per flag, even when several links
                     // share that flag.

@@ -127,7 +127,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                 Loc childLoc = arc.GetLoc();
                 // A child that is itself a primary item does not make this item visible. An
                 // abstract heading shows only if some non-primary descendant is concrete.
-                if (primaryElmFinder.ContainsKey(childLoc.Element.Id)) continue;
+                if (childLoc != null && primaryElmFinder.ContainsKey(childLoc.Element.Id)) continue;
                 if (RecursiveIsVisable(childLoc, primaryElmFinder)) return true;
             }
             return false;
@@ -138,6 +138,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
             foreach (Arc arc in parentLoc.GetArc())
             {
                 Loc loc = arc.GetLoc();
+                if (loc == null) continue;
                 // A parent with a hypercube child becomes a primary item, and that branch is not
                 // descended further.
                 if (loc.Element != null && loc.Element.SubstitutionGroup.Equals("xbrldt:hypercubeItem"))
