@@ -169,10 +169,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                                 }
                                 //元素的英文标签首字母不能是小写字母
                                 if (label.Lang == "en"
-                                    && !string.IsNullOrEmpty(label.Text))
+                                    && !string.IsNullOrWhiteSpace(label.Text))
                                 {
-                                    // Trim runs before indexing, so a label made only of spaces
-                                    // throws IndexOutOfRange.
+                                    // Trim runs before indexing. A label made only of spaces
+                                    // is skipped by the condition above.
                                     char firstChar = label.Text.Trim()[0];
                                     if (Char.IsLetter(firstChar) && !Char.IsUpper(firstChar))
                                     {
