@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.Validate.Interface;
 
@@ -27,14 +28,15 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             Msg = new ValidateMsg();
             foreach (DefinitionLink link in dts.DefinitionLinkList)
             {
-                // Counts every arc whose locator is a hypercube, so one hypercube reached by two
-                // arcs also counts as two.
-                var lastLevel = 0;
+                // Counts the distinct hypercubes referenced by arc locators, so one hypercube reached
+                // by two arcs counts once.
+                var hypercubes = new HashSet<Element>();
                 foreach (var arc in link.GetAllArc())
                 {
                     if (Element.IsHypercube(arc.GetLoc().Element))
-                        lastLevel++;
+                        hypercubes.Add(arc.GetLoc().Element);
                 }
+                var lastLevel = hypercubes.Count;
                 // Zero or one table per role passes; more than one adds one message for the role.
                 if (lastLevel > 1)
                     Msg.Add(string.Format("角色“{0}”的维度表格个数有误",link.Role));
