@@ -242,5 +242,38 @@ namespace CaltaFen.XBRL.Validate.Tests
                 Assert.Contains("IncomeStatement", manager._resultList.Single(t => t.ValidateId == "4.26.4").ErrorMsg);
             }
         }
+
+        [Fact]
+        public void CasRule4263PassesTheGeneralTaxonomyRolesThatAnExtensionImports()
+        {
+            // A schema in a sub folder is read-only, as the general taxonomy's files are.
+            Directory.CreateDirectory(Path.Combine(_dir, "cas"));
+            File.WriteAllText(Path.Combine(_dir, "cas", "cas_roles.xsd"),
+                "<xsd:schema targetNamespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:link=\"http://www.xbrl.org/2003/linkbase\"><xsd:annotation><xsd:appinfo>" +
+                "<link:roleType id=\"cas_30_2010-09-30_role-130000\" roleURI=\"http://xbrl.mof.gov.cn/role/cas/cas_30_2010-09-30_role-130000\"><link:definition>[130000] 财务报表一般信息</link:definition><link:usedOn>link:presentationLink</link:usedOn></link:roleType>" +
+                "</xsd:appinfo></xsd:annotation></xsd:schema>");
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:import ", "<xsd:import namespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" schemaLocation=\"cas/cas_roles.xsd\" /><xsd:import "));
+            using (AxJQGridView grid = new AxJQGridView())
+            {
+                ValidateManager manager = new ValidateManager(grid) { CurDts = DTS.Load(xsd, new Config()), ShowUnPass = true };
+                EventHandler accept = null;
+                accept = delegate
+                {
+                    CasValidateConditionForm form = Application.OpenForms.OfType<CasValidateConditionForm>().FirstOrDefault();
+                    if (form != null && form.Visible)
+                    {
+                        Application.Idle -= accept;
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                Application.Idle += accept;
+                manager.Validate("财政部分类标准编报规则校验", "2013");
+
+                List<string> failed = manager._resultList.Select(t => t.ValidateId).ToList();
+                Assert.NotEmpty(failed);
+                Assert.DoesNotContain("4.26.3", failed);
+            }
+        }
     }
 }

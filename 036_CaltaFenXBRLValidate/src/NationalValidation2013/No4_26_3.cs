@@ -66,10 +66,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
 
             var dts=validateCase.Dts;
             Msg=new ValidateMsg();
-            // Read-only role types are not skipped here, so base-taxonomy roles that appear in the
-            // DTS will match themselves and be reported.
+            // Read-only role types are skipped, so base-taxonomy roles that appear in the DTS are
+            // not reported.
             foreach (RoleType roleType in dts.RoleTypeList)
             {
+                if (roleType.XBRLFile.ReadOnly)
+                    continue;
                 // A match on either id or roleURI is enough; a role that clashes on both still
                 // gets one message.
                 if (setId.Contains(roleType.ID) || setRoleUri.Contains(roleType.RoleURI))
