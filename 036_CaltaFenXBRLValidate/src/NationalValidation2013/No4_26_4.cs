@@ -107,9 +107,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     continue;
                 }
                 // Code 1 starting with '6' marks a company-defined role and skips the lookup; any
-                // other code must be a known general-taxonomy role key. An empty code 1 throws
-                // here.
-                bool b = subCode1[0] != '6' && !dicCasRoleType.ContainsKey(subCode1);
+                // other code must be a known general-taxonomy role key. An empty code 1 is
+                // reported.
+                bool b = subCode1.Length == 0 || (subCode1[0] != '6' && !dicCasRoleType.ContainsKey(subCode1));
                 if (b)
                 {
                     Msg.Add(string.Format("角色“{0}”对通用分类标准的引用有误", roleType.RoleURI));
@@ -117,7 +117,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 }
 
                 // Code 3 is the first six characters; anything after them is code 4. Fewer than
-                // six characters throws.
+                // six characters is reported.
+                if (arrRoleUriSub[7].Length < 6)
+                {
+                    Msg.Add(string.Format("角色“{0}”的编码3规则有误", roleType.RoleURI));
+                    continue;
+                }
                 string subCode3 = arrRoleUriSub[7].Substring(0, 6);
                 string subCode4 = arrRoleUriSub[7].Length > 6 ? arrRoleUriSub[7].Substring(6) : null;
                 // The sixth digit of code 3 must be 1 to 4, the same digit that rule 4.26.6 maps
