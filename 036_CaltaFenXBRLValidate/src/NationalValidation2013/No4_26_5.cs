@@ -148,7 +148,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 }
 
                 // The same split as rule 4.26.4: six characters of code 3, the rest as code 4. A
-                // shorter last part throws.
+                // shorter last part is reported as a naming error.
+                if (arrRoleUriSub[5].Length < 6)
+                {
+                    Msg.Add(string.Format("角色“{0}”命名不符合规范", roleType.RoleURI));
+                    continue;
+                }
                 string subCode3 = arrRoleUriSub[5].Substring(0, 6);
                 string subCode4 = arrRoleUriSub[5].Length > 6 ? arrRoleUriSub[5].Substring(6) : null;
 
