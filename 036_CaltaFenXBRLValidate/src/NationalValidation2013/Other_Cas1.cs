@@ -70,8 +70,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             {
                 // The first six characters of the role's last path segment form a code whose final
                 // digit is the level. Level 2 is note text, level 4 is note tables and level 1 is
-                // the main statements. This throws if the segment is shorter than six.
-                roleCode = preLink.Role.Split('/').Last().Substring(0, 6);
+                // the main statements. A shorter segment is padded with spaces and matches no level.
+                roleCode = preLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
                 if (!roleCode.EndsWith("2"))
                     continue;
 
@@ -134,7 +134,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             Dictionary<string, InsViewLocWrapper> primaryItems;
             foreach (PresentationLink preLink in dts.PresentationLinkList)
             {
-                roleCode = preLink.Role.Split('/').Last().Substring(0, 6);
+                roleCode = preLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
 
                 List<HashSet<string>> noteList = null;
                 // Level-1 links are processed with noteList null, so every fact counts as found.

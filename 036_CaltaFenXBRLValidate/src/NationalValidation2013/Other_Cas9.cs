@@ -45,9 +45,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             Dictionary<string, HashSet<string>> elmDimDic = new Dictionary<string, HashSet<string>>();
             foreach (DefinitionLink definitionLink in dts.DefinitionLinkList)
             {
-                // The role's last path segment must be at least six characters, or Substring
-                // throws. Only roles whose six-character flag ends in 4 or 1 are read.
-                string roleFlag = definitionLink.Role.Split('/').Last().Substring(0, 6);
+                // A role's last path segment shorter than six characters is padded with spaces.
+                // Only roles whose six-character flag ends in 4 or 1 are read.
+                string roleFlag = definitionLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
                 if (!(roleFlag.EndsWith("4") || roleFlag.EndsWith("1")))
                 {
                     continue;

@@ -36,9 +36,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
 
             foreach (DefinitionLink definitionLink in dts.DefinitionLinkList)
             {
-                // Throws when that segment is shorter than six characters. Links sharing a flag
+                // A segment shorter than six characters is padded with spaces. Links sharing a flag
                 // are merged into one set.
-                roleFlag = definitionLink.Role.Split('/').Last().Substring(0, 6);
+                roleFlag = definitionLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
                 if (!definitionElmDic.TryGetValue(roleFlag, out curSet))
                 {
                     curSet = new HashSet<string>();
@@ -70,7 +70,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
 
             foreach (PresentationLink presentationLink in dts.PresentationLinkList)
             {
-                roleFlag = presentationLink.Role.Split('/').Last().Substring(0, 6);
+                roleFlag = presentationLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
                 // A presentation role with no definition role under the same flag is reported, and
                 // its elements are not collected, so the reverse pass below reports that flag too.
                 if (!definitionElmDic.TryGetValue(roleFlag, out definitionSet))
@@ -129,7 +129,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             HashSet<string> curPresentationSet;
             foreach (DefinitionLink definitionLink in dts.DefinitionLinkList)
             {
-                roleFlag = definitionLink.Role.Split('/').Last().Substring(0, 6);
+                roleFlag = definitionLink.Role.Split('/').Last().PadRight(6).Substring(0, 6);
                 // Reported once for each definition link under a flag with no presentation, not
                 // once per flag.
                 if (!presentElmDic.TryGetValue(roleFlag, out curPresentationSet))
