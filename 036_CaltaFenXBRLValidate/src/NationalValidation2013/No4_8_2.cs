@@ -37,9 +37,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     if (isPurePercentType && unit!=null && unit.MeasureList.Count >= 1 && unit.MeasureList[0].Value != "xbrli:pure")
                     {
                         string value = unit.MeasureList[0].Value;
-                        // This assumes the measure text has a prefix. "pure" with no colon would
-                        // make index 1 throw.
-                        string localName = value.Split(':')[1];
+                        // The local name is the text after the first colon, or the whole text
+                        // when the measure has no prefix.
+                        string localName = value.Substring(value.IndexOf(':') + 1);
                         Msg.Add(string.Format("实例文档中，元素[{0}]的类型是pureItemType或pureItemType衍生而来的类型，该元素引用的unit[{1}]中measure[{2}]的localname[{3}]不正确，应为“pure”", ele.Key, unit.Id, value, localName));
                     }
                 }
