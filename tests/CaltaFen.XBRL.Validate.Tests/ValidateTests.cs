@@ -184,6 +184,17 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void DuplicateRule5287KeepsATextFactInTwoLanguages()
+        {
+            Instance ins = NewInstance();
+            Element revenue = ins.DTS.ElementList.GetElementByKey("test:Revenue");
+            ins.FactList.Add(new Fact(revenue, "d_2013") { Value = "Sales", Lang = "en" });
+            ins.FactList.Add(new Fact(revenue, "d_2013") { Value = "销售", Lang = "zh" });
+
+            Assert.True(new Cas2013.No5_28_7().Validate(new ValidateCase { Instance = ins }));
+        }
+
+        [Fact]
         public void ValidateManagerShowsEachFailedRuleOnTheGrid()
         {
             DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());

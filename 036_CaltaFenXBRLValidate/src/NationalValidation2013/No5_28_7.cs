@@ -35,10 +35,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             string uniqueKey;
             foreach (Fact f in instance.FactList)
             {
-                // Facts without a unit are keyed by name and context only, so their Lang never
-                // makes them distinct. Two text facts in different languages count as duplicates.
+                // Facts without a unit are keyed by name, context and Lang, so two text facts
+                // in different languages stay distinct.
                 uniqueKey = string.IsNullOrEmpty(f.UnitRef) ?
-                                   string.Format("{0}-{1}", f.Name, f.ContextRef)
+                                   string.Format("{0}-{1}--{2}", f.Name, f.ContextRef, f.Lang)
                                   : string.Format("{0}-{1}-{2}-{3}", f.Name, f.ContextRef, f.UnitRef, f.Lang);
                 // The first fact with a key is kept. Each later fact with the same key adds one
                 // message.
