@@ -41,7 +41,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     }
                     // A context may be reported twice, once for equal dates and once for reversed
                     // order, but never both, since equal dates cannot be reversed.
-                    if (Convert.ToDateTime(tmp.Period.StartDate) > Convert.ToDateTime(tmp.Period.EndDate))
+                    DateTime startDate, endDate;
+                    if (!DateTime.TryParse(tmp.Period.StartDate, out startDate) || !DateTime.TryParse(tmp.Period.EndDate, out endDate))
+                    {
+                        Msg.Add(string.Format("上下文“{0}”的起始日期或结束日期不是有效日期。", tmp.Id));
+                        result = false;
+                    }
+                    else if (startDate > endDate)
                     {
                         Msg.Add(string.Format("上下文“{0}”的起始日期大于结束日期。", tmp.Id));
                         result = false;
