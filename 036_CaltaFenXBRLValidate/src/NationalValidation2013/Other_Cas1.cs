@@ -228,8 +228,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                         {
                             // Ratios may appear as percentages in the text. For example, 0.1234
                             // becomes 12.34, giving "1234".
-                            digits = Math.Abs(value * 100d).ToString().Replace(".", "").TrimEnd('0');
-                            if (numbers.Contains(digits))
+                            string percentDigits = Math.Abs(value * 100d).ToString().Replace(".", "").TrimEnd('0');
+                            if (numbers.Contains(percentDigits))
                             {
                                 found = true;
                                 break;
