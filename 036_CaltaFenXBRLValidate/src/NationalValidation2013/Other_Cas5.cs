@@ -70,6 +70,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                         if (string.IsNullOrEmpty(fact.Value) || !double.TryParse(fact.Value, out tempDouble))
                         {
                             Msg.Add(string.Format("元素“{0}”对应的事实值“{1}”与小数位设置不符", fact.Name, fact.Value));
+                            continue;
                         }
                         tempIndex = fact.Value.IndexOf('.');
                         if (tempIndex > -1)
