@@ -130,11 +130,11 @@ namespace CaltaFen.XBRL.Validate
                         }
                         else
                         {
-                            // Without a grid, one result is added per message. The same
-                            // ValidateResult instance is reused, so every list entry refers to one
-                            // object whose ResultMsg ends as the last message's text.
+                            // Without a grid, one result is added per message. Each message gets
+                            // its own ValidateResult instance, so every entry keeps its own text.
                             foreach (MsgItem item2 in rule.Msg.Msg)
                             {
+                                validateResult = new ValidateResult();
                                 validateResult.ResultMsg = item2.MsgInfo;
                                 validateResult.Passed = false;
                                 validateResult.Define = rule.Define;
@@ -267,6 +267,7 @@ namespace CaltaFen.XBRL.Validate
                         {
                             foreach (MsgItem item2 in rule.Msg.Msg)
                             {
+                                validateResult = new ValidateResult();
                                 validateResult.ResultMsg = item2.MsgInfo;
                                 validateResult.Passed = false;
                                 validateResult.Define = rule.Define;
@@ -680,6 +681,9 @@ namespace CaltaFen.XBRL.Validate
         /// </summary>
         public bool Validate(object obj, string version)
         {
+            this._finised = 0;
+            this._passed = 0;
+            this._unpassed = 0;
             switch (obj.ToString())
             {
                 case "财政部分类标准编报规则校验":

@@ -213,6 +213,15 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void ValidateManagerWithoutAGridKeepsEachMessageOfAFailedRule()
+        {
+            ValidateManager manager = new ValidateManager { CurDts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config()), ShowUnPass = true };
+            manager.Validate("财政部分类标准编报规则校验", "2012");
+
+            Assert.Equal(3, manager._resultList.Where(t => t.ValidateId == "3.17.2").Select(t => t.ResultMsg).Distinct().Count());
+        }
+
+        [Fact]
         public void ValidateManagerGoesOnPastAPresentationArcWhoseLocatorIsMissing()
         {
             string pre = Path.Combine(_dir, "test_pre.xml");
