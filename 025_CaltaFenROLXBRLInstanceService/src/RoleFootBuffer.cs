@@ -1,5 +1,6 @@
 using System.Xml;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using com.miletra.grid;
 
 namespace CaltaFen.ROL.XBRL.InstanceService
@@ -109,7 +110,7 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             {
                 // The trailing NUL characters are trimmed off the map's keys before the lookup; a
                 // footnote label that is missing throws.
-                var curFootValues = Fid2DataFinder[item.Key.TrimEnd('\0')].Split('@');
+                var curFootValues = Regex.Split(Fid2DataFinder[item.Key.TrimEnd('\0')], "@(?=[A-Za-z0-9-]*`)");
                 foreach (var curFootValue in curFootValues)
                 {
                     var curFootValueTmps = curFootValue.Split('`');

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CaltaFen.XBRL.TaxonomyService;
 using System.Xml;
+using System.Text.RegularExpressions;
 using com.miletra.grid;
 
 namespace CaltaFen.XBRL.InstanceViewer
@@ -111,7 +112,7 @@ namespace CaltaFen.XBRL.InstanceViewer
             {
                 // Any trailing '\0' is removed from the key before the lookup, which throws if the
                 // footnote was never loaded.
-                foreach (var subStr in Fid2DataFinder[item.Key.TrimEnd(new char[1])].Split('@'))
+                foreach (var subStr in Regex.Split(Fid2DataFinder[item.Key.TrimEnd(new char[1])], "@(?=[A-Za-z0-9-]*`)"))
                 {
                     string[] subInfo = subStr.Split('`');
                     // Index 1 collects en-US texts and index 0 every other language; each entry is

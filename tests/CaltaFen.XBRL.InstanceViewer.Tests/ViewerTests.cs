@@ -53,7 +53,7 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         /// text fact without a unit sits on the balance sheet's heading, which has a zh label only.
         /// Init runs on it through Main.
         /// </summary>
-        private void Init()
+        private void Init(string footnote = "Restated")
         {
             Config.AppPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl");
             string lab = Path.Combine(_dir, "test_lab.xml");
@@ -83,7 +83,7 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             var footnotes = doc.CreateDocumentFragment();
             footnotes.InnerXml = "<link:footnoteLink xlink:type='extended' xlink:role='http://www.xbrl.org/2003/role/link' xmlns:link='http://www.xbrl.org/2003/linkbase' xmlns:xlink='http://www.w3.org/1999/xlink'>"
                 + "<link:loc xlink:type='locator' xlink:href='#a1' xlink:label='a1' />"
-                + "<link:footnote xlink:type='resource' xlink:label='fn1' xlink:role='http://www.xbrl.org/2003/role/footnote' xml:lang='zh'>Restated</link:footnote>"
+                + "<link:footnote xlink:type='resource' xlink:label='fn1' xlink:role='http://www.xbrl.org/2003/role/footnote' xml:lang='zh'>" + footnote + "</link:footnote>"
                 + "<link:footnoteArc xlink:type='arc' xlink:arcrole='http://www.xbrl.org/2003/arcrole/fact-footnote' xlink:from='a1' xlink:to='fn1' />"
                 + "</link:footnoteLink>";
             doc.DocumentElement.AppendChild(footnotes);
@@ -165,6 +165,15 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             Assert.Equal("[2,2]:Restated", role.ReadString(Section, "CURFOOTNOTE_CN", null));
             // The full grid stays.
             Assert.Equal(10, Grid(role, "FORMDATA_CN").RowCount);
+        }
+
+        [Fact]
+        public void InitKeepsAFootnoteHoldingAnAt()
+        {
+            Init("Restated, see ir@acme.com");
+
+            var role = new IniFiles(Path.Combine(_work, "ROLE-0.ini"));
+            Assert.Equal("[3,4]:Restated, see ir@acme.com", role.ReadString(Section, "FOOTNOTE_CN", null));
         }
     }
 }
