@@ -176,7 +176,7 @@ namespace CaltaFen.XBRL.InstanceViewer
             // only during a comparison.
             _insDataTable.DelWithError = DoDelWithError;
             // The stream opened here is handed to LoadInstance and never disposed in this method.
-            _insDataTable.LoadInstance(new FileStream(instanceFileName, FileMode.Open, FileAccess.Read));
+            _insDataTable.LoadInstance(new FileStream(instanceFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
         }
         /// <summary>
@@ -193,8 +193,8 @@ namespace CaltaFen.XBRL.InstanceViewer
             }
             catch (Exception ex)
             {
-                // The error is logged, not thrown, so CurInstance may stay null or keep the
-                // instance from an earlier load.
+                // The error is logged, not thrown, and CurInstance is left null.
+                CurInstance = null;
                 InfoWriter.Log(logType.lt_Error, "解析分类标准", "解析分类标准失败：" + ex.Message);
             }
         }
@@ -397,10 +397,8 @@ namespace CaltaFen.XBRL.InstanceViewer
                             InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", fact1.ElmName, context.DimInfo, context.EntityId), null);
                         }
 
-                        // Decimals are compared only when the destination fact has the attribute;
-                        // if the source fact lacks it, the indexer returns null and this line
-                        // throws.
-                        if (factElement.HasAttribute("decimals") && factElement.Attributes["decimals"].Value != factElement1.Attributes["decimals"].Value)
+                        // Decimals are compared only when both facts have the attribute.
+                        if (factElement.HasAttribute("decimals") && factElement1.HasAttribute("decimals") && factElement.Attributes["decimals"].Value != factElement1.Attributes["decimals"].Value)
                         {
                             factElement.Attributes["decimals"].Value = factElement1.Attributes["decimals"].Value;
                             InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", fact1.ElmName, context.DimInfo, context.EntityId), null);
@@ -476,8 +474,9 @@ namespace CaltaFen.XBRL.InstanceViewer
                     nodeList[0].Attributes["xlink:href"].Value = srcTaxonomyScheme;
                 }
                 // The result goes to a new file; for example, a.xml becomes a-new.xml. A name
-                // without ".xml" is saved over the destination itself.
-                destXmlDoc.Save(destFile.Replace(".xml","-new.xml"));
+                // with another extension is saved over the destination itself.
+                string destExt = Path.GetExtension(destFile);
+                destXmlDoc.Save(destExt.Equals(".xml", StringComparison.OrdinalIgnoreCase) ? Path.ChangeExtension(destFile, null) + "-new" + destExt : destFile);
             }
             finally
             {
@@ -522,9 +521,10 @@ namespace CaltaFen.XBRL.InstanceViewer
             {
                 if (schemaRefNodeList.Count > 0)
                 {
-                    // This restores the href only in memory, after the file was saved with the
-                    // local path, so on disk the instance keeps the local path.
+                    // This restores the href and saves it, so on disk the instance keeps its
+                    // original reference.
                     schemaRefNodeList[0].Attributes["xlink:href"].Value = strTax;
+                    doc.Save(instFile);
                 }
             }
         }
