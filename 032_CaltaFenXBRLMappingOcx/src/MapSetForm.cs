@@ -144,8 +144,8 @@ namespace CaltaFen.XBRL.MappingOcx
                     }
                 }
 
-                // The mapping dialog reopens until every core schema Uri is recorded in the cache.
-                // Only Cancel leaves the loop. With no core schemas the dialog is never shown.
+                // The mapping dialog reopens until every core schema Uri is an http:// or file:// address,
+                // or Cancel closes the form. With no core schemas the dialog is never shown.
                 while (!IsXsdMapSetted(mapList))
                 {
                     XsdMapSetForm frm = new XsdMapSetForm();

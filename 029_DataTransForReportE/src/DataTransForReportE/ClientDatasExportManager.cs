@@ -430,8 +430,8 @@ namespace DataTransForReportE
         /// <param name="dwzdm"></param>
         public void SetThreadValue(string dwzdm)
         {
-            // The count is not incremented atomically, so callbacks from several threads may race
-            // on it.
+            // The count is not incremented atomically; the conversions call back one after another
+            // on the export thread.
             _finishCount++;
             if (_finishCount >= _count && !_end)
             {
