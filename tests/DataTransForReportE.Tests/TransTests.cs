@@ -200,24 +200,10 @@ namespace DataTransForReportE.Tests
         {
             // Group holds Assets and a Part; the Part holds CurrentAssets and two tuples of its own.
             AddTuples("Group", "Part", "Sales", "Staff");
-            string data = Path.Combine(_dir, "data");
-            Directory.CreateDirectory(data);
-            File.WriteAllText(Path.Combine(data, "task.xml"), TaskXml.Replace("[test:Assets]", "[test:Assets]{test:Group}")
+            string outDir = Export(TaskXml.Replace("[test:Assets]", "[test:Assets]{test:Group}")
                 .Replace("[test:CurrentAssets,P_0]", "[test:CurrentAssets]{test:Part}{test:Group}")
-                .Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}").Replace("[test:Employees]", "[test:Employees]{test:Staff}{test:Part}{test:Group}"));
-            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "\"E001\"\r\n");
-            File.WriteAllText(Path.Combine(data, "A01.txt"), "\"E001\",\"1\",\"100\",\"60\",\"25\",\"90\",\"12\"\r\n");
-            string dataZip = Path.Combine(_dir, "data.zip");
-            new FastZip().CreateZip(dataZip, data, false, null);
-            string outDir = Path.Combine(_dir, "out");
-            Directory.CreateDirectory(outDir);
-
-            DataExportManager mgr = new DataExportManager(new ThreadMgr());
-            Listener listener = new Listener();
-            mgr.SetListener(listener, listener);
-            mgr.Init(_ini, dataZip, outDir);
-            mgr.Export();
-            Wait(listener);
+                .Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}").Replace("[test:Employees]", "[test:Employees]{test:Staff}{test:Part}{test:Group}"),
+                "\"E001\"\r\n", "\"E001\",\"1\",\"100\",\"60\",\"25\",\"90\",\"12\"\r\n", new Listener());
 
             XmlDocument ins = new XmlDocument();
             ins.Load(Directory.GetFiles(Unzip(Directory.GetFiles(outDir, "*.zip").Single(), Path.Combine(_dir, "ins")), "*.xml").Single());
@@ -233,23 +219,32 @@ namespace DataTransForReportE.Tests
         [Fact]
         public void ExportOfAPackageWhoseFormsHaveNoRowsEnds()
         {
+            Listener listener = new Listener();
+            Export(TaskXml, "", "", listener);
+            Assert.Equal(100, listener.Steps.Last());
+        }
+
+        /// <summary>
+        /// Exports a data package of the task file and the rows of FMDM and A01, and gives the output folder.
+        /// </summary>
+        private string Export(string taskXml, string fmdm, string a01, Listener listener)
+        {
             string data = Path.Combine(_dir, "data");
             Directory.CreateDirectory(data);
-            File.WriteAllText(Path.Combine(data, "task.xml"), TaskXml);
-            File.WriteAllText(Path.Combine(data, "FMDM.txt"), "");
-            File.WriteAllText(Path.Combine(data, "A01.txt"), "");
+            File.WriteAllText(Path.Combine(data, "task.xml"), taskXml);
+            File.WriteAllText(Path.Combine(data, "FMDM.txt"), fmdm);
+            File.WriteAllText(Path.Combine(data, "A01.txt"), a01);
             string dataZip = Path.Combine(_dir, "data.zip");
             new FastZip().CreateZip(dataZip, data, false, null);
             string outDir = Path.Combine(_dir, "out");
             Directory.CreateDirectory(outDir);
 
             DataExportManager mgr = new DataExportManager(new ThreadMgr());
-            Listener listener = new Listener();
             mgr.SetListener(listener, listener);
             mgr.Init(_ini, dataZip, outDir);
             mgr.Export();
             Wait(listener);
-            Assert.Equal(100, listener.Steps.Last());
+            return outDir;
         }
 
         [Fact]
