@@ -473,7 +473,7 @@ namespace CaltaFen.XBRL.Core.CellModel
 
             pos = new List<CellPos>();
             List<int> cols = new List<int>();
-            CalcCols(ref cols, colElmKeys, 0);
+            CalcCols(ref cols, colElmKeys, 0, _colInfos);
 
             List<int> rows = new List<int>();
             CalcCols(ref rows, rowElmKeys, 0, _rowInfos);
@@ -500,10 +500,6 @@ namespace CaltaFen.XBRL.Core.CellModel
             return string.Join("`", rowElmKeys) + "-" + string.Join("`", colElmKeys);
 
         }
-        void CalcCols(ref List<int> cols, string[] rowElmKeys, int index)
-        {
-            CalcCols(ref cols, rowElmKeys, index, _colInfos);
-        }
         private void CalcCols(ref List<int> cols, string[] rowElmKeys, int index, List<AxisInfo> infos)
         {
             if (index >= rowElmKeys.Length)
@@ -521,7 +517,6 @@ namespace CaltaFen.XBRL.Core.CellModel
                 if (nowIndexArr.Length == 1)
                 {
                     //append
-                    AxisInfo preInfo = infos[index - 1];
                     for (int i = 0; i < cols.Count; i++)
                     {
                         cols[i] = cols[i] * nowInfo.Count + nowIndexArr[0];
@@ -533,8 +528,6 @@ namespace CaltaFen.XBRL.Core.CellModel
                     List<int> tmp = new List<int>();
                     tmp.AddRange(cols);
                     cols.Clear();
-
-                    AxisInfo preInfo = infos[index - 1];
 
                     for (int j = 0; j < tmp.Count; j++)
                     {
