@@ -83,7 +83,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 if (arrSub.Length == 8)
                 {
                     string role = arrSub[7];
-                    string strCode= role.Length >= 6 ? role.Substring(0, 6) : role.PadRight(6);
+                    string strCode= role.PadRight(6).Substring(0, 6);
                     char code3=strCode[5];
                     string typeStrPre = roletype.Text.Split('-')[0];
                     // Code 3's sixth digit picks the level: 4 Details, 3 Policies, 2 Notes, 1
