@@ -139,8 +139,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             if (item3 is QuerySelectItemOfTopic)
                             {
                                 QuerySelectItemOfTopic topic2 = (QuerySelectItemOfTopic)item3;
-                                int num2 = topic2.SurveyId;
-                                block.BlockCondition = TopicUtils.GetQueryRowFilter(num2);
+                                int surveyId = topic2.SurveyId;
+                                block.BlockCondition = TopicUtils.GetQueryRowFilter(surveyId);
                                 break;
                             }
                         }
@@ -213,7 +213,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 if (level.isCaliber)
                 {
                     Dictionary<string, LevelNode> sumNodes = level.GetSumNodes();
-                    string str = "";
+                    string caliberExpression = "";
                     foreach (LevelNode node2 in sumNodes.Values)
                     {
                         if (node2.NodeType == NodeType.Data)
@@ -224,20 +224,20 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 // node, in the order of the sum nodes. With nodes A and B, A true
                                 // and B false, it yields the text "10". A node with no field name
                                 // contributes a constant "0".
-                                str = string.IsNullOrEmpty(str) ? "0" : (str + "+\"0\"");
+                                caliberExpression = string.IsNullOrEmpty(caliberExpression) ? "0" : (caliberExpression + "+\"0\"");
                             }
                             else
                             {
-                                str = string.IsNullOrEmpty(str) ? ("(if " + node2.FieldName + " then \"1\" else \"0\")") : (str + " + (if " + node2.FieldName + " then \"1\" else \"0\")");
+                                caliberExpression = string.IsNullOrEmpty(caliberExpression) ? ("(if " + node2.FieldName + " then \"1\" else \"0\")") : (caliberExpression + " + (if " + node2.FieldName + " then \"1\" else \"0\")");
                             }
                         }
                     }
-                    int num2 = dataQuery.AddExpressionColumn(str);
-                    this.SetFormularVarInfo(str);
+                    int caliberColumn = dataQuery.AddExpressionColumn(caliberExpression);
+                    this.SetFormularVarInfo(caliberExpression);
 
                     if (!Detail && !isSum)
                     {
-                        ((IGroupingQuery)dataQuery).GroupingColumns.Add(num2);
+                        ((IGroupingQuery)dataQuery).GroupingColumns.Add(caliberColumn);
                     }
                     // Every field node of the caliber level shares the one expression column, so
                     // they all store the same index.
@@ -245,7 +245,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     {
                         if (node3.NodeType == NodeType.Data)
                         {
-                            node3.CaliberZBIndex = num2;
+                            node3.CaliberZBIndex = caliberColumn;
                         }
                     }
                 }
@@ -310,12 +310,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     {
                         expressStr = expressStr.Remove(expressStr.Length - 1);
                     }
-                    int num5 = dataQuery.AddExpressionColumn(expressStr);
+                    int floatDimensionColumn = dataQuery.AddExpressionColumn(expressStr);
 
                     this.SetFormularVarInfo(expressStr);
 
-                    level.FloatDimensionId = num5;
-                    ((IGroupingQuery)dataQuery).GroupingColumns.Add(num5);
+                    level.FloatDimensionId = floatDimensionColumn;
+                    ((IGroupingQuery)dataQuery).GroupingColumns.Add(floatDimensionColumn);
                 }
                 else if (!level.isStatic)
                 {
@@ -324,10 +324,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     {
                         // The split column is the left prefix of the source field, as long as the
                         // split code. A code "0101" takes LEFT(T[F], 4).
-                        string str2 = "LEFT(" + level.SplitSourceFieldDefine.TableName + "[" + level.SplitSourceFieldDefine.FieldName + "], " + level.SplitCode.Length.ToString() + ")";
-                        index = dataQuery.AddExpressionColumn(str2);
+                        string splitExpression = "LEFT(" + level.SplitSourceFieldDefine.TableName + "[" + level.SplitSourceFieldDefine.FieldName + "], " + level.SplitCode.Length.ToString() + ")";
+                        index = dataQuery.AddExpressionColumn(splitExpression);
 
-                        this.SetFormularVarInfo(str2);
+                        this.SetFormularVarInfo(splitExpression);
 
 
                         // The split source column and its selection filter are added only on the
@@ -337,7 +337,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         if ((level.Parent == null) || (level.Parent.Dragid != level.Dragid))
                         {
                             QueryDragDefine define3 = this.m_Block.FindDragById(level.Dragid);
-                            int num6 = dataQuery.AddColumn(this.dc.QueryFieldDefine(define3.RefFieldId));
+                            int sourceColumn = dataQuery.AddColumn(this.dc.QueryFieldDefine(define3.RefFieldId));
                             selects = new List<string>();
                             if (define3.SelectItems != null)
                             {
@@ -346,7 +346,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                     selects.Add(item2.Code);
                                 }
                             }
-                            dataQuery.SetColumnFilterValueList(num6, selects);
+                            dataQuery.SetColumnFilterValueList(sourceColumn, selects);
                         }
                         if (!Detail && !isSum)
                         {
@@ -403,7 +403,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             }
                             if ((node4.NodeType != NodeType.Static) && (node4.NodeType != NodeType.Child))
                             {
-                                bool flag = false;
+                                bool isExpressionColumn = false;
                                 if (node4.NodeType == NodeType.SortNo)
                                 {
                                     if (this.OnlyZB)
@@ -420,7 +420,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 {
                                     // A unit divisor (JECS) of 0 or 1 means no scaling. Otherwise
                                     // numeric values are divided by it in an expression column, so
-                                    // the column gets no gather type (flag).
+                                    // the column gets no gather type (isExpressionColumn).
                                     if (((node4.JECS != 0.0) && (node4.JECS != 1.0)) && ((node4.DataType == FieldType.ExchangeRate) || (node4.DataType == FieldType.Amount) || (node4.DataType == FieldType.Number)))
                                     {
                                         if (node4.isDataLink)
@@ -430,31 +430,31 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         }
                                         else if (node4.isExp)
                                         {
-                                            string str5 = node4.FieldName + "/" + node4.JECS.ToString();
-                                            index = dataQuery.AddExpressionColumn(str5);
+                                            string expression = node4.FieldName + "/" + node4.JECS.ToString();
+                                            index = dataQuery.AddExpressionColumn(expression);
 
-                                            this.SetFormularVarInfo(str5);
+                                            this.SetFormularVarInfo(expression);
 
-                                            flag = true;
+                                            isExpressionColumn = true;
                                         }
                                         else if (level.EliminationDimension && node4.HasNoDimension)
                                         {
-                                            string[] textArray1 = new string[] { node4.FieldDefine.TableName, "[", node4.FieldDefine.FieldName, ",序号=+] /", node4.JECS.ToString() };
-                                            string str6 = string.Concat(textArray1);
-                                            index = dataQuery.AddExpressionColumn(str6);
+                                            string[] expressionParts = new string[] { node4.FieldDefine.TableName, "[", node4.FieldDefine.FieldName, ",序号=+] /", node4.JECS.ToString() };
+                                            string expression = string.Concat(expressionParts);
+                                            index = dataQuery.AddExpressionColumn(expression);
 
-                                            this.SetFormularVarInfo( str6);
+                                            this.SetFormularVarInfo( expression);
 
-                                            flag = true;
+                                            isExpressionColumn = true;
                                         }
                                         else
                                         {
-                                            string str7 = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] /" + node4.JECS.ToString();
-                                            index = dataQuery.AddExpressionColumn(str7);
+                                            string expression = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] /" + node4.JECS.ToString();
+                                            index = dataQuery.AddExpressionColumn(expression);
 
-                                            this.SetFormularVarInfo( str7);
+                                            this.SetFormularVarInfo( expression);
 
-                                            flag = true;
+                                            isExpressionColumn = true;
                                         }
                                     }
                                     else if (node4.isSql)
@@ -462,18 +462,18 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         FieldDefine define6;
                                         if (node4.globalFieldSet.Count > 0)
                                         {
-                                            int num3;
+                                            int fieldColumn;
                                             // "{0}" is replaced by the table alias of the first
                                             // global field and "{1}" by that of the last. If only
                                             // "{1}" appears, the last field is used.
                                             if (node4.FieldName.Contains("{0}"))
                                             {
                                                 define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(0));
-                                                num3 = dataQuery.AddColumn(define6);
-                                                string str8 = dataQuery.QueryTableAlias(this.Context, num3);
-                                                if (!string.IsNullOrEmpty(str8))
+                                                fieldColumn = dataQuery.AddColumn(define6);
+                                                string tableAlias = dataQuery.QueryTableAlias(this.Context, fieldColumn);
+                                                if (!string.IsNullOrEmpty(tableAlias))
                                                 {
-                                                    string content = node4.FieldName.Replace("{0}", str8);
+                                                    string content = node4.FieldName.Replace("{0}", tableAlias);
                                                     index = dataQuery.AddCustomSqlColumn(content, node4.DataType, 0);
                                                 }
                                                 else
@@ -487,12 +487,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                             else if (node4.FieldName.Contains("{1}"))
                                             {
                                                 define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(node4.globalFieldSet.Count - 1));
-                                                num3 = dataQuery.AddColumn(define6);
-                                                string str9 = dataQuery.QueryTableAlias(this.Context, num3);
-                                                if (!string.IsNullOrEmpty(str9))
+                                                fieldColumn = dataQuery.AddColumn(define6);
+                                                string tableAlias = dataQuery.QueryTableAlias(this.Context, fieldColumn);
+                                                if (!string.IsNullOrEmpty(tableAlias))
                                                 {
-                                                    string str10 = node4.FieldName.Replace("{1}", str9);
-                                                    index = dataQuery.AddCustomSqlColumn(str10, node4.DataType, 0);
+                                                    string content = node4.FieldName.Replace("{1}", tableAlias);
+                                                    index = dataQuery.AddCustomSqlColumn(content, node4.DataType, 0);
                                                 }
                                                 else
                                                 {
@@ -518,12 +518,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                     }
                                     else if (level.EliminationDimension && node4.HasNoDimension)
                                     {
-                                        string str11 = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + ",序号=+]";
-                                        index = dataQuery.AddExpressionColumn(str11);
+                                        string expression = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + ",序号=+]";
+                                        index = dataQuery.AddExpressionColumn(expression);
 
-                                        this.SetFormularVarInfo( str11);
+                                        this.SetFormularVarInfo( expression);
 
-                                        flag = true;
+                                        isExpressionColumn = true;
                                     }
                                     else
                                     {
@@ -536,7 +536,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         else if (!(!Detail ? (!Detail && !(!this.CheckGatherFieldType(node4.FieldDefine.Type))) : true))
                                         {
                                             index = dataQuery.AddExpressionColumn("\"\"");
-                                            flag = true;
+                                            isExpressionColumn = true;
                                         }
                                         else
                                         {
@@ -555,15 +555,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                                 object[] objArray1 = new object[] { node4.FieldDefine.Title };
                                                 throw new Exception(string.Format("找不到{0}对应的视图", objArray1));
                                             }
-                                            string str12 = "caption(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "])";
-                                            string str13 = "if str(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]) = \"\" then " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] else " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]+\"|\"+" + str12;
+                                            string captionExpression = "caption(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "])";
+                                            string codeAndCaptionExpression = "if str(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]) = \"\" then " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] else " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]+\"|\"+" + captionExpression;
                                             if (node4.EnumStyle != DataLinkEnumStyle.Caption)
                                             {
-                                                index = dataQuery.AddExpressionColumn(str13);
+                                                index = dataQuery.AddExpressionColumn(codeAndCaptionExpression);
 
-                                                this.SetFormularVarInfo( str13);
+                                                this.SetFormularVarInfo( codeAndCaptionExpression);
 
-                                                flag = true;
+                                                isExpressionColumn = true;
                                             }
                                             else
                                             {
@@ -579,9 +579,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         node4.DataType = FieldType.Number;
                                     }
                                     level.setFullNodeQueryIndex(node4);
-                                    // Expression-built columns (flag set) get no gather type. Only
+                                    // Expression-built columns (isExpressionColumn set) get no gather type. Only
                                     // plain columns in grouping mode do.
-                                    if (!Detail && !flag)
+                                    if (!Detail && !isExpressionColumn)
                                     {
                                         ((IGroupingQuery)dataQuery).SetGatherType(index, node4.GatherType);
                                     }
@@ -774,13 +774,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         {
                             throw new ArgumentException(string.Format("指标{0}不存在", define3.RefFieldId));
                         }
-                        int num = query.AddColumn(define);
+                        int filterColumn = query.AddColumn(define);
                         selects = new List<string>();
                         foreach (QuerySelectItem item2 in define3.SelectItems)
                         {
                             selects.Add(item2.Code);
                         }
-                        query.SetColumnFilterValueList(num, selects);
+                        query.SetColumnFilterValueList(filterColumn, selects);
                     }
                     else
                     {
@@ -795,7 +795,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         }
                         if (!string.IsNullOrEmpty(define3.SelectCode))
                         {
-                            string str = define3.SelectCode;
+                            string selectCode = define3.SelectCode;
                             if (define3.DragType == QueryDragType.DataLink)
                             {
                                 IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
@@ -812,15 +812,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 }
                                 DefinitionsCache cache = (DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache;
                                 DimensionSet fieldDimensions = cache.DataDefinitions.GetFieldDimensions(define.ID);
-                                string str2 = str;
+                                string dimensionValue = selectCode;
                                 if (define.Type == FieldType.Text)
                                 {
-                                    str2 = '"' + str + '"';
+                                    dimensionValue = '"' + selectCode + '"';
                                 }
                                 // Remembers the last data-link selection as "dimension:value",
                                 // with text values quoted. GetDimension appends it to every cell
                                 // dimension.
-                                this.m_ConditionDimension = fieldDimensions[0] + ":" + str2;
+                                this.m_ConditionDimension = fieldDimensions[0] + ":" + dimensionValue;
                                 if (define3.postpose != QueryPostposeType.OR)
                                 {
                                     // An equal or unknown comparison not joined by OR becomes a
@@ -833,22 +833,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         {
                                             query.MasterKeys = new NameValueSet();
                                         }
-                                        query.MasterKeys[fieldDimensions[0]] = str;
+                                        query.MasterKeys[fieldDimensions[0]] = selectCode;
                                         if (define2 != null)
                                         {
-                                            string text1 = this.QueryPostposetoStr(define2.postpose);
-                                            builder.Remove(builder.Length - text1.Length, text1.Length);
+                                            string connector = this.QueryPostposetoStr(define2.postpose);
+                                            builder.Remove(builder.Length - connector.Length, connector.Length);
                                         }
                                         continue;
                                     }
                                 }
                                 builder.Append(define3.Code + this.PreposeToStr(define3.Prepose));
-                                builder.Append('"' + str + '"');
+                                builder.Append('"' + selectCode + '"');
                             }
                             else if (define3.DragType == QueryDragType.Field)
                             {
                                 builder.Append(((define.TableName + "[" + define.FieldName + "]") + this.PreposeToStr(define3.Prepose)));
-                                builder.Append('"' + str + '"');
+                                builder.Append('"' + selectCode + '"');
                             }
                             else if (define3.DragType == QueryDragType.Caliber)
                             {
@@ -858,40 +858,40 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             }
                             else if (define3.DragType == QueryDragType.Param)
                             {
-                                string str3 = define3.SelectList[0];
+                                string paramExpression = define3.SelectList[0];
                                 // a fixed filter of the summary detail page (DefaultFieldSelect) names its expression alone
-                                string str4 = define3.SelectList.Length > 1 ? define3.SelectList[1] : null;
-                                string str5 = define3.SelectCode;
-                                if (!string.IsNullOrEmpty(str4))
+                                string fixedExpression = define3.SelectList.Length > 1 ? define3.SelectList[1] : null;
+                                string paramValue = define3.SelectCode;
+                                if (!string.IsNullOrEmpty(fixedExpression))
                                 {
-                                    str3 = str4;
-                                    str5 = define3.SelectTitle;
+                                    paramExpression = fixedExpression;
+                                    paramValue = define3.SelectTitle;
                                 }
-                                builder.Append(str3);
+                                builder.Append(paramExpression);
                                 builder.Append(this.PreposeToStr(define3.Prepose));
                                 DataAssistImpl impl = new DataAssistImpl(this.m_context);
                                 // Task 0 is used when the query has no task, to judge the
                                 // expression's result type.
                                 int taskID = (this.m_Block.QueryInfo.TaskIds.Count<int>() > 0) ? this.m_Block.QueryInfo.TaskIds[0] : 0;
-                                FieldType type = (FieldType)impl.JudegExpressionResultType(taskID, str3);
+                                FieldType type = (FieldType)impl.JudegExpressionResultType(taskID, paramExpression);
                                 // Text values are double-quoted, and date and percent values
                                 // single-quoted; other types are inlined as they stand.
                                 switch (type)
                                 {
                                     case FieldType.Text:
-                                        builder.Append("\"" + str5 + "\"");
+                                        builder.Append("\"" + paramValue + "\"");
                                         break;
 
                                     case FieldType.DateTime:
-                                        builder.Append("'" + str5 + "'");
+                                        builder.Append("'" + paramValue + "'");
                                         break;
 
                                     case FieldType.Percent:
-                                        builder.Append("'" + str5 + "'");
+                                        builder.Append("'" + paramValue + "'");
                                         break;
 
                                     default:
-                                        builder.Append(str5);
+                                        builder.Append(paramValue);
                                         break;
                                 }
                             }
@@ -934,34 +934,34 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public string GetDimension(int col, int row)
         {
-            int p = this.GetRelativeCol(col);
-            int num2 = this.GetRelativeRow(row);
-            string str = "";
-            if (num2 >= 0)
+            int relativeCol = this.GetRelativeCol(col);
+            int relativeRow = this.GetRelativeRow(row);
+            string rowDimension = "";
+            if (relativeRow >= 0)
             {
-                LevelNode node = this.Rows.GetLeafNode(num2);
+                LevelNode node = this.Rows.GetLeafNode(relativeRow);
                 if (node != null)
                 {
-                    str = node.Dimension;
+                    rowDimension = node.Dimension;
                 }
             }
-            string str2 = "";
-            if (p >= 0)
+            string colDimension = "";
+            if (relativeCol >= 0)
             {
-                LevelNode node2 = this.Cols.GetLeafNode(p);
+                LevelNode node2 = this.Cols.GetLeafNode(relativeCol);
                 if (node2 != null)
                 {
-                    str2 = node2.Dimension;
+                    colDimension = node2.Dimension;
                 }
             }
             string content;
-            if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(str2))
+            if (!string.IsNullOrEmpty(rowDimension) && !string.IsNullOrEmpty(colDimension))
             {
-                content = str + "," + str2;
+                content = rowDimension + "," + colDimension;
             }
             else
             {
-                content = str + str2;
+                content = rowDimension + colDimension;
             }
             if (!string.IsNullOrEmpty(this.m_ConditionDimension))
             {
@@ -1004,12 +1004,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 level = this.QueryNodes.Rows.GetLevel(i);
                 if (!level.IsField || (this.Block.FindDragById(level.Dragid).SelectItems.Length != 1))
                 {
-                    int num3 = id;
                     if (builder.Length > 0)
                     {
                         builder.Append(split);
                     }
-                    builder.Append(level.GetNode(num3).Title);
+                    builder.Append(level.GetNode(id).Title);
                 }
             }
             return builder.ToString();
@@ -1033,12 +1032,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 level = this.QueryNodes.Cols.GetLevel(i);
                 if (!level.IsField || (this.Block.FindDragById(level.Dragid).SelectItems.Length != 1))
                 {
-                    int num3 = id;
                     if (builder.Length > 0)
                     {
                         builder.Append(split);
                     }
-                    builder.Append(level.GetNode(num3).Title);
+                    builder.Append(level.GetNode(id).Title);
                 }
             }
             return builder.ToString();
@@ -1117,67 +1115,67 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public string GetName(int col, int row)
         {
-            int p = this.GetRelativeCol(col);
-            int num3 = this.GetRelativeRow(row);
-            string str = "";
-            if (p >= 0)
+            int relativeCol = this.GetRelativeCol(col);
+            int relativeRow = this.GetRelativeRow(row);
+            string colName = "";
+            if (relativeCol >= 0)
             {
-                LevelNode node = this.Cols.GetLeafNode(p);
+                LevelNode node = this.Cols.GetLeafNode(relativeCol);
                 if (node != null)
                 {
-                    str = node.Name;
+                    colName = node.Name;
                 }
             }
             else
             {
-                str = "表头:";
-                if ((num3 >= 0) && (col > 0))
+                colName = "表头:";
+                if ((relativeRow >= 0) && (col > 0))
                 {
                     DummyLevel level = this.Rows.GetLevel(col - 1);
                     if (level != null)
                     {
-                        LevelNode node2 = level.GetNode(num3);
+                        LevelNode node2 = level.GetNode(relativeRow);
                         if (node2 != null)
                         {
-                            str = str + node2.Name;
+                            colName = colName + node2.Name;
                         }
                     }
                     else
                     {
-                        str = "表头";
+                        colName = "表头";
                     }
                 }
             }
-            string str2 = "";
-            if (num3 >= 0)
+            string rowName = "";
+            if (relativeRow >= 0)
             {
-                LevelNode node3 = this.Rows.GetLeafNode(num3);
+                LevelNode node3 = this.Rows.GetLeafNode(relativeRow);
                 if (node3 != null)
                 {
-                    str2 = node3.Name;
+                    rowName = node3.Name;
                 }
             }
             else
             {
-                str2 = "表头:";
-                if ((p >= 0) && (row > 0))
+                rowName = "表头:";
+                if ((relativeCol >= 0) && (row > 0))
                 {
                     DummyLevel level2 = this.Cols.GetLevel(row - 1);
                     if (level2 != null)
                     {
-                        LevelNode node4 = level2.GetNode(p);
+                        LevelNode node4 = level2.GetNode(relativeCol);
                         if (node4 != null)
                         {
-                            str2 = str2 + node4.Name;
+                            rowName = rowName + node4.Name;
                         }
                     }
                     else
                     {
-                        str2 = "表头:";
+                        rowName = "表头:";
                     }
                 }
             }
-            return (str2 + "|" + str);
+            return (rowName + "|" + colName);
         }
 
         public LevelNode GetNode(int col, int row)
@@ -1242,16 +1240,16 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 }
             }
             QueryNodes relation = (QueryNodes)ro.Relation;
-            string str = this.GetLevelRelationCondition(ro.RowId, ro.Col, relation.Rows, ro.RelationDrags);
-            builder.Append(str);
-            string str2 = this.GetLevelRelationCondition(ro.ColId, ro.Row, relation.Cols, ro.RelationDrags);
-            if (!string.IsNullOrEmpty(str2))
+            string rowCondition = this.GetLevelRelationCondition(ro.RowId, ro.Col, relation.Rows, ro.RelationDrags);
+            builder.Append(rowCondition);
+            string colCondition = this.GetLevelRelationCondition(ro.ColId, ro.Row, relation.Cols, ro.RelationDrags);
+            if (!string.IsNullOrEmpty(colCondition))
             {
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(rowCondition))
                 {
                     builder.Append(" and ");
                 }
-                builder.Append(str2);
+                builder.Append(colCondition);
             }
             if (query != null)
             {
@@ -1304,7 +1302,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 {
                     for (int j = 0; j < this.Block.GridField.RowCount; j++)
                     {
-                        int num3;
+                        int columnIndex;
                         QuerySelectItem field = this.Block.GridField.GetField(j, i);
                         FieldDefine define = null;
                         try
@@ -1318,15 +1316,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         }
                         if (define != null)
                         {
-                            num3 = query.AddColumn(define);
+                            columnIndex = query.AddColumn(define);
                         }
                         else
                         {
-                            num3 = query.AddExpressionColumn(field.Code);
+                            columnIndex = query.AddExpressionColumn(field.Code);
                         }
                         // Keys have the form "COL_iROW_j". Dictionary.Add rejects a repeated key,
                         // so each instance can fill ZbList only once.
-                        this.ZbList.Add(("COL_" + i.ToString()) + "ROW_" + j.ToString(), num3);
+                        this.ZbList.Add(("COL_" + i.ToString()) + "ROW_" + j.ToString(), columnIndex);
                     }
                 }
             }
@@ -1374,7 +1372,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             for (int i = 0; i < levels.LevelCount; i++)
             {
                 DummyLevel level2 = levels.GetLevel(i);
-                bool flag = false;
+                bool isRelated = false;
                 LevelNode node = level2.GetNode(id);
                 if (node == null)
                 {
@@ -1385,13 +1383,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 {
                     if (relationDragids[j] == dragid)
                     {
-                        flag = true;
+                        isRelated = true;
                         break;
                     }
                 }
-                if (flag)
+                if (isRelated)
                 {
-                    string str2 = "";
+                    string quote = "";
                     if ((level2.Level <= level) && (node.NodeType == NodeType.Data))
                     {
                         string fieldName = node.FieldName;
@@ -1400,8 +1398,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         {
                             // Custom levels compare their expression with a quoted value; caliber
                             // levels use the node's field name as the condition itself.
-                            str2 = "\"";
-                            content = level2.TableName + "=" + str2 + fieldName + str2;
+                            quote = "\"";
+                            content = level2.TableName + "=" + quote + fieldName + quote;
                         }
                         else if (level2.isCaliber)
                         {
@@ -1412,9 +1410,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             // Text and date values are quoted; other types are compared unquoted.
                             if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
                             {
-                                str2 = "\"";
+                                quote = "\"";
                             }
-                            content = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + str2 + fieldName + str2;
+                            content = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + quote + fieldName + quote;
                         }
                         if (builder.Length != 0)
                         {
@@ -1435,26 +1433,26 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 LevelNode child = node.GetChild(k);
                                 if (child.NodeType == NodeType.Data)
                                 {
-                                    string str4 = child.FieldName;
-                                    string str5 = null;
+                                    string childFieldName = child.FieldName;
+                                    string childCondition = null;
                                     if (level2.isCustom)
                                     {
-                                        str2 = "\"";
-                                        str5 = level2.TableName + "=" + str2 + str4 + str2;
+                                        quote = "\"";
+                                        childCondition = level2.TableName + "=" + quote + childFieldName + quote;
                                     }
                                     else if (level2.isCaliber)
                                     {
-                                        str5 = str4;
+                                        childCondition = childFieldName;
                                     }
                                     else
                                     {
                                         if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
                                         {
-                                            str2 = "\"";
+                                            quote = "\"";
                                         }
-                                        str5 = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + str2 + str4 + str2;
+                                        childCondition = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + quote + childFieldName + quote;
                                     }
-                                    builder2.Append(str5);
+                                    builder2.Append(childCondition);
                                     if ((k + 1) < node.ChildCount)
                                     {
                                         builder2.Append(" or ");
@@ -1656,9 +1654,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 }
                 else
                 {
-                    int num2;
-                    bool flag = int.TryParse(item.Code, out num2);
-                    if (flag)
+                    int numericCode;
+                    if (int.TryParse(item.Code, out numericCode))
                     {
                         query.AddOrderByItem(item.Code, item.SortType == QuerySortType.SortDown);
                     }
@@ -1668,22 +1665,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             {
                 return;
             }
-            string str = "";
+            string arrow = "";
             List<LevelNode> list = this.GetZbList();
             foreach (LevelNode zbNode in list)
             {
-                for (int num3 = 0; num3 <= (sortItems.Count<QuerySelectItem>() - 1); num3++)
+                for (int sortIndex = 0; sortIndex <= (sortItems.Count<QuerySelectItem>() - 1); sortIndex++)
                 {
-                    QuerySelectItem item2 = sortItems[num3];
+                    QuerySelectItem item2 = sortItems[sortIndex];
                     if (zbNode.NodeType == NodeType.ZB)
                     {
                         if (item2.SortType == QuerySortType.SortUp)
                         {
-                            str = "↑";
+                            arrow = "↑";
                         }
                         else if (item2.SortType == QuerySortType.SortDown)
                         {
-                            str = "↓";
+                            arrow = "↓";
                         }
                         try
                         {
@@ -1698,15 +1695,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         // repeated call from marking a title twice.
                         if (((define != null) && (define == zbNode.FieldDefine)) || (zbNode.Name == item2.Guid))
                         {
-                            if (!zbNode.Title.EndsWith(str))
+                            if (!zbNode.Title.EndsWith(arrow))
                             {
                                 if (sortItems.Count<QuerySelectItem>() > 1)
                                 {
-                                    zbNode.Title = (zbNode.Title + " " + (num3 + 1).ToString()) + str;
+                                    zbNode.Title = (zbNode.Title + " " + (sortIndex + 1).ToString()) + arrow;
                                 }
                                 else
                                 {
-                                    zbNode.Title = zbNode.Title + " " + str;
+                                    zbNode.Title = zbNode.Title + " " + arrow;
                                 }
                             }
                         }
@@ -1721,7 +1718,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public int GetSortLevel()
         {
-            int num = 0;
+            int levelIndex = 0;
             if (this.PageDirect == PageDirect.RowDirect)
             {
                 foreach (QueryDragDefine define2 in this.m_Block.GetRowDrags())
@@ -1729,9 +1726,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     QueryDragDefine define = this.m_Block.GetSortDrag();
                     if ((define != null) && (define2.Id == define.Id))
                     {
-                        return num;
+                        return levelIndex;
                     }
-                    num++;
+                    levelIndex++;
                 }
             }
             else
@@ -1741,9 +1738,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     QueryDragDefine define3 = this.m_Block.GetSortDrag();
                     if ((define3 != null) && (define4.Id == define3.Id))
                     {
-                        return num;
+                        return levelIndex;
                     }
-                    num++;
+                    levelIndex++;
                 }
             }
             return -1;
@@ -1755,16 +1752,16 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public DummyLevel GetSortNoLevel()
         {
-            int num = 0;
+            int levelIndex = 0;
             if (this.PageDirect == PageDirect.RowDirect)
             {
                 foreach (QueryDragDefine define in this.m_Block.GetRowDrags())
                 {
                     if (define == this.m_QueryNodes.RowColSet.GetSortNoDrag())
                     {
-                        return this.Rows.GetLevel(num);
+                        return this.Rows.GetLevel(levelIndex);
                     }
-                    num++;
+                    levelIndex++;
                 }
             }
             else
@@ -1773,9 +1770,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 {
                     if (define2 == this.m_QueryNodes.RowColSet.GetSortNoDrag())
                     {
-                        return this.Cols.GetLevel(num);
+                        return this.Cols.GetLevel(levelIndex);
                     }
-                    num++;
+                    levelIndex++;
                 }
             }
             return null;
