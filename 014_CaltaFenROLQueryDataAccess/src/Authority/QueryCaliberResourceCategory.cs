@@ -162,14 +162,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
 			return roots;
 		}
 
-		private static IResItem[] ToArray(IList<CaliberGroup> list1, ICollection<CaliberDefine> list2)
+		private static IResItem[] ToArray(IList<CaliberGroup> groups, ICollection<CaliberDefine> calibers)
 		{
 			// A null list counts as empty, so a lookup that finds nothing still yields an array.
-			int num = (list1 != null ? list1.Count : 0) + (list2 != null ? list2.Count : 0);
-			IResItem[] result = new IResItem[num];
+			int count = (groups != null ? groups.Count : 0) + (calibers != null ? calibers.Count : 0);
+			IResItem[] result = new IResItem[count];
 			int i = 0;
-			if (list1 != null) foreach (var o in list1) result[i++] = o;
-			if (list2 != null) foreach (var o in list2) result[i++] = o;
+			if (groups != null) foreach (var o in groups) result[i++] = o;
+			if (calibers != null) foreach (var o in calibers) result[i++] = o;
 			return result;
 		}
 

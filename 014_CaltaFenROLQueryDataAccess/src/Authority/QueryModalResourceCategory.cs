@@ -163,13 +163,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Authority
             return roots;
         }
 
-        private static IResItem[] ToArray(IList<QueryModalGroup> list1, ICollection<QueryModalDefine> list2)
+        private static IResItem[] ToArray(IList<QueryModalGroup> groups, ICollection<QueryModalDefine> modals)
         {
-            int num = (list1 != null ? list1.Count : 0) + (list2 != null ? list2.Count : 0);
-            IResItem[] result = new IResItem[num];
+            int count = (groups != null ? groups.Count : 0) + (modals != null ? modals.Count : 0);
+            IResItem[] result = new IResItem[count];
             int i = 0;
-            if (list1 != null) foreach (var o in list1) result[i++] = o;
-            if (list2 != null) foreach (var o in list2) result[i++] = o;
+            if (groups != null) foreach (var o in groups) result[i++] = o;
+            if (modals != null) foreach (var o in modals) result[i++] = o;
             return result;
         }
 
