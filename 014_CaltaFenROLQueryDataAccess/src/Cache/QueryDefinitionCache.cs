@@ -30,7 +30,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
         /// Shared across all instances. Each constructor increments it so every instance registers
         /// under its own sync name, e.g. "QueryDefinitionCache1" and then "QueryDefinitionCache2".
         /// </summary>
-        private static int iflag = 0;
+        private static int instanceCount = 0;
 
         /// <summary>
         /// Holds one root group per function type. Each is keyed by ~funType, so root keys are
@@ -97,8 +97,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             _modalgroups = new Dictionary<int, QueryModalGroupRunInfo>();
             _modals = new Dictionary<int, QueryModalRunInfo>();
             _RootModalGroups = new Dictionary<int, QueryModalGroupRunInfo>();
-            iflag++;
-            _strguid = "QueryDefinitionCache" + iflag;
+            instanceCount++;
+            _strguid = "QueryDefinitionCache" + instanceCount;
             CacheSynchronizationManager.CacheSyncManager.Register(this, _strguid);
         }
 
@@ -365,9 +365,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             {
                 QueryModalGroup modalGroup1 = _modalgroups[groupId1].Value;
                 QueryModalGroup modalGroup2 = _modalgroups[groupId2].Value;
-                string dis = modalGroup1.Order;
+                string order1 = modalGroup1.Order;
                 modalGroup1.Order = modalGroup2.Order;
-                modalGroup2.Order = dis;
+                modalGroup2.Order = order1;
                 int key = getGroupKey(modalGroup1.ParentID, modalGroup1.FunType);
                 // Both slots already exist, so the indexer overwrites the two entries. After the swap
                 // each Order key points to the other group.
@@ -571,9 +571,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             {
                 QueryModalDefine modal1 = _modals[modalId1].Value;
                 QueryModalDefine modal2 = _modals[modalId2].Value;
-                string dis = modal1.Order;
+                string order1 = modal1.Order;
                 modal1.Order = modal2.Order;
-                modal2.Order = dis;
+                modal2.Order = order1;
                 int key = getGroupKey(modal1.GroupId, modal1.FunType);
                 _modalgroups[key].Modals[modal1.Order] = modal1;
                 _modalgroups[key].Modals[modal2.Order] = modal2;
@@ -774,9 +774,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             //面对潜在的非法修改数据
             CaliberGroup caliberGroup1 = _caliberGroups[groupId1].Value;
             CaliberGroup caliberGroup2 = _caliberGroups[groupId2].Value;
-            string dis = caliberGroup1.Order;
+            string order1 = caliberGroup1.Order;
             caliberGroup1.Order = caliberGroup2.Order;
-            caliberGroup2.Order = dis;
+            caliberGroup2.Order = order1;
             CaliberGroupRunInfo info = _caliberGroups[caliberGroup1.ParentID];
             info.ChildrenGroups[caliberGroup1.Order] = caliberGroup1;
             info.ChildrenGroups[caliberGroup2.Order] = caliberGroup2;
@@ -931,9 +931,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Cache
             //面对潜在的非法修改数据
             CaliberDefine caliber1 = _calibers[caliberId1].Value;
             CaliberDefine caliber2 = _calibers[caliberId2].Value;
-            string dis = caliber1.Order;
+            string order1 = caliber1.Order;
             caliber1.Order = caliber2.Order;
-            caliber2.Order = dis;
+            caliber2.Order = order1;
             CaliberGroupRunInfo info = _caliberGroups[caliber1.GroupId];
             info.Calibers[caliber1.Order] = caliber1;
             info.Calibers[caliber2.Order] = caliber2;
