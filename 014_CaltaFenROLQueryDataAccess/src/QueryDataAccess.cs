@@ -67,8 +67,7 @@
 						{
 							IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
 							IDataDefinitionsRuntimeController controller = manager.GetRuntimeController();
-							ICollection<FieldDefine> allFields = controller.GetAllFieldsInTable(tableId);
-							return allFields;
+							return controller.GetAllFieldsInTable(tableId);
 						}
 
 					}

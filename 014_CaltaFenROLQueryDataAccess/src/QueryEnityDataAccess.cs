@@ -28,8 +28,7 @@ namespace CaltaFen.ROL.Query.DataAccess
             eq.LoadMode = EntityLoadMode.Tiled;
             eq.FilterRowByAuthority = true;
             eq.EntityView = definition;
-            IEntityTable table = eq.ExecuteQuery(context);
-            return table;
+            return eq.ExecuteQuery(context);
         }
 
 

@@ -192,8 +192,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             // Clone rebuilds everything from the block, context and paging values. ZbList,
             // FormularVarList, m_ConditionDimension and any MaxDetail override are derived again,
             // not carried over.
-            QueryAccess access = new QueryAccess(this.m_context, this.m_Block, this.MaxPageRow, this.PageIndex);
-            return access;
+            return new QueryAccess(this.m_context, this.m_Block, this.MaxPageRow, this.PageIndex);
         }
 
         /// <summary>
@@ -912,8 +911,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         {
             bool isHeader = col <= this.RowLevelCount;
             col = col - this.RowLevelCount - 1;
-            int relative = ((this.PageDirect == PageDirect.ColDirect) && !isHeader) ? (col + (this.PageIndex * this.MaxPageRow)) : col;
-            return relative;
+            return ((this.PageDirect == PageDirect.ColDirect) && !isHeader) ? (col + (this.PageIndex * this.MaxPageRow)) : col;
         }
 
         /// <summary>
@@ -924,8 +922,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         {
             bool isHeader = row <= this.ColLevelCount;
             row = row - this.ColLevelCount - 1;
-            int relative = ((this.PageDirect == PageDirect.RowDirect) && !isHeader) ? (row + (this.PageIndex * this.MaxPageRow)) : row;
-            return relative;
+            return ((this.PageDirect == PageDirect.RowDirect) && !isHeader) ? (row + (this.PageIndex * this.MaxPageRow)) : row;
         }
 
         /// <summary>

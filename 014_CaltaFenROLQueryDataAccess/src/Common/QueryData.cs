@@ -219,8 +219,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
 
         public int CurPageIndex {
             get {
-                int pageIndex = m_Access.PageIndex;
-                return pageIndex;
+                return m_Access.PageIndex;
             }
         }
 

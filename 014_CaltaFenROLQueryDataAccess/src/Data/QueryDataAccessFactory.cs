@@ -32,8 +32,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Data
             // a wrong class name gives a null type and CreateInstance throws.
             Assembly assembly = Assembly.LoadFrom(dllName);
             Type instSetting = assembly.GetType(className);
-            object object1 = Activator.CreateInstance(instSetting);
-            return object1;
+            return Activator.CreateInstance(instSetting);
         }
 
     }
