@@ -56,20 +56,20 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS
             item.MenuTarget = "MenuFormEditor";
             _studio.ToolBar.AddItem(item, OnToolItemClick);
 
-            ToolItem item2 = new ToolItem();
-            item2.Name = "databrowse_history";
-            item2.Title = "历史数据查看";
-            item2.Target = "form";
-            item2.SubGroup = "Group_Advanced";
-            item2.Group = "Group_DeleteTable";
-            item2.SubGroupTitle = "高级";
-            item2.Style = "defaultGroupStyle";
-            item2.ImageCssClass = "datainput datainput-historydata";
-            item2.Order = "6";
-            item2.MenuParentId = "SummaryParentId";
-            item2.MenuOrder = "025_020_010";      
-            item2.MenuTarget = "MenuFormEditor";
-            _studio.ToolBar.AddItem(item2, OnToolItemClick);
+            ToolItem historyItem = new ToolItem();
+            historyItem.Name = "databrowse_history";
+            historyItem.Title = "历史数据查看";
+            historyItem.Target = "form";
+            historyItem.SubGroup = "Group_Advanced";
+            historyItem.Group = "Group_DeleteTable";
+            historyItem.SubGroupTitle = "高级";
+            historyItem.Style = "defaultGroupStyle";
+            historyItem.ImageCssClass = "datainput datainput-historydata";
+            historyItem.Order = "6";
+            historyItem.MenuParentId = "SummaryParentId";
+            historyItem.MenuOrder = "025_020_010";      
+            historyItem.MenuTarget = "MenuFormEditor";
+            _studio.ToolBar.AddItem(historyItem, OnToolItemClick);
 
             // Both buttons are disabled on relation form types and enabled on all others.
             if (_studio.FormSelector.ActiveFormType == FormType.FixRelation || _studio.FormSelector.ActiveFormType == FormType.FloatRelation || _studio.FormSelector.ActiveFormType == FormType.VariableRelation)
