@@ -1415,13 +1415,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         TableDefine tableDefine = DataCtrl.QueryTableDefine(form.SingleTableID);
                         if (HasRefed(entityType, tableDefine, tablesFromTask, out bizfield))
                         {
-                            TableDefine temp = DataCtrl.QueryTableDefine(bizfield.OwnerTableID);
-                            return temp;
+                            return DataCtrl.QueryTableDefine(bizfield.OwnerTableID);
                         }
                     }
                     else
                     {
-                        bool flag = false;
+                        bool hasRefed = false;
                         var dataLinks = FormCtrl.GetAllLinksInRegion(form.ID);
                         foreach (var link in dataLinks)
                         {
@@ -1430,14 +1429,13 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                             {
                                 FieldDefine fieldDefine = DataCtrl.QueryFieldDefine(fieldId);
                                 TableDefine tableDefine = DataCtrl.QueryTableDefine(fieldDefine.OwnerTableID);
-                                flag = HasRefed(entityType, tableDefine, tablesFromTask, out bizfield);
+                                hasRefed = HasRefed(entityType, tableDefine, tablesFromTask, out bizfield);
                                 break;
                             }
                         }
-                        if (flag)
+                        if (hasRefed)
                         {
-                            TableDefine temp = DataCtrl.QueryTableDefine(bizfield.OwnerTableID);
-                            return temp;
+                            return DataCtrl.QueryTableDefine(bizfield.OwnerTableID);
                         }
                     }
                 }
@@ -1657,8 +1655,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
         {
             IDataDefinitionsManager controller = DataDefinitionsManagerFactory.NewInstance();
             IEntityViewRuntimeController entityController = controller.GetEntityViewRuntimeController();
-            EntityViewDefine ev = entityController.QueryEntityView(viewId);
-            return ev;
+            return entityController.QueryEntityView(viewId);
         }
         #endregion
         

@@ -455,8 +455,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
         {
             IDataDefinitionsManager dataDefinitionsManager = DataDefinitionsManagerFactory.NewInstance();
             IEntityViewRuntimeController entityViewController = dataDefinitionsManager.GetEntityViewRuntimeController();
-            EntityViewDefine foundEview = entityViewController.QueryEntityView(viewId);
-            return foundEview;
+            return entityViewController.QueryEntityView(viewId);
         }
 
         private void GenerateEntityItems(IEntityTable et, string selectRowKeyData, ref List<QuerySelectItem> retSelectItemDefines, bool isRecursive, int level, int taskid)
