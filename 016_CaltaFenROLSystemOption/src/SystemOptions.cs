@@ -136,7 +136,7 @@ namespace CaltaFen.ROL.SystemOption
             // Only year, quarter and month periods move back a month when the day is on or before
             // MonthStartDay. Half-year, ten-day, day and week periods are not shifted. Example:
             // with MonthStartDay 5, the date 3 March becomes 3 February, so the month period is 2.
-            if (type == 4 || type == 3 || type == 1)
+            if (type == com.miletra.period.PeriodConsts.PERIOD_TYPE_MONTH || type == com.miletra.period.PeriodConsts.PERIOD_TYPE_SEASON || type == com.miletra.period.PeriodConsts.PERIOD_TYPE_YEAR)
             {
                 // When the date shifts back from January, AddMonths also moves the year back, so
                 // the year used below follows the shifted date.
@@ -150,28 +150,28 @@ namespace CaltaFen.ROL.SystemOption
 
             switch (type)
             {
-                case 1: // 年
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_YEAR: // 年
                     defaultValue = 1;
                     break;
-                case 2: // 半年
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_HALFYEAR: // 半年
                     defaultValue = time.Month <= 6 ? 1 : 2;
                     break;
-                case 3: // 季度
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_SEASON: // 季度
                     // Quarter number from the month: month 8 gives ceil(8 / 3.0) = 3.
                     defaultValue = (int)Math.Ceiling(((double)time.Month / 3));
                     break;
-                case 4: // 月
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_MONTH: // 月
                     defaultValue = time.Month;
                     break;
-                case 5: // 旬
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_TENDAY: // 旬
                     // Ten-day period number: three per month (days 1-10, 11-20, 21 to month end),
                     // so 14 February gives 3 + 2 = 5.
                     defaultValue = (time.Month - 1) * 3 + (time.Day <= 10 ? 1 : (time.Day <= 20 ? 2 : 3));
                     break;
-                case 6: // 天
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_DAY: // 天
                     defaultValue = time.DayOfYear;
                     break;
-                case 7: // 周
+                case com.miletra.period.PeriodConsts.PERIOD_TYPE_WEEK: // 周
                     // Week number counted from 1 January, not by calendar weeks: day-of-year 45
                     // gives ceil(45 / 7.0) = 7.
                     defaultValue = (int)Math.Ceiling(((double)time.DayOfYear / 7));
@@ -203,7 +203,7 @@ namespace CaltaFen.ROL.SystemOption
                 {
                     // Year periods step by whole years; all other types step by one period of
                     // their own type.
-                    if (period.Type == 1)
+                    if (period.Type == com.miletra.period.PeriodConsts.PERIOD_TYPE_YEAR)
                         period.nextYear();
                     else
                         period.nextPeriod();
@@ -213,7 +213,7 @@ namespace CaltaFen.ROL.SystemOption
             {
                 for (int i = 0; i < -sysOption.PeriodOffset; i++)
                 {
-                    if (period.Type == 1)
+                    if (period.Type == com.miletra.period.PeriodConsts.PERIOD_TYPE_YEAR)
                         period.priorYear();
                     else
                         period.priorPeriod();
