@@ -381,9 +381,7 @@ namespace CaltaFen.ROL.SystemOption
         {
             SystemOptionDao sysOptionDao = new SystemOptionDao();
 
-            ArrayList list = sysOptionDao.GetSystemOptionRelatedTaskValue(code, group, dao);
-
-            return list;
+            return sysOptionDao.GetSystemOptionRelatedTaskValue(code, group, dao);
         }
         #endregion [DataBase控制部分]
         #region [SystemOptionAttributeCache]
