@@ -2084,19 +2084,19 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     m_bufferInfo.PushBuffer(m_buffer, m_digIndex);
                 }
             }
-            IScriptManager mgr1 = (IScriptManager)Context.GetRolContext(m_Context).Instance.ScriptCache;
+            IScriptManager scriptManager = (IScriptManager)Context.GetRolContext(m_Context).Instance.ScriptCache;
             // The OnQuery plugin runs after the grid is built and receives the grid, the modal id,
             // this object and the matrix.
-            object plugin1 = mgr1.GetScriptInstance(m_Context, GetTaskId(), "OnQuery");
-            if (plugin1 != null) {
-                MethodInfo method = plugin1.GetType().GetMethod("OnQuery");
+            object onQueryScript = scriptManager.GetScriptInstance(m_Context, GetTaskId(), "OnQuery");
+            if (onQueryScript != null) {
+                MethodInfo method = onQueryScript.GetType().GetMethod("OnQuery");
                 if (method != null) {
                     object[] param = new object[4];
                     param[0] = m_grid;
                     param[1] = m_Access.Block.QueryInfo.ModalId;
                     param[2] = this;
                     param[3] = m_matrix;
-                    method.Invoke(plugin1, param);
+                    method.Invoke(onQueryScript, param);
                 }
             }
         }
@@ -2545,12 +2545,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             int viewid = level.ViewId;
                             if (level.ViewId != 0) {
                                 var helper = helpers[viewid];
-                                var perod1 = period;
-                                if (perod1 == null && periodLevel != null) {
-                                    perod1 = periodLevel.GetNode(node).FieldName;
+                                var nodePeriod = period;
+                                if (nodePeriod == null && periodLevel != null) {
+                                    nodePeriod = periodLevel.GetNode(node).FieldName;
                                 }
                                 // Validity is checked against the first task of the block.
-                                bool valid = helper.IsValid(level.GetNode(node).FieldName, perod1, m_Access.Block.QueryInfo.TaskIds[0]);
+                                bool valid = helper.IsValid(level.GetNode(node).FieldName, nodePeriod, m_Access.Block.QueryInfo.TaskIds[0]);
                                 if (!valid) {
                                     if (node.NodeType == NodeType.Fixed || node.NodeType == NodeType.Zb) {
                                         invalidNodes.Add(node);
