@@ -728,54 +728,54 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// <summary>
         /// Builds the filter text from the visible drags. The connector of the previous drag is
         /// written before the current one. "In" drags become column value filters on the query, and
-        /// the variable define carries over from earlier drags when a drag sets none.
+        /// the field define carries over from earlier drags when a drag sets none.
         /// </summary>
         public string GetDragCondition(List<QueryDragDefine> dragdefines, ICommonQuery query)
         {
             StringBuilder builder = new StringBuilder();
-            FieldDefine define = null;
+            FieldDefine fieldDefine = null;
             List<string> selects = new List<string>();
-            QueryDragDefine define2 = null;
-            foreach (QueryDragDefine define3 in dragdefines)
+            QueryDragDefine previousDrag = null;
+            foreach (QueryDragDefine drag in dragdefines)
             {
-                if (!define3.HideDrag)
+                if (!drag.HideDrag)
                 {
-                    if (define2 != null)
+                    if (previousDrag != null)
                     {
-                        builder.Append(this.QueryPostposetoStr(define2.postpose));
+                        builder.Append(this.QueryPostposetoStr(previousDrag.postpose));
                     }
-                    if (define3.DragType == QueryDragType.Field)
+                    if (drag.DragType == QueryDragType.Field)
                     {
-                        define = this.dc.QueryFieldDefine(define3.RefFieldId);
-                        if (define == null)
+                        fieldDefine = this.dc.QueryFieldDefine(drag.RefFieldId);
+                        if (fieldDefine == null)
                         {
-                            throw new ArgumentException(string.Format("指标{0}不存在", define3.RefFieldId));
+                            throw new ArgumentException(string.Format("指标{0}不存在", drag.RefFieldId));
                         }
                     }
-                    else if (define3.DragType == QueryDragType.DataLink)
+                    else if (drag.DragType == QueryDragType.DataLink)
                     {
                         IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
                         IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
-                        EntityViewDefine item = iEntityViewRuntimeController.QueryEntityView(define3.ViewId);
-                        TableDefine define5 = this.dc.QueryTableDefine(item.TableID);
-                        if (define5.BizKeyFieldCount > 0)
+                        EntityViewDefine entityView = iEntityViewRuntimeController.QueryEntityView(drag.ViewId);
+                        TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
+                        if (tableDefine.BizKeyFieldCount > 0)
                         {
-                            define = this.dc.QueryFieldDefine(define5.BizKeyFieldsID[0]);
+                            fieldDefine = this.dc.QueryFieldDefine(tableDefine.BizKeyFieldsID[0]);
                         }
-                        if (define == null)
+                        if (fieldDefine == null)
                         {
-                            throw new ArgumentException(string.Format("指标{0}不存在", define3.Title));
+                            throw new ArgumentException(string.Format("指标{0}不存在", drag.Title));
                         }
                     }
-                    if (define3.Prepose == QueryPreposeType.In)
+                    if (drag.Prepose == QueryPreposeType.In)
                     {
-                        if (define == null)
+                        if (fieldDefine == null)
                         {
-                            throw new ArgumentException(string.Format("指标{0}不存在", define3.RefFieldId));
+                            throw new ArgumentException(string.Format("指标{0}不存在", drag.RefFieldId));
                         }
-                        int filterColumn = query.AddColumn(define);
+                        int filterColumn = query.AddColumn(fieldDefine);
                         selects = new List<string>();
-                        foreach (QuerySelectItem item2 in define3.SelectItems)
+                        foreach (QuerySelectItem item2 in drag.SelectItems)
                         {
                             selects.Add(item2.Code);
                         }
@@ -783,36 +783,36 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     }
                     else
                     {
-                        if (define3.EnumSplit)
+                        if (drag.EnumSplit)
                         {
-                            foreach (QueryLevelDefine define6 in define3.GetEnumLevelSelectedByDrag())
+                            foreach (QueryLevelDefine enumLevel in drag.GetEnumLevelSelectedByDrag())
                             {
                             }
-                            // Enum-split drags add no condition text, and define2 is not updated,
+                            // Enum-split drags add no condition text, and previousDrag is not updated,
                             // so they do not supply a connector.
                             continue;
                         }
-                        if (!string.IsNullOrEmpty(define3.SelectCode))
+                        if (!string.IsNullOrEmpty(drag.SelectCode))
                         {
-                            string selectCode = define3.SelectCode;
-                            if (define3.DragType == QueryDragType.DataLink)
+                            string selectCode = drag.SelectCode;
+                            if (drag.DragType == QueryDragType.DataLink)
                             {
                                 IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
                                 IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
-                                EntityViewDefine define7 = controller2.QueryEntityView(define3.ViewId);
-                                TableDefine define9 = this.dc.QueryTableDefine(define7.TableID);
-                                if (define9.BizKeyFieldCount > 0)
+                                EntityViewDefine entityView = controller2.QueryEntityView(drag.ViewId);
+                                TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
+                                if (tableDefine.BizKeyFieldCount > 0)
                                 {
-                                    define = this.dc.QueryFieldDefine(define9.BizKeyFieldsID[0]);
+                                    fieldDefine = this.dc.QueryFieldDefine(tableDefine.BizKeyFieldsID[0]);
                                 }
-                                if (define == null)
+                                if (fieldDefine == null)
                                 {
-                                    throw new ArgumentException(string.Format("指标{0}不存在", define3.Title));
+                                    throw new ArgumentException(string.Format("指标{0}不存在", drag.Title));
                                 }
                                 DefinitionsCache cache = (DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache;
-                                DimensionSet fieldDimensions = cache.DataDefinitions.GetFieldDimensions(define.ID);
+                                DimensionSet fieldDimensions = cache.DataDefinitions.GetFieldDimensions(fieldDefine.ID);
                                 string dimensionValue = selectCode;
-                                if (define.Type == FieldType.Text)
+                                if (fieldDefine.Type == FieldType.Text)
                                 {
                                     dimensionValue = '"' + selectCode + '"';
                                 }
@@ -820,54 +820,54 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 // with text values quoted. GetDimension appends it to every cell
                                 // dimension.
                                 this.m_ConditionDimension = fieldDimensions[0] + ":" + dimensionValue;
-                                if (define3.postpose != QueryPostposeType.OR)
+                                if (drag.postpose != QueryPostposeType.OR)
                                 {
                                     // An equal or unknown comparison not joined by OR becomes a
                                     // master key instead of filter text. The connector already
                                     // written for it is removed again so that no dangling
                                     // "and"/"or" is left.
-                                    if ((define3.Prepose == QueryPreposeType.Equal) || (define3.Prepose == QueryPreposeType.Unknown))
+                                    if ((drag.Prepose == QueryPreposeType.Equal) || (drag.Prepose == QueryPreposeType.Unknown))
                                     {
                                         if (query.MasterKeys == null)
                                         {
                                             query.MasterKeys = new NameValueSet();
                                         }
                                         query.MasterKeys[fieldDimensions[0]] = selectCode;
-                                        if (define2 != null)
+                                        if (previousDrag != null)
                                         {
-                                            string connector = this.QueryPostposetoStr(define2.postpose);
+                                            string connector = this.QueryPostposetoStr(previousDrag.postpose);
                                             builder.Remove(builder.Length - connector.Length, connector.Length);
                                         }
                                         continue;
                                     }
                                 }
-                                builder.Append(define3.Code + this.PreposeToStr(define3.Prepose));
+                                builder.Append(drag.Code + this.PreposeToStr(drag.Prepose));
                                 builder.Append('"' + selectCode + '"');
                             }
-                            else if (define3.DragType == QueryDragType.Field)
+                            else if (drag.DragType == QueryDragType.Field)
                             {
-                                builder.Append(((define.TableName + "[" + define.FieldName + "]") + this.PreposeToStr(define3.Prepose)));
+                                builder.Append(((fieldDefine.TableName + "[" + fieldDefine.FieldName + "]") + this.PreposeToStr(drag.Prepose)));
                                 builder.Append('"' + selectCode + '"');
                             }
-                            else if (define3.DragType == QueryDragType.Caliber)
+                            else if (drag.DragType == QueryDragType.Caliber)
                             {
                                 IRunTimeQueryController queryRuntimeController = QueryCacheFactory.GetAuthQueryController(this.m_context);
-                                CaliberItem item3 = queryRuntimeController.QueryCaliberItemById(int.Parse(define3.SelectCode));
-                                builder.Append(item3.Formula);
+                                CaliberItem caliberItem = queryRuntimeController.QueryCaliberItemById(int.Parse(drag.SelectCode));
+                                builder.Append(caliberItem.Formula);
                             }
-                            else if (define3.DragType == QueryDragType.Param)
+                            else if (drag.DragType == QueryDragType.Param)
                             {
-                                string paramExpression = define3.SelectList[0];
+                                string paramExpression = drag.SelectList[0];
                                 // a fixed filter of the summary detail page (DefaultFieldSelect) names its expression alone
-                                string fixedExpression = define3.SelectList.Length > 1 ? define3.SelectList[1] : null;
-                                string paramValue = define3.SelectCode;
+                                string fixedExpression = drag.SelectList.Length > 1 ? drag.SelectList[1] : null;
+                                string paramValue = drag.SelectCode;
                                 if (!string.IsNullOrEmpty(fixedExpression))
                                 {
                                     paramExpression = fixedExpression;
-                                    paramValue = define3.SelectTitle;
+                                    paramValue = drag.SelectTitle;
                                 }
                                 builder.Append(paramExpression);
-                                builder.Append(this.PreposeToStr(define3.Prepose));
+                                builder.Append(this.PreposeToStr(drag.Prepose));
                                 DataAssistImpl impl = new DataAssistImpl(this.m_context);
                                 // Task 0 is used when the query has no task, to judge the
                                 // expression's result type.
@@ -894,7 +894,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         break;
                                 }
                             }
-                            define2 = define3;
+                            previousDrag = drag;
                         }
                     }
                 }
