@@ -65,39 +65,39 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             {
                 this.OnlyZB = true;
             }
-            foreach (QueryDragDefine define in this.m_Block.GetContionDrags())
+            foreach (QueryDragDefine drag in this.m_Block.GetContionDrags())
             {
-                if (define.DragType == QueryDragType.DataLink)
+                if (drag.DragType == QueryDragType.DataLink)
                 {
                     IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
                     IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
-                    EntityViewDefine item = iEntityViewRuntimeController.QueryEntityView(define.ViewId);
-                    TableDefine define3 = this.dc.QueryTableDefine(item.TableID);
+                    EntityViewDefine entityView = iEntityViewRuntimeController.QueryEntityView(drag.ViewId);
+                    TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
                     // Only the first non-"In" period data-link condition is recorded, because the
                     // break ends the loop on the first match.
-                    if (((define3 != null) && (define.Prepose != QueryPreposeType.In)) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(define3.ID))
+                    if (((tableDefine != null) && (drag.Prepose != QueryPreposeType.In)) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(tableDefine.ID))
                     {
                         this.HasConditionPeriod = true;
-                        this.SelectConditionPeriod = define.SelectCode;
+                        this.SelectConditionPeriod = drag.SelectCode;
                         break;
                     }
                 }
             }
             if (!this.MaxDetail)
             {
-                foreach (QueryDragDefine define4 in this.m_Block.QueryDrags)
+                foreach (QueryDragDefine drag in this.m_Block.QueryDrags)
                 {
-                    if (define4.DragType == QueryDragType.Topic)
+                    if (drag.DragType == QueryDragType.Topic)
                     {
-                        foreach (QuerySelectItem item2 in define4.SelectItems)
+                        foreach (QuerySelectItem selectItem in drag.SelectItems)
                         {
-                            if (item2 is QuerySelectItemOfTopic)
+                            if (selectItem is QuerySelectItemOfTopic)
                             {
                                 // A topic drag forces both period-increase flags on. That in turn
                                 // triggers the period re-sort below.
                                 this.m_Block.PreviousPeriodIncrease = true;
                                 this.m_Block.SamePeriodIncrease = true;
-                                QuerySelectItemOfTopic topic = (QuerySelectItemOfTopic)item2;
+                                QuerySelectItemOfTopic topic = (QuerySelectItemOfTopic)selectItem;
                                 int surveyId = topic.SurveyId;
                                 block.BlockCondition = TopicUtils.GetQueryRowFilter(surveyId);
                                 break;
@@ -107,22 +107,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 }
                 if (this.m_Block.PreviousPeriodIncrease)
                 {
-                    foreach (QueryDragDefine define5 in this.m_Block.QueryDrags)
+                    foreach (QueryDragDefine drag in this.m_Block.QueryDrags)
                     {
-                        if (define5.DragType == QueryDragType.DataLink)
+                        if (drag.DragType == QueryDragType.DataLink)
                         {
                             IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
                             IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
-                            EntityViewDefine define6 = controller2.QueryEntityView(define5.ViewId);
-                            TableDefine define8 = this.dc.QueryTableDefine(define6.TableID);
-                            if ((define8 != null) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(define8.ID))
+                            EntityViewDefine entityView = controller2.QueryEntityView(drag.ViewId);
+                            TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
+                            if ((tableDefine != null) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(tableDefine.ID))
                             {
-                                List<QuerySelectItem> list = define5.SelectItems.ToList<QuerySelectItem>();
+                                List<QuerySelectItem> list = drag.SelectItems.ToList<QuerySelectItem>();
                                 // Sorts the period selections by code in descending order,
                                 // ignoring case, so the latest-coded period comes first. For
                                 // example, codes 2021, 2023, 2022 become 2023, 2022, 2021.
                                 list.Sort((x, y) => string.Compare(y.Code, x.Code, StringComparison.OrdinalIgnoreCase));
-                                define5.SelectItems = list.ToArray();
+                                drag.SelectItems = list.ToArray();
                             }
                         }
                     }
@@ -130,16 +130,16 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             }
             else
             {
-                foreach (QueryDragDefine define9 in this.m_Block.QueryDrags)
+                foreach (QueryDragDefine drag in this.m_Block.QueryDrags)
                 {
-                    if (define9.DragType == QueryDragType.Topic)
+                    if (drag.DragType == QueryDragType.Topic)
                     {
-                        foreach (QuerySelectItem item3 in define9.SelectItems)
+                        foreach (QuerySelectItem selectItem in drag.SelectItems)
                         {
-                            if (item3 is QuerySelectItemOfTopic)
+                            if (selectItem is QuerySelectItemOfTopic)
                             {
-                                QuerySelectItemOfTopic topic2 = (QuerySelectItemOfTopic)item3;
-                                int surveyId = topic2.SurveyId;
+                                QuerySelectItemOfTopic topic = (QuerySelectItemOfTopic)selectItem;
+                                int surveyId = topic.SurveyId;
                                 block.BlockCondition = TopicUtils.GetQueryRowFilter(surveyId);
                                 break;
                             }
