@@ -213,11 +213,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 {
                     Dictionary<string, LevelNode> sumNodes = level.GetSumNodes();
                     string caliberExpression = "";
-                    foreach (LevelNode node2 in sumNodes.Values)
+                    foreach (LevelNode sumNode in sumNodes.Values)
                     {
-                        if (node2.NodeType == NodeType.Data)
+                        if (sumNode.NodeType == NodeType.Data)
                         {
-                            if (string.IsNullOrEmpty(node2.FieldName))
+                            if (string.IsNullOrEmpty(sumNode.FieldName))
                             {
                                 // The caliber expression concatenates one "1"/"0" flag per field
                                 // node, in the order of the sum nodes. With nodes A and B, A true
@@ -227,7 +227,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             }
                             else
                             {
-                                caliberExpression = string.IsNullOrEmpty(caliberExpression) ? ("(if " + node2.FieldName + " then \"1\" else \"0\")") : (caliberExpression + " + (if " + node2.FieldName + " then \"1\" else \"0\")");
+                                caliberExpression = string.IsNullOrEmpty(caliberExpression) ? ("(if " + sumNode.FieldName + " then \"1\" else \"0\")") : (caliberExpression + " + (if " + sumNode.FieldName + " then \"1\" else \"0\")");
                             }
                         }
                     }
@@ -240,11 +240,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     }
                     // Every field node of the caliber level shares the one expression column, so
                     // they all store the same index.
-                    foreach (LevelNode node3 in sumNodes.Values)
+                    foreach (LevelNode sumNode in sumNodes.Values)
                     {
-                        if (node3.NodeType == NodeType.Data)
+                        if (sumNode.NodeType == NodeType.Data)
                         {
-                            node3.CaliberZBIndex = caliberColumn;
+                            sumNode.CaliberZBIndex = caliberColumn;
                         }
                     }
                 }
@@ -255,13 +255,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         level.FloatShowDetailId = dataQuery.AddColumn(level.FieldDefine);
                         if (level.FieldDefine.ReferField != 0)
                         {
-                            FieldDefine define2 = cache.DataDefinitions.FindFieldByCode(level.FieldDefine.ReferField.ToString());
-                            EntityViewDefine defaultEntityViewByTable = this.ie.GetDefaultEntityViewByTable(define2.OwnerTableID);
+                            FieldDefine referField = cache.DataDefinitions.FindFieldByCode(level.FieldDefine.ReferField.ToString());
+                            EntityViewDefine defaultEntityViewByTable = this.ie.GetDefaultEntityViewByTable(referField.OwnerTableID);
                             if (cache.DataDefinitions.IsKeyField(level.FieldDefine))
                             {
                                 int id = defaultEntityViewByTable.CaptionFieldsID[0];
-                                FieldDefine define4 = cache.DataDefinitions.GetField(id);
-                                level.FloatShowDetailId = dataQuery.AddColumn(define4);
+                                FieldDefine captionField = cache.DataDefinitions.GetField(id);
+                                level.FloatShowDetailId = dataQuery.AddColumn(captionField);
                             }
                             else if (defaultEntityViewByTable != null)
                             {
@@ -335,14 +335,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         // filter.
                         if ((level.Parent == null) || (level.Parent.Dragid != level.Dragid))
                         {
-                            QueryDragDefine define3 = this.m_Block.FindDragById(level.Dragid);
-                            int sourceColumn = dataQuery.AddColumn(this.dc.QueryFieldDefine(define3.RefFieldId));
+                            QueryDragDefine splitDrag = this.m_Block.FindDragById(level.Dragid);
+                            int sourceColumn = dataQuery.AddColumn(this.dc.QueryFieldDefine(splitDrag.RefFieldId));
                             selects = new List<string>();
-                            if (define3.SelectItems != null)
+                            if (splitDrag.SelectItems != null)
                             {
-                                foreach (QuerySelectItem item2 in define3.SelectItems)
+                                foreach (QuerySelectItem selectItem in splitDrag.SelectItems)
                                 {
-                                    selects.Add(item2.Code);
+                                    selects.Add(selectItem.Code);
                                 }
                             }
                             dataQuery.SetColumnFilterValueList(sourceColumn, selects);
@@ -393,52 +393,52 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     }
                     else if (!level.IsFieldGroup)
                     {
-                        foreach (LevelNode node4 in level.GetLevelNodes())
+                        foreach (LevelNode node in level.GetLevelNodes())
                         {
                             // Nodes after the first Zy node in a level are never given columns.
-                            if (node4.NodeType == NodeType.Zy)
+                            if (node.NodeType == NodeType.Zy)
                             {
                                 break;
                             }
-                            if ((node4.NodeType != NodeType.Static) && (node4.NodeType != NodeType.Child))
+                            if ((node.NodeType != NodeType.Static) && (node.NodeType != NodeType.Child))
                             {
                                 bool isExpressionColumn = false;
-                                if (node4.NodeType == NodeType.SortNo)
+                                if (node.NodeType == NodeType.SortNo)
                                 {
                                     if (this.OnlyZB)
                                     {
                                         // Sort-number columns are added only in the OnlyZB case.
                                         // Otherwise the node keeps no new index, and the code
                                         // below is skipped for it.
-                                        int series = (int)node4.series;
-                                        index = dataQuery.AddSortNoItem(node4.FieldDefine, node4.Desc, series);
-                                        node4.ZBFieldIndex = index;
+                                        int series = (int)node.series;
+                                        index = dataQuery.AddSortNoItem(node.FieldDefine, node.Desc, series);
+                                        node.ZBFieldIndex = index;
                                     }
                                 }
-                                else if (!node4.isSum)
+                                else if (!node.isSum)
                                 {
                                     // A unit divisor (JECS) of 0 or 1 means no scaling. Otherwise
                                     // numeric values are divided by it in an expression column, so
                                     // the column gets no gather type (isExpressionColumn).
-                                    if (((node4.JECS != 0.0) && (node4.JECS != 1.0)) && ((node4.DataType == FieldType.ExchangeRate) || (node4.DataType == FieldType.Amount) || (node4.DataType == FieldType.Number)))
+                                    if (((node.JECS != 0.0) && (node.JECS != 1.0)) && ((node.DataType == FieldType.ExchangeRate) || (node.DataType == FieldType.Amount) || (node.DataType == FieldType.Number)))
                                     {
-                                        if (node4.isDataLink)
+                                        if (node.isDataLink)
                                         {
-                                            DataLinkDefine define5 = cache.ViewDefinitions.FindDataLink(int.Parse(node4.FieldName));
-                                            index = dataQuery.AddColumn(define5);
+                                            DataLinkDefine dataLink = cache.ViewDefinitions.FindDataLink(int.Parse(node.FieldName));
+                                            index = dataQuery.AddColumn(dataLink);
                                         }
-                                        else if (node4.isExp)
+                                        else if (node.isExp)
                                         {
-                                            string expression = node4.FieldName + "/" + node4.JECS.ToString();
+                                            string expression = node.FieldName + "/" + node.JECS.ToString();
                                             index = dataQuery.AddExpressionColumn(expression);
 
                                             this.SetFormularVarInfo(expression);
 
                                             isExpressionColumn = true;
                                         }
-                                        else if (level.EliminationDimension && node4.HasNoDimension)
+                                        else if (level.EliminationDimension && node.HasNoDimension)
                                         {
-                                            string[] expressionParts = new string[] { node4.FieldDefine.TableName, "[", node4.FieldDefine.FieldName, ",序号=+] /", node4.JECS.ToString() };
+                                            string[] expressionParts = new string[] { node.FieldDefine.TableName, "[", node.FieldDefine.FieldName, ",序号=+] /", node.JECS.ToString() };
                                             string expression = string.Concat(expressionParts);
                                             index = dataQuery.AddExpressionColumn(expression);
 
@@ -448,7 +448,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         }
                                         else
                                         {
-                                            string expression = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] /" + node4.JECS.ToString();
+                                            string expression = node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "] /" + node.JECS.ToString();
                                             index = dataQuery.AddExpressionColumn(expression);
 
                                             this.SetFormularVarInfo( expression);
@@ -456,24 +456,24 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                             isExpressionColumn = true;
                                         }
                                     }
-                                    else if (node4.isSql)
+                                    else if (node.isSql)
                                     {
-                                        FieldDefine define6;
-                                        if (node4.globalFieldSet.Count > 0)
+                                        FieldDefine globalField;
+                                        if (node.globalFieldSet.Count > 0)
                                         {
                                             int fieldColumn;
                                             // "{0}" is replaced by the table alias of the first
                                             // global field and "{1}" by that of the last. If only
                                             // "{1}" appears, the last field is used.
-                                            if (node4.FieldName.Contains("{0}"))
+                                            if (node.FieldName.Contains("{0}"))
                                             {
-                                                define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(0));
-                                                fieldColumn = dataQuery.AddColumn(define6);
+                                                globalField = this.dc.QueryFieldDefine(node.globalFieldSet.ElementAt<int>(0));
+                                                fieldColumn = dataQuery.AddColumn(globalField);
                                                 string tableAlias = dataQuery.QueryTableAlias(this.Context, fieldColumn);
                                                 if (!string.IsNullOrEmpty(tableAlias))
                                                 {
-                                                    string content = node4.FieldName.Replace("{0}", tableAlias);
-                                                    index = dataQuery.AddCustomSqlColumn(content, node4.DataType, 0);
+                                                    string content = node.FieldName.Replace("{0}", tableAlias);
+                                                    index = dataQuery.AddCustomSqlColumn(content, node.DataType, 0);
                                                 }
                                                 else
                                                 {
@@ -483,15 +483,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                                     index = dataQuery.AddCustomSqlColumn(" (case when 1!=1 then 1 end) ", FieldType.Number, 0);
                                                 }
                                             }
-                                            else if (node4.FieldName.Contains("{1}"))
+                                            else if (node.FieldName.Contains("{1}"))
                                             {
-                                                define6 = this.dc.QueryFieldDefine(node4.globalFieldSet.ElementAt<int>(node4.globalFieldSet.Count - 1));
-                                                fieldColumn = dataQuery.AddColumn(define6);
+                                                globalField = this.dc.QueryFieldDefine(node.globalFieldSet.ElementAt<int>(node.globalFieldSet.Count - 1));
+                                                fieldColumn = dataQuery.AddColumn(globalField);
                                                 string tableAlias = dataQuery.QueryTableAlias(this.Context, fieldColumn);
                                                 if (!string.IsNullOrEmpty(tableAlias))
                                                 {
-                                                    string content = node4.FieldName.Replace("{1}", tableAlias);
-                                                    index = dataQuery.AddCustomSqlColumn(content, node4.DataType, 0);
+                                                    string content = node.FieldName.Replace("{1}", tableAlias);
+                                                    index = dataQuery.AddCustomSqlColumn(content, node.DataType, 0);
                                                 }
                                                 else
                                                 {
@@ -500,7 +500,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                             }
                                             else
                                             {
-                                                index = dataQuery.AddCustomSqlColumn(node4.FieldName, node4.DataType, 0);
+                                                index = dataQuery.AddCustomSqlColumn(node.FieldName, node.DataType, 0);
                                             }
                                         }
                                         else
@@ -509,15 +509,15 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                         }
                                     }
 
-                                    else if (node4.isExp)
+                                    else if (node.isExp)
                                     {
-                                        index = dataQuery.AddExpressionColumn(node4.FieldName);
+                                        index = dataQuery.AddExpressionColumn(node.FieldName);
 
-                                        this.SetFormularVarInfo( node4.FieldName);
+                                        this.SetFormularVarInfo( node.FieldName);
                                     }
-                                    else if (level.EliminationDimension && node4.HasNoDimension)
+                                    else if (level.EliminationDimension && node.HasNoDimension)
                                     {
-                                        string expression = node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + ",序号=+]";
+                                        string expression = node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + ",序号=+]";
                                         index = dataQuery.AddExpressionColumn(expression);
 
                                         this.SetFormularVarInfo( expression);
@@ -526,37 +526,37 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                     }
                                     else
                                     {
-                                        if (node4.FieldDefine.Type == FieldType.EntityDimension)
+                                        if (node.FieldDefine.Type == FieldType.EntityDimension)
                                         {
                                             // Entity-dimension fields get an empty text column,
                                             // but they keep a gather type.
                                             index = dataQuery.AddExpressionColumn("\"\"");
                                         }
-                                        else if (!(!Detail ? (!Detail && !(!this.CheckGatherFieldType(node4.FieldDefine.Type))) : true))
+                                        else if (!(!Detail ? (!Detail && !(!this.CheckGatherFieldType(node.FieldDefine.Type))) : true))
                                         {
                                             index = dataQuery.AddExpressionColumn("\"\"");
                                             isExpressionColumn = true;
                                         }
                                         else
                                         {
-                                            index = dataQuery.AddColumn(node4.FieldDefine);
+                                            index = dataQuery.AddColumn(node.FieldDefine);
                                         }
-                                        node4.RefZbIndex = index;
+                                        node.RefZbIndex = index;
                                         // Reference fields shown by enum style are replaced either
                                         // by "code|caption" text (empty codes are left as is) or,
                                         // for Caption style, by a caption lookup. Key fields are
                                         // excluded.
-                                        if (((node4.RefField != null) && (node4.EnumStyle != DataLinkEnumStyle.None)) && !node4.IsKeyField)
+                                        if (((node.RefField != null) && (node.EnumStyle != DataLinkEnumStyle.None)) && !node.IsKeyField)
                                         {
-                                            EntityViewDefine define7 = this.ie.GetDefaultEntityViewByTable(node4.RefField.OwnerTableID);
-                                            if (define7 == null)
+                                            EntityViewDefine refEntityView = this.ie.GetDefaultEntityViewByTable(node.RefField.OwnerTableID);
+                                            if (refEntityView == null)
                                             {
-                                                object[] objArray1 = new object[] { node4.FieldDefine.Title };
+                                                object[] objArray1 = new object[] { node.FieldDefine.Title };
                                                 throw new Exception(string.Format("找不到{0}对应的视图", objArray1));
                                             }
-                                            string captionExpression = "caption(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "])";
-                                            string codeAndCaptionExpression = "if str(" + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]) = \"\" then " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "] else " + node4.FieldDefine.TableName + "[" + node4.FieldDefine.FieldName + "]+\"|\"+" + captionExpression;
-                                            if (node4.EnumStyle != DataLinkEnumStyle.Caption)
+                                            string captionExpression = "caption(" + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "])";
+                                            string codeAndCaptionExpression = "if str(" + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "]) = \"\" then " + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "] else " + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "]+\"|\"+" + captionExpression;
+                                            if (node.EnumStyle != DataLinkEnumStyle.Caption)
                                             {
                                                 index = dataQuery.AddExpressionColumn(codeAndCaptionExpression);
 
@@ -566,23 +566,23 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                             }
                                             else
                                             {
-                                                index =dataQuery.AddCaptionLookupColumn(node4.FieldDefine, define7.ID);
+                                                index =dataQuery.AddCaptionLookupColumn(node.FieldDefine, refEntityView.ID);
                                             }
                                         }
                                     }
-                                    node4.ZBFieldIndex = index;
-                                    if (node4.GatherType == FieldGatherType.Recount)
+                                    node.ZBFieldIndex = index;
+                                    if (node.GatherType == FieldGatherType.Recount)
                                     {
                                         // Recount produces a count, so the node is retyped as a
                                         // number whatever its source type.
-                                        node4.DataType = FieldType.Number;
+                                        node.DataType = FieldType.Number;
                                     }
-                                    level.setFullNodeQueryIndex(node4);
+                                    level.setFullNodeQueryIndex(node);
                                     // Expression-built columns (isExpressionColumn set) get no gather type. Only
                                     // plain columns in grouping mode do.
                                     if (!Detail && !isExpressionColumn)
                                     {
-                                        ((IGroupingQuery)dataQuery).SetGatherType(index, node4.GatherType);
+                                        ((IGroupingQuery)dataQuery).SetGatherType(index, node.GatherType);
                                     }
                                 }
                             }
