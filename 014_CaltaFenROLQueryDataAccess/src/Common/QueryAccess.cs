@@ -1079,27 +1079,27 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             }
             if (relativeCol >= 0)
             {
-                LevelNode node2 = this.Cols.GetLeafNode(relativeCol);
-                if (node2 != null)
+                LevelNode colNode = this.Cols.GetLeafNode(relativeCol);
+                if (colNode != null)
                 {
-                    while (node2 != null)
+                    while (colNode != null)
                     {
-                        if (node2.Name != "Root")
+                        if (colNode.Name != "Root")
                         {
-                            CellInfo info2 = new CellInfo();
-                            info2.Code = node2.FieldName;
-                            info2.Title = node2.Title;
-                            info2.Name = node2.Name;
-                            info2.Node = node2;
-                            DummyLevel level2 = this.Cols.GetLevel(node2.Level);
-                            info2.Level = level2;
-                            info2.Direct = PageDirect.ColDirect;
-                            if (level2.Dragid > 0)
+                            CellInfo colDragInfo = new CellInfo();
+                            colDragInfo.Code = colNode.FieldName;
+                            colDragInfo.Title = colNode.Title;
+                            colDragInfo.Name = colNode.Name;
+                            colDragInfo.Node = colNode;
+                            DummyLevel colLevel = this.Cols.GetLevel(colNode.Level);
+                            colDragInfo.Level = colLevel;
+                            colDragInfo.Direct = PageDirect.ColDirect;
+                            if (colLevel.Dragid > 0)
                             {
-                                infos.AddDragInfo(info2);
+                                infos.AddDragInfo(colDragInfo);
                             }
                         }
-                        node2 = node2.ParentNode;
+                        colNode = colNode.ParentNode;
                     }
                 }
             }
@@ -1187,10 +1187,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 DummyLevels cols = this.Cols;
                 if (relativeRow >= 0)
                 {
-                    LevelNode node2 = this.Rows.GetLeafNode(relativeRow);
-                    if ((node2 != null) && (node2.RelatedLevels != null))
+                    LevelNode rowLeaf = this.Rows.GetLeafNode(relativeRow);
+                    if ((rowLeaf != null) && (rowLeaf.RelatedLevels != null))
                     {
-                        cols = node2.RelatedLevels;
+                        cols = rowLeaf.RelatedLevels;
                     }
                 }
                 if (relativeCol >= 0)
@@ -1203,10 +1203,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 DummyLevels rows = this.Rows;
                 if (relativeCol >= 0)
                 {
-                    LevelNode node3 = this.Cols.GetLeafNode(relativeCol);
-                    if ((node3 != null) && (node3.RelatedLevels != null))
+                    LevelNode colLeaf = this.Cols.GetLeafNode(relativeCol);
+                    if ((colLeaf != null) && (colLeaf.RelatedLevels != null))
                     {
-                        rows = node3.RelatedLevels;
+                        rows = colLeaf.RelatedLevels;
                     }
                 }
                 if (relativeRow >= 0)
