@@ -1718,10 +1718,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             int levelIndex = 0;
             if (this.PageDirect == PageDirect.RowDirect)
             {
-                foreach (QueryDragDefine define2 in this.m_Block.GetRowDrags())
+                foreach (QueryDragDefine drag in this.m_Block.GetRowDrags())
                 {
-                    QueryDragDefine define = this.m_Block.GetSortDrag();
-                    if ((define != null) && (define2.Id == define.Id))
+                    QueryDragDefine sortDrag = this.m_Block.GetSortDrag();
+                    if ((sortDrag != null) && (drag.Id == sortDrag.Id))
                     {
                         return levelIndex;
                     }
@@ -1730,10 +1730,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             }
             else
             {
-                foreach (QueryDragDefine define4 in this.m_Block.GetColDrags())
+                foreach (QueryDragDefine drag in this.m_Block.GetColDrags())
                 {
-                    QueryDragDefine define3 = this.m_Block.GetSortDrag();
-                    if ((define3 != null) && (define4.Id == define3.Id))
+                    QueryDragDefine sortDrag = this.m_Block.GetSortDrag();
+                    if ((sortDrag != null) && (drag.Id == sortDrag.Id))
                     {
                         return levelIndex;
                     }
@@ -1752,9 +1752,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             int levelIndex = 0;
             if (this.PageDirect == PageDirect.RowDirect)
             {
-                foreach (QueryDragDefine define in this.m_Block.GetRowDrags())
+                foreach (QueryDragDefine drag in this.m_Block.GetRowDrags())
                 {
-                    if (define == this.m_QueryNodes.RowColSet.GetSortNoDrag())
+                    if (drag == this.m_QueryNodes.RowColSet.GetSortNoDrag())
                     {
                         return this.Rows.GetLevel(levelIndex);
                     }
@@ -1763,9 +1763,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             }
             else
             {
-                foreach (QueryDragDefine define2 in this.m_Block.GetColDrags())
+                foreach (QueryDragDefine drag in this.m_Block.GetColDrags())
                 {
-                    if (define2 == this.m_QueryNodes.RowColSet.GetSortNoDrag())
+                    if (drag == this.m_QueryNodes.RowColSet.GetSortNoDrag())
                     {
                         return this.Cols.GetLevel(levelIndex);
                     }
