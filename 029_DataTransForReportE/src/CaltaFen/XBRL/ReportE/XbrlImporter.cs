@@ -59,7 +59,7 @@ namespace CaltaFen.XBRL.ReportE
             {
                 string tupleName = null;
                 Import.TupleDataSetBuffer tupleData = null;
-                Import.TupleDataSetBuffer tupleDataSetBuffer = null;
+                Import.TupleDataSetBuffer currentBuffer = null;
                 Stack<string> stack = new Stack<string>();
                 // Skip and ReadInnerXml already move to the next node, which must then not be
                 // read past: without white space between elements it is the next element.
@@ -94,7 +94,7 @@ namespace CaltaFen.XBRL.ReportE
                                 }
                                 else
                                 {
-                                    tupleDataSetBuffer = tupleDataSetBuffer.Parent;
+                                    currentBuffer = currentBuffer.Parent;
                                 }
                             }
                         }
@@ -110,16 +110,16 @@ namespace CaltaFen.XBRL.ReportE
                                 // file ends first, reading stops entirely.
                                 if (helper.GetElmInfo(name) == null)
                                 {
-                                    bool flag = false;
+                                    bool foundEnd = false;
                                     while (xmlReader.Read())
                                     {
                                         if (name.Equals(xmlReader.Name) && xmlReader.NodeType == XmlNodeType.EndElement)
                                         {
-                                            flag = true;
+                                            foundEnd = true;
                                             break;
                                         }
                                     }
-                                    if (flag)
+                                    if (foundEnd)
                                     {
                                         continue;
                                     }
@@ -130,30 +130,30 @@ namespace CaltaFen.XBRL.ReportE
                                 if (stack.Count == 0)
                                 {
                                     tupleData = new Import.TupleDataSetBuffer(name);
-                                    tupleDataSetBuffer = tupleData;
+                                    currentBuffer = tupleData;
                                     tupleName = name;
                                     stack.Push(name);
                                 }
                                 else
                                 {
-                                    Import.TupleDataSetBuffer tupleDataSetBuffer2 = new Import.TupleDataSetBuffer(name);
-                                    tupleDataSetBuffer.AddTuple(tupleDataSetBuffer2);
-                                    tupleDataSetBuffer = tupleDataSetBuffer2;
+                                    Import.TupleDataSetBuffer childBuffer = new Import.TupleDataSetBuffer(name);
+                                    currentBuffer.AddTuple(childBuffer);
+                                    currentBuffer = childBuffer;
                                     stack.Push(name);
                                 }
                             }
                             else
                             {
-                                string attribute = xmlReader.GetAttribute("contextRef");
-                                if (!string.IsNullOrEmpty(attribute))
+                                string contextRef = xmlReader.GetAttribute("contextRef");
+                                if (!string.IsNullOrEmpty(contextRef))
                                 {
-                                    string name2 = xmlReader.Name;
-                                    MappingOcx.ElmInfo elmInfo = helper.GetElmInfo(name2);
+                                    string factName = xmlReader.Name;
+                                    MappingOcx.ElmInfo elmInfo = helper.GetElmInfo(factName);
                                     // elmInfo is used without a null check, so every fact name
                                     // carrying contextRef is expected to be known to the helper.
                                     if (elmInfo.IsBlob)
                                     {
-                                        WriteZip2DataTable(name2, attribute, dataTable, xmlReader, txtWriterMgr, helper);
+                                        WriteZip2DataTable(factName, contextRef, dataTable, xmlReader, txtWriterMgr, helper);
                                     }
                                     else
                                     {
@@ -161,18 +161,18 @@ namespace CaltaFen.XBRL.ReportE
                                         // The lookup result is used without checking it, so every
                                         // contextRef is expected to name a context read in the
                                         // first pass.
-                                        _dicContext.TryGetValue(attribute, out contextWrapper);
-                                        string text = xmlReader.ReadInnerXml();
+                                        _dicContext.TryGetValue(contextRef, out contextWrapper);
+                                        string factValue = xmlReader.ReadInnerXml();
                                         advanced = true;
                                         // Facts inside an open group are buffered with the group
                                         // so they can be mapped with the group's form code later.
                                         if (!string.IsNullOrEmpty(tupleName))
                                         {
-                                            tupleDataSetBuffer.AddData(name2, contextWrapper.DimStr, contextWrapper.SQ, text);
+                                            currentBuffer.AddData(factName, contextWrapper.DimStr, contextWrapper.SQ, factValue);
                                         }
                                         else
                                         {
-                                            WriteFact2DataTable(name2, contextWrapper.DimStr, contextWrapper.SQ, text, dataTable, helper);
+                                            WriteFact2DataTable(factName, contextWrapper.DimStr, contextWrapper.SQ, factValue, dataTable, helper);
                                         }
                                     }
                                 }
@@ -266,29 +266,29 @@ namespace CaltaFen.XBRL.ReportE
         /// </summary>
         private bool WriteTuple2TableSub(int tupleCount, ref List<string> tupleCdList, int idxValidCd, Import.TupleDataSetBuffer tupleBuffer, DataTable dataTable, ImportMapHelper helper)
         {
-            bool flag = false;
-            int num = idxValidCd;
+            bool wroteRows = false;
+            int validCdIdx = idxValidCd;
             foreach (Import.TupleDataSetBuffer childTupleData in tupleBuffer.ChildTupleDatas)
             {
-                if (WriteTuple2TableSub(tupleCount + 1, ref tupleCdList, num, childTupleData, dataTable, helper))
+                if (WriteTuple2TableSub(tupleCount + 1, ref tupleCdList, validCdIdx, childTupleData, dataTable, helper))
                 {
-                    flag = true;
+                    wroteRows = true;
                     // After a child writes, the valid code index passed on is reset relative to
                     // this depth, and it is stepped down once more below, so the parent's FindCd
                     // searches above the child's level.
-                    num = tupleCount - 1;
+                    validCdIdx = tupleCount - 1;
                 }
             }
-            if (flag)
+            if (wroteRows)
             {
-                num--;
+                validCdIdx--;
             }
             string fmCode;
-            if (tupleBuffer.ChildDatas.Count > 0 && helper.FindCd(tupleCount, ref tupleCdList, num, tupleBuffer, out fmCode))
+            if (tupleBuffer.ChildDatas.Count > 0 && helper.FindCd(tupleCount, ref tupleCdList, validCdIdx, tupleBuffer, out fmCode))
             {
                 // Each mapped group instance gets a new row index for its form; it is only used
                 // when FindCol reports a period index column (hasSqIdx), otherwise rows land on 0.
-                int num2 = helper.CreateIdx(fmCode);
+                int rowIdx = helper.CreateIdx(fmCode);
                 foreach (string[] childData in tupleBuffer.ChildDatas)
                 {
                     bool hasSqIdx;
@@ -303,15 +303,15 @@ namespace CaltaFen.XBRL.ReportE
                             {
                                 foreach (int item in colIdxList[i])
                                 {
-                                    dataTable.Rows.Add(fmcodeList[i], childData[2], hasSqIdx ? num2 : 0, item, false, factInValue);
+                                    dataTable.Rows.Add(fmcodeList[i], childData[2], hasSqIdx ? rowIdx : 0, item, false, factInValue);
                                 }
                             }
                         }
                     }
                 }
-                flag = true;
+                wroteRows = true;
             }
-            return flag;
+            return wroteRows;
         }
 
         private void WriteTuple2Table(Import.TupleDataSetBuffer tupleBuffer, DataTable dataTable, ImportMapHelper helper)
@@ -346,7 +346,7 @@ namespace CaltaFen.XBRL.ReportE
         /// </summary>
         private void ParseContext(XmlReader xmlReader, SqParser sqParser, DimParser dimParser)
         {
-            string attribute = xmlReader.GetAttribute("id");
+            string contextId = xmlReader.GetAttribute("id");
             ContextWrapper contextWrapper = new ContextWrapper();
             while (xmlReader.Read())
             {
@@ -439,7 +439,7 @@ namespace CaltaFen.XBRL.ReportE
                     }
                 }
             }
-            _dicContext.Add(attribute, contextWrapper);
+            _dicContext.Add(contextId, contextWrapper);
         }
 
         /// <summary>
@@ -448,18 +448,18 @@ namespace CaltaFen.XBRL.ReportE
         /// </summary>
         private void WriteDataTable(DataTable dataTable)
         {
-            string text = string.Empty;
-            string text2 = string.Empty;
+            string curForm = string.Empty;
+            string curRow = string.Empty;
             TxtRow txtRow = null;
             foreach (DataRow item in dataTable.Select(null, "FORM, XM, COL"))
             {
-                string text3 = item[0].ToString();
+                string form = item[0].ToString();
                 // XM is compared as text; sorting uses the int column, so order and grouping
                 // agree.
-                if (!text.Equals(text3) || !text2.Equals(item[2].ToString()))
+                if (!curForm.Equals(form) || !curRow.Equals(item[2].ToString()))
                 {
-                    text = text3;
-                    text2 = item[2].ToString();
+                    curForm = form;
+                    curRow = item[2].ToString();
                     if (txtRow != null)
                     {
                         _txtWriterMgr.WriteRow(txtRow);
@@ -558,12 +558,12 @@ namespace CaltaFen.XBRL.ReportE
             {
                 DateTime d = DateTime.Parse(dateStr, this._dateFormat);
                 string result = null;
-                string a;
-                if ((a = this._dateType) != null)
+                string dateType;
+                if ((dateType = this._dateType) != null)
                 {
-                    if (!(a == "N"))
+                    if (!(dateType == "N"))
                     {
-                        if (a == "Y")
+                        if (dateType == "Y")
                         {
                             if (d.Year == this._curDate.Year && this._curDate.Month == d.Month)
                             {
