@@ -78,7 +78,7 @@ namespace CaltaFen.XBRL.ReportE
                 // Two separate temp folders are used: one gets the unzipped instances and the
                 // other the output text files, which are zipped at the end.
                 _tmpFolder = Path.Combine(Path.GetTempPath(), com.miletra.util.OrderGenerator.NewStringOrder());
-                String tmpFolder2 = Path.Combine(Path.GetTempPath(), com.miletra.util.OrderGenerator.NewStringOrder());
+                String extractFolder = Path.Combine(Path.GetTempPath(), com.miletra.util.OrderGenerator.NewStringOrder());
 
                 if (String.IsNullOrEmpty(this._period) || this._period.Length != 9)
                 {
@@ -92,19 +92,19 @@ namespace CaltaFen.XBRL.ReportE
                 {
                     Directory.CreateDirectory(_tmpFolder);
                 }
-                if (!Directory.Exists(tmpFolder2))
+                if (!Directory.Exists(extractFolder))
                 {
-                    Directory.CreateDirectory(tmpFolder2);
+                    Directory.CreateDirectory(extractFolder);
                 }
 
                 WriteLog(0, "开始解压数据文件");
                 SetValue(0, "开始解压数据文件");
-                ExtractFile(this._inFileName, tmpFolder2);
+                ExtractFile(this._inFileName, extractFolder);
 
                 WriteLog(0, "完成解压数据文件");
                 SetValue(2, "完成解压数据文件");
 
-                List<String> insFileList = RecursiveInsFile(tmpFolder2);
+                List<String> insFileList = RecursiveInsFile(extractFolder);
                 // An archive with no .xml or .xbrl file ends the run normally, with no error
                 // message.
                 if (insFileList.Count == 0)
