@@ -97,10 +97,10 @@ namespace CaltaFen.XBRL.ReportE
             {
                 throw new Exception("数据映射关系有误，请修改映射配置信息。");
             }
-            string tmpFolder2 = this.ExtractFile(xsdZipFile);
+            string taxonomyFolder = this.ExtractFile(xsdZipFile);
             var files = RecursiveInsFile(tmpFolder);
             // The point file is looked up inside the extracted taxonomy folder.
-            string pointFile = System.IO.Path.Combine(tmpFolder2, infoDict.PointFileName);
+            string pointFile = System.IO.Path.Combine(taxonomyFolder, infoDict.PointFileName);
 
             string year = "2013";
             ValidateInsFiles(files, pointFile, year);
