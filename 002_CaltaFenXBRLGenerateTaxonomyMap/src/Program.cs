@@ -92,19 +92,19 @@ namespace CaltaFen.XBRL.GenerateTaxonomyMap
             {
                 ReflectDocHelper rd = new ReflectDocHelper();
                 StreamWriter.WriteLine(string.Format("【{0}】解析分类标准。。。", pointFile));
-                ReflectContent c = rd.Init(pointFile);
+                ReflectContent newContent = rd.Init(pointFile);
                 // With an existing map, the new content is compared against it and the merged
-                // result in c is saved; otherwise the reader saves its own state.
+                // result in newContent is saved; otherwise the reader saves its own state.
                 if (!string.IsNullOrEmpty(originalMapPath))
                 {
                     StreamWriter.WriteLine(string.Format("【{0}】加载原映射文件。。。", originalMapPath));
-                    ReflectContent c2 = rd.LoadRefInfo(originalMapPath);
+                    ReflectContent originalContent = rd.LoadRefInfo(originalMapPath);
 
                     StreamWriter.WriteLine(string.Format("【{0}】- 【{1}】比较合并映射文件。。。", originalMapPath, mapPath));
-                    rd.CompareReflect(c, c2);
+                    rd.CompareReflect(newContent, originalContent);
 
                     StreamWriter.WriteLine(string.Format("【{0}】保存映射文件。。。", mapPath));
-                    rd.SaveXml(mapPath, c);
+                    rd.SaveXml(mapPath, newContent);
                 }
                 else
                 {
