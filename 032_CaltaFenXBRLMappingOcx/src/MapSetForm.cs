@@ -194,12 +194,12 @@ namespace CaltaFen.XBRL.MappingOcx
         {
             // The rules are replaced only on OK, so Cancel keeps the previous XsdInfo.
             var frm = new MapRuleSetFrom(elmList, _taxMapCache.XsdInfo);
-            bool flag = FormUtil.ShowModalForm(this, frm) == DialogResult.OK;
-            if (flag)
+            bool confirmed = FormUtil.ShowModalForm(this, frm) == DialogResult.OK;
+            if (confirmed)
             {
                 _taxMapCache.XsdInfo = frm.XsdInfo;
             }
-            return flag;
+            return confirmed;
         }
 
         private bool InitCtrl()
@@ -324,7 +324,7 @@ namespace CaltaFen.XBRL.MappingOcx
 
         private IEnumerable<ListViewItemWrapper> GetFormList()
         {
-            List<ListViewItemWrapper> list1 = new List<ListViewItemWrapper>();
+            List<ListViewItemWrapper> formItems = new List<ListViewItemWrapper>();
             // Each entry has the form code`title`subtitle`type. Fewer than four fields throws an
             // IndexOutOfRangeException. An unknown type throws and fails the whole list.
             foreach (var form in _intf.DelGetFormList())
@@ -358,7 +358,7 @@ namespace CaltaFen.XBRL.MappingOcx
                 // Fields 1 to 3 become the columns. For example, "A01`Balance`Monthly`X 行列固定报表"
                 // gives Key A01 and columns {Balance, Monthly, X 行列固定报表}.
                 Array.Copy(items, 1, subItem, 0, 3);
-                list1.Add(new ListViewItemWrapper()
+                formItems.Add(new ListViewItemWrapper()
                 {
                     Key = formWrapper.Code,
                     Tag = formWrapper,
@@ -367,7 +367,7 @@ namespace CaltaFen.XBRL.MappingOcx
                 });
 
             }
-            return list1;
+            return formItems;
         }
 
         bool _ctrlFormList_AfterItemSelecting(IItemWrapperBase oldItem, IItemWrapperBase newItem)
