@@ -673,34 +673,34 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                             gridInfo.form = new List<FormInfo>();
                             if (node.ChildNodes.Count > 0)
                             {
-                                foreach (XmlNode node2 in node.ChildNodes)
+                                foreach (XmlNode formNode in node.ChildNodes)
                                 {
-                                    if (node2.Name.Equals("Form"))
+                                    if (formNode.Name.Equals("Form"))
                                     {
                                         var form = new FormInfo();
                                         var linkitems = new List<Link>();
-                                        foreach (XmlNode node3 in node2.ChildNodes)
+                                        foreach (XmlNode formChild in formNode.ChildNodes)
                                         {
-                                            if (node3.Name.Equals("Link"))
+                                            if (formChild.Name.Equals("Link"))
                                             {
-                                                this.AddLink(linkitems, node3);
+                                                this.AddLink(linkitems, formChild);
                                             }
 
-                                            if (node3.Name.Equals("GridData"))
+                                            if (formChild.Name.Equals("GridData"))
                                             {
-                                                var ele1 = node3 as XmlElement;
-                                                if (ele1 != null && ele1.Attributes != null)
+                                                var gridDataEle = formChild as XmlElement;
+                                                if (gridDataEle != null && gridDataEle.Attributes != null)
                                                 {
-                                                    form.GridData = ele1.GetAttribute("value");
+                                                    form.GridData = gridDataEle.GetAttribute("value");
                                                 }
                                             }
                                         }
 
-                                        var ele2 = node2 as XmlElement;
-                                        if (ele2 != null && ele2.Attributes != null)
+                                        var formEle = formNode as XmlElement;
+                                        if (formEle != null && formEle.Attributes != null)
                                         {
-                                            form.FormId = ele2.GetAttribute("FormId");
-                                            form.Key = ele2.GetAttribute("FormKey");
+                                            form.FormId = formEle.GetAttribute("FormId");
+                                            form.Key = formEle.GetAttribute("FormKey");
                                         }
 
                                         form.Link = linkitems;
@@ -755,46 +755,46 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                         if (childNode.Name.Equals("Element"))
                         {
                             var element = new Elements();
-                            var ele1 = childNode as XmlElement;
-                            if (ele1 != null && ele1.Attributes != null)
+                            var childEle = childNode as XmlElement;
+                            if (childEle != null && childEle.Attributes != null)
                             {
-                                element.Id = ele1.GetAttribute("id");
-                                element.Name = ele1.GetAttribute("name");
-                                element.Title = ele1.GetAttribute("title");
-                                element.Type = ele1.GetAttribute("type");
-                                element.PeriodType = ele1.GetAttribute("periodType");
-                                element.Nillable = ele1.GetAttribute("nillable");
-                                element.NamespacePrefix = ele1.GetAttribute("NamespacePrefix");
+                                element.Id = childEle.GetAttribute("id");
+                                element.Name = childEle.GetAttribute("name");
+                                element.Title = childEle.GetAttribute("title");
+                                element.Type = childEle.GetAttribute("type");
+                                element.PeriodType = childEle.GetAttribute("periodType");
+                                element.Nillable = childEle.GetAttribute("nillable");
+                                element.NamespacePrefix = childEle.GetAttribute("NamespacePrefix");
                                 linkInfo.Element = element;
                             }
                         }
 
                         if (childNode.Name.Equals("Dimension"))
                         {
-                            var ele1 = childNode as XmlElement;
-                            if (ele1 != null && ele1.Attributes != null)
+                            var childEle = childNode as XmlElement;
+                            if (childEle != null && childEle.Attributes != null)
                             {
-                                linkInfo.Dimention = ele1.GetAttribute("value");
-                                linkInfo.IsDefault = ele1.GetAttribute("isDefault");
+                                linkInfo.Dimention = childEle.GetAttribute("value");
+                                linkInfo.IsDefault = childEle.GetAttribute("isDefault");
                             }
                         }
 
                         if (childNode.Name.Equals(Const_ZBItem))
                         {
-                            var ele1 = childNode as XmlElement;
+                            var childEle = childNode as XmlElement;
                             var zbItem = new ZBItem();
                             // When a Link has no ZBItem child, its ZbItem stays null, and SaveXml
                             // or SaveIni would then fail on that link.
-                            if (ele1 != null && ele1.Attributes != null)
+                            if (childEle != null && childEle.Attributes != null)
                             {
-                                zbItem.Key = ele1.GetAttribute(Const_Key);
-                                zbItem.Title = ele1.GetAttribute("title");
-                                zbItem.DataInfo = ele1.GetAttribute("dataInfo");
-                                zbItem.Unit = ele1.GetAttribute("unit");
-                                zbItem.Decimals = ele1.GetAttribute("decimal");
-                                zbItem.Precision = ele1.GetAttribute("precision");
-                                zbItem.Sys_Divisor = ele1.GetAttribute("Sys_Divisor");
-                                zbItem.Lang = ele1.GetAttribute("Lang");
+                                zbItem.Key = childEle.GetAttribute(Const_Key);
+                                zbItem.Title = childEle.GetAttribute("title");
+                                zbItem.DataInfo = childEle.GetAttribute("dataInfo");
+                                zbItem.Unit = childEle.GetAttribute("unit");
+                                zbItem.Decimals = childEle.GetAttribute("decimal");
+                                zbItem.Precision = childEle.GetAttribute("precision");
+                                zbItem.Sys_Divisor = childEle.GetAttribute("Sys_Divisor");
+                                zbItem.Lang = childEle.GetAttribute("Lang");
                                 linkInfo.ZbItem = zbItem;
                             }
                         }
