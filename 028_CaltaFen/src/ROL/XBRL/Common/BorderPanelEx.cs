@@ -344,9 +344,9 @@ namespace CaltaFen.ROL.XBRL.Common
             Size clientSize = control.ClientSize;
             using (Bitmap image = new Bitmap(0x10, 0x10))
             {
-                using (Graphics graphics2 = System.Drawing.Graphics.FromImage(image))
+                using (Graphics imageGraphics = System.Drawing.Graphics.FromImage(image))
                 {
-                    ControlPaint.DrawSizeGrip(graphics2, color, 0, 0, 0x10, 0x10);
+                    ControlPaint.DrawSizeGrip(imageGraphics, color, 0, 0, 0x10, 0x10);
                 }
                 gr.DrawImage(image, clientSize.Width - 0x10, (clientSize.Height - 0x10) + 1, 16, 16);
             }
