@@ -329,12 +329,9 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public bool SetLoggerLevel(Level level)
         {
-            bool bRet = false;
-           
             m_GlobalLevel = level;
            
-            bRet = true;
-            return bRet;
+            return true;
         }
 
         /// <summary>

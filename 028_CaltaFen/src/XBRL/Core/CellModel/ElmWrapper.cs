@@ -164,8 +164,7 @@ namespace CaltaFen.XBRL.Core.CellModel
 
         public override string ToString()
         {
-            string key = string.Format("{0};{1};{2}", Element, Dimension, Domain);
-            return key;
+            return string.Format("{0};{1};{2}", Element, Dimension, Domain);
         }
     }
 }

@@ -137,8 +137,7 @@ namespace CaltaFen.XBRL.Core.CellModel
                                 // label matching both language and preferred role wins.
                                 if (key.Role.Equals(conf.LabelLinkRole))
                                 {
-                                    var val2 = kv.Value;
-                                    foreach (var val in val2)
+                                    foreach (var val in kv.Value)
                                     {
                                         if (!string.IsNullOrEmpty(val.Role) && val.Lang.Equals(lan))
                                         {
