@@ -85,7 +85,7 @@ namespace CaltaFen.XBRL.Common
         internal bool IsGreaterOrEqual(Level level)
         {
             // Throws NullReferenceException when level is null.
-            if ((int)this.m_Level >= (int)level.m_Level)
+            if (this.m_Level >= level.m_Level)
                 return true;
             return false;
         }

@@ -101,8 +101,8 @@ namespace CaltaFen.XBRL.Core.Forms
             byte[] arrCN = Encoding.Default.GetBytes(cnChar);
             if (arrCN.Length > 1)
             {
-                int area = (short)arrCN[0];
-                int pos = (short)arrCN[1];
+                int area = arrCN[0];
+                int pos = arrCN[1];
                 int code = (area << 8) + pos;
                 int[] areacode = { 45217, 45253, 45761, 46318, 46826, 47010, 47297, 47614, 
                                      48119, 48119, 49062, 49324, 49896, 50371, 50614, 50622, 
