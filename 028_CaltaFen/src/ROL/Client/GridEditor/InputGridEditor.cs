@@ -2564,7 +2564,7 @@ namespace CaltaFen.ROL.Client.GridEditor
         }
         /// <summary>
         /// Makes a cell read-only if it has no region or link, or if it belongs to a floating
-        /// record whose state is 9. The selection can then be cancelled by the BeforeSelectCell
+        /// record whose state is Virtual (9). The selection can then be cancelled by the BeforeSelectCell
         /// event.
         /// </summary>
         private void axJQGridView1_BeforeSelectCell(object sender, IJQGridViewEvents_BeforeSelectCellEvent e)
@@ -2578,7 +2578,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             }
             else if (recInfo != null && !recInfo.IsFixed && !recInfo.IsLoading && recInfo.RegionData != null)
             {
-                if (((FormDataFloadRegionData)(recInfo.RegionData)).State == 9)
+                if (((FormDataFloadRegionData)(recInfo.RegionData)).State == (int)FormDataFloadRegionData.StateCode.Virtual)
                 {
                     cell.CanModify = false;
                 }
