@@ -30,11 +30,10 @@ namespace CaltaFen.XBRL.ReportE
         /// </summary>
         public void Lock()
         {
-            bool isLocked = false; ;
-            object o = null;
+            bool isLocked = false;
             try
             {
-                System.Threading.Monitor.Enter(o = _lock, ref isLocked);
+                System.Threading.Monitor.Enter(_lock, ref isLocked);
                 while (_lockState)
                 {
                     Thread.SpinWait(1);
@@ -45,7 +44,7 @@ namespace CaltaFen.XBRL.ReportE
             {
                 if (isLocked)
                 {
-                    System.Threading.Monitor.Exit(o);
+                    System.Threading.Monitor.Exit(_lock);
                 }
             }
         }
@@ -53,10 +52,9 @@ namespace CaltaFen.XBRL.ReportE
         public void UnLock()
         {
             bool isLocked = false;
-            object o = null;
             try
             {
-                System.Threading.Monitor.Enter(o = _lock, ref isLocked);
+                System.Threading.Monitor.Enter(_lock, ref isLocked);
                 // Waits until the flag is set, so calling this without Lock leaves the thread
                 // spinning.
                 while (!_lockState)
@@ -69,7 +67,7 @@ namespace CaltaFen.XBRL.ReportE
             {
                 if (isLocked)
                 {
-                    System.Threading.Monitor.Exit(o);
+                    System.Threading.Monitor.Exit(_lock);
                 }
             }
         }
