@@ -321,8 +321,8 @@ namespace CaltaFen.XBRL.MappingOcx
             // first underscore is taken as the prefix, so "core.xsd#cas_Assets" gives prefix "cas"
             // and fragment "cas_Assets". Without a '#' the index [1] throws
             // IndexOutOfRangeException.
-            string ss = srcRelativeUri.Split('#')[1];
-            string prefix = ss.Split('_')[0];
+            string fragment = srcRelativeUri.Split('#')[1];
+            string prefix = fragment.Split('_')[0];
 
             string nameSpace;
             // A prefix that is not in dicNamespace throws instead of falling back. This includes
@@ -335,7 +335,7 @@ namespace CaltaFen.XBRL.MappingOcx
                     {
                         // The first core schema with a matching namespace wins. Its Uri replaces
                         // everything before '#', so "x.xsd#cas_A" becomes "<map.Uri>#cas_A".
-                        return string.Format("{0}#{1}", map.Uri, ss);
+                        return string.Format("{0}#{1}", map.Uri, fragment);
                     }
                 }
                 // The prefix is known but no core schema maps its namespace, so the original
