@@ -104,7 +104,7 @@ namespace DataTransForReportE
                     {
                         while (!reader.EndOfFile)
                         {
-                            String line = reader.ReadLine1();
+                            String line = reader.ReadLine();
                             if (reader.ParseForm(line))
                             {
                                 if (!String.IsNullOrEmpty(reader.CurFormCode))

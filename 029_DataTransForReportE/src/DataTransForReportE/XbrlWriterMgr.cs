@@ -160,7 +160,7 @@ namespace DataTransForReportE
             _fs.Close();
         }
 
-        public string ReadLine1()
+        public string ReadLine()
         {
             return _sr.ReadLine();
         }
