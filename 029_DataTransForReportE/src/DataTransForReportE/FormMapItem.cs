@@ -346,17 +346,17 @@ namespace DataTransForReportE
         public static void GetPeriod(bool isInstant, string period, char tskPeriodType, DateTime dateTime, out string startPeriod, out string endPeriod)
         {
             startPeriod = null;
-            // The period is a signed number with an optional unit letter, e.g. "-1Y" gives pv 1
+            // The period is a signed number with an optional unit letter, e.g. "-1Y" gives offset 1
             // and sign -1.
             bool hasSunFix = !string.IsNullOrEmpty(period) && period.StartsWith("-");
-            int mk = hasSunFix ? -1 : 1;
-            int pv = 0;
+            int sign = hasSunFix ? -1 : 1;
+            int offset = 0;
             if (!string.IsNullOrEmpty(period))
             {
                 //去除年月日单位
                 string vStr = char.IsLetter(period[period.Length - 1]) ? period.Substring(0, period.Length - 1) : period;
                 // Throws FormatException if what is left is not an integer.
-                pv = int.Parse(hasSunFix ? vStr.Substring(1) : vStr);
+                offset = int.Parse(hasSunFix ? vStr.Substring(1) : vStr);
             }
             DateTime tempTime = DateTime.Now;
             #region 计算年度下的时点和时段
@@ -366,7 +366,7 @@ namespace DataTransForReportE
                 case 'N':
                     {
                         //计算偏移
-                        tempTime = dateTime.AddYears(pv * mk);
+                        tempTime = dateTime.AddYears(offset * sign);
                         // "yyy" prints at least three year digits, so four-digit years come out as
                         // normal.
                         endPeriod = tempTime.ToString("yyy-MM-dd");
@@ -379,7 +379,7 @@ namespace DataTransForReportE
                 case 'Y':
                     {
                         //计算偏移
-                        tempTime = dateTime.AddMonths(pv * mk);
+                        tempTime = dateTime.AddMonths(offset * sign);
                         endPeriod = tempTime.ToString("yyy-MM-dd");
                         if (!isInstant)
                         {
@@ -392,7 +392,7 @@ namespace DataTransForReportE
                 case 'J':
                     {
                         //计算偏移
-                        tempTime = dateTime.AddMonths(pv * 3 * mk);
+                        tempTime = dateTime.AddMonths(offset * 3 * sign);
                         endPeriod = tempTime.ToString("yyy-MM-dd");
                         if (!isInstant)
                         {
