@@ -117,13 +117,13 @@ namespace CaltaFen.XBRL.ReportE
         }
 
         /// <summary>
-        /// readInnerXml must be valid Base64, and any existing file is replaced.
+        /// base64Data must be valid Base64, and any existing file is replaced.
         /// </summary>
-        public void CreateBlobFile(string zipFileName, string readInnerXml)
+        public void CreateBlobFile(string zipFileName, string base64Data)
         {
             using (FileStream sw = new FileStream(zipFileName, FileMode.Create))
             {
-                byte[] buffer = Convert.FromBase64String(readInnerXml);
+                byte[] buffer = Convert.FromBase64String(base64Data);
                 sw.Write(buffer, 0, buffer.Length);
                 sw.Flush();
             }

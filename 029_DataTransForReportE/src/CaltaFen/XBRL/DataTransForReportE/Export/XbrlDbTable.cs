@@ -312,11 +312,11 @@ namespace CaltaFen.XBRL.DataTransForReportE.Export
 
         private void WriteFact(StreamWriter swFact, EpMapItem mapItem, string value, string contextId, string unitId , bool isTuple)
         {
-            string str = GenFactStr(mapItem,  value, contextId, unitId, isTuple);            
-            if (!string.IsNullOrEmpty(str))
+            string factXml = GenFactStr(mapItem,  value, contextId, unitId, isTuple);            
+            if (!string.IsNullOrEmpty(factXml))
             {
                 WriteSpace(swFact);
-                swFact.Write(str);
+                swFact.Write(factXml);
             }
         }
 
