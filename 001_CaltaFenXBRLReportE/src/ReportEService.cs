@@ -50,7 +50,7 @@ namespace CaltaFen.XBRL.ReportE
     {
         private Dictionary<string, TaskRecorder> _taskDic;
         ThreadMgr _threadMgr;
-        object _obj = new object();
+        object _lock = new object();
 
         string _appPath;
         public ReportEServ()
@@ -159,12 +159,12 @@ namespace CaltaFen.XBRL.ReportE
         }
 
         /// <summary>
-        /// After this call _obj is null, so a later GetProgress fails inside its lock and reports
+        /// After this call _lock is null, so a later GetProgress fails inside its lock and reports
         /// failure through the catch.
         /// </summary>
         public void FreeObj()
         {
-            this._obj = null;
+            this._lock = null;
             this._taskDic.Clear();
             this._threadMgr.Dispose();
             this.MapIntf = null;
@@ -192,18 +192,18 @@ namespace CaltaFen.XBRL.ReportE
 
             try
             {
-                lock (_obj)
+                lock (_lock)
                 {
-                    TaskRecorder recoder = null;
-                    if (!_taskDic.TryGetValue(taskId, out recoder))
+                    TaskRecorder recorder = null;
+                    if (!_taskDic.TryGetValue(taskId, out recorder))
                     {
                         result.Msg = "未能找到该任务";
                         result.Step = -1;
                         result.Success = false;
                         return result;
                     }
-                    result.Msg = recoder.CurMsg;
-                    result.Step = recoder.CurValue;
+                    result.Msg = recorder.CurMsg;
+                    result.Step = recorder.CurValue;
                     result.Success = true;
                     // TaskRecorder.End sets -1 on error, so Success is false whenever a task
                     // reported a failure.
