@@ -137,7 +137,7 @@ namespace CaltaFen.XBRL.ReportE
             string reportName = System.IO.Path.GetTempFileName();
 
             bool errFlag = false;
-            RichTextBox log_View = this.richTextBox1;
+            RichTextBox logView = this.richTextBox1;
             for (int i = 0, size = fileList.Count; i < size; i++)
             {
                 List<ValidateMsg> msgs;
@@ -146,19 +146,19 @@ namespace CaltaFen.XBRL.ReportE
                 {
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileList[i]);
 
-                    log_View.AppendText("\r\n");
-                    log_View.AppendText("\r\n");
-                    log_View.AppendText(string.Format("======================================================\r\n"));
-                    log_View.AppendText(string.Format("===============校验出错：文件{0}未通过校验\r\n", fileInfo.Name));
-                    log_View.AppendText(string.Format("======================================================\r\n"));
+                    logView.AppendText("\r\n");
+                    logView.AppendText("\r\n");
+                    logView.AppendText(string.Format("======================================================\r\n"));
+                    logView.AppendText(string.Format("===============校验出错：文件{0}未通过校验\r\n", fileInfo.Name));
+                    logView.AppendText(string.Format("======================================================\r\n"));
 
                     errFlag = true;
                     foreach (var msg in msgs)
                     {
-                        log_View.AppendText(string.Format("规则{0}：“{1}”未通过\r\n", msg.Id, msg.Define));
+                        logView.AppendText(string.Format("规则{0}：“{1}”未通过\r\n", msg.Id, msg.Define));
                         foreach (var item in msg.Msg)
                         {
-                            log_View.AppendText(item.MsgInfo + "\r\n");
+                            logView.AppendText(item.MsgInfo + "\r\n");
                         }
                     }
                 }
