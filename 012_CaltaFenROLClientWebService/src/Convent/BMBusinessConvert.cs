@@ -116,36 +116,36 @@ namespace CaltaFen.ROL.Client.WebService.Convent
         #region convent to db
 
         /// <summary>
-        ///  按属性名将obj2的属性值复制到obj1
+        ///  按属性名将source的属性值复制到target
         /// </summary>
-        private static int TypeCopy(object obj1, object obj2)
+        private static int TypeCopy(object target, object source)
         {
             // TypeCopy returns 3 when both objects are null, 1 when only the target is null, 2
             // when only the source is null, and 0 after a completed copy. The recursive call below
             // depends on exactly these codes.
-            if (obj1 == null && obj2 == null) return 3;
-            if (obj1 == null) return 1;
-            if (obj2 == null) return 2;
-            Type type1 = obj1.GetType();
-            Type type2 = obj2.GetType();
-            PropertyInfo[] pifo = type2.GetProperties();
-            PropertyInfo fieldInfo;
-            foreach (PropertyInfo field in pifo)
+            if (target == null && source == null) return 3;
+            if (target == null) return 1;
+            if (source == null) return 2;
+            Type targetType = target.GetType();
+            Type sourceType = source.GetType();
+            PropertyInfo[] sourceProperties = sourceType.GetProperties();
+            PropertyInfo targetProperty;
+            foreach (PropertyInfo sourceProperty in sourceProperties)
             {
                 // Every public property of the source type is looked up on the target by the same
                 // name. If the target has no property of that name, GetProperty returns null and
                 // the CanWrite check throws, so both types must expose matching property names.
-                fieldInfo = type1.GetProperty(field.Name);
-                if (fieldInfo.CanWrite)
+                targetProperty = targetType.GetProperty(sourceProperty.Name);
+                if (targetProperty.CanWrite)
                 {
                     // When the property types differ, a fresh instance of the target property type
                     // is created by its full name and filled by recursion. That type must
                     // therefore have a public parameterless constructor in its own assembly.
-                    if (fieldInfo.PropertyType != field.PropertyType)
+                    if (targetProperty.PropertyType != sourceProperty.PropertyType)
                     {
-                        object childObj = fieldInfo.PropertyType.Assembly.CreateInstance(fieldInfo.PropertyType.FullName);
-                        object ffff = field.GetValue(obj2, null);
-                        int copyResult = TypeCopy(childObj, ffff);
+                        object childObj = targetProperty.PropertyType.Assembly.CreateInstance(targetProperty.PropertyType.FullName);
+                        object sourceValue = sourceProperty.GetValue(source, null);
+                        int copyResult = TypeCopy(childObj, sourceValue);
                         // A source value of null sets the target property to null. A copy that
                         // completed stores the new child. If the child instance could not be
                         // created, the recursion returns 1 and an exception is thrown.
@@ -154,8 +154,8 @@ namespace CaltaFen.ROL.Client.WebService.Convent
                             // Code 3 means both the child instance and the source value were null,
                             // so the target property is left unchanged.
                             case 3: continue;
-                            case 2: fieldInfo.SetValue(obj1, null, null); continue;
-                            case 0: fieldInfo.SetValue(obj1, childObj, null); continue;
+                            case 2: targetProperty.SetValue(target, null, null); continue;
+                            case 0: targetProperty.SetValue(target, childObj, null); continue;
                             default: throw new Exception("参数格式错误。");
                         }
 
@@ -164,7 +164,7 @@ namespace CaltaFen.ROL.Client.WebService.Convent
                     {
                         // Properties of the same type are assigned directly, so reference-type
                         // values end up shared between the two objects rather than duplicated.
-                        fieldInfo.SetValue(obj1, field.GetValue(obj2, null), null);
+                        targetProperty.SetValue(target, sourceProperty.GetValue(source, null), null);
                     }
 
                 }
@@ -233,10 +233,10 @@ namespace CaltaFen.ROL.Client.WebService.Convent
             // flag.
             if (enumclass.WebMessage != null)
             {
-                CaltaFen.ROL.Definitions.ReturnObject obj = new Definitions.ReturnObject();
-                obj.ErrMessage = enumclass.WebMessage.ErrMessage;
-                obj.HasErr = enumclass.WebMessage.HasErr;
-                dbEnumclass.WebMessage = obj;
+                CaltaFen.ROL.Definitions.ReturnObject webMessage = new Definitions.ReturnObject();
+                webMessage.ErrMessage = enumclass.WebMessage.ErrMessage;
+                webMessage.HasErr = enumclass.WebMessage.HasErr;
+                dbEnumclass.WebMessage = webMessage;
             }
             // Nodes must be non-null, because ToDBEnumNodes iterates over it directly.
             dbEnumclass.Nodes.AddRange(ToDBEnumNodes(enumclass.Nodes));
