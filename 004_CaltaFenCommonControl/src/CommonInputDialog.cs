@@ -125,8 +125,7 @@ namespace CaltaFen.CommonControl
             dlg.cmbInput.Visible = false;
             // Only the dialog result is returned. The entered value reaches the caller only
             // through onSetValue.
-            DialogResult result = dlg.ShowDialog();
-            return result;
+            return dlg.ShowDialog();
         }
 
         /// <summary>
@@ -155,8 +154,7 @@ namespace CaltaFen.CommonControl
             // With listStyle true, input is limited to items of listValues. With false, free text
             // may also be typed.
             dlg.cmbInput.DropDownStyle = listStyle ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
-            DialogResult result = dlg.ShowDialog();
-            return result;
+            return dlg.ShowDialog();
         }
 
         /// <summary>
