@@ -84,8 +84,8 @@ namespace CaltaFen.CommonControl
 		{		
 			while(true)
 			{
-				bool flag=CheckDataBase();	
-				if(flag==true) return true;
+				bool dataBaseReady=CheckDataBase();	
+				if(dataBaseReady==true) return true;
 			}
 						
 		}

@@ -1151,11 +1151,11 @@ namespace CaltaFen.CommonControl.Control.DragPanel {
         /// <summary>
         /// 自动调整宽度或高度，防止块之间重叠
         /// </summary>
-        /// <param name="flag">调整方向</param>
+        /// <param name="direction">调整方向</param>
         /// <param name="control">调整的控件</param>
         /// <param name="value">调整的值</param>
-        private int CalculateWidthOrHeight(SizeDirection flag, Control control, int value) {
-            switch (flag) {
+        private int CalculateWidthOrHeight(SizeDirection direction, Control control, int value) {
+            switch (direction) {
                 case SizeDirection.Width:
                     foreach (var controlItem in _contrlAryList) {
                         if (!controlItem.Control.Equals(control)//排除自己

@@ -259,16 +259,16 @@ namespace CaltaFen.CommonControl.Control.XPSplitContainer
         {
             base.OnPaint(e);
             //是否收缩
-            bool flag = false;
+            bool collapse = false;
             // The flag selects the arrow direction, which points toward the side the next click
             // will move the splitter.
             if (CollpasePanel == SplitterPanelEnum.Panel1 && !mCollpased ||
                 CollpasePanel == SplitterPanelEnum.Panel2 && mCollpased)
             {
-                flag = true;
+                collapse = true;
             }
             Color c = mMouseState == MouseState.Normal ? SystemColors.ControlDarkDark : Color.Blue;
-            Bitmap image = this.CreateControlImage(flag, c);
+            Bitmap image = this.CreateControlImage(collapse, c);
             if (Orientation == Orientation.Horizontal)
             {
                 // The arrow images are drawn for a vertical bar and are rotated to fit a
