@@ -55,8 +55,8 @@ namespace CaltaFen.RemoteLoader
             var fullName = Assembly.GetExecutingAssembly().GetName().FullName;
             // The path is joined by plain concatenation, so dllpath must end with a directory
             // separator.
-            var handle01 = this._appDomain.CreateInstanceFrom(dllpath+"CaltaFen.RemoteLoader.dll", typeof(ScriptRemoteObject).FullName);
-            this._remoteLoader = (ScriptRemoteObject)handle01.Unwrap();
+            var objectHandle = this._appDomain.CreateInstanceFrom(dllpath+"CaltaFen.RemoteLoader.dll", typeof(ScriptRemoteObject).FullName);
+            this._remoteLoader = (ScriptRemoteObject)objectHandle.Unwrap();
         }
 
         public Assembly LoadAssembly(string fullName)
