@@ -52,7 +52,6 @@ namespace CaltaFen.RemoteLoader
             setup.ShadowCopyFiles = "true";
             this._appDomain = AppDomain.CreateDomain(domainName, null, setup);
             this._appDomain.SetShadowCopyFiles();
-            var fullName = Assembly.GetExecutingAssembly().GetName().FullName;
             // The path is joined by plain concatenation, so dllpath must end with a directory
             // separator.
             var objectHandle = this._appDomain.CreateInstanceFrom(dllpath+"CaltaFen.RemoteLoader.dll", typeof(ScriptRemoteObject).FullName);
