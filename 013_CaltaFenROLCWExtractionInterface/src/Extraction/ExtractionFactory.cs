@@ -18,31 +18,31 @@ namespace CaltaFen.ROL.CWExtractionInterface.Extraction
         {
             // The first call binds and caches the default constructor; later calls invoke it
             // directly, so each call returns a new instance.
-            var impl = _extractionImplConstructor;
-            if (impl == null)
+            var constructor = _extractionImplConstructor;
+            if (constructor == null)
             {
                 //创建DLL外的实现类实例
                 var instance = LateBindingManager.NewBindingInstance<IExtraction>();
 
                 //查找构造函数
-                impl = instance.GetType().GetConstructor(Type.EmptyTypes);
+                constructor = instance.GetType().GetConstructor(Type.EmptyTypes);
 
                 // A type without a public parameterless constructor cannot be cached for later
                 // calls, so it is rejected even though the first instance already exists.
-                if (impl == null)
+                if (constructor == null)
                 {
                     throw new Exception(string.Format("IExtraction的实现类{0}没有提供缺省的构造函数",
                     instance.GetType().FullName));
                 }
                 // Only the constructor is cached, never the instance; the instance is returned to
                 // this caller alone.
-                _extractionImplConstructor = impl;
+                _extractionImplConstructor = constructor;
                 return instance;
             }
             else
             {
                 //直接调用构造函数返回实例
-                return (IExtraction)(impl.Invoke(null));
+                return (IExtraction)(constructor.Invoke(null));
             }
         }
 
