@@ -1,3 +1,4 @@
+using com.miletra.expression;
 using com.miletra.expression.common;
 using com.miletra.expression.var;
 using com.miletra.period;
@@ -53,7 +54,7 @@ namespace CaltaFen.Framework
 			Variable var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "项目代码", true);
+				var = new Variable(name, DataTypes.String, "项目代码", true);
 				variables.add(var);
 			}
 			if (instance != null)
@@ -65,7 +66,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "项目名称", true);
+				var = new Variable(name, DataTypes.String, "项目名称", true);
 				variables.add(var);
 			}
 			if (instance != null)
@@ -77,7 +78,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "客户名称", true);
+				var = new Variable(name, DataTypes.String, "客户名称", true);
 				variables.add(var);
 			}
 			if (instance != null)
@@ -97,7 +98,7 @@ namespace CaltaFen.Framework
 			Variable var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "会话标识", true);
+				var = new Variable(name, DataTypes.String, "会话标识", true);
 				variables.add(var);
 			}
 			// The session ID is always assigned, so passing "" replaces any earlier session value.
@@ -107,7 +108,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 3, "分组合计标志", true);
+				var = new Variable(name, DataTypes.Int, "分组合计标志", true);
 				variables.add(var);
 			}
 			// GROUPING_FLAG is reset to -1 whenever session variables are set up.
@@ -125,7 +126,7 @@ namespace CaltaFen.Framework
 			Variable var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 3, "用户标识", true);
+				var = new Variable(name, DataTypes.Int, "用户标识", true);
 				variables.add(var);
 			}
 			if (userInfo != null)
@@ -137,7 +138,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "用户代码", true);
+				var = new Variable(name, DataTypes.String, "用户代码", true);
 				variables.add(var);
 			}
 			if (userInfo != null)
@@ -149,7 +150,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "用户名称", true);
+				var = new Variable(name, DataTypes.String, "用户名称", true);
 				variables.add(var);
 			}
 			if (userInfo != null)
@@ -169,7 +170,7 @@ namespace CaltaFen.Framework
 			Variable var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "年份", true);
+				var = new Variable(name, DataTypes.String, "年份", true);
 				variables.add(var);
 			}
 
@@ -177,7 +178,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "时期", true);
+				var = new Variable(name, DataTypes.String, "时期", true);
 				variables.add(var);
 			}
 
@@ -185,7 +186,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "时期代码", true);
+				var = new Variable(name, DataTypes.String, "时期代码", true);
 				variables.add(var);
 			}
 
@@ -193,7 +194,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "时期名称", true);
+				var = new Variable(name, DataTypes.String, "时期名称", true);
 				variables.add(var);
 			}
 
@@ -201,7 +202,7 @@ namespace CaltaFen.Framework
 			var = variables.find(name);
 			if (var == null)
 			{
-				var = new Variable(name, 2, "月份", true);
+				var = new Variable(name, DataTypes.String, "月份", true);
 				variables.add(var);
 			}
 		}
@@ -215,21 +216,21 @@ namespace CaltaFen.Framework
 			Variable var = variables.find(CurDw);
 			if (var == null)
 			{
-				var = new Variable(CurDw, 2, "当前单位（本变量仅适应于查询功能）", true);
+				var = new Variable(CurDw, DataTypes.String, "当前单位（本变量仅适应于查询功能）", true);
 				variables.add(var);
 			}
 
 			var = variables.find(SYS_UNITTITLE);
 			if (var == null)
 			{
-				var = new Variable(SYS_UNITTITLE, 2, "当前单位名称", true);
+				var = new Variable(SYS_UNITTITLE, DataTypes.String, "当前单位名称", true);
 				variables.add(var);
 			}
 
 			var = variables.find(CurSq);
 			if (var == null)
 			{
-				var = new Variable(CurSq, 2, "当前时期（本变量仅适应于查询功能）", true);
+				var = new Variable(CurSq, DataTypes.String, "当前时期（本变量仅适应于查询功能）", true);
 				variables.add(var);
 			}
 		}
