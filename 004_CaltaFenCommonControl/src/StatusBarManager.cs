@@ -79,28 +79,28 @@ namespace CaltaFen.CommonControl
             int index = 0;
             foreach (KeyValuePair<string, string> keyValuePair in DicMessage)
             {
-                var stsLabel1 = new ToolStripLabel();
-                stsLabel1.BackColor = SystemColors.ButtonFace;
+                var keyLabel = new ToolStripLabel();
+                keyLabel.BackColor = SystemColors.ButtonFace;
 
-                var stsLabel2 = new ToolStripLabel();
-                stsLabel2.BackColor = SystemColors.ButtonFace;
+                var messageLabel = new ToolStripLabel();
+                messageLabel.BackColor = SystemColors.ButtonFace;
 
-                var stsLabel3 = new ToolStripLabel();
-                stsLabel3.BackColor = SystemColors.ButtonFace;
+                var dividerLabel = new ToolStripLabel();
+                dividerLabel.BackColor = SystemColors.ButtonFace;
 
 
-                stsLabel1.Text = keyValuePair.Key;
+                keyLabel.Text = keyValuePair.Key;
                 // A colon is appended only when the key contains none, so "Mode" shows as "Mode:"
                 // and "Mode:" is left as is.
                 if (keyValuePair.Key.LastIndexOf(":") < 0)
                 {
-                    stsLabel1.Text += ":";
+                    keyLabel.Text += ":";
                 }
-                stsLabel2.Text = keyValuePair.Value;
-                stsLabel3.Text = "|";
-                stsItems[index++] = stsLabel1;
-                stsItems[index++] = stsLabel2;
-                stsItems[index++] = stsLabel3;
+                messageLabel.Text = keyValuePair.Value;
+                dividerLabel.Text = "|";
+                stsItems[index++] = keyLabel;
+                stsItems[index++] = messageLabel;
+                stsItems[index++] = dividerLabel;
             }
             _statusBar.Items.AddRange(stsItems);
         }

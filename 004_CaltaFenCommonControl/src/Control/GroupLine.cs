@@ -150,8 +150,8 @@ namespace CaltaFen.CommonControl.Control
                 Point end = new Point(Size.Width, sz.Height / 2 + 2);
 
                 // The white line one pixel below the dark line gives the divider an etched look.
-                Point start2 = new Point(sz.Width, sz.Height / 2 + 3);
-                Point end2 = new Point(Size.Width, sz.Height / 2 + 3);
+                Point whiteStart = new Point(sz.Width, sz.Height / 2 + 3);
+                Point whiteEnd = new Point(Size.Width, sz.Height / 2 + 3);
 
                 Pen pen = new Pen(_lineColor);
                 try
@@ -164,15 +164,15 @@ namespace CaltaFen.CommonControl.Control
                         ((IDisposable)pen).Dispose();
                 }
 
-                Pen pen2 = new Pen(Color.White);
+                Pen whitePen = new Pen(Color.White);
                 try
                 {
-                    e.Graphics.DrawLine(pen2, start2, end2);
+                    e.Graphics.DrawLine(whitePen, whiteStart, whiteEnd);
                 }
                 finally
                 {
-                    if (pen2 != null)
-                        ((IDisposable)pen2).Dispose();
+                    if (whitePen != null)
+                        ((IDisposable)whitePen).Dispose();
                 }
                 brush.Dispose();
             }
@@ -185,8 +185,8 @@ namespace CaltaFen.CommonControl.Control
                 Point end = new Point(Size.Width, Size.Height - sz.Height / 2 - 2);
 
                 // At the bottom edge the white line is drawn one pixel above the dark line.
-                Point start2 = new Point(sz.Width, Size.Height - sz.Height / 2 - 3);
-                Point end2 = new Point(Size.Width, Size.Height - sz.Height / 2 - 3);
+                Point whiteStart = new Point(sz.Width, Size.Height - sz.Height / 2 - 3);
+                Point whiteEnd = new Point(Size.Width, Size.Height - sz.Height / 2 - 3);
 
                 Pen pen = new Pen(_lineColor);
                 try
@@ -199,15 +199,15 @@ namespace CaltaFen.CommonControl.Control
                         ((IDisposable)pen).Dispose();
                 }
 
-                Pen pen2 = new Pen(Color.White);
+                Pen whitePen = new Pen(Color.White);
                 try
                 {
-                    e.Graphics.DrawLine(pen2, start2, end2);
+                    e.Graphics.DrawLine(whitePen, whiteStart, whiteEnd);
                 }
                 finally
                 {
-                    if (pen2 != null)
-                        ((IDisposable)pen2).Dispose();
+                    if (whitePen != null)
+                        ((IDisposable)whitePen).Dispose();
                 }
                 brush.Dispose();
             }

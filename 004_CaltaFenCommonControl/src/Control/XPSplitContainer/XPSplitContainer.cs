@@ -280,16 +280,16 @@ namespace CaltaFen.CommonControl.Control.XPSplitContainer
             e.Graphics.SetClip(SplitterRectangle);
             e.Graphics.Clear(BackColor);
 
-            Brush brush1;
+            Brush fillBrush;
             if (mMouseState == MouseState.Normal)
             {
-                brush1 = new SolidBrush(SystemColors.Control);
+                fillBrush = new SolidBrush(SystemColors.Control);
             }
             else
             {
-                brush1 = new SolidBrush(MouseHoverColor);
+                fillBrush = new SolidBrush(MouseHoverColor);
             }
-            e.Graphics.FillRectangle(brush1, SplitterRectangle);
+            e.Graphics.FillRectangle(fillBrush, SplitterRectangle);
             e.Graphics.DrawImage(image, ControlRect);
         }
 
