@@ -161,7 +161,7 @@ namespace CaltaFen.CommonControl.Control
                 finally
                 {
                     if (pen != null)
-                        ((IDisposable)pen).Dispose();
+                        pen.Dispose();
                 }
 
                 Pen whitePen = new Pen(Color.White);
@@ -172,7 +172,7 @@ namespace CaltaFen.CommonControl.Control
                 finally
                 {
                     if (whitePen != null)
-                        ((IDisposable)whitePen).Dispose();
+                        whitePen.Dispose();
                 }
                 brush.Dispose();
             }
@@ -196,7 +196,7 @@ namespace CaltaFen.CommonControl.Control
                 finally
                 {
                     if (pen != null)
-                        ((IDisposable)pen).Dispose();
+                        pen.Dispose();
                 }
 
                 Pen whitePen = new Pen(Color.White);
@@ -207,7 +207,7 @@ namespace CaltaFen.CommonControl.Control
                 finally
                 {
                     if (whitePen != null)
-                        ((IDisposable)whitePen).Dispose();
+                        whitePen.Dispose();
                 }
                 brush.Dispose();
             }
