@@ -477,50 +477,50 @@ namespace CaltaFen.CommonControl
                 //row percent
                 rowPercent = 100f / _items.Count;
                 //开始循环添加行，一行一行的绘制
-                foreach (string str in _items)
+                foreach (string itemText in _items)
                 {
 
                     layoutBackground.RowCount += 1;//每循环一次添加一行
                     layoutBackground.RowStyles.Add(new RowStyle(SizeType.Percent, rowPercent));//100/count
-                    item = str.Split('|');//分割字符串为左右两条内容
+                    item = itemText.Split('|');//分割字符串为左右两条内容
                     //添加列
                     if (item.Length == 2)
                     {
                         if (!string.IsNullOrEmpty(item[0]))
                         {
-                            string name0 = item[0];
-                            Label label1 = new Label();
-                            layoutBackground.Controls.Add(label1, 0, i);
-                            label1.Font = new Font("宋体", 7F);
-                            label1.BackColor = Color.Transparent;
-                            label1.Dock = DockStyle.Fill;
-                            label1.Name = name0 + i;
-                            label1.Text = name0;
-                            label1.TextAlign = ContentAlignment.MiddleLeft;
-                            label1.Click += new EventHandler(lblContent_Click);
+                            string leftText = item[0];
+                            Label leftLabel = new Label();
+                            layoutBackground.Controls.Add(leftLabel, 0, i);
+                            leftLabel.Font = new Font("宋体", 7F);
+                            leftLabel.BackColor = Color.Transparent;
+                            leftLabel.Dock = DockStyle.Fill;
+                            leftLabel.Name = leftText + i;
+                            leftLabel.Text = leftText;
+                            leftLabel.TextAlign = ContentAlignment.MiddleLeft;
+                            leftLabel.Click += new EventHandler(lblContent_Click);
                             //计算列的宽度
-                            itemWidth = (int)g.MeasureString(name0, font).Width;
+                            itemWidth = (int)g.MeasureString(leftText, font).Width;
                             if (c1w < itemWidth)
                                 c1w = itemWidth;
                         }
 
                         if (!string.IsNullOrEmpty(item[1]))
                         {
-                            string name1 = item[1];
+                            string rightText = item[1];
                             LinkLabel link = new LinkLabel();
                             layoutBackground.Controls.Add(link, 1, i);
                             link.Dock = DockStyle.Fill;
                             link.BackColor = Color.Transparent;
-                            link.Name = name1 + i;
-                            link.Text = name1;
+                            link.Name = rightText + i;
+                            link.Text = rightText;
                             link.TextAlign = ContentAlignment.MiddleRight;
                             link.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabelCopy_LinkClicked);
                             //计算列的宽度行的高度
-                            itemWidth = (int)g.MeasureString(name1, font).Width;
+                            itemWidth = (int)g.MeasureString(rightText, font).Width;
                             if (c2w < itemWidth)
                                 c2w = itemWidth;
 
-                            height += (int)g.MeasureString(name1, font).Height;
+                            height += (int)g.MeasureString(rightText, font).Height;
                         }
                     }
 
