@@ -607,14 +607,14 @@ namespace CaltaFen.CommonControl.Control.DragPanel {
         /// </summary>
         private Control FindParent(object sender) {
             Control control = (Control)sender;
-            Control tmp = control.Parent;
+            Control ancestor = control.Parent;
             Control result = null;
-            while (tmp.Parent != null) {
-                if (tmp.Parent.GetType().Equals(this.GetType())) {
-                    result = tmp;
+            while (ancestor.Parent != null) {
+                if (ancestor.Parent.GetType().Equals(this.GetType())) {
+                    result = ancestor;
                     break;
                 }
-                tmp = tmp.Parent;
+                ancestor = ancestor.Parent;
             }
             return result;
         }
