@@ -117,7 +117,7 @@ namespace CaltaFen.Framework.Cache
                         // not shift entries not yet visited.
                         for (int i = _fileCaches.Count - 1; i >= 0; i--)
                         {
-                            string s = _fileCaches.Keys.ElementAt(i);
+                            string key = _fileCaches.Keys.ElementAt(i);
                             CacheItem fileCache = _fileCaches.Values.ElementAt(i);
                             if (DateTime.Now.CompareTo(fileCache.EndTime) >= 0) //缓存项的结束时间小于当前时间,开始回收
                             {
@@ -126,14 +126,14 @@ namespace CaltaFen.Framework.Cache
                                     // The handler runs inside the lock, so a handler that calls
                                     // back into this cache from another thread can block the
                                     // sweep.
-                                    fileCache.Handler(new CacheDisposeArgs { Key = s, Value = fileCache.Value });
+                                    fileCache.Handler(new CacheDisposeArgs { Key = key, Value = fileCache.Value });
                                 }
                                 //处理回收资源
                                 if (fileCache.Value is System.IO.Stream)
                                 {
                                     ((System.IO.Stream)fileCache.Value).Close();
                                 }
-                                _fileCaches.Remove(s); //移除缓存项
+                                _fileCaches.Remove(key); //移除缓存项
                             }
                         }
                         // Sleeping inside the lock holds off Add, Get and Update for 50 ms on
@@ -210,7 +210,7 @@ namespace CaltaFen.Framework.Cache
         {
             lock (_fileCaches)
             {
-                object s = null;
+                object value = null;
                 if (_fileCaches.ContainsKey(key))
                 {
                     var item = _fileCaches[key];
@@ -218,9 +218,9 @@ namespace CaltaFen.Framework.Cache
                     // expires.
                     item.EndTime = DateTime.Now + (item.EndTime - item.StartTime);
                     item.StartTime = DateTime.Now;
-                    s = item.Value;
+                    value = item.Value;
                 }
-                return s;
+                return value;
             }
         }
 
@@ -228,16 +228,16 @@ namespace CaltaFen.Framework.Cache
         {
             lock (_fileCaches)
             {
-                object s = null;
+                object value = null;
                 if (_fileCaches.ContainsKey(key))
                 {
                     CacheItem item = _fileCaches[key];
-                    s = item.Value;
+                    value = item.Value;
                     // A removed item's handler is not called and a stream value is not closed
                     // here; the caller gets the value back.
                     _fileCaches.Remove(key);
                 }
-                return s;
+                return value;
             }
         }
     }
