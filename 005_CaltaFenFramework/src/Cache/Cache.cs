@@ -76,7 +76,7 @@ namespace CaltaFen.Framework.Cache
             object result;
             // Only an exactly zero span is rejected; a negative span gives an end time before the
             // start, so the item expires on the next sweep.
-            if (timeSpan.Equals(new TimeSpan(0))) //0长的有效期
+            if (timeSpan.Equals(TimeSpan.Zero)) //0长的有效期
             {
                 return null;
             }
@@ -189,7 +189,7 @@ namespace CaltaFen.Framework.Cache
         {
             lock (_fileCaches)
             {
-                if (_fileCaches.ContainsKey(key) && !timeSpan.Equals(new TimeSpan(0)))
+                if (_fileCaches.ContainsKey(key) && !timeSpan.Equals(TimeSpan.Zero))
                 {
                     _fileCaches[key].Value = value;
                     _fileCaches[key].EndTime = startTime.Add(timeSpan);
