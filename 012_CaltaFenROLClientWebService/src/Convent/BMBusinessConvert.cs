@@ -35,19 +35,19 @@ namespace CaltaFen.ROL.Client.WebService.Convent
                 // parent links do not form such a cycle.
                 wsNode.ParentNode = ToWSEnumNode(node.ParentNode);
             }
-            List<Webservice.BMBusinessService.EnumNode> childNode = new List<Webservice.BMBusinessService.EnumNode>();
+            List<Webservice.BMBusinessService.EnumNode> wsChildNodes = new List<Webservice.BMBusinessService.EnumNode>();
             // A null ChildNodes list becomes an empty array rather than null, so the transfer
             // object always carries a child array.
             if (node.ChildNodes != null)
             {
-                Webservice.BMBusinessService.EnumNode childNode2;
-                foreach (CaltaFen.ROL.BM.BusinessInterface.EnumNode node2 in node.ChildNodes)
+                Webservice.BMBusinessService.EnumNode wsChildNode;
+                foreach (CaltaFen.ROL.BM.BusinessInterface.EnumNode childNode in node.ChildNodes)
                 {
-                    childNode2 = ToWSEnumNode(node2);
-                    childNode.Add(childNode2);
+                    wsChildNode = ToWSEnumNode(childNode);
+                    wsChildNodes.Add(wsChildNode);
                 }
             }
-            wsNode.ChildNodes = childNode.ToArray();
+            wsNode.ChildNodes = wsChildNodes.ToArray();
             wsNode.CodeFormation = node.CodeFormation;
             wsNode.TitleFormation = node.TitleFormation;
             return wsNode;
@@ -197,9 +197,9 @@ namespace CaltaFen.ROL.Client.WebService.Convent
             {
                 dbNode.ChildNodes = new List<CaltaFen.ROL.BM.BusinessInterface.EnumNode>();
                 CaltaFen.ROL.BM.BusinessInterface.EnumNode dbChildNode;
-                foreach (Webservice.BMBusinessService.EnumNode node2 in node.ChildNodes)
+                foreach (Webservice.BMBusinessService.EnumNode childNode in node.ChildNodes)
                 {
-                    dbChildNode = ToDBEnumNode(node2);
+                    dbChildNode = ToDBEnumNode(childNode);
                     dbNode.ChildNodes.Add(dbChildNode);
                 }
             }
@@ -614,14 +614,14 @@ namespace CaltaFen.ROL.Client.WebService.Convent
             List<List<Definitions.FieldDefine>> dbResult = new List<List<Definitions.FieldDefine>>();
             // Each inner array becomes its own list in the same position, so the nesting shape is
             // preserved. A null inner array throws.
-            foreach (CaltaFen.ROL.Client.Webservice.BMBusinessService.FieldDefine[] arrypre in wsFieldDefines)
+            foreach (CaltaFen.ROL.Client.Webservice.BMBusinessService.FieldDefine[] wsFields in wsFieldDefines)
             {
-                List<CaltaFen.ROL.Definitions.FieldDefine> arry = new List<Definitions.FieldDefine>();
-                foreach (CaltaFen.ROL.Client.Webservice.BMBusinessService.FieldDefine pre in arrypre)
+                List<CaltaFen.ROL.Definitions.FieldDefine> dbFields = new List<Definitions.FieldDefine>();
+                foreach (CaltaFen.ROL.Client.Webservice.BMBusinessService.FieldDefine wsFieldDefine in wsFields)
                 {
-                    arry.Add(ToDBFieldDefine(pre));
+                    dbFields.Add(ToDBFieldDefine(wsFieldDefine));
                 }
-                dbResult.Add(arry);
+                dbResult.Add(dbFields);
             }
             return dbResult;
         }
