@@ -50,7 +50,7 @@ namespace CaltaFen.Framework.Cache
         public static void Add(string key, Object value, DateTime startTime, TimeSpan timeSpan,
                                CacheDisposeEventHandler handler)
         {
-            if (timeSpan.Equals(new TimeSpan(0)))
+            if (timeSpan.Equals(TimeSpan.Zero))
             {
                 return;
             }
@@ -91,7 +91,7 @@ namespace CaltaFen.Framework.Cache
 
         public static void Update(string key, Object value, DateTime startTime, TimeSpan timeSpan)
         {
-            if (timeSpan.Equals(new TimeSpan(0)))
+            if (timeSpan.Equals(TimeSpan.Zero))
             {
                 return;
             }
