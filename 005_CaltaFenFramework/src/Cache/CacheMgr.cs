@@ -8,7 +8,7 @@ namespace CaltaFen.Framework.Cache
     /// </summary>
     public class CacheMgr
     {
-        private static readonly Cache cacheMgr = new Cache();
+        private static readonly Cache cache = new Cache();
 
         public static void Add(string key, Object value)
         {
@@ -39,7 +39,7 @@ namespace CaltaFen.Framework.Cache
             {
                 return;
             }
-            cacheMgr.Add(key, value, startTime, endTime, handler);
+            cache.Add(key, value, startTime, endTime, handler);
         }
 
         public static void Add(string key, Object value, DateTime startTime, TimeSpan timeSpan)
@@ -54,23 +54,23 @@ namespace CaltaFen.Framework.Cache
             {
                 return;
             }
-            cacheMgr.Add(key, value, startTime, timeSpan, handler);
+            cache.Add(key, value, startTime, timeSpan, handler);
         }
 
         public static void Remove(string key)
         {
-            var v = cacheMgr.Remove(key);
+            var removedValue = cache.Remove(key);
             // Unlike expiry, removal by key closes a stream value but does not call the dispose
             // handler.
-            if (v is System.IO.Stream)
+            if (removedValue is System.IO.Stream)
             {
-                ((System.IO.Stream)v).Close();
+                ((System.IO.Stream)removedValue).Close();
             }
         }
 
         public static void Update(string key, Object value)
         {
-            cacheMgr.Update(key, value);
+            cache.Update(key, value);
         }
 
         public static void Update(string key, Object value, TimeSpan timeSpan)
@@ -86,7 +86,7 @@ namespace CaltaFen.Framework.Cache
             {
                 return;
             }
-            cacheMgr.Update(key, value, startTime, endTime);
+            cache.Update(key, value, startTime, endTime);
         }
 
         public static void Update(string key, Object value, DateTime startTime, TimeSpan timeSpan)
@@ -95,12 +95,12 @@ namespace CaltaFen.Framework.Cache
             {
                 return;
             }
-            cacheMgr.Update(key, value, startTime, timeSpan);
+            cache.Update(key, value, startTime, timeSpan);
         }
 
         public static Object Get(string key)
         {
-            return cacheMgr.Get(key);
+            return cache.Get(key);
         }
     }
 }
