@@ -70,14 +70,14 @@ namespace CaltaFen.XBRL.TaxonomyService
 
         public static object CreateObject(Type type, XmlNode node, XBRLFile file)
         {
-            object obj2 = Activator.CreateInstance(type);
-            if (obj2 is IXBRLFilePropertie)
+            object instance = Activator.CreateInstance(type);
+            if (instance is IXBRLFilePropertie)
             {
-                ((IXBRLFilePropertie) obj2).XBRLFile = file;
+                ((IXBRLFilePropertie) instance).XBRLFile = file;
             }
-            if (obj2 is NodeObject)
+            if (instance is NodeObject)
             {
-                ((NodeObject) obj2).Node = node;
+                ((NodeObject) instance).Node = node;
             }
             // Throws KeyNotFoundException if the type was never registered through LoadDll.
             foreach (KeyValuePair<PropertyInfo, NodeSetAttribute> pair in InfoDict[TypeDict[type]])
@@ -97,9 +97,9 @@ namespace CaltaFen.XBRL.TaxonomyService
                     if (pair.Key.PropertyType.GetInterfaces().Contains<Type>(typeof(IList)))
                     {
                         objValue = Activator.CreateInstance(pair.Key.PropertyType);
-                        foreach (XmlNode node2 in list)
+                        foreach (XmlNode childNode in list)
                         {
-                            ((IList) objValue).Add(CreateObject(pair.Value.NodeType, node2, file));
+                            ((IList) objValue).Add(CreateObject(pair.Value.NodeType, childNode, file));
                         }
                     }
                     else if (list.Count > 0)
@@ -159,15 +159,15 @@ namespace CaltaFen.XBRL.TaxonomyService
                     // read and a write round-trip the same text.
                     objValue = HttpUtility.HtmlDecode((string) objValue);
                 }
-                pair.Key.SetValue(obj2, objValue, null);
+                pair.Key.SetValue(instance, objValue, null);
             }
             // LoadNode runs after all attribute-driven properties are set, so custom loading can
             // rely on them and may override them.
-            if (obj2 is ILoadAndSaveNode)
+            if (instance is ILoadAndSaveNode)
             {
-                ((ILoadAndSaveNode) obj2).LoadNode(node, file);
+                ((ILoadAndSaveNode) instance).LoadNode(node, file);
             }
-            return obj2;
+            return instance;
         }
 
         private static Func<T> GetCreateFunc<T>()
@@ -182,14 +182,14 @@ namespace CaltaFen.XBRL.TaxonomyService
         public static T CreateObject<T>(Type type, XmlNode node, XBRLFile file)
         {
             // A new lambda is compiled on every call.
-            T local = GetCreateFunc<T>()();
-            if (((object) local) is IXBRLFilePropertie)
+            T instance = GetCreateFunc<T>()();
+            if (instance is IXBRLFilePropertie)
             {
-                ((IXBRLFilePropertie) ((object) local)).XBRLFile = file;
+                ((IXBRLFilePropertie) instance).XBRLFile = file;
             }
-            if (((object) local) is NodeObject)
+            if (instance is NodeObject)
             {
-                ((NodeObject) ((object) local)).Node = node;
+                ((NodeObject) ((object) instance)).Node = node;
             }
             foreach (KeyValuePair<PropertyInfo, NodeSetAttribute> pair in InfoDict[TypeDict[type]])
             {
@@ -202,9 +202,9 @@ namespace CaltaFen.XBRL.TaxonomyService
                     if (pair.Key.PropertyType.GetInterfaces().Contains<Type>(typeof(IList)))
                     {
                         objValue = Activator.CreateInstance(pair.Key.PropertyType);
-                        foreach (XmlNode node2 in list)
+                        foreach (XmlNode childNode in list)
                         {
-                            ((IList) objValue).Add(CreateObject(pair.Value.NodeType, node2, file));
+                            ((IList) objValue).Add(CreateObject(pair.Value.NodeType, childNode, file));
                         }
                     }
                     else if (list.Count > 0)
@@ -254,13 +254,13 @@ namespace CaltaFen.XBRL.TaxonomyService
                 {
                     objValue = HttpUtility.HtmlDecode((string) objValue);
                 }
-                pair.Key.SetValue(((object) local), objValue, null);
+                pair.Key.SetValue(instance, objValue, null);
             }
-            if (((object) local) is ILoadAndSaveNode)
+            if (instance is ILoadAndSaveNode)
             {
-                ((ILoadAndSaveNode) ((object) local)).LoadNode(node, file);
+                ((ILoadAndSaveNode) instance).LoadNode(node, file);
             }
-            return local;
+            return instance;
         }
 
         public static XmlNode WriteXmlNode(Type type, XBRLFile file, object obj)
@@ -313,7 +313,7 @@ namespace CaltaFen.XBRL.TaxonomyService
         {
             foreach (KeyValuePair<PropertyInfo, NodeSetAttribute> pair in InfoDict[nodeSet])
             {
-                object obj2 = pair.Key.GetValue(obj, null);
+                object value = pair.Key.GetValue(obj, null);
                 if (pair.Value.NodeType != null)
                 {
                     NodeSetAttribute attribute = TypeDict[pair.Value.NodeType];
@@ -323,7 +323,7 @@ namespace CaltaFen.XBRL.TaxonomyService
                     parentNode = node;
                     if (!string.IsNullOrEmpty(pair.Value.XPath))
                     {
-                        parentNode = NodeBase.FindXmlElement(parentNode, pair.Value.XPath, obj2 != null);
+                        parentNode = NodeBase.FindXmlElement(parentNode, pair.Value.XPath, value != null);
                     }
                     if (parentNode == null)
                     {
@@ -332,51 +332,51 @@ namespace CaltaFen.XBRL.TaxonomyService
                     // All existing children of the mapped element name are removed first, so
                     // writing replaces rather than appends to the old set; a null value therefore
                     // just clears them.
-                    foreach (XmlNode node2 in parentNode.SelectNodes(attribute.Name, NodeBase.Namespace))
+                    foreach (XmlNode oldChild in parentNode.SelectNodes(attribute.Name, NodeBase.Namespace))
                     {
-                        parentNode.RemoveChild(node2);
+                        parentNode.RemoveChild(oldChild);
                     }
-                    if (obj2 == null)
+                    if (value == null)
                     {
                         continue;
                     }
                     if (pair.Key.PropertyType.GetInterfaces().Contains<Type>(typeof(IList)))
                     {
-                        foreach (object obj3 in (IList) obj2)
+                        foreach (object item in (IList) value)
                         {
-                            WriteXmlNode(TypeDict[pair.Value.NodeType], parentNode, file, obj3);
+                            WriteXmlNode(TypeDict[pair.Value.NodeType], parentNode, file, item);
                         }
                         continue;
                     }
-                    WriteXmlNode(TypeDict[pair.Value.NodeType], parentNode, file, obj2);
+                    WriteXmlNode(TypeDict[pair.Value.NodeType], parentNode, file, value);
                     continue;
                 }
-                if (obj2 != null)
+                if (value != null)
                 {
-                    if ((obj2 is bool) || (obj2 is bool?))
+                    if ((value is bool) || (value is bool?))
                     {
                         // Booleans are written as lowercase "true"/"false" to match XML Schema
                         // boolean text; other values are HTML-encoded strings.
-                        obj2 = obj2.ToString().ToLower();
+                        value = value.ToString().ToLower();
                     }
-                    else if (obj2 is Enum)
+                    else if (value is Enum)
                     {
                         // Enums with alias members are written under their first-declared name.
-                        obj2 = NodeBase.EnumText((Enum)obj2);
+                        value = NodeBase.EnumText((Enum)value);
                     }
                     else
                     {
-                        obj2 = HttpUtility.HtmlEncode(obj2.ToString());
+                        value = HttpUtility.HtmlEncode(value.ToString());
                     }
                 }
                 if (pair.Value.XPath != null)
                 {
                     // Null values are passed as null so SetAttributes can handle the absent case.
-                    NodeBase.SetAttributes(node, pair.Value.XPath, pair.Value.Name, obj2 as string);
+                    NodeBase.SetAttributes(node, pair.Value.XPath, pair.Value.Name, value as string);
                 }
                 else
                 {
-                    NodeBase.SetAttributes(node, pair.Value.Name, obj2 as string);
+                    NodeBase.SetAttributes(node, pair.Value.Name, value as string);
                 }
             }
             // SaveNode runs after the attribute-driven properties are written, so custom output
@@ -393,12 +393,12 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         internal static object InternalCreateObject(Type type, XBRLFile file)
         {
-            object obj2 = Activator.CreateInstance(type);
-            if (obj2 is IXBRLFilePropertie)
+            object instance = Activator.CreateInstance(type);
+            if (instance is IXBRLFilePropertie)
             {
-                ((IXBRLFilePropertie)obj2).XBRLFile = file;
+                ((IXBRLFilePropertie)instance).XBRLFile = file;
             }
-            return obj2;
+            return instance;
         }
     }
 
@@ -477,17 +477,17 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         public static Label NewLabel(XBRLFile xbrlFile, LabelLink labelLink, Element element)
         {
-            List<string> source = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> labels = new List<string>();
+            List<string> ids = new List<string>();
             foreach (LabelLink link in labelLink.DTS.LabelLinkList)
             {
                 foreach (Label label in link.ResourceList)
                 {
-                    source.Add(label.Label);
-                    list2.Add(label.ID);
+                    labels.Add(label.Label);
+                    ids.Add(label.ID);
                 }
             }
-            return new Label(labelLink, NodeBase.StructureKey(source, "label_" + element.Name)) { ID = NodeBase.StructureKey(list2, "label_" + element.Name) };
+            return new Label(labelLink, NodeBase.StructureKey(labels, "label_" + element.Name)) { ID = NodeBase.StructureKey(ids, "label_" + element.Name) };
         }
 
         /// <summary>
@@ -495,14 +495,14 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         public static Reference NewReference(XBRLFile xbrlFile, ReferenceLink refLink, Element element)
         {
-            List<string> source = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> labels = new List<string>();
+            List<string> ids = new List<string>();
             foreach (Reference reference in refLink.ResourceList)
             {
-                source.Add(reference.Label);
-                list2.Add(reference.ID);
+                labels.Add(reference.Label);
+                ids.Add(reference.ID);
             }
-            return new Reference(refLink, NodeBase.StructureKey(source, "reference_" + element.Name)) { ID = NodeBase.StructureKey(list2, "reference_" + element.Name) };
+            return new Reference(refLink, NodeBase.StructureKey(labels, "reference_" + element.Name)) { ID = NodeBase.StructureKey(ids, "reference_" + element.Name) };
         }
     }
 
@@ -610,14 +610,14 @@ namespace CaltaFen.XBRL.TaxonomyService
         public void LoadNode(XmlNode node, XBRLFile file)
         {
             this.PartList.Clear();
-            foreach (XmlNode node2 in node.ChildNodes)
+            foreach (XmlNode child in node.ChildNodes)
             {
                 this.PartList.Add(new NameValueItem { 
-                    Name = node2.Name,
-                    Value = node2.InnerXml,
-                    LocalName = node2.LocalName,
-                    Prefix = node2.Prefix,
-                    Namespace = node2.NamespaceURI
+                    Name = child.Name,
+                    Value = child.InnerXml,
+                    LocalName = child.LocalName,
+                    Prefix = child.Prefix,
+                    Namespace = child.NamespaceURI
                 });
             }
         }
@@ -626,9 +626,9 @@ namespace CaltaFen.XBRL.TaxonomyService
         {
             // The children are copied to a list first because removing them while enumerating
             // ChildNodes live would skip nodes.
-            foreach (XmlNode node2 in node.ChildNodes.Cast<XmlNode>().ToList<XmlNode>())
+            foreach (XmlNode child in node.ChildNodes.Cast<XmlNode>().ToList<XmlNode>())
             {
-                node.RemoveChild(node2);
+                node.RemoveChild(child);
             }
             foreach (NameValueItem item in this.PartList)
             {
