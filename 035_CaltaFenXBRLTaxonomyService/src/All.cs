@@ -17,30 +17,30 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         public virtual void LoadNode(XmlNode node, XBRLFile file)
         {
-            object obj;
+            object particle;
             foreach (XmlNode xmlNode in node.ChildNodes)
             {
                 if (xmlNode.NodeType == XmlNodeType.Element)
                 {
-                    obj = null;
+                    particle = null;
                     switch (xmlNode.LocalName)
                     {
                         case "element":
                             if (xmlNode.Attributes != null && xmlNode.Attributes["ref"] != null)
                             {
-                                obj = NodeFactory.CreateObject(typeof(ElementRef), xmlNode, file);
+                                particle = NodeFactory.CreateObject(typeof(ElementRef), xmlNode, file);
                             }
                             else
                             {
-                                obj = NodeFactory.CreateObject(typeof(Element), xmlNode, file);
+                                particle = NodeFactory.CreateObject(typeof(Element), xmlNode, file);
                             }
                             break;
                     }
-                    if (obj != null)
+                    if (particle != null)
                     {
                         // If "as Particle" fails, it yields null, and that null is still added to
                         // the list.
-                        this.ParticleList.Add(obj as Particle);
+                        this.ParticleList.Add(particle as Particle);
                     }
                 }
             }

@@ -517,38 +517,38 @@ namespace CaltaFen.XBRL.TaxonomyService
             // Labels are grouped by their Label id per link, then collected per locator address,
             // in the same way as LabelLinkCollection.UpdateDict.
             this.uriDict = new Dictionary<string, List<GenLabel>>();
-            foreach (GenLink item in this)
+            foreach (GenLink link in this)
             {
-                List<GenLabel> q;
-                var d = new Dictionary<string, List<GenLabel>>();
-                foreach (GenLabel label in item.ResourceList)
+                List<GenLabel> labels;
+                var labelsById = new Dictionary<string, List<GenLabel>>();
+                foreach (GenLabel label in link.ResourceList)
                 {
-                    if (!d.TryGetValue(label.Label, out q))
+                    if (!labelsById.TryGetValue(label.Label, out labels))
                     {
-                        q = new List<GenLabel>();
-                        d.Add(label.Label, q);
+                        labels = new List<GenLabel>();
+                        labelsById.Add(label.Label, labels);
                     }
-                    q.Add(label);
+                    labels.Add(label);
                 }
                 //ローカルマップテーブルにデータセット
-                foreach (Loc loc in item.LocList)
+                foreach (Loc loc in link.LocList)
                 {
                     string uri = loc.RelativeUri;
                     if (uriDict.ContainsKey(uri))//URIからデータを取得
                     {
-                        q = uriDict[uri];
+                        labels = uriDict[uri];
                     }
                     else
                     {
-                        q = new List<GenLabel>();
-                        uriDict.Add(uri, q);//URIをキーにデータを格納
+                        labels = new List<GenLabel>();
+                        uriDict.Add(uri, labels);//URIをキーにデータを格納
                     }
-                    foreach (Arc item1 in loc.GetArc())
+                    foreach (Arc arc in loc.GetArc())
                     {
                         List<GenLabel> tmp;
-                        if (d.TryGetValue(item1.To, out tmp))
+                        if (labelsById.TryGetValue(arc.To, out tmp))
                         {
-                            q.AddRange(tmp);
+                            labels.AddRange(tmp);
                         }
                     }
                 }

@@ -26,16 +26,16 @@ namespace CaltaFen.XBRL.TaxonomyService
             if (index > -1)
                 this.RemoveAt(index);
             // Index is looked up after the removal, so it already reflects the shifted positions.
-            int index2 = -1;
+            int nextIndex = -1;
             if (schemaObject2 != null)
             {
-                index2 = this.IndexOf(schemaObject2);
+                nextIndex = this.IndexOf(schemaObject2);
             }
 
             // The object goes just before schemaObject2; when that is null or absent it is
             // appended at the end instead.
-            if (index2 > -1)
-                this.Insert(index2, schemaObject);
+            if (nextIndex > -1)
+                this.Insert(nextIndex, schemaObject);
             else
                 this.Add(schemaObject);
         }

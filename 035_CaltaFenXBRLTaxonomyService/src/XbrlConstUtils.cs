@@ -512,9 +512,9 @@ namespace CaltaFen.XBRL.TaxonomyService
 			dictionary.Add("http://xbrl.org/2005/xbrldt", "xbrldt");
 			dictionary.Add("http://www.xbrl.org/2003/iso4217", "iso4217");
 			// The same duplicate-key and length rules apply for PREFIXES as for SYSTEM_IDS above.
-			for (int num = 0; num < FormulaConst.NAMESPACE_URIS.Length; num++)
+			for (int i = 0; i < FormulaConst.NAMESPACE_URIS.Length; i++)
 			{
-				dictionary.Add(FormulaConst.NAMESPACE_URIS[num], FormulaConst.PREFIXES[num]);
+				dictionary.Add(FormulaConst.NAMESPACE_URIS[i], FormulaConst.PREFIXES[i]);
 			}
 			_dicDefaultPrefix[2] = dictionary;
 			// Slot 3 maps the linkbase namespace to an empty string and keeps "xbrli" and "xsd"
@@ -531,9 +531,9 @@ namespace CaltaFen.XBRL.TaxonomyService
 			dictionary.Add("http://xbrl.org/2005/xbrldt", "xbrldt");
 			dictionary.Add("http://www.xbrl.org/2003/iso4217", "iso4217");
 			// The same duplicate-key and length rules apply for PREFIXES as for SYSTEM_IDS above.
-			for (int num2 = 0; num2 < FormulaConst.NAMESPACE_URIS.Length; num2++)
+			for (int i = 0; i < FormulaConst.NAMESPACE_URIS.Length; i++)
 			{
-				dictionary.Add(FormulaConst.NAMESPACE_URIS[num2], FormulaConst.PREFIXES[num2]);
+				dictionary.Add(FormulaConst.NAMESPACE_URIS[i], FormulaConst.PREFIXES[i]);
 			}
 			_dicDefaultPrefix[3] = dictionary;
 		}
@@ -754,9 +754,9 @@ namespace CaltaFen.XBRL.TaxonomyService
 		/// </summary>
 		public static bool IsArcrole(string inputStr)
 		{
-			for (short num = 1; num <= 6; num = (short)(num + 1))
+			for (short slot = 1; slot <= 6; slot = (short)(slot + 1))
 			{
-				if (IsArcrole(inputStr, num))
+				if (IsArcrole(inputStr, slot))
 				{
 					return true;
 				}
@@ -779,9 +779,9 @@ namespace CaltaFen.XBRL.TaxonomyService
 		/// </summary>
 		public static bool IsRole(string inputStr)
 		{
-			for (short num = 1; num <= 6; num = (short)(num + 1))
+			for (short slot = 1; slot <= 6; slot = (short)(slot + 1))
 			{
-				if (IsRole(inputStr, num))
+				if (IsRole(inputStr, slot))
 				{
 					return true;
 				}
