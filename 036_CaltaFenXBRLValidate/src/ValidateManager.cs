@@ -132,10 +132,10 @@ namespace CaltaFen.XBRL.Validate
                         {
                             // Without a grid, one result is added per message. Each message gets
                             // its own ValidateResult instance, so every entry keeps its own text.
-                            foreach (MsgItem item2 in rule.Msg.Msg)
+                            foreach (MsgItem msgItem in rule.Msg.Msg)
                             {
                                 validateResult = new ValidateResult();
-                                validateResult.ResultMsg = item2.MsgInfo;
+                                validateResult.ResultMsg = msgItem.MsgInfo;
                                 validateResult.Passed = false;
                                 validateResult.Define = rule.Define;
                                 validateResult.ValidateId = rule.ValidateId;
@@ -265,10 +265,10 @@ namespace CaltaFen.XBRL.Validate
                         }
                         else
                         {
-                            foreach (MsgItem item2 in rule.Msg.Msg)
+                            foreach (MsgItem msgItem in rule.Msg.Msg)
                             {
                                 validateResult = new ValidateResult();
-                                validateResult.ResultMsg = item2.MsgInfo;
+                                validateResult.ResultMsg = msgItem.MsgInfo;
                                 validateResult.Passed = false;
                                 validateResult.Define = rule.Define;
                                 validateResult.ValidateId = rule.ValidateId;
@@ -880,8 +880,8 @@ namespace CaltaFen.XBRL.Validate
         {
             idx = -1;
             string[] parts = key.Split('`');
-            string key2 = parts[0];
-            if (_cacheValidateResult.TryGetValue(key2, out rule))
+            string cacheKey = parts[0];
+            if (_cacheValidateResult.TryGetValue(cacheKey, out rule))
             {
                 if (parts.Length > 1)
                     idx = int.Parse(parts[1]);

@@ -81,12 +81,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 }
                 else
                 {
-                    foreach (KeyValuePair<string, int> item1 in roleCount)
+                    foreach (KeyValuePair<string, int> roleEntry in roleCount)
                     {
                         // One message is added for each unbalanced role, so an element can be
                         // reported more than once. Two zh labels with two en labels still balance
                         // to zero.
-                        if (item1.Value != 0)
+                        if (roleEntry.Value != 0)
                         {
                             Msg.Add(string.Format("元素“{0}”没有同时设置中英文标签，或有重复角色标签。", item.Key));
                             result = false;
