@@ -26,7 +26,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
 
             foreach (Element curElement in _currentDts.ElementList)
             {
@@ -47,7 +47,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                 if (roleAndLangSet.Contains(label.Role + label.Lang))
                                 {
                                     Msg.Add(string.Format("自定义元素“{0}”拥有多个相同标签角色(xlink:role)属性相同的标签。", curElement.Key));
-                                    flag = false;
+                                    result = false;
                                 }
                                 else
                                 {
@@ -60,7 +60,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

@@ -26,7 +26,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
             var tStandardLabelSet=new HashSet<string>();
-            var flag = true;
+            var result = true;
 
             foreach (LabelLink curLabelLink in _currentDts.LabelLinkList)
             {
@@ -41,7 +41,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         if (tStandardLabelSet.Contains(curLabel.Text + curLabel.Lang))
                         {
                             Msg.Add(string.Format("标准标签值“{0}”出现了重复。", curLabel.Text));
-                            flag = false;
+                            result = false;
                         }
                         else
                         {
@@ -50,7 +50,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

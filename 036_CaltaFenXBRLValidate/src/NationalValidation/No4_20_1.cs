@@ -28,7 +28,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// </summary>
         public bool Validate(ValidateCase obj)
         {
-            var flag = true;
+            var result = true;
             Msg=new ValidateMsg();
             _currentInstance = obj.Instance;
             var presentationElementKeySet = new HashSet<string>();
@@ -63,7 +63,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 if(!presentationElementKeySet.Contains(curFact.Name))
                 {
                     Msg.Add(string.Format("元素“{0}”在实例文档中出现但没有包含在企业扩展分类标准列报链接库中。", curFact.Name));
-                    flag = false;
+                    result = false;
                 }
             }
 
@@ -90,7 +90,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

@@ -29,7 +29,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg=new ValidateMsg();
-            var flag = true;
+            var result = true;
             var presentationFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Presentation);
             foreach (XBRLFile curPresentationFile in presentationFiles)
             {
@@ -48,7 +48,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                     // Reports by xlink:title, or by xlink:to when the arc has no title.
                                     var titleAttr = node.Attributes["xlink:title"] ?? node.Attributes["xlink:to"];
                                     Msg.Add(string.Format("没有为列报链接库元素“{0}”设置次序(order)属性。", titleAttr != null ? titleAttr.Value : string.Empty));
-                                    flag = false;
+                                    result = false;
                                 }
                             }
                         }
@@ -70,7 +70,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                        if (orderSet.Contains(curArc.GetLoc().Element.Name + ":order:" + curArc.Order + ":father:" + curArc.GetParentLoc().Element.Name))
                        {
                            Msg.Add(string.Format("元素“{0}”在扩展链接角色“{1}”下重复出现且有相同的次序(order)值。", curArc.GetLoc().Element.Name, curPresentationLink.Role));
-                           flag = false;
+                           result = false;
                        }
                        else
                        {
@@ -82,7 +82,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             }
 
 
-            return flag;
+            return result;
         }
 
         public string Define

@@ -23,7 +23,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
             var calculationFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Calculation);
             foreach (XBRLFile curCalculationFile in calculationFiles)
             {
@@ -44,14 +44,14 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                     // Assumes every arc has an xlink:to attribute. Without it this
                                     // line throws instead of reporting the problem.
                                     Msg.Add(string.Format("没有为计算链接库元素“{0}”设置次序(order)或计算权重(weight)属性。", node.Attributes["xlink:to"].Value));
-                                    flag = false;
+                                    result = false;
                                 }
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

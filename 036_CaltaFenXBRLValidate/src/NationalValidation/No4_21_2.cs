@@ -26,7 +26,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
             var periodTypeDic = new Dictionary<string, bool>();
             foreach (CalculationLink curCalculationLink in _currentDts.CalculationLinkList)
             {
@@ -53,13 +53,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         if (childElementPeriod != parentElementPeriod || (childElementPeriod == null) != (parentElementPeriod == null))
                         {
                             Msg.Add(string.Format("父元素“{0}”与子元素“{1}”属于同一个计算关系，但期间属性不一致。", parentElementExample.Key, curCalculationArc.GetLoc().Element.Key));
-                            flag = false;
+                            result = false;
                         }
                     }
 
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

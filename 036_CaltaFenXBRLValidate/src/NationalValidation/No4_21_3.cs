@@ -25,7 +25,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
             var roleDic = new Dictionary<string, bool>();
             foreach (RoleType roleType in _currentDts.RoleTypeList)
             {
@@ -47,13 +47,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                             if (curCalculationArc.From.Equals(curCalculationArc.To))
                             {
                                 Msg.Add("计算关系：" + curCalculationArc.Title + "中出现了相同的父元素和子元素。" + string.Format("{0}{1}", "``", curCalculationArc.XBRLFile.FileName));
-                                flag = false;
+                                result = false;
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

@@ -25,7 +25,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
 
             var definitionFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Definition);
             foreach (XBRLFile curDefinitionFile in definitionFiles)
@@ -49,14 +49,14 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                                     // Assumes every arc has an xlink:to attribute. Without it this
                                     // line throws instead of reporting the problem.
                                     Msg.Add(string.Format("没有为定义链接库元素“{0}”设置次序(order)属性。", node.Attributes["xlink:to"].Value));
-                                    flag = false;
+                                    result = false;
                                 }
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

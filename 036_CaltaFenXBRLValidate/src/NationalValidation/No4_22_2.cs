@@ -22,7 +22,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentDts = obj.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
             foreach (DefinitionLink curDefinitionLink in _currentDts.DefinitionLinkList)
             {
                 foreach (DefinitionArc curDefinitionArc in curDefinitionLink.ArcList)
@@ -36,12 +36,12 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         if (curElement!=null&&curElement.Type != "nonnum:domainItemType")
                         {
                             Msg.Add(string.Format("元素“{0}”不是域元素，不能设置“维度-域（dimension-domain）”或“维度-默认（dimension-default）”属性。", curElement.Key));
-                            flag = false;
+                            result = false;
                         }
                     }
                 }
             }
-            return flag;
+            return result;
         }
 
         public string Define

@@ -22,7 +22,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         {
             _currentInstance=obj.Instance;
             Msg=new ValidateMsg();
-            var flag = true;
+            var result = true;
             foreach (Context curContext in _currentInstance.ContextList)
             {
                 // Stops at the first fact that references the context. One reference is enough for
@@ -39,11 +39,11 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                 if (!isUsed)
                 {
                     Msg.Add(string.Format("上下文“{0}”没有被任何事实值引用。", curContext.Id));
-                    flag = false;
+                    result = false;
                 }
 
             }
-            return flag;
+            return result;
         }
 
         public string Define

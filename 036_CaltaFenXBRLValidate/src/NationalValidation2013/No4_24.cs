@@ -30,7 +30,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
         {
             _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
-            var flag = true;
+            var result = true;
             var refFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.LinkRef);
             foreach (var file in refFiles)
             {
@@ -41,10 +41,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     // Each offending file yields its own message, and the check runs over every
                     // file rather than stopping at the first.
                     Msg.Add("不能扩展参考链接库。" + string.Format("{0}{1}", "``", file.FileName));
-                    flag = false;
+                    result = false;
                 }
             }
-            return flag;
+            return result;
         }
 
         

@@ -34,16 +34,16 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             bool result = true;
             foreach (Context c in _currentInstance.ContextList)
             {
-                bool flag = false;
+                bool isReferenced = false;
                 foreach (Fact f in _currentInstance.FactList)
                 {
                     if (f.ContextRef == c.Id)
                     {
-                        flag = true;
+                        isReferenced = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isReferenced)
                 {
                     Msg.Add(string.Format("上下文“{0}”没有被任何事实值引用。"
                         , c.Id));
