@@ -243,12 +243,12 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
             count++;
             if (count > 30)
             {
-                Element item2 = CurDTS.ElementList.GetElementByKey(substitutionGroup);
-                if (item2 == null)
+                Element element = CurDTS.ElementList.GetElementByKey(substitutionGroup);
+                if (element == null)
                 {
                     return null;
                 }
-                return item2.SubstitutionGroup;
+                return element.SubstitutionGroup;
             }
             // An empty group yields "", an unknown key yields null, and one of the five base
             // groups is returned as is.
@@ -339,8 +339,8 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
             if (letter.IsMatch(idStr))
             {
                 letter = new Regex(@"^\w+$");
-                Regex regex2 = new Regex(@"[\u4e00-\u9fa5]+");
-                if (!letter.IsMatch(idStr) || regex2.IsMatch(idStr))
+                Regex chinese = new Regex(@"[\u4e00-\u9fa5]+");
+                if (!letter.IsMatch(idStr) || chinese.IsMatch(idStr))
                 {
                     errStr = "元素标识符包含了非法字符！";
                     return false;

@@ -151,9 +151,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
             foreach (var l in list)
             {
                 var linkloop = roleLink.GetArcByTo(l.Label);
-                foreach (var l2 in linkloop)
+                foreach (var arc in linkloop)
                 {
-                    if (LinkLoopValidate(addedloc, l2, roleLink))
+                    if (LinkLoopValidate(addedloc, arc, roleLink))
                     {
                         return true;
                     }

@@ -120,8 +120,8 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             }
             else
             {
-                AttributeGroupRef item2 = ((AttrGroupRefModel)contentModelModel).GetAttrGroupRef();
-                if (complexType.RemoveAttrGroupRef(item2))
+                AttributeGroupRef groupRef = ((AttrGroupRefModel)contentModelModel).GetAttrGroupRef();
+                if (complexType.RemoveAttrGroupRef(groupRef))
                 {
                     return true;
                 }
