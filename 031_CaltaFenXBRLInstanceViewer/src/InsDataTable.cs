@@ -245,16 +245,16 @@ namespace CaltaFen.XBRL.InstanceViewer
             if (!Double.TryParse(factValue, out val))
                 return factValue;
 
-            int decimal2;
+            int decimals;
             if (!string.IsNullOrEmpty(decimalValue))
             {
                 //decimal为负数时,非标准. 解析时报错,为空.现对decimal作处理.
-                if (!decimalValue.Equals("INF", StringComparison.OrdinalIgnoreCase) && int.TryParse(decimalValue, out decimal2))
+                if (!decimalValue.Equals("INF", StringComparison.OrdinalIgnoreCase) && int.TryParse(decimalValue, out decimals))
                 {
-                    if (decimal2 >= 0)
+                    if (decimals >= 0)
                     {
                         string outString;
-                        outString = string.Format("{0:#,#" + (decimal2 > 0 ? ("." + "".PadRight(decimal2, '#')) : "") + "}", val);
+                        outString = string.Format("{0:#,#" + (decimals > 0 ? ("." + "".PadRight(decimals, '#')) : "") + "}", val);
                         if (outString.StartsWith("."))
                             outString = "0" + outString;
 
@@ -262,7 +262,7 @@ namespace CaltaFen.XBRL.InstanceViewer
                     }
                     else
                     {
-                        return string.Format("{0:#,#}", Math.Round(val / Math.Pow(0.1, (double)decimal2), 0) * Math.Pow(0.1, (double)decimal2));
+                        return string.Format("{0:#,#}", Math.Round(val / Math.Pow(0.1, decimals), 0) * Math.Pow(0.1, decimals));
                     }
                 }
             }
@@ -270,12 +270,12 @@ namespace CaltaFen.XBRL.InstanceViewer
             // Numbers fall back to "{0:#,#}", which groups thousands and drops the fraction:
             // 1234567.6 gives "1,234,568". For zero, "#,#" gives an empty string, so the "0"
             // prefix below does not apply to it.
-            string outString2 = string.Format("{0:#,#}", val);
+            string groupedText = string.Format("{0:#,#}", val);
 
-            if (outString2.StartsWith("."))
-                outString2 = "0" + outString2;
+            if (groupedText.StartsWith("."))
+                groupedText = "0" + groupedText;
 
-            return outString2;
+            return groupedText;
         }
 
         private DataTable CreateTable()

@@ -383,32 +383,32 @@ namespace CaltaFen.XBRL.InstanceViewer
                 // 检查数据是否有变更
                 foreach (var item in srcRowDict)
                 {
-                    XbrlFact fact1 = srcFactDict[item.Key];
+                    XbrlFact srcFact = srcFactDict[item.Key];
 
-                    XbrlFact fact2;
-                    if (destFactDict.TryGetValue(item.Key, out fact2))
+                    XbrlFact destFact;
+                    if (destFactDict.TryGetValue(item.Key, out destFact))
                     {
                         XbrlContext context = srcInsDataTable.ContextFinder[item.Value[InsDataTable.IdxFieldContextRef].ToString()];
-                        XmlElement factElement = (XmlElement)fact2.Tag;
-                        XmlElement factElement1 = (XmlElement)fact1.Tag;
-                        if (factElement.InnerText != factElement1.InnerText)
+                        XmlElement factElement = (XmlElement)destFact.Tag;
+                        XmlElement srcFactElement = (XmlElement)srcFact.Tag;
+                        if (factElement.InnerText != srcFactElement.InnerText)
                         {
-                            factElement.InnerText = factElement1.InnerText;
-                            InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", fact1.ElmName, context.DimInfo, context.EntityId), null);
+                            factElement.InnerText = srcFactElement.InnerText;
+                            InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", srcFact.ElmName, context.DimInfo, context.EntityId), null);
                         }
 
                         // Decimals are compared only when both facts have the attribute.
-                        if (factElement.HasAttribute("decimals") && factElement1.HasAttribute("decimals") && factElement.Attributes["decimals"].Value != factElement1.Attributes["decimals"].Value)
+                        if (factElement.HasAttribute("decimals") && srcFactElement.HasAttribute("decimals") && factElement.Attributes["decimals"].Value != srcFactElement.Attributes["decimals"].Value)
                         {
-                            factElement.Attributes["decimals"].Value = factElement1.Attributes["decimals"].Value;
-                            InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", fact1.ElmName, context.DimInfo, context.EntityId), null);
+                            factElement.Attributes["decimals"].Value = srcFactElement.Attributes["decimals"].Value;
+                            InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", srcFact.ElmName, context.DimInfo, context.EntityId), null);
                         }
                         // Units are compared by the strings kept in UnitFinder, not by their ids.
-                        if (!string.IsNullOrEmpty(fact1.UnitRef) && srcInsDataTable.UnitFinder[fact1.UnitRef] != destInsDataTable.UnitFinder[fact2.UnitRef])
+                        if (!string.IsNullOrEmpty(srcFact.UnitRef) && srcInsDataTable.UnitFinder[srcFact.UnitRef] != destInsDataTable.UnitFinder[destFact.UnitRef])
                         {
                             foreach (var unit in destInsDataTable.UnitFinder)
                             {
-                                if (!unit.Value.Equals(srcInsDataTable.UnitFinder[fact1.UnitRef]))
+                                if (!unit.Value.Equals(srcInsDataTable.UnitFinder[srcFact.UnitRef]))
                                     continue;
                                 factElement.Attributes["unitRef"].Value = unit.Key;
                                 break;
@@ -416,7 +416,7 @@ namespace CaltaFen.XBRL.InstanceViewer
                         }
                         
                         // 最后检查Lang属性
-                        if (string.IsNullOrEmpty(fact1.Lang))
+                        if (string.IsNullOrEmpty(srcFact.Lang))
                         {
                             if (factElement.HasAttribute("xml:lang"))
                                 factElement.Attributes["xml:lang"].RemoveAll();
@@ -425,10 +425,10 @@ namespace CaltaFen.XBRL.InstanceViewer
                         {
                             if (!factElement.HasAttribute("xml:lang"))
                                 factElement.Attributes.Append(factElement.OwnerDocument.CreateAttribute("xml:lang"));
-                            if (fact1.Lang != factElement.Attributes["xml:lang"].Value)
+                            if (srcFact.Lang != factElement.Attributes["xml:lang"].Value)
                             {
-                                factElement.Attributes["xml:lang"].Value = factElement1.Attributes["xml:lang"].Value;
-                                InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact xml:lang, elmName:{0} dimInfo:{1} contextRef{2} to{3}", fact1.ElmName, context.DimInfo, context.EntityId, factElement.Attributes["xml:lang"].Value), null);
+                                factElement.Attributes["xml:lang"].Value = srcFactElement.Attributes["xml:lang"].Value;
+                                InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact xml:lang, elmName:{0} dimInfo:{1} contextRef{2} to{3}", srcFact.ElmName, context.DimInfo, context.EntityId, factElement.Attributes["xml:lang"].Value), null);
                             }
                         }
                        
