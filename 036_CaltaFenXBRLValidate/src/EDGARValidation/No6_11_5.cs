@@ -18,12 +18,12 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
             bool result = true;
             Msg = new Interface.ValidateMsg();
 
-            _currentDTS = obj.Dts;
+            _currentDTS = validateCase.Dts;
             // A null DTS or an empty element list passes with no messages.
             if (_currentDTS != null && _currentDTS.ElementList.Count > 0)
             {

@@ -21,13 +21,13 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
             bool result = true;
             Msg = new Interface.ValidateMsg();
 
-            _currentDTS = obj.Dts;
-            _currentInstance = obj.Instance;
+            _currentDTS = validateCase.Dts;
+            _currentInstance = validateCase.Instance;
 
             //instance
             if (_currentInstance != null)

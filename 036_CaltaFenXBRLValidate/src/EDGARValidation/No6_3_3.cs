@@ -20,10 +20,10 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
-            _currentDTS = obj.Dts;
-            _currentInstance = obj.Instance;
+            _currentDTS = validateCase.Dts;
+            _currentInstance = validateCase.Instance;
             bool result = true;
             Msg = new Interface.ValidateMsg();
 

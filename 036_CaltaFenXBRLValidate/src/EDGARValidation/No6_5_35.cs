@@ -18,13 +18,13 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
             bool result = true;
             Msg = new Interface.ValidateMsg();
 
 
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             // Element types are looked up in the DTS that belongs to the instance, not in the DTS
             // passed in the validation case.
             if (_currentInstance != null && _currentInstance.FactList.Count > 0)

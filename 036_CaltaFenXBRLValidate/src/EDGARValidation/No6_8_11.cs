@@ -17,12 +17,12 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
             bool result = true;
             Msg = new Interface.ValidateMsg();
 
-            _currentDTS = obj.Dts;
+            _currentDTS = validateCase.Dts;
             if (_currentDTS != null)
             {
                 foreach (DefinitionLink dl in _currentDTS.DefinitionLinkList)

@@ -25,11 +25,11 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// <summary>
         /// 验证指定分类标准中可能存在的错误
         /// </summary>
-        /// <param name="obj">需要验证的分类标准</param>
+        /// <param name="validateCase">需要验证的分类标准</param>
         /// <returns></returns>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
 
             Msg = new ValidateMsg();
             foreach (Element element in _currentDts.ElementList)

@@ -22,14 +22,14 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
             Regex invalidChar = new Regex(_invalidCharRegax);
             // Matches any character outside CJK ideographs, apostrophe, ASCII letters and digits,
             // and ( ) , - [ ] /. It is run on the text after spaces are removed, so spaces alone
             // never trigger it.
             Regex validChar = new Regex(@"[^\u4e00-\u9fa5'a-zA-Z0-9\(\)\,\-\[\]\/]");
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             // Each camel-case word must be one capital followed only by lowercase letters or
             // digits. For example, "ProfitLoss" passes, while "ABC" splits into "A","B","C" and

@@ -13,9 +13,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
 
             bool ret = true;

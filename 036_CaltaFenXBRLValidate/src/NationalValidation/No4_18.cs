@@ -15,9 +15,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
 
             //主文件去扩展名、不带路径的名字

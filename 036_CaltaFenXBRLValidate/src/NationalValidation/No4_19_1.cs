@@ -22,9 +22,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Checks only elements defined in editable files. Labels are grouped per label link before
         /// duplicates are counted.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
 

@@ -21,9 +21,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// <summary>
         /// One set spans all label links, so duplicates are also found across files.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var tStandardLabelSet=new HashSet<string>();
             var result = true;

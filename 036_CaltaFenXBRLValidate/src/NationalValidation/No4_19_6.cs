@@ -16,9 +16,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new Interface.ValidateMsg();
             bool result = true;
           

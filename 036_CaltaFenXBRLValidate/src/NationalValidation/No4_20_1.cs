@@ -26,11 +26,11 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Collects every element that appears in any presentation link, then checks instance facts
         /// and dimension members against that set.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
             var result = true;
             Msg=new ValidateMsg();
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             var presentationElementKeySet = new HashSet<string>();
 
             foreach (PresentationLink curPresentationLink in _currentInstance.DTS.PresentationLinkList)

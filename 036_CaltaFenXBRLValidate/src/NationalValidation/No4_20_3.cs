@@ -25,9 +25,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// The first pass checks that every arc in editable files has an order attribute. The
         /// second pass checks for duplicate order values under the same parent in each link.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg=new ValidateMsg();
             var result = true;
             var presentationFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Presentation);

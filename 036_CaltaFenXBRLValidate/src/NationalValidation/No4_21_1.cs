@@ -19,9 +19,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             get;
             set;
         }
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
             var calculationFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Calculation);

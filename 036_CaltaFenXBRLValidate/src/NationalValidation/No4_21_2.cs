@@ -22,9 +22,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Resolves each arc's parent locator by its label, then compares the period type of parent
         /// and child.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
             var periodTypeDic = new Dictionary<string, bool>();

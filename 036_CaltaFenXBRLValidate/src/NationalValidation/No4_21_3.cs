@@ -21,9 +21,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// <summary>
         /// Checks only links whose role is defined in an editable file with a loopback URI.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
             var roleDic = new Dictionary<string, bool>();

@@ -21,9 +21,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Checks only editable definition files. Read-only files, such as base taxonomy files, are
         /// skipped.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
 

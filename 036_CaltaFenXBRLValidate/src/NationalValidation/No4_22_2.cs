@@ -18,9 +18,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// <summary>
         /// Checks every definition link, including read-only ones.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             var result = true;
             foreach (DefinitionLink curDefinitionLink in _currentDts.DefinitionLinkList)

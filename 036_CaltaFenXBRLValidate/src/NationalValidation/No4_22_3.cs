@@ -18,9 +18,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Counts hypercube items among the targets of each definition link's arcs. A role fails
         /// when it holds more than one, because each dimension table must sit in a role of its own.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             bool pass = true;
             #region 实现

@@ -19,9 +19,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Any reference linkbase that is not read-only counts as an extension and fails. Read-only
         /// files, such as the base taxonomy's references, are allowed.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             bool pass = true;
             #region 实现

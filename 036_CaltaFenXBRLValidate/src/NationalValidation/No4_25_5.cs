@@ -13,9 +13,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             #region 实现
             // Role URIs of each link type are gathered into sets. Each link role must also be

@@ -15,9 +15,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Checks the presentation structure by the level digit, the sixth character of the role's
         /// last URI segment. Roles whose URIs do not split into seven parts are not checked.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = obj.Dts;
+            _currentDts = validateCase.Dts;
             Msg = new ValidateMsg();
             #region 处理
 

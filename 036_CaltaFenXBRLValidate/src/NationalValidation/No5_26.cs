@@ -15,9 +15,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// The instance file name must split on '-' into exactly three parts. The second part must
         /// contain a digit and the third must be an eight-digit yyyyMMdd date.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            string filename = obj.Instance.File.FileName;
+            string filename = validateCase.Instance.File.FileName;
             Msg = new ValidateMsg();
             Regex blank = new Regex("[0-9]+");
             Regex blankTime = new Regex(@"^(\d{4})(0\d{1}|1[0-2])(0\d{1}|[12]\d{1}|3[01])$");

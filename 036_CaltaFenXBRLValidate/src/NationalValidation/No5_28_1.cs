@@ -15,9 +15,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             set;
         }
 
-        public bool Validate(Interface.ValidateCase obj)
+        public bool Validate(Interface.ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new Interface.ValidateMsg();
             bool result = true;
 

@@ -18,9 +18,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Each context is compared against every fact, so the cost grows with contexts × facts. An
         /// empty fact list flags every context.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance=obj.Instance;
+            _currentInstance=validateCase.Instance;
             Msg=new ValidateMsg();
             var result = true;
             foreach (Context curContext in _currentInstance.ContextList)

@@ -11,9 +11,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             bool pass = true;
             #region 实现

@@ -16,9 +16,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// Starts with every declared unit id and removes each one that some fact references. The
         /// ids left over are the unused units.
         /// </summary>
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             HashSet<string> usedUnitCollect = new HashSet<string>();
             foreach (var unit in _currentInstance.UnitList)

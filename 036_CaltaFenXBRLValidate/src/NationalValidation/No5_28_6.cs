@@ -17,9 +17,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             // Fact names are looked up as element keys, for example "cas:Rate".
             Dictionary<string, Element> eleKeyDic = NationalValidationCommon.LoadELmKeyDic(_currentInstance.DTS);

@@ -15,9 +15,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             // Requires exactly yyyy-mm-dd with a month of 01–12 and a day of 00–31. It does not
             // check whether the day exists in that month.

@@ -14,9 +14,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
 
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             bool pass = true;
             Msg = new ValidateMsg();
             // Each date is stored with a suffix naming its role: "Instance" for instant dates and

@@ -9,9 +9,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         private Instance _currentInstance;
         public ValidateMsg Msg { get; set; }
 
-        public bool Validate(ValidateCase obj)
+        public bool Validate(ValidateCase validateCase)
         {
-            _currentInstance = obj.Instance;
+            _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
 
             double value;
