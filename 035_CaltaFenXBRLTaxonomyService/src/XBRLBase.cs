@@ -420,8 +420,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 
         public static Loc NewLoc(IRoleLink roleLink, Element element)
         {
-            Loc loc = new Loc(roleLink, element);
-            return loc;
+            return new Loc(roleLink, element);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
         /// <returns></returns>
         public bool Validate(ValidateCase validateCase)
         {
-            _currentDts = validateCase.Dts as DTS;
+            _currentDts = validateCase.Dts;
 
             Msg = new ValidateMsg();
 

@@ -92,8 +92,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     // DataContractSerializer is used with [Serializable] types, so all fields are
                     // written, including those of TransCondition.
                     DataContractSerializer serializer = new DataContractSerializer(typeof(LasSetting));
-                    LasSetting lasSetting = (LasSetting)serializer.ReadObject(fileStream);
-                    return lasSetting;
+                    return (LasSetting)serializer.ReadObject(fileStream);
                 }
             }
             catch
