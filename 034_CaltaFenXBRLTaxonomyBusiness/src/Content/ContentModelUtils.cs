@@ -46,7 +46,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                     foreach (ComplexType type in file.GetContentTypes())
                     {
                         // Content type 1 is the simpleContent case named in the summary above.
-                        if (type.GetContentType() == 1)
+                        if (type.GetContentType() == ComplexType.ContentType.SimpleContent)
                             simpleContents.Add(new DType(file, type.Name));
                     }
                 }
@@ -67,13 +67,13 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 if (String.IsNullOrEmpty(namespaceUri) || (!"http://www.xbrl.org/2003/instance".Equals(namespaceUri) && !"http://www.xbrl.org/2003/linkbase".Equals(namespaceUri)
                         && !"http://www.xbrl.org/2003/XLink".Equals(namespaceUri) && !"http://www.w3.org/1999/xlink".Equals(namespaceUri)))
                 {
-                    var xx = file.GetContentTypes();
-                    foreach (ComplexType type in xx)
+                    var contentTypes = file.GetContentTypes();
+                    foreach (ComplexType type in contentTypes)
                     {
                         // In the starting file any type with content type 2 counts; in descendants
                         // the type must also have content.
-                        if ((file == xbrlFile && type.GetContentType() == 2)
-                            || type.HasContent && type.GetContentType() == 2)
+                        if ((file == xbrlFile && type.GetContentType() == ComplexType.ContentType.ComplexContent)
+                            || type.HasContent && type.GetContentType() == ComplexType.ContentType.ComplexContent)
                             complexContents.Add(new DType(type.XBRLFile, type.Name));
                     }
                 }

@@ -34,7 +34,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 if (root is Element)
                 {
                     ComplexType xmlSchemaType = ((Element)root).GetContentType();
-                    if (xmlSchemaType != null && xmlSchemaType.GetContentType() == 2)
+                    if (xmlSchemaType != null && xmlSchemaType.GetContentType() == ComplexType.ContentType.ComplexContent)
                     {
                         ComplexType complexType = xmlSchemaType;
                         modelGroup = complexType.GetModelGroup();
@@ -44,7 +44,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 {
                     modelGroup = ((Group)root).ModelGroup;
                 }
-                else if (root is ComplexType && (root as ComplexType).GetContentType() == 2)
+                else if (root is ComplexType && (root as ComplexType).GetContentType() == ComplexType.ContentType.ComplexContent)
                 {
                     modelGroup = ((ComplexType)root).GetModelGroup();
                 }
