@@ -15,8 +15,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Any CreateAny(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(Any), xbrlFile);
-            return (Any)o;
+            return (Any)NodeFactory.InternalCreateObject(typeof(Any), xbrlFile);
         }
 
         /// <summary>
@@ -24,8 +23,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static All CreateAll(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(All), xbrlFile);
-            return (All)o;
+            return (All)NodeFactory.InternalCreateObject(typeof(All), xbrlFile);
         }
         #endregion
 
@@ -35,8 +33,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static AnyAttribute CreateAnyAttr(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(AnyAttribute), xbrlFile);
-            return (AnyAttribute)o;
+            return (AnyAttribute)NodeFactory.InternalCreateObject(typeof(AnyAttribute), xbrlFile);
         }
 
         /// <summary>
@@ -45,14 +42,12 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// <param name="xbrlFile">应用的XBRLFile</param>
         public static Attribute CreateAttrDecl(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(Attribute), xbrlFile);
-            return (Attribute)o;
+            return (Attribute)NodeFactory.InternalCreateObject(typeof(Attribute), xbrlFile);
         }
 
         public static AttributeGroup CreateAttrGroupDecl(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(AttributeGroup), xbrlFile);
-            return (AttributeGroup)o;
+            return (AttributeGroup)NodeFactory.InternalCreateObject(typeof(AttributeGroup), xbrlFile);
         }
 
         /// <summary>
@@ -77,8 +72,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         {
             // Ref is left unset here and must be assigned by the caller before the reference means
             // anything.
-            object o = NodeFactory.InternalCreateObject(typeof(AttributeGroupRef), xbrlFile);
-            return (AttributeGroupRef)o;
+            return (AttributeGroupRef)NodeFactory.InternalCreateObject(typeof(AttributeGroupRef), xbrlFile);
         }
         #endregion
 
@@ -88,8 +82,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static ComplexType CreateComplexContent(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(ComplexType), xbrlFile);
-            return (ComplexType)o;
+            return (ComplexType)NodeFactory.InternalCreateObject(typeof(ComplexType), xbrlFile);
         }
 
         /// <summary>
@@ -112,8 +105,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static SimpleType CreateSimpleType(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(SimpleType), xbrlFile);
-            return (SimpleType)o;
+            return (SimpleType)NodeFactory.InternalCreateObject(typeof(SimpleType), xbrlFile);
         }
 
         #region Facets
@@ -124,8 +116,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         {
             // Each facet factory returns the base Facet type, so callers needing facet-specific
             // members must cast back to the concrete class.
-            object o = NodeFactory.InternalCreateObject(typeof(EnumerationFacet), xbrlFile);
-            return (EnumerationFacet)o;
+            return (EnumerationFacet)NodeFactory.InternalCreateObject(typeof(EnumerationFacet), xbrlFile);
         }
 
         /// <summary>
@@ -133,8 +124,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateFractionDigits(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(FractionDigitsFacet), xbrlFile);
-            return (FractionDigitsFacet)o;
+            return (FractionDigitsFacet)NodeFactory.InternalCreateObject(typeof(FractionDigitsFacet), xbrlFile);
         }
 
         /// <summary>
@@ -142,8 +132,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateLength(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(LengthFacet), xbrlFile);
-            return (LengthFacet)o;
+            return (LengthFacet)NodeFactory.InternalCreateObject(typeof(LengthFacet), xbrlFile);
         }
 
         /// <summary>
@@ -151,8 +140,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMaxExclusive(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MaxExclusiveFacet), xbrlFile);
-            return (MaxExclusiveFacet)o;
+            return (MaxExclusiveFacet)NodeFactory.InternalCreateObject(typeof(MaxExclusiveFacet), xbrlFile);
         }
 
         /// <summary>
@@ -160,8 +148,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMaxInclusive(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MaxInclusiveFacet), xbrlFile);
-            return (MaxInclusiveFacet)o;
+            return (MaxInclusiveFacet)NodeFactory.InternalCreateObject(typeof(MaxInclusiveFacet), xbrlFile);
         }
 
         /// <summary>
@@ -169,8 +156,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMaxLength(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MaxLengthFacet), xbrlFile);
-            return (MaxLengthFacet)o;
+            return (MaxLengthFacet)NodeFactory.InternalCreateObject(typeof(MaxLengthFacet), xbrlFile);
         }
 
         /// <summary>
@@ -178,8 +164,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMinExclusive(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MinExclusiveFacet), xbrlFile);
-            return (MinExclusiveFacet)o;
+            return (MinExclusiveFacet)NodeFactory.InternalCreateObject(typeof(MinExclusiveFacet), xbrlFile);
         }
 
         /// <summary>
@@ -187,8 +172,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMinInclusive(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MinInclusiveFacet), xbrlFile);
-            return (MinInclusiveFacet)o;
+            return (MinInclusiveFacet)NodeFactory.InternalCreateObject(typeof(MinInclusiveFacet), xbrlFile);
         }
 
         /// <summary>
@@ -196,8 +180,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateMinLength(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(MinLengthFacet), xbrlFile);
-            return (MinLengthFacet)o;
+            return (MinLengthFacet)NodeFactory.InternalCreateObject(typeof(MinLengthFacet), xbrlFile);
         }
 
         /// <summary>
@@ -205,8 +188,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreatePattern(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(PatternFacet), xbrlFile);
-            return (PatternFacet)o;
+            return (PatternFacet)NodeFactory.InternalCreateObject(typeof(PatternFacet), xbrlFile);
         }
 
         /// <summary>
@@ -214,8 +196,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateTotalDigits(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(TotalDigitsFacet), xbrlFile);
-            return (TotalDigitsFacet)o;
+            return (TotalDigitsFacet)NodeFactory.InternalCreateObject(typeof(TotalDigitsFacet), xbrlFile);
         }
 
         /// <summary>
@@ -223,8 +204,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Facet CreateWhiteSpace(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(WhiteSpaceFacet), xbrlFile);
-            return (WhiteSpaceFacet)o;
+            return (WhiteSpaceFacet)NodeFactory.InternalCreateObject(typeof(WhiteSpaceFacet), xbrlFile);
         }
         #endregion
 
@@ -236,8 +216,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         public static Group CreateGroupDecl(XBRLFile xbrlFile)
         {
             // Creates the named group definition; GroupRef nodes point at it through its Key.
-            object o = NodeFactory.InternalCreateObject(typeof(Group), xbrlFile);
-            return (Group)o;
+            return (Group)NodeFactory.InternalCreateObject(typeof(Group), xbrlFile);
         }
         #endregion
         #region Element
@@ -246,8 +225,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         /// </summary>
         public static Element CreateElementDecl(XBRLFile xbrlFile)
         {
-            object o = NodeFactory.InternalCreateObject(typeof(Element), xbrlFile);
-            return (Element)o;
+            return (Element)NodeFactory.InternalCreateObject(typeof(Element), xbrlFile);
         }
 
         public static ElementRef CreateElementRef(XBRLFile xbrlFile, Element tarElem)
@@ -267,8 +245,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         public static GroupRef CreateGroupRef(XBRLFile xbrlFile)
         {
             // Ref is left unset; the caller assigns the name or ref afterwards.
-            object o = NodeFactory.InternalCreateObject(typeof(GroupRef), xbrlFile);
-            return (GroupRef)o;
+            return (GroupRef)NodeFactory.InternalCreateObject(typeof(GroupRef), xbrlFile);
         }
 
         public static GroupRef CreateGroupRef(XBRLFile xbrlFile, Group tarGroup)
@@ -288,8 +265,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         public static Choice CreateChoice(XBRLFile xbrlFile)
         {
             // Creates a Choice model group node owned by the given file.
-            object o = NodeFactory.InternalCreateObject(typeof(Choice), xbrlFile);
-            return (Choice)o;
+            return (Choice)NodeFactory.InternalCreateObject(typeof(Choice), xbrlFile);
         }
 
         /// <summary>
@@ -298,8 +274,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         public static Sequence CreateSequence(XBRLFile xbrlFile)
         {
             // Creates a Sequence model group node owned by the given file.
-            object o = NodeFactory.InternalCreateObject(typeof(Sequence), xbrlFile);
-            return (Sequence)o;
+            return (Sequence)NodeFactory.InternalCreateObject(typeof(Sequence), xbrlFile);
         }
         #endregion
 
@@ -310,8 +285,7 @@ namespace CaltaFen.XBRL.TaxonomyService.Schema
         public static Appinfo CreateAppinfo(XBRLFile xbrlFile)
         {
             // Creates an Appinfo annotation node owned by the given file.
-            object o = NodeFactory.InternalCreateObject(typeof(Appinfo), xbrlFile);
-            return (Appinfo)o;
+            return (Appinfo)NodeFactory.InternalCreateObject(typeof(Appinfo), xbrlFile);
         }
         #endregion
     }
