@@ -30,7 +30,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 
         public void LoadNode(XmlNode node, XBRLFile file)
         {
-            object o, o2;
+            object attribute, groupRef;
             foreach (XmlNode childNode in node.ChildNodes)
             {
                 if (childNode.NodeType != XmlNodeType.Element)
@@ -38,15 +38,15 @@ namespace CaltaFen.XBRL.TaxonomyService
                 // Names are compared ignoring case, so "Attribute" is also accepted.
                 if (string.Equals(childNode.LocalName, "attribute", StringComparison.OrdinalIgnoreCase))
                 {
-                    o = NodeFactory.CreateObject(typeof(Attribute), childNode, file);
+                    attribute = NodeFactory.CreateObject(typeof(Attribute), childNode, file);
                     // The factory result is added with "as", so an object of another type would be
                     // added as null.
-                    this.AttributeList.Add((o as Attribute));
+                    this.AttributeList.Add((attribute as Attribute));
                 }
                 else if (string.Equals(childNode.LocalName, "attributeGroup", StringComparison.OrdinalIgnoreCase))
                 {
-                    o2 = NodeFactory.CreateObject(typeof(AttributeGroupRef), childNode, file);
-                    this.AttributeList.Add((o2 as AttributeGroupRef));
+                    groupRef = NodeFactory.CreateObject(typeof(AttributeGroupRef), childNode, file);
+                    this.AttributeList.Add((groupRef as AttributeGroupRef));
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace CaltaFen.XBRL.TaxonomyService
         /// </summary>
         public void LoadNode(XmlNode node, XBRLFile file)
         {
-            object a;
+            object attributeItem;
             foreach (XmlNode childNode in node.ChildNodes)
             {
                 if (childNode.NodeType == XmlNodeType.Element)
@@ -50,13 +50,13 @@ namespace CaltaFen.XBRL.TaxonomyService
                     // while the facet switch below is matched exactly.
                     if ("attribute".Equals(childNode.LocalName,StringComparison.OrdinalIgnoreCase))
                     {
-                        a = NodeFactory.CreateObject(typeof(Attribute), childNode, file);
-                        AttributeList.Add(a as Attribute);
+                        attributeItem = NodeFactory.CreateObject(typeof(Attribute), childNode, file);
+                        AttributeList.Add(attributeItem as Attribute);
                     }
                     else if ("attributeGroup".Equals(childNode.LocalName,StringComparison.OrdinalIgnoreCase))
                     {
-                        a = NodeFactory.CreateObject(typeof(AttributeGroupRef), childNode, file);
-                        AttributeList.Add(a as AttributeGroupRef);
+                        attributeItem = NodeFactory.CreateObject(typeof(AttributeGroupRef), childNode, file);
+                        AttributeList.Add(attributeItem as AttributeGroupRef);
                     }
                 }
             }
