@@ -38,9 +38,8 @@ namespace CaltaFen.XBRL.InstanceViewer
 
         public XbrlContext()
         {
-            string tmp;
             // Starting every string as empty means GetContextKey never joins a null field.
-            _dimInfo= _endDate = _startDate = _entityId = _contextRef = tmp = string.Empty;
+            _dimInfo= _endDate = _startDate = _entityId = _contextRef = string.Empty;
         }
         public string ContextRef
         {
@@ -138,10 +137,9 @@ namespace CaltaFen.XBRL.InstanceViewer
         //获取关于上下文对应的核心key值unit暂不列在其中
         internal string GetContextKey()
         {
-            string tmp = "|";
             // The result is DimInfo|EntityId|StartDate|EndDate, for example "|E1|2020-12-31|" for
             // an instant with no dimensions.
-            return string.Join(tmp, new string[] { DimInfo, EntityId, StartDate, EndDate });
+            return string.Join("|", new string[] { DimInfo, EntityId, StartDate, EndDate });
         }
     }
     class XbrlContextWrapper
