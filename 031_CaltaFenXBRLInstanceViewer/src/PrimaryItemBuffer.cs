@@ -350,13 +350,13 @@ namespace CaltaFen.XBRL.InstanceViewer
                         // in Script.
                         if (rows.Length <= 0) continue;
                         DataRow dataRow = rows[0];
-                        int c1 = FixCol(tablePars.GridInfo, cellPara.Col, col);
-                        int r1 = FixRow(tablePars.GridInfo, cellPara.Row, row);
-                        GridCell cellCn = gridDataCn.getCell(c1, r1);
+                        int cellCol = FixCol(tablePars.GridInfo, cellPara.Col, col);
+                        int cellRow = FixRow(tablePars.GridInfo, cellPara.Row, row);
+                        GridCell cellCn = gridDataCn.getCell(cellCol, cellRow);
                         cellCn.CellData = dataRow[InsDataTable.IdxFieldFactValue].ToString();
                         cellCn.Script = dataRow[InsDataTable.IdxFieldFactId].ToString();
 
-                        GridCell cellEn = gridDataEn.getCell(c1, r1);
+                        GridCell cellEn = gridDataEn.getCell(cellCol, cellRow);
                         cellEn.CellData = dataRow[InsDataTable.IdxFieldFactValue].ToString();
                         cellEn.Script = dataRow[InsDataTable.IdxFieldFactId].ToString();
                     }

@@ -83,13 +83,13 @@ namespace CaltaFen.XBRL.InstanceViewer
             _roleIni.WriteString("PRIMARYROLE", "EN", strEN);
             foreach (Loc primaryItem in primItems.Values.Select(t => t.Loc))
             {
-                var tmp = new PrimaryItemBuffer(_workDir, _roleIni, _insDataTable);
+                var itemBuffer = new PrimaryItemBuffer(_workDir, _roleIni, _insDataTable);
                 // Text block items are loaded with false as the last argument, all other items
                 // with true.
                 if (TypeTranslateDic.IsTextBlockItem(primaryItem.Element.Type))
-                    tmp.Load(_roleIni, linkRefItem, primaryItem, primItems, _curInstance, false);
+                    itemBuffer.Load(_roleIni, linkRefItem, primaryItem, primItems, _curInstance, false);
                 else
-                    tmp.Load(_roleIni, linkRefItem, primaryItem, primItems, _curInstance,true);
+                    itemBuffer.Load(_roleIni, linkRefItem, primaryItem, primItems, _curInstance,true);
             }
         }
 
@@ -176,13 +176,13 @@ namespace CaltaFen.XBRL.InstanceViewer
             // Serialize order are required, or int.Parse throws.
             if (!string.IsNullOrEmpty(dataStr))
             {
-                string[] ss = dataStr.Split(';');
-                this.ColOffset = int.Parse(ss[0]);
-                this.RowOffset = int.Parse(ss[1]);
-                this.ColCount = int.Parse(ss[2]);
-                this.RowCount = int.Parse(ss[3]);
-                this.ColStart = int.Parse(ss[4]);
-                this.RowStart = int.Parse(ss[5]);
+                string[] parts = dataStr.Split(';');
+                this.ColOffset = int.Parse(parts[0]);
+                this.RowOffset = int.Parse(parts[1]);
+                this.ColCount = int.Parse(parts[2]);
+                this.RowCount = int.Parse(parts[3]);
+                this.ColStart = int.Parse(parts[4]);
+                this.RowStart = int.Parse(parts[5]);
             }
         }
     }
