@@ -170,13 +170,13 @@ namespace CaltaFen.XBRL.InstanceService
         /// <returns>New String</returns>
         private string ExplicitMemberList2Str(IEnumerable<ExplicitMember> explicitMemberList)
         {
-            var re = new StringBuilder();
+            var sb = new StringBuilder();
             foreach (var item in explicitMemberList)
             {
                 // Each member is written as "dimension-value;", e.g. "d:A-m:X;d:B-m:Y;".
-                re.Append(item.Dimension).Append("-").Append(item.Value).Append(";");
+                sb.Append(item.Dimension).Append("-").Append(item.Value).Append(";");
             }
-            return re.ToString();
+            return sb.ToString();
         }
 
         /// <summary>
@@ -185,14 +185,14 @@ namespace CaltaFen.XBRL.InstanceService
         /// </summary>
         private int ExplicitMemberCompare(ExplicitMember item1, ExplicitMember item2)
         {
-            var re = item1.Dimension.CompareTo(item2.Dimension);
-            if (re == 0)
+            var result = item1.Dimension.CompareTo(item2.Dimension);
+            if (result == 0)
             {
                 return item1.Value.CompareTo(item2.Value);
             }
             else
             {
-                return re;
+                return result;
             }
         }
 
