@@ -25,8 +25,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             Msg = new ValidateMsg();
             bool pass = true;
             #region 实现
-            var ll = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Reference);
-            foreach (XBRLFile file in ll)
+            var referenceFiles = _currentDts.FileManager.AllFiles.Where(t => t.Type == FileType.Reference);
+            foreach (XBRLFile file in referenceFiles)
             {
                 if (!file.ReadOnly)
                 {

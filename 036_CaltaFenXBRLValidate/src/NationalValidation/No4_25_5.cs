@@ -84,16 +84,16 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         Msg.Add(string.Format("角色“{0}”命名不符合“[编码] 财务报告标记层级 - 财务信息主题”规范",roletype.Definition));
                         continue;
                     }
-                    string re = cells[6].Substring(0, 6);
-                    char hierachy = re[5];
+                    string roleCode = cells[6].Substring(0, 6);
+                    char hierachy = roleCode[5];
                     // The text before the first '-' is compared without spaces. For example, code
                     // 100001 with "[100001] Statements - Balance" matches "[100001]Statements".
-                    string gg = roletype.Text.Split(new[] {'-'})[0];
+                    string titlePart = roletype.Text.Split(new[] {'-'})[0];
                     if (roletype.Text.Contains('-'))
                     {
-                        string re1 = gg.Replace(" ", "");
+                        string compactTitle = titlePart.Replace(" ", "");
                         
-                        if (re1.StartsWith(string.Format("[{0}]{1}", cells[6],
+                        if (compactTitle.StartsWith(string.Format("[{0}]{1}", cells[6],
                                                                         hierachy == '1' ?
                                                                         "Statements" :
                                                                         hierachy == '2' ? "Notes" : hierachy == '3' ? "Policies" : hierachy == '4' ? "Details" : "#")))

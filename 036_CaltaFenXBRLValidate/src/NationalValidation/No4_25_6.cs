@@ -31,8 +31,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     {
                         continue;
                     }
-                    string re = roles[6].Substring(0, 6);
-                    char hierachy = re[5];
+                    string roleCode = roles[6].Substring(0, 6);
+                    char hierachy = roleCode[5];
                     bool result = false;
                     switch (hierachy)
                     {

@@ -22,26 +22,26 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             Regex blank = new Regex("[0-9]+");
             Regex blankTime = new Regex(@"^(\d{4})(0\d{1}|1[0-2])(0\d{1}|[12]\d{1}|3[01])$");
             // Only the text before the first '.' is checked, so the extension is ignored.
-            string s1 = filename.Split(new[] { '.' })[0];
-            string[] s2 = s1.Split(new char[] { '-' });
+            string baseName = filename.Split(new[] { '.' })[0];
+            string[] nameParts = baseName.Split(new char[] { '-' });
             // The name must contain exactly two hyphens. A company name that itself contains a
             // hyphen will therefore fail.
-            if (s2.Count() != 3 || !(blank.IsMatch(s2[1])) || !(blankTime.IsMatch(s2[2])))
+            if (nameParts.Count() != 3 || !(blank.IsMatch(nameParts[1])) || !(blankTime.IsMatch(nameParts[2])))
             {
                 
                 Msg.Add("实例文档文件名称：" + filename + "不符合命名规范。" + string.Format("{0}{1}", "``", filename));
                 
                 return false;
             }
-            string d="";
+            string dateText="";
             DateTime resTime;
             // The regex already caps month at 12 and day at 31. TryParse then rejects impossible
             // days, such as 20100230.
-            d = string.Format("{0}-{1}-{2}", s2[2].Substring(0, 4), s2[2].Substring(4, 2),
-                              s2[2].Substring(6, 2));
-            if (!DateTime.TryParse(d, out resTime))
+            dateText = string.Format("{0}-{1}-{2}", nameParts[2].Substring(0, 4), nameParts[2].Substring(4, 2),
+                              nameParts[2].Substring(6, 2));
+            if (!DateTime.TryParse(dateText, out resTime))
             {
-                Msg.Add("实例文档文件名称：" + filename + "中日期部分" + s2[2] + "不是合法日期。" + string.Format("{0}{1}", "``", filename));
+                Msg.Add("实例文档文件名称：" + filename + "中日期部分" + nameParts[2] + "不是合法日期。" + string.Format("{0}{1}", "``", filename));
                 return false;
             }
             return true;
