@@ -803,8 +803,7 @@ namespace CaltaFen.XBRL.Validate
         {
             if (e.rowNum == 1)
             {
-                int i = e.colNum;
-                switch (i)
+                switch (e.colNum)
                 {
                     case 1:
                         e.handled = true;
@@ -832,8 +831,7 @@ namespace CaltaFen.XBRL.Validate
                     // cache throws here.
                     if (idx == -1)
                     {
-                        int i = e.colNum;
-                        switch (i)
+                        switch (e.colNum)
                         {
                             case 1:
                                 e.handled = true;
@@ -854,8 +852,7 @@ namespace CaltaFen.XBRL.Validate
                     }
                     else
                     {
-                        int i = e.colNum;
-                        switch (i)
+                        switch (e.colNum)
                         {
                             case 3:
                                 e.handled = true;
