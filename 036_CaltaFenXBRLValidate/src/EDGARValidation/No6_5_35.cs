@@ -82,8 +82,8 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
         {
             if (unit.MeasureList.Count > 0)
             {
-                string m = unit.MeasureList[0].Value;
-                if (m.Contains("sqft") || m.Contains("sqyd") || m.Contains("sqmi") || m.Contains("acre") || m.Contains("sqm") || m.Contains("sqkm") || m.Contains("sqemi"))
+                string measure = unit.MeasureList[0].Value;
+                if (measure.Contains("sqft") || measure.Contains("sqyd") || measure.Contains("sqmi") || measure.Contains("acre") || measure.Contains("sqm") || measure.Contains("sqkm") || measure.Contains("sqemi"))
                 {
                     return true;
                 }

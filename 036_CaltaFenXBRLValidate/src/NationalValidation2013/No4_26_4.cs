@@ -109,8 +109,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                 // Code 1 starting with '6' marks a company-defined role and skips the lookup; any
                 // other code must be a known general-taxonomy role key. An empty code 1 is
                 // reported.
-                bool b = subCode1.Length == 0 || (subCode1[0] != '6' && !dicCasRoleType.ContainsKey(subCode1));
-                if (b)
+                bool badReference = subCode1.Length == 0 || (subCode1[0] != '6' && !dicCasRoleType.ContainsKey(subCode1));
+                if (badReference)
                 {
                     Msg.Add(string.Format("角色“{0}”对通用分类标准的引用有误", roleType.RoleURI));
                     continue;

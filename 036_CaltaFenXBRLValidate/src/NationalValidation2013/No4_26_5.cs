@@ -84,10 +84,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     continue;
                 }
                 char[] c = { '/' };
-                var s = roleType.RoleURI.Substring(netVersion.Length);
+                var rolePath = roleType.RoleURI.Substring(netVersion.Length);
                 // Splitting the path that follows the domain, with empty parts removed, gives
                 // role, cas, industry abbreviation, code1, code2, code3: six parts.
-                string[] arrRoleUriSub = s.Split(c, StringSplitOptions.RemoveEmptyEntries);
+                string[] arrRoleUriSub = rolePath.Split(c, StringSplitOptions.RemoveEmptyEntries);
                 if (arrRoleUriSub.Length !=6)
                 {
                     Msg.Add(string.Format("角色“{0}”命名不符合规范", roleType.RoleURI));
