@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using console = System.Console;
 
 using CaltaFen.XBRL.TaxonomyBusiness;
 using CaltaFen.XBRL.TaxonomyService;

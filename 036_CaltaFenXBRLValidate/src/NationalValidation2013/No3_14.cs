@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using console = System.Console;
 
 using CaltaFen.XBRL.TaxonomyBusiness;
 using CaltaFen.XBRL.TaxonomyService;

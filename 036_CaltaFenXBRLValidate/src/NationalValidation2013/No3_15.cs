@@ -1,5 +1,4 @@
 using System;
-using console = System.Console;
 
 using CaltaFen.XBRL.TaxonomyBusiness;
 using CaltaFen.XBRL.TaxonomyService;
