@@ -974,18 +974,18 @@ namespace CaltaFen.XBRL.TaxonomyService
 
 		public static string GetDefaultSystemId(string inputStr)
 		{
-			string text = null;
+			string systemId = null;
 			if (inputStr != null)
 			{
-				_dicDefaultSystemId.TryGetValue(inputStr, out text);
-				// An unknown key leaves text null, which triggers the derived location. The
+				_dicDefaultSystemId.TryGetValue(inputStr, out systemId);
+				// An unknown key leaves systemId null, which triggers the derived location. The
 				// derived value is not cached.
-				if (text == null)
+				if (systemId == null)
 				{
 					return inputStr.EndsWith("/") ? (inputStr + "schema.xsd") : (inputStr + ".xsd");
 				}
 			}
-			return text;
+			return systemId;
 		}
 
 		public static bool IsXmlns(string inputStr)
