@@ -373,8 +373,8 @@ namespace CaltaFen.XBRL.TaxonomyBusiness
                 }
                 // The group is resolved to its base group, so elements derived from a dimension or
                 // hypercube group are caught as well.
-                string str = RecursionFindSubstitutionGroup(dts, 0, substitutionGroupStr);
-                if ((str == "xbrldt:dimensionItem") || (str == "xbrldt:hypercubeItem"))
+                string baseGroup = RecursionFindSubstitutionGroup(dts, 0, substitutionGroupStr);
+                if ((baseGroup == "xbrldt:dimensionItem") || (baseGroup == "xbrldt:hypercubeItem"))
                 {
                     errStr = "超立方体元素或轴元素不能设置时点类型属性！";
                     return false;
