@@ -558,12 +558,12 @@ namespace CaltaFen.XBRL.InstanceViewer
                             if (i > 0) sw.Write(" ");
                             if (i == 3)
                             {
-                                string str = dr[i].ToString();
+                                string cellText = dr[i].ToString();
                                 // A value in column 3 longer than 20 characters is replaced by a
                                 // marker, which keeps lines short.
-                                if (str.Length > 20) sw.Write("too lang");
+                                if (cellText.Length > 20) sw.Write("too lang");
                                 else
-                                    sw.Write(str);
+                                    sw.Write(cellText);
                             }
                             else
                                 sw.Write(dr[i].ToString());
