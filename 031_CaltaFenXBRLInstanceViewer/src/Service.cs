@@ -51,14 +51,14 @@ namespace CaltaFen.XBRL.InstanceViewer
         string _dataBufferFileName = "insData.dat";
 
 
-        private IServeiceInfoWriter s;
+        private IServeiceInfoWriter _infoWriter;
         /// <summary>
         /// 显示信息的对象
         /// </summary>
         public IServeiceInfoWriter InfoWriter
         {
-            get { return s; }
-            set { s = value; }
+            get { return _infoWriter; }
+            set { _infoWriter = value; }
         }
         /// <summary>
         /// 初始化数据
