@@ -36,17 +36,17 @@ namespace CaltaFen.XBRL.TaxonomyService
                 RemoveAt(idx);
             }
 
-            int idx2 = -1;
+            int nextIdx = -1;
 
             if (particle2 != null)
             {
-                idx2 = IndexOf(particle2);
+                nextIdx = IndexOf(particle2);
             }
 
             // If particle2 is null or not in the list, particle1 goes to the end.
-            if (idx2 > -1)
+            if (nextIdx > -1)
             {
-                Insert(idx2, particle1);
+                Insert(nextIdx, particle1);
                 return;
             }
 

@@ -37,12 +37,12 @@ namespace CaltaFen.XBRL.TaxonomyService
             for (int i = 0; i < exportedTypes.Length; i++)
             {
                 Type type = exportedTypes[i];
-                NodeSetAttribute[] attributeArray = type.GetCustomAttributes(false).Where<object>(t => t is NodeSetAttribute).Select<object, NodeSetAttribute>(t => (NodeSetAttribute)t).ToArray<NodeSetAttribute>();
-                if (attributeArray.Length > 0)
+                NodeSetAttribute[] typeAttributes = type.GetCustomAttributes(false).Where<object>(t => t is NodeSetAttribute).Select<object, NodeSetAttribute>(t => (NodeSetAttribute)t).ToArray<NodeSetAttribute>();
+                if (typeAttributes.Length > 0)
                 {
                     // Only the first NodeSetAttribute on a type or property is used; further ones
                     // are ignored.
-                    NodeSetAttribute key = attributeArray[0];
+                    NodeSetAttribute key = typeAttributes[0];
                     key.SetKey(type);
                     TypeDict.Add(type, key);
                     Dictionary<PropertyInfo, NodeSetAttribute> dictionary = new Dictionary<PropertyInfo, NodeSetAttribute>();
@@ -51,10 +51,10 @@ namespace CaltaFen.XBRL.TaxonomyService
                     for (int j = 0; j < properties.Length; j++)
                     {
                         PropertyInfo info = properties[j];
-                        NodeSetAttribute[] attributeArray2 = info.GetCustomAttributes(false).Where<object>(t => t is NodeSetAttribute).Select<object, NodeSetAttribute>(t => (NodeSetAttribute)t).ToArray<NodeSetAttribute>();
-                        if (attributeArray2.Length > 0)
+                        NodeSetAttribute[] propertyAttributes = info.GetCustomAttributes(false).Where<object>(t => t is NodeSetAttribute).Select<object, NodeSetAttribute>(t => (NodeSetAttribute)t).ToArray<NodeSetAttribute>();
+                        if (propertyAttributes.Length > 0)
                         {
-                            dictionary.Add(info, attributeArray2[0]);
+                            dictionary.Add(info, propertyAttributes[0]);
                         }
                     }
                 }
