@@ -176,12 +176,12 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             int size = attrGroupRefs.Count;
             for (int i = 0; i < size; i++)
             {
-                AttributeGroupRef attrGroupRef2 = attrGroupRefs[i];
-                if (attrGroupRef2 == attrGroupRef)
+                AttributeGroupRef existingRef = attrGroupRefs[i];
+                if (existingRef == attrGroupRef)
                 {
                     return false;
                 }
-                if (attrGroupRef2.GetAttrGroupDecl()
+                if (existingRef.GetAttrGroupDecl()
                     == attrGroupRef.GetAttrGroupDecl())
                 {
                     return true;
