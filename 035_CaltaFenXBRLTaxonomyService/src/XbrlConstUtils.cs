@@ -754,7 +754,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 		/// </summary>
 		public static bool IsArcrole(string inputStr)
 		{
-			for (short slot = 1; slot <= 6; slot = (short)(slot + 1))
+			for (short slot = 1; slot <= 6; slot++)
 			{
 				if (IsArcrole(inputStr, slot))
 				{
@@ -779,7 +779,7 @@ namespace CaltaFen.XBRL.TaxonomyService
 		/// </summary>
 		public static bool IsRole(string inputStr)
 		{
-			for (short slot = 1; slot <= 6; slot = (short)(slot + 1))
+			for (short slot = 1; slot <= 6; slot++)
 			{
 				if (IsRole(inputStr, slot))
 				{
