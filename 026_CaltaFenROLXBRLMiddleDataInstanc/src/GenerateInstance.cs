@@ -722,16 +722,14 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             string[] arrMebers = dimension.Split('|');   //获取(维度)列表
             foreach (string s in arrMebers)
             {
-                string a = s;
-                string[] dim = a.Split('-');    //获取维度
+                string[] dim = s.Split('-');    //获取维度
                 explicitMembers.Add(dim);
             }
 
             string[] arrDefault = defaultDimension.Split('|');
             foreach (string s in arrDefault)
             {
-                string a = s;
-                defaultMembers.Add(a);
+                defaultMembers.Add(s);
             }
 
             XmlElement context = document.CreateElement("xbrli:context", _dictionaryNameSpace["xbrli"]);
@@ -797,16 +795,14 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             string[] arrMebers = dimension.Split('|');   //获取(维度)列表
             foreach (string s in arrMebers)
             {
-                string a = s;
-                string[] dim = a.Split('-');    //获取维度
+                string[] dim = s.Split('-');    //获取维度
                 explicitMembers.Add(dim);
             }
 
             string[] arrDefault = defaultDimension.Split('|');
             foreach (string s in arrDefault)
             {
-                string a = s;
-                defaultMembers.Add(a);
+                defaultMembers.Add(s);
             }
             XmlElement context = document.CreateElement("xbrli:context", _dictionaryNameSpace["xbrli"]);
             string key = "";
