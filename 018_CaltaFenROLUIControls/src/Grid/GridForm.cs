@@ -469,17 +469,17 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 
                     // The bottom border is restored only when a row region exists, since only
                     // inserted and hidden rows can leave a different row at the bottom.
-                    bool flag = false;
+                    bool hasRowRegion = false;
                     foreach (_Region region in regions.Values)
                     {
                         if (region.Type == _Region.TypeCode.Row)
                         {
-                            flag = true;
+                            hasRowRegion = true;
                             break;
                         }
                     }
 
-                    if (flag == true)
+                    if (hasRowRegion == true)
                     {
                         int lastRow = gridData.RowCount - 1;
                         for (var colIndex = 0; colIndex < gridData.ColCount; colIndex++)
