@@ -91,10 +91,10 @@ namespace CaltaFen.ROL.XBRL.Service
 
         private static void XmlnsValidator()
         {
-            bool flag;
+            bool wrongPrefix;
             foreach (XmlAttribute attr in DTS.Current.ElementFile.Document.DocumentElement.Attributes)
             {
-                flag = false;
+                wrongPrefix = false;
                 // Only namespace declarations on the root of the element file are inspected. A
                 // well-known namespace bound to any other prefix fails, while namespaces not
                 // listed here pass with any prefix.
@@ -104,27 +104,27 @@ namespace CaltaFen.ROL.XBRL.Service
                     {
                         case "http://www.xbrl.org/2003/linkbase":
                             if (attr.LocalName != "link")
-                                flag = true;
+                                wrongPrefix = true;
                             break;
                         case "http://www.xbrl.org/2003/instance":
                             if (attr.LocalName != "xbrli")
-                                flag = true;
+                                wrongPrefix = true;
                             break;
                         case "http://www.xbrl.org/2003/XLink":
                             if (attr.LocalName != "xl")
-                                flag = true;
+                                wrongPrefix = true;
                             break;
                         case "http://www.w3.org/1999/xlink":
                             if (attr.LocalName != "xlink")
-                                flag = true;
+                                wrongPrefix = true;
                             break;
                         case "http://www.w3.org/2001/XMLSchema-instance":
                             if (attr.LocalName != "xsi")
-                                flag = true;
+                                wrongPrefix = true;
                             break;
                     }
                 }
-                if (flag)
+                if (wrongPrefix)
                     throw new XBRLServerException("命名空间简称错误：{0}\n 文件：{1}", attr.LocalName, DTS.Current.ElementFile.URL);
             }
         }
