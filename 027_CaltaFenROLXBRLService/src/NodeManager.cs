@@ -120,11 +120,11 @@ namespace CaltaFen.ROL.XBRL.Service
                 if (file.Document.GetElementsByTagName("xsd:appinfo").Count <= 0)
                 {
 
-                    XmlElement element = file.Document.CreateElement("xsd:annotation", "http://www.w3.org/2001/XMLSchema");
-                    XmlElement element2 = file.Document.CreateElement("xsd:appinfo", "http://www.w3.org/2001/XMLSchema");
-                    element.AppendChild(element2);
-                    file.Document.DocumentElement.AppendChild(element);
-                    return element2;
+                    XmlElement annotation = file.Document.CreateElement("xsd:annotation", "http://www.w3.org/2001/XMLSchema");
+                    XmlElement appinfo = file.Document.CreateElement("xsd:appinfo", "http://www.w3.org/2001/XMLSchema");
+                    annotation.AppendChild(appinfo);
+                    file.Document.DocumentElement.AppendChild(annotation);
+                    return appinfo;
                 }
 
                 else

@@ -76,10 +76,10 @@ namespace CaltaFen.ROL.XBRL.Service
         {
             get
             {
-                string text = DTS.Current == null || DTS.Current.LabelManager == null
+                string label = DTS.Current == null || DTS.Current.LabelManager == null
                     ? null
                     : DTS.Current.LabelManager.GetLabel(ID, LabelSetting.DefaultLang, LabelSetting.StandardRole);
-                return string.IsNullOrEmpty(text) ? Name : text;
+                return string.IsNullOrEmpty(label) ? Name : label;
             }
         }
 

@@ -19,10 +19,10 @@ namespace CaltaFen.ROL.XBRL.Service
         {
             LinkType = linkType;
             DictRef = new Dictionary<string, LinkRefItem>();
-            string text = GetLinkText(linkType);
+            string linkName = GetLinkText(linkType);
             foreach (XBRLFile file in DTS.Current.XBRLFileList.Where(t => t.Type == linkType))
             {
-                foreach (XmlNode node in file.Document.DocumentElement.SelectNodes("link:" + text + "Link", XBRLFile.Namespace))
+                foreach (XmlNode node in file.Document.DocumentElement.SelectNodes("link:" + linkName + "Link", XBRLFile.Namespace))
                 {
                     string role = NodeBase.GetAttributes(node, "xlink:role") ?? string.Empty;
                     LinkRefItem item;
