@@ -150,7 +150,7 @@ namespace CaltaFen.ROL.XBRL.Service
                 XmlNodeList list = Node.SelectNodes("link:definition", XBRLFile.Namespace);
                 if (list.Count > 0)
                 {
-                    string c = list[0].InnerText;
+                    string definition = list[0].InnerText;
                     if (dict == null)
                     {
                         dict = new Dictionary<string, string>();
@@ -158,26 +158,26 @@ namespace CaltaFen.ROL.XBRL.Service
                         // A missing file leaves the dictionary empty, and it is not retried.
                         if (File.Exists(path))
                         {
-                            string text = File.ReadAllText(path);
-                            string[] arraytext = text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                            for (int i = 0; i < arraytext.Length; i++)
+                            string fileText = File.ReadAllText(path);
+                            string[] lines = fileText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                            for (int i = 0; i < lines.Length; i++)
                             {
-                                string tt = arraytext[i];
+                                string line = lines[i];
                                 // Each line is "source^translation". A line without '^' throws,
                                 // and so does a repeated source. The partly filled dictionary is
                                 // then kept, since it is already non-null.
-                                string[] ttarray = tt.Split(new char[] { '^' });
-                                dict.Add(ttarray[0], ttarray[1]);
+                                string[] pair = line.Split(new char[] { '^' });
+                                dict.Add(pair[0], pair[1]);
                             }
                         }
                     }
                     // The greedy pattern removes everything from the first '[' to the last ']'.
                     // "[100] Balance" looks up "Balance" and keeps the bracket in the result, e.g.
                     // "[100] Translated".
-                    string bb = reg.Replace(c, "").Trim();
-                    if (dict.ContainsKey(bb))
-                        c = c.Replace(bb, dict[bb]);
-                    return c;
+                    string key = reg.Replace(definition, "").Trim();
+                    if (dict.ContainsKey(key))
+                        definition = definition.Replace(key, dict[key]);
+                    return definition;
                 }
                 return RoleURI;
             }
