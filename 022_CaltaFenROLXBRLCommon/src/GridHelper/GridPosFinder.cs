@@ -42,14 +42,14 @@ namespace CaltaFen.ROL.XBRL.Common.GridHelper
         /// </summary>
         private static void AddAxes(List<List<string>> infos, List<AxisInfo> axes)
         {
-            int v = 1;
-            foreach (var ff in infos)
-                v *= ff.Count != 0 ? ff.Count : 1;
-            foreach (var ff in infos)
+            int product = 1;
+            foreach (var axisElms in infos)
+                product *= axisElms.Count != 0 ? axisElms.Count : 1;
+            foreach (var axisElms in infos)
             {
-                int c = ff.Count != 0 ? ff.Count : 1;
-                axes.Add(new AxisInfo(v / c, ff));
-                v = v / c;
+                int count = axisElms.Count != 0 ? axisElms.Count : 1;
+                axes.Add(new AxisInfo(product / count, axisElms));
+                product = product / count;
             }
         }
 
@@ -100,8 +100,8 @@ namespace CaltaFen.ROL.XBRL.Common.GridHelper
                 items.Add(_dimItemFinder[elm]);
                 if (index == _colInfos.Count - 1)
                 {
-                    int c = _gridInfo.TopLeft + col + i;
-                    pos2ElmFinder.Add(GetKey(row, c), new CellParaInfo { Row = row, Col = c, RowDimItems = rowDimItems, ColDimItems = items });
+                    int gridCol = _gridInfo.TopLeft + col + i;
+                    pos2ElmFinder.Add(GetKey(row, gridCol), new CellParaInfo { Row = row, Col = gridCol, RowDimItems = rowDimItems, ColDimItems = items });
                 }
                 else
                     CalcAllColPos(row, rowDimItems, items, index + 1, col + i * info.ChildCount, pos2ElmFinder);
