@@ -57,9 +57,9 @@ namespace CaltaFen.ROL.XBRL.Instance
             Dictionary<string, string> dimmvalue = new Dictionary<string, string>();
             List<KeyValuePair<string, string>> filterArcs = new List<KeyValuePair<string, string>>();
             HashSet<string> concepts = new HashSet<string>();
-            foreach (XmlNode node1 in Document.GetElementsByTagName("gen:link"))
+            foreach (XmlNode link in Document.GetElementsByTagName("gen:link"))
             {
-                foreach (XmlNode node in node1.ChildNodes)
+                foreach (XmlNode node in link.ChildNodes)
                 {
                     if (node.Name == "formula:formula")
                     {
