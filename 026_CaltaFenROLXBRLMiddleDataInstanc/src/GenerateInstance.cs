@@ -941,7 +941,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 if (string.IsNullOrEmpty(elePrecision))
                     elePrecision = roleAttr.Precision;
                 // A decimals value wins over precision, and element settings win over role
-                // settings. When neither is set, decimals="0" is written and the gap is logged.
+                // settings. When neither is set, decimals="0" is written and the missing setting is logged.
                 if (!string.IsNullOrEmpty(eleDecimal))
                 {
                     fact.SetAttribute("decimals", eleDecimal);
