@@ -19,11 +19,11 @@ namespace CaltaFen.ROL.XBRL.Service
         static string axisname = string.Empty;
         static string domainname = string.Empty;
         /// <summary>
-        /// i numbers the entries in _elementDic and i1 numbers the entries in _domainDic. The
-        /// recursive helpers advance these shared counters, so they must be reset before each
+        /// _elementIndex numbers the entries in _elementDic and _domainIndex those in _domainDic.
+        /// The recursive helpers advance these shared counters, so they must be reset before each
         /// build.
         /// </summary>
-        static int i, i1;
+        static int _elementIndex, _domainIndex;
         /// <summary>
         /// loc is the current row index into _elementDic. It moves forward by one each time the row
         /// part of the search string changes.
@@ -48,7 +48,7 @@ namespace CaltaFen.ROL.XBRL.Service
         public static void GenerateTwoDictionary(string formName, bool containsum, bool containabstract)
         {
             // Resets the row tracking, so the first cell lookup after a build moves loc to 0.
-            i = i1 = 0;
+            _elementIndex = _domainIndex = 0;
             loc = -1;
             row = "init";
             string[] strArr = formName.Split('+');
@@ -70,13 +70,13 @@ namespace CaltaFen.ROL.XBRL.Service
                             {
                                 _formtype = FormType.NoDimsion;
                                 _elementDic = new Dictionary<int, ElementReturn>();
-                                i = 0;
+                                _elementIndex = 0;
                                 LoopFind(parent, containabstract, _elementDic);
                             }
                             else
                             {
                                 _elementDic = new Dictionary<int, ElementReturn>();
-                                i = 0;
+                                _elementIndex = 0;
 
                                 // With several top-level children, each child is classified
                                 // directly. With exactly one child, that child is treated as a
@@ -93,8 +93,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                                 element_.ElementKey = treeItem.Element.Key;
                                                 element_.PeriodType = treeItem.Element.PeriodType;
                                                 element_.Type = treeItem.Element.Type;
-                                                _elementDic.Add(i, element_);
-                                                i++;
+                                                _elementDic.Add(_elementIndex, element_);
+                                                _elementIndex++;
                                             }
                                             LoopFind(treeItem, containabstract,_elementDic);
                                         }
@@ -104,7 +104,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                             // form has more than one hypercube only the last one
                                             // is kept.
                                             _domainDic = new Dictionary<int, string>();
-                                            i1 = 0;
+                                            _domainIndex = 0;
                                             int count = treeItem.ChildNodes.Count;
                                             // With a single axis, the columns are the domain
                                             // leaves in order. With several axes, each axis gets
@@ -167,8 +167,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                             element_.ElementKey = parent.ChildNodes[0].Element.Key;
                                             element_.PeriodType = parent.ChildNodes[0].Element.PeriodType;
                                             element_.Type = parent.ChildNodes[0].Element.Type;
-                                            _elementDic.Add(i, element_);
-                                            i++;
+                                            _elementDic.Add(_elementIndex, element_);
+                                            _elementIndex++;
                                     }
 
                                     foreach (TreeItem treeItem in parent.ChildNodes[0].ChildNodes)
@@ -181,15 +181,15 @@ namespace CaltaFen.ROL.XBRL.Service
                                                 element__.ElementKey = treeItem.Element.Key;
                                                 element__.PeriodType = treeItem.Element.PeriodType;
                                                 element__.Type = treeItem.Element.Type;
-                                                _elementDic.Add(i, element__);
-                                                i++;
+                                                _elementDic.Add(_elementIndex, element__);
+                                                _elementIndex++;
                                             }
                                             LoopFind (treeItem, containabstract,_elementDic);
                                         }
                                         if (treeItem.Element.SubstitutionGroup == "xbrldt:hypercubeItem")//内层是hypercube
                                         {
                                             _domainDic = new Dictionary<int, string>();
-                                            i1 = 0;
+                                            _domainIndex = 0;
                                             int count = treeItem.ChildNodes.Count;
                                             if (count == 1)
                                             {
@@ -240,7 +240,7 @@ namespace CaltaFen.ROL.XBRL.Service
         /// </summary>
         public static RefField GetElementAndDomainByField(string formName, SearchType type, string searchstr, bool containsum, bool containabstract)
         {
-            i = i1 = 0;
+            _elementIndex = _domainIndex = 0;
             domainname = string.Empty;
             try
             {
@@ -268,7 +268,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                     if (!hasdimsion)
                                     {
                                         _elementDic = new Dictionary<int, ElementReturn>();
-                                        i = 0;
+                                        _elementIndex = 0;
                                         LoopFind(parent, containabstract, _elementDic);
                                         // When the form has no dimensions, the column number is
                                         // used as a 0-based index with no minus one, unlike the
@@ -296,7 +296,7 @@ namespace CaltaFen.ROL.XBRL.Service
 
                                     }
                                     _elementDic = new Dictionary<int, ElementReturn>();
-                                    i = 0;
+                                    _elementIndex = 0;
                                     foreach (TreeItem treeItem in parent.ChildNodes)
                                     {
 
@@ -306,8 +306,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                             element_.ElementKey = treeItem.Element.Key;
                                             element_.PeriodType = treeItem.Element.PeriodType;
                                             element_.Type = treeItem.Element.Type;
-                                            _elementDic.Add(i, element_);
-                                            i++;
+                                            _elementDic.Add(_elementIndex, element_);
+                                            _elementIndex++;
                                         }
 
                                         foreach (TreeItem child in treeItem.ChildNodes)
@@ -320,8 +320,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                                     element_.ElementKey = child.Element.Key;
                                                     element_.PeriodType = child.Element.PeriodType;
                                                     element_.Type = child.Element.Type;
-                                                    _elementDic.Add(i, element_);
-                                                    i++;
+                                                    _elementDic.Add(_elementIndex, element_);
+                                                    _elementIndex++;
                                                 }
                                                 LoopFind(child, containabstract, _elementDic);
                                                 // This lookup runs again after each item child is
@@ -355,13 +355,13 @@ namespace CaltaFen.ROL.XBRL.Service
                                             if (child.Element.SubstitutionGroup == "xbrldt:hypercubeItem")
                                             {
                                                 _domainDic = new Dictionary<int, string>();
-                                                i1 = 0;
+                                                _domainIndex = 0;
                                                 int count = child.ChildNodes.Count;
-                                                string tempaxisname = string.Empty;
+                                                string axisKey = string.Empty;
                                                 if (count == 1)
                                                 {
                                                     TreeItem element = child.ChildNodes[0];
-                                                    tempaxisname = child.ChildNodes[0].Element.Key;
+                                                    axisKey = child.ChildNodes[0].Element.Key;
                                                     foreach (TreeItem child_ in element.ChildNodes)
                                                     {
                                                         if (child_.ArcRole == Const_DimensionDomain)
@@ -377,7 +377,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                                     {
                                                         MessageBox.Show("没有找到相应域值！");
                                                         domainname = "没有找到相应域值！";
-                                                        model.DimensionPath = tempaxisname + "." + domainname;
+                                                        model.DimensionPath = axisKey + "." + domainname;
                                                         if (!string.IsNullOrEmpty(elementName.ElementKey))
                                                         {
                                                             model.HasDimension = hasdimsion.ToString();
@@ -388,11 +388,11 @@ namespace CaltaFen.ROL.XBRL.Service
                                                     {
                                                         if (!string.IsNullOrEmpty(elementName.ElementKey))
                                                         {
-                                                            model.DimensionPath = tempaxisname + "." + domainname;
+                                                            model.DimensionPath = axisKey + "." + domainname;
                                                             model.HasDimension = hasdimsion.ToString();
                                                             return model;
                                                         }
-                                                        domainname = tempaxisname + "." + domainname;
+                                                        domainname = axisKey + "." + domainname;
                                                         model.DimensionPath = domainname;
                                                     }
                                                 }
@@ -403,8 +403,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                                     for (int axisnum = 0; axisnum < count; axisnum++)
                                                     {
                                                         TreeItem element = child.ChildNodes[axisnum];
-                                                        tempaxisname = child.ChildNodes[axisnum].Element.Key;
-                                                        nodename.Add(axisnum, tempaxisname);
+                                                        axisKey = child.ChildNodes[axisnum].Element.Key;
+                                                        nodename.Add(axisnum, axisKey);
                                                         List<string> tmplist_ = new List<string>();
                                                         PostOrderLoopFindNode(element, tmplist_, containsum);
                                                         _axisDic.Add(axisnum, tmplist_);
@@ -425,16 +425,16 @@ namespace CaltaFen.ROL.XBRL.Service
                                                     for (int axisnum = axisnums.Length - 1; axisnum >= 0; axisnum--)
                                                     {
 
-                                                        int tempint = 1;
+                                                        int product = 1;
                                                         for (int k = axisnum; k <= axisnums.Length - 1; k++)
                                                         {
-                                                            tempint = tempint * axisnums[k];
+                                                            product = product * axisnums[k];
                                                         }
                                                         // A remainder of zero selects the axis count minus
                                                         // one, not that axis's member count minus one.
-                                                        domainnums[axisnum] = Convert.ToInt32(rowStr) % tempint == 0 ? axisnums.Length - 1 : Convert.ToInt32(rowStr) % tempint - 1;
+                                                        domainnums[axisnum] = Convert.ToInt32(rowStr) % product == 0 ? axisnums.Length - 1 : Convert.ToInt32(rowStr) % product - 1;
 
-                                                        if (Convert.ToInt32(rowStr) % tempint == 0 && Convert.ToInt32(rowStr) / tempint == 1)
+                                                        if (Convert.ToInt32(rowStr) % product == 0 && Convert.ToInt32(rowStr) / product == 1)
                                                         {
                                                             for (int m = 0; m < axisnum; m++)
                                                             {
@@ -501,7 +501,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                 {
 
                                     //find hasdimsion or not
-                                    bool b = LoopJudge(parent);
+                                    bool hasDimension = LoopJudge(parent);
                                     //find item
                                     ElementReturn element_ = LoopFindElementName(parent,containabstract,colStr);
                                     if (element_ != null)
@@ -520,7 +520,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                         rowIm_=rowStr.Split('.')[1];
                                     domainPath = LoopFindDomainPath(parent, containsum, rowIm_);
                                     model.DimensionPath = domainPath;
-                                    model.HasDimension = b.ToString();
+                                    model.HasDimension = hasDimension.ToString();
                                     return model;
                                 }
                             }
@@ -636,12 +636,12 @@ namespace CaltaFen.ROL.XBRL.Service
                         // on axis 1 (4 % 3 = 1), then 4 / 3 = 1 gives index 0 on axis 0.
                         for (int axisnum = axisnums.Length - 1; axisnum >= 0; axisnum--)
                         {
-                            int tempint = axisnums[axisnum];
-                            domainnums[axisnum] = Convert.ToInt32(colStr) % tempint == 0 ? axisnums[axisnum] - 1 : Convert.ToInt32(colStr) % tempint - 1;
+                            int memberCount = axisnums[axisnum];
+                            domainnums[axisnum] = Convert.ToInt32(colStr) % memberCount == 0 ? axisnums[axisnum] - 1 : Convert.ToInt32(colStr) % memberCount - 1;
 
                             // An exact multiple whose quotient is 1 ends at this axis and resets
                             // the earlier axes to their first member.
-                            if (Convert.ToInt32(colStr) % tempint == 0 && Convert.ToInt32(colStr) / tempint == 1)
+                            if (Convert.ToInt32(colStr) % memberCount == 0 && Convert.ToInt32(colStr) / memberCount == 1)
                             {
                                 for (int k = 0; k < axisnum; k++)
                                 {
@@ -706,15 +706,15 @@ namespace CaltaFen.ROL.XBRL.Service
             {
                 if (child.ChildNodes == null || child.ChildNodes.Count == 0)
                 {
-                    dictionary.Add(i1, child.Element.Key);
-                    i1++;
+                    dictionary.Add(_domainIndex, child.Element.Key);
+                    _domainIndex++;
                 }
                 else
                 {
                     LoopGenerateDomainDic(child, dictionary, containsum);
                 }
             }
-            if (containsum) dictionary.Add(i1, member.Element.Key);
+            if (containsum) dictionary.Add(_domainIndex, member.Element.Key);
 
         }
 
@@ -757,8 +757,8 @@ namespace CaltaFen.ROL.XBRL.Service
                         element_.ElementKey = childnode.Element.Key;
                         element_.PeriodType = childnode.Element.PeriodType;
                         element_.Type = childnode.Element.Type;
-                        dictionary.Add(i, element_);
-                        i++;
+                        dictionary.Add(_elementIndex, element_);
+                        _elementIndex++;
                     }
                     if (childnode.ChildNodes != null && childnode.ChildNodes.Count > 0)
                         LoopFind(childnode, containabstract, dictionary);
