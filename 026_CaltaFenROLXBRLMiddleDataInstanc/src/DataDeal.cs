@@ -85,22 +85,22 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 throw new FileNotFoundException(string.Format("指定的中间数据文件：[{0}] 不存在。", path));
             }
             StreamReader sr = new StreamReader(path, System.Text.Encoding.UTF8);
-            string temp = null;
-            while ((temp = sr.ReadLine()) != null)
+            string line = null;
+            while ((line = sr.ReadLine()) != null)
             {
                 // Trailing tabs are trimmed so empty trailing columns add no fields; empty fields
                 // in the middle are still kept.
-                temp = temp.TrimEnd('\t');
-                var arrys = temp.Split('\t');
-                var newarrys = new string[arrys.Length];
-                for (int i = 0; i < arrys.Length; i++)
+                line = line.TrimEnd('\t');
+                var fields = line.Split('\t');
+                var unquoted = new string[fields.Length];
+                for (int i = 0; i < fields.Length; i++)
                 {
                     // Every quote character is removed, including quotes inside a value, not just
                     // the enclosing pair.
-                    var tempvalues = arrys[i].Replace("\"", "");
-                    newarrys[i] = tempvalues;
+                    var tempvalues = fields[i].Replace("\"", "");
+                    unquoted[i] = tempvalues;
                 }
-                middleData.Add(newarrys);
+                middleData.Add(unquoted);
             }
             sr.Close();
             return middleData;
@@ -120,19 +120,19 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 throw new FileNotFoundException(string.Format("指定的中间数据文件：[{0}] 不存在。", path));
             }
             StreamReader sr = new StreamReader(path, System.Text.Encoding.UTF8);
-            string temp = null;
+            string line = null;
             List<string> singleData = new List<string>();
             StringBuilder sb = new StringBuilder();
-            while ((temp = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
                 // A field is emitted only when it ends with a closing quote. Other pieces are
                 // buffered with "\n" so a quoted value spanning several lines is rejoined with its
                 // line breaks.
-                var arrys = temp.Split(new[] { '\t' });
+                var fields = line.Split(new[] { '\t' });
                 string current = null;
-                for (int i = 0; i < arrys.Length; i++)
+                for (int i = 0; i < fields.Length; i++)
                 {
-                    current = arrys[i];
+                    current = fields[i];
                     if (current.StartsWith("\"") && current.EndsWith("\""))
                     {
                         sb.Append(current);
