@@ -97,8 +97,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 {
                     // Every quote character is removed, including quotes inside a value, not just
                     // the enclosing pair.
-                    var tempvalues = fields[i].Replace("\"", "");
-                    unquoted[i] = tempvalues;
+                    unquoted[i] = fields[i].Replace("\"", "");
                 }
                 middleData.Add(unquoted);
             }
