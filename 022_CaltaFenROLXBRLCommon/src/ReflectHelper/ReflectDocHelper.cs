@@ -756,12 +756,12 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
 
                         // Reads the number after "_". It only works for suffixes this method
                         // created, because pos is the base key's length.
-                        string temp = resKeys.Substring(pos + 1, resKeys.Length - pos - 1);
+                        string suffix = resKeys.Substring(pos + 1, resKeys.Length - pos - 1);
 
-                        int tempInt = int.Parse(temp);
-                        tempInt++;
+                        int number = int.Parse(suffix);
+                        number++;
 
-                        resKeys = resKeys.Substring(0, pos + 1) + tempInt.ToString();
+                        resKeys = resKeys.Substring(0, pos + 1) + number.ToString();
 
                     }
                 }
