@@ -110,21 +110,21 @@ namespace CaltaFen.ROL.XBRL.Instance
         private void ConverList2EntityMap(IEnumerable<Context> list)
         {
             _entityContextMap.Clear();
-            List<Context> tmpList;
+            List<Context> contexts;
             string key;
             foreach (var context in list)
             {
                 key = string.Format("{0}", context.Identifier);
                 if (_entityContextMap.ContainsKey(key))
                 {
-                    _entityContextMap.TryGetValue(key, out tmpList);
-                    tmpList.Add(context);
+                    _entityContextMap.TryGetValue(key, out contexts);
+                    contexts.Add(context);
                 }
                 else
                 {
-                    tmpList = new List<Context>();
-                    tmpList.Add(context);
-                    _entityContextMap.Add(key, tmpList);
+                    contexts = new List<Context>();
+                    contexts.Add(context);
+                    _entityContextMap.Add(key, contexts);
                 }
             }
         }

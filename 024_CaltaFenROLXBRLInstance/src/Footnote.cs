@@ -67,8 +67,8 @@ namespace CaltaFen.ROL.XBRL.Instance
         public FootnoteItem GetFootnoteItem(string label)
         {
             // Returns the first footnote with this label, or null when none matches.
-            FootnoteItem[] temp = ItemList.Where(t => t.Lable == label).ToArray();
-            if (temp.Length > 0) return temp[0];
+            FootnoteItem[] matches = ItemList.Where(t => t.Lable == label).ToArray();
+            if (matches.Length > 0) return matches[0];
             else return null;
         }
         public List<Fact> GetFactList(FootnoteItem item)
