@@ -401,11 +401,11 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                                 {
                                                     GridCell lineCell = gridData.getCellEx(lineCol, _DataLink.RowIndex);
                                                     if (lineCol != 1)
-                                                        lineCell.setLEdgeStyle(2);
+                                                        lineCell.setLEdgeStyle(EdgeStyles.Single);
                                                     if (lineCol != lastColNum)
-                                                        lineCell.REdgeStyle = 2;
-                                                    lineCell.BEdgeStyle = 2;
-                                                    lineCell.setTEdgeStyle(2);
+                                                        lineCell.REdgeStyle = EdgeStyles.Single;
+                                                    lineCell.BEdgeStyle = EdgeStyles.Single;
+                                                    lineCell.setTEdgeStyle(EdgeStyles.Single);
                                                     gridData.setCell(lineCell);
                                                 }
                                                 tempRowIndex = _DataLink.RowIndex;
