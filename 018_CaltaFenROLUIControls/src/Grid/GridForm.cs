@@ -370,7 +370,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                             int maxIndex = region.MaxIndex;
                             if (formDataFload != null && formDataFload.HasRegion(regionId))
                             {
-                                int tempRowIndex = 0;
+                                int linedRowIndex = 0;
                                 FormDataFloadRegion dataRegion = (FormDataFloadRegion)formDataFload[regionId];
                                 for (int j = 0; j < dataRegion.Count; j++)
                                 {
@@ -394,7 +394,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                             // gets written, not once per cell. The first column is
                                             // left alone and the outer left and right edges are
                                             // kept.
-                                            if (tempRowIndex != _DataLink.RowIndex)
+                                            if (linedRowIndex != _DataLink.RowIndex)
                                             {
                                                 int lastColNum = gridData.ColCount - 1;
                                                 for (var lineCol = 1; lineCol < gridData.ColCount; lineCol++)
@@ -408,7 +408,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                                                     lineCell.setTEdgeStyle(EdgeStyles.Single);
                                                     gridData.setCell(lineCell);
                                                 }
-                                                tempRowIndex = _DataLink.RowIndex;
+                                                linedRowIndex = _DataLink.RowIndex;
                                             }
 
                                             showCell.ShowText = data[lid].Title ?? data[lid].Value;
