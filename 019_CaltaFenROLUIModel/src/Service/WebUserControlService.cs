@@ -98,13 +98,13 @@ namespace CaltaFen.ROL.UI.Model.Service
             var controllerType = Convert.ToString(httpContext.Request["ControllerType"]);
             var methodType = Convert.ToString(httpContext.Request["MethodType"]);
             // Registry entries are keyed as "controller/method", for example "Order/List".
-            var tempTypeStruct = ControllerTypeRegistory.FindType(controllerType+"/"+methodType);
+            var typeStruct = ControllerTypeRegistory.FindType(controllerType+"/"+methodType);
             //如果存在控制器和方法
-            if (null != tempTypeStruct.ClassType && null != tempTypeStruct.MethodType) {
+            if (null != typeStruct.ClassType && null != typeStruct.MethodType) {
                 try {
-                    object tempTypeIns = Activator.CreateInstance(tempTypeStruct.ClassType);
+                    object controller = Activator.CreateInstance(typeStruct.ClassType);
                     //执行控制器的对应方法
-                    object result = tempTypeStruct.MethodType.Invoke(tempTypeIns, new object[] {
+                    object result = typeStruct.MethodType.Invoke(controller, new object[] {
                         //添加上下文参数
                         httpContext.Request,context
                     });
