@@ -58,12 +58,12 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                     {
                         // Element names for a shared field are joined with "#", e.g. "E1#E2"; the
                         // loop below stops the same element being added twice.
-                        string tempStr = dictObject[roleValueArray[j]];
-                        string[] tempStrArray = tempStr.Split('#');
+                        string joined = dictObject[roleValueArray[j]];
+                        string[] elements = joined.Split('#');
                         bool isWrite = false;
-                        for (int k = 0; k < tempStrArray.Length; k++)
+                        for (int k = 0; k < elements.Length; k++)
                         {
-                            if (tempStrArray[k] == roleElement)
+                            if (elements[k] == roleElement)
                                 isWrite = true;
                         }
                         if (!isWrite)
