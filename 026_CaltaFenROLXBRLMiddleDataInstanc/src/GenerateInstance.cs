@@ -445,12 +445,12 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             if (reg.IsMatch(iniValue))
             {
                 int index = iniValue.Length - 1;
-                int bei = 1;
+                int placeValue = 1;
                 while (iniValue[index] != '-' && iniValue[index] != '+')
                 {
-                    changeCount = ((int)iniValue[index] - 48) * bei + changeCount;
+                    changeCount = ((int)iniValue[index] - 48) * placeValue + changeCount;
                     index--;
-                    bei = bei * 10;
+                    placeValue = placeValue * 10;
                 }
                 if (iniValue[index] == '-')
                     changeCount = -changeCount;
