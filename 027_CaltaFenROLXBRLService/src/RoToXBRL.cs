@@ -151,9 +151,9 @@ namespace CaltaFen.ROL.XBRL.Service
 
                                                     axisname = treeItem.ChildNodes[axisnum].Element.Key;
                                                     axisnames.Add(axisnum, axisname);
-                                                    List<string> tmplist_ = new List<string>();
-                                                    PostOrderLoopFindNode(element, tmplist_, containsum);
-                                                    axisList.Add(axisnum, tmplist_);
+                                                    List<string> members = new List<string>();
+                                                    PostOrderLoopFindNode(element, members, containsum);
+                                                    axisList.Add(axisnum, members);
                                                 }
                                             }
                                         }
@@ -215,9 +215,9 @@ namespace CaltaFen.ROL.XBRL.Service
 
                                                     axisname = treeItem.ChildNodes[axisnum].Element.Key;
                                                     axisnames.Add(axisnum, axisname);
-                                                    List<string> tmplist_ = new List<string>();
-                                                    PostOrderLoopFindNode(theitem, tmplist_, containsum);
-                                                    axisList.Add(axisnum, tmplist_);
+                                                    List<string> members = new List<string>();
+                                                    PostOrderLoopFindNode(theitem, members, containsum);
+                                                    axisList.Add(axisnum, members);
                                                 }
                                             }
                                         }
@@ -405,9 +405,9 @@ namespace CaltaFen.ROL.XBRL.Service
                                                         TreeItem element = child.ChildNodes[axisnum];
                                                         axisKey = child.ChildNodes[axisnum].Element.Key;
                                                         nodename.Add(axisnum, axisKey);
-                                                        List<string> tmplist_ = new List<string>();
-                                                        PostOrderLoopFindNode(element, tmplist_, containsum);
-                                                        _axisDic.Add(axisnum, tmplist_);
+                                                        List<string> members = new List<string>();
+                                                        PostOrderLoopFindNode(element, members, containsum);
+                                                        _axisDic.Add(axisnum, members);
                                                     }
                                                     int[] axisnums = new int[_axisDic.Count];
                                                     int[] domainnums = new int[_axisDic.Count];
