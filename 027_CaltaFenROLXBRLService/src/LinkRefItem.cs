@@ -219,13 +219,13 @@ namespace CaltaFen.ROL.XBRL.Service
             List<TreeItem> listToCacelTree = new List<TreeItem>();
             foreach (TreeItem item in this.DictItem.Values)
             {
-                foreach (TreeItem item1 in this.DictItem.Values)
+                foreach (TreeItem other in this.DictItem.Values)
                 {
-                    if (item != item1 && item.ID == item1.ID) //重复扔掉
+                    if (item != other && item.ID == other.ID) //重复扔掉
                     {
                         // Skips a pair once either side is already marked, so a duplicate is never
                         // marked twice and at most one of each pair goes.
-                        if (listToCacelTree.Contains(item) || listToCacelTree.Contains(item1))
+                        if (listToCacelTree.Contains(item) || listToCacelTree.Contains(other))
                         {
                             continue;
                         }
@@ -236,17 +236,17 @@ namespace CaltaFen.ROL.XBRL.Service
                             //两个都无扔掉一个
                             listToCacelTree.Add(item);
                         }
-                        else if (string.IsNullOrEmpty(item1.ArcPriority))
+                        else if (string.IsNullOrEmpty(other.ArcPriority))
                         {
-                            listToCacelTree.Add(item1);
+                            listToCacelTree.Add(other);
                         }
-                        else if (Convert.ToDecimal(item.ArcPriority) < Convert.ToDecimal(item1.ArcPriority))//扔掉小的
+                        else if (Convert.ToDecimal(item.ArcPriority) < Convert.ToDecimal(other.ArcPriority))//扔掉小的
                         {
                             listToCacelTree.Add(item);
                         }
                         else
                         {
-                            listToCacelTree.Add(item1);
+                            listToCacelTree.Add(other);
                         }
                     }
                 }
