@@ -29,8 +29,7 @@ namespace CaltaFen.ROL.UI.Model.Service
             WrappedType type = ClientTypeRegistory.GetType(id);
             if (type != null)
             {
-                var value = type.DoVisit<Type, Object>(WtVisitors.ImplTypeGetter.Instance, null);
-                return value;
+                return type.DoVisit<Type, Object>(WtVisitors.ImplTypeGetter.Instance, null);
             }
             return null;
         }
