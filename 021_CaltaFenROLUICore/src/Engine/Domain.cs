@@ -225,8 +225,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
             get
             {
                 // A missing session entry reads as the anonymous user, never null.
-                var auser = (User)this.Session[Config.UserAuthKey] ?? User.UnauthenticatedAnonymous;
-                return auser; 
+                return (User)this.Session[Config.UserAuthKey] ?? User.UnauthenticatedAnonymous;
             }
         }
 

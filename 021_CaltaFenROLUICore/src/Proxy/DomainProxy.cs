@@ -186,8 +186,7 @@ namespace CaltaFen.ROL.UI.Core.Proxy
         {
             get
             {
-                var ip = System.Runtime.Remoting.Messaging.CallContext.GetData("ClientIPAddress") == null ? string.Empty : System.Runtime.Remoting.Messaging.CallContext.GetData("ClientIPAddress").ToString();
-                return ip;
+                return System.Runtime.Remoting.Messaging.CallContext.GetData("ClientIPAddress") == null ? string.Empty : System.Runtime.Remoting.Messaging.CallContext.GetData("ClientIPAddress").ToString();
             }
         }
 
