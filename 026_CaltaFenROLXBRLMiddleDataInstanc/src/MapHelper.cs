@@ -59,8 +59,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
         {
             // Returns an empty string when the key is missing, so callers must treat "" as not
             // configured.
-            string txtSplit = _iniFiles.ReadString("TransConfig", "TxtSplit", "");
-            return txtSplit;
+            return _iniFiles.ReadString("TransConfig", "TxtSplit", "");
         }
         public string GetIsEscape()
         {
