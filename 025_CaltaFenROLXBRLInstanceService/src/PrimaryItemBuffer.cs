@@ -251,7 +251,7 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                         var curCell = curMatrixData.getCell(beginIdx, 1);
                         curCell.CellData = bridgeTheadInfo.Value.EntityId;
 
-                        curCell.HorzAlign = 3;
+                        curCell.HorzAlign = com.miletra.grid.GridCell.GridHorzAlignEnum.CENTER;
                         curMatrixData.setCell(curCell);
                         ind++;
                     }
@@ -282,7 +282,7 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                         curMatrixData.mergeCells(1, begin1Idx, 1, begin1Idx + onceCol);
                         var curCell1 = curMatrixData.getCell(1, begin1Idx);
                         curCell1.CellData = pDimKey.Value;
-                        curCell1.HorzAlign = 3;
+                        curCell1.HorzAlign = com.miletra.grid.GridCell.GridHorzAlignEnum.CENTER;
                         curMatrixData.setCell(curCell1);
                         ind++;
                     }
