@@ -278,16 +278,16 @@ namespace CaltaFen.ROL.UI.Controls
         /// </summary>
         private string[] GetHtml(List<ToolItem> tools, int width)
         {
-            List<ToolItem> ts = new List<ToolItem>();
-            List<string> tss = new List<string>();
+            List<ToolItem> tsInCtrlPanel = new List<ToolItem>();
+            List<string> seenGroups = new List<string>();
             List<ToolItem> tsNotInCtrlPanel = new List<ToolItem>();
             List<string> ctrlPanelHtml = new List<string>();
             for (int i = 0; i < tools.Count; i++)
             {
                 // Group must not be null: ToString on it throws.
-                if (!tss.Contains(tools[i].Group.ToString()) || string.IsNullOrEmpty(tools[i].Group))
+                if (!seenGroups.Contains(tools[i].Group.ToString()) || string.IsNullOrEmpty(tools[i].Group))
                 {
-                    tss.Add(tools[i].Group.ToString());
+                    seenGroups.Add(tools[i].Group.ToString());
 
                     string value;
                     if (tools[i].CustomAttrbutes != null && tools[i].CustomAttrbutes.TryGetValue("NotInCtrlPanelFlag", out value) && value.ToUpper() == "TRUE")
@@ -296,7 +296,7 @@ namespace CaltaFen.ROL.UI.Controls
                     }
                     else
                     {
-                        ts.Add(tools[i]);
+                        tsInCtrlPanel.Add(tools[i]);
                     } 
                     
                    
@@ -314,9 +314,9 @@ namespace CaltaFen.ROL.UI.Controls
                 swidth = swidth + getItemWidth(tsNotInCtrlPanel[i]);
             }
             bool hiddenFlg = false;
-            for (int i = 0; i < ts.Count; i++)
+            for (int i = 0; i < tsInCtrlPanel.Count; i++)
             {
-                swidth = swidth + getItemWidth(ts[i]);
+                swidth = swidth + getItemWidth(tsInCtrlPanel[i]);
                 // After the first overflow, every later item also overflows, even ones narrow
                 // enough to fit.
                 if (swidth >= width)
@@ -328,25 +328,25 @@ namespace CaltaFen.ROL.UI.Controls
                 {
                     // Hidden items still render with a hiding class, so the client can show them
                     // without a rebuild; only visible ones go to the more menu.
-                    if (!IsVisable(ts[i].Name))
+                    if (!IsVisable(tsInCtrlPanel[i].Name))
                     {
-                        sb.Append("<td class='x-toolbar-cell resizehidden buttonDisplay'>" + GetOneHtml(ts[i], true) + "</td>");
+                        sb.Append("<td class='x-toolbar-cell resizehidden buttonDisplay'>" + GetOneHtml(tsInCtrlPanel[i], true) + "</td>");
                     }
                     else
                     {
-                        sb.Append("<td class='x-toolbar-cell resizehidden'>" + GetOneHtml(ts[i], true) + "</td>");
-                        sbInMore.Append("<LI>" + GetOneHtml(ts[i], false) + "</LI>");
+                        sb.Append("<td class='x-toolbar-cell resizehidden'>" + GetOneHtml(tsInCtrlPanel[i], true) + "</td>");
+                        sbInMore.Append("<LI>" + GetOneHtml(tsInCtrlPanel[i], false) + "</LI>");
                     }
                 }
                 else
                 {
-                    if (!IsVisable(ts[i].Name))
+                    if (!IsVisable(tsInCtrlPanel[i].Name))
                     {
-                        sb.Append("<td class='x-toolbar-cell buttonDisplay'>" + GetOneHtml(ts[i], false) + "</td>");
+                        sb.Append("<td class='x-toolbar-cell buttonDisplay'>" + GetOneHtml(tsInCtrlPanel[i], false) + "</td>");
                     }
                     else
                     {
-                        sb.Append("<td class='x-toolbar-cell'>" + GetOneHtml(ts[i], false) + "</td>");
+                        sb.Append("<td class='x-toolbar-cell'>" + GetOneHtml(tsInCtrlPanel[i], false) + "</td>");
                     }
                 }
                
