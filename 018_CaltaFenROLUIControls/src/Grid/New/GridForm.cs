@@ -407,9 +407,9 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                                     FormDataFixedRegion region = (FormDataFixedRegion)formDataFixed[regionId];
                                     if (region.Has(dataLinkId))
                                     {
-                                        var gridCell1 = gridData.getCellEx(colNum, rowNum);
-                                        gridCell1.ShowText = region[dataLinkId].Title ?? region[dataLinkId].Value;
-                                        gridData.setCell(gridCell1);
+                                        var showCell = gridData.getCellEx(colNum, rowNum);
+                                        showCell.ShowText = region[dataLinkId].Title ?? region[dataLinkId].Value;
+                                        gridData.setCell(showCell);
                                     }
                                 }
                                 #endregion
