@@ -1,4 +1,4 @@
-// Model and provider interfaces the controls implement and no file of the tree declares.
+// Model interfaces the controls implement and no file of the tree declares, and the tree key.
 using CaltaFen.ROL.UI.Controls.Actions;
 using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Common;
