@@ -1,6 +1,0 @@
-namespace CaltaFen.Util.Statistics.Quantiles
-{
-    partial class Quantiles
-    {
-    }
-}
