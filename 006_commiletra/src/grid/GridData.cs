@@ -165,26 +165,26 @@ public class GridData: ICloneable {
 				return;
 			}
 			if (value > i) {
-				int num = value - i;
-				this.colVisible.insert (i, num);
-				this.colAutoSize.insert (i, num);
-				this.colWidths.insert (i, num, (i == 0) ? 100 : this.colWidths.get_Renamed (i - 1));
+				int count = value - i;
+				this.colVisible.insert (i, count);
+				this.colAutoSize.insert (i, count);
+				this.colWidths.insert (i, count, (i == 0) ? 100 : this.colWidths.get_Renamed (i - 1));
 
 				if (i == 0) {
 					this.colWidths.set_Renamed(0, 50);
 				}
-				this.values.xInsert (i, num);
-				this.cells.xInsert (i, num);
-				this.objects.xInsert (i, num);
+				this.values.xInsert (i, count);
+				this.cells.xInsert (i, count);
+				this.objects.xInsert (i, count);
 				if (this.cellCSS != null) {
-					this.cellCSS.xInsert (i, num);
+					this.cellCSS.xInsert (i, count);
 				}
 				if (this.cellScript != null) {
-					this.cellScript.xInsert (i, num);
+					this.cellScript.xInsert (i, count);
 				}
-				this.rects.insertCols (i, num);
+				this.rects.insertCols (i, count);
 				if (this.RowCount > 0) {
-					for (int j = i; j < i + num; j++) {
+					for (int j = i; j < i + count; j++) {
 						GridCell gridStyle = this.getCell (j, 0);
 						this.setCell (j, 0, gridStyle);
 					}
@@ -195,86 +195,86 @@ public class GridData: ICloneable {
 	}
 	public int[][] HideDataCols {
 		get {
-			int[][] array = null;
-			int num = 0;
-			bool flag = false;
+			int[][] ranges = null;
+			int rangeCount = 0;
+			bool inHiddenRun = false;
 			for (int i = 1; i < this.ColCount; i++) {
-				if (!flag && this.getHideDataCol (i)) {
-					num++;
-					flag = true;
+				if (!inHiddenRun && this.getHideDataCol (i)) {
+					rangeCount++;
+					inHiddenRun = true;
 				} else {
-					if (flag && !this.getHideDataCol (i)) {
-						flag = false;
+					if (inHiddenRun && !this.getHideDataCol (i)) {
+						inHiddenRun = false;
 					}
 				}
 			}
-			if (num > 0) {
+			if (rangeCount > 0) {
 				int[][] array2 = new int[2][];
 				for (int i = 0; i < 2; i++) {
-					array2 [i] = new int[num];
+					array2 [i] = new int[rangeCount];
 				}
-				array = array2;
-				flag = false;
-				int num2 = 0;
+				ranges = array2;
+				inHiddenRun = false;
+				int rangeIndex = 0;
 				for (int j = 1; j < this.ColCount; j++) {
-					if (!flag && this.getHideDataCol (j)) {
-						array [0] [num2] = j;
-						flag = true;
+					if (!inHiddenRun && this.getHideDataCol (j)) {
+						ranges [0] [rangeIndex] = j;
+						inHiddenRun = true;
 					} else {
-						if (flag && !this.getHideDataCol (j)) {
-							flag = false;
-							array [1] [num2] = j - 1;
-							num2++;
+						if (inHiddenRun && !this.getHideDataCol (j)) {
+							inHiddenRun = false;
+							ranges [1] [rangeIndex] = j - 1;
+							rangeIndex++;
 						}
 					}
 				}
-				if (flag) {
-					array [1] [num - 1] = this.ColCount - 1;
+				if (inHiddenRun) {
+					ranges [1] [rangeCount - 1] = this.ColCount - 1;
 				}
 			}
-			return array;
+			return ranges;
 		}
 	}
 	public int[][] HideDataRows {
 		get {
-			int[][] array = null;
-			int num = 0;
-			bool flag = false;
+			int[][] ranges = null;
+			int rangeCount = 0;
+			bool inHiddenRun = false;
 			for (int i = 1; i < this.RowCount; i++) {
-				if (!flag && this.getHideDataRow (i)) {
-					num++;
-					flag = true;
+				if (!inHiddenRun && this.getHideDataRow (i)) {
+					rangeCount++;
+					inHiddenRun = true;
 				} else {
-					if (flag && !this.getHideDataRow (i)) {
-						flag = false;
+					if (inHiddenRun && !this.getHideDataRow (i)) {
+						inHiddenRun = false;
 					}
 				}
 			}
-			if (num > 0) {
+			if (rangeCount > 0) {
 				int[][] array2 = new int[2][];
 				for (int i = 0; i < 2; i++) {
-					array2 [i] = new int[num];
+					array2 [i] = new int[rangeCount];
 				}
-				array = array2;
-				flag = false;
-				int num2 = 0;
+				ranges = array2;
+				inHiddenRun = false;
+				int rangeIndex = 0;
 				for (int j = 1; j < this.RowCount; j++) {
-					if (!flag && this.getHideDataRow (j)) {
-						array [0] [num2] = j;
-						flag = true;
+					if (!inHiddenRun && this.getHideDataRow (j)) {
+						ranges [0] [rangeIndex] = j;
+						inHiddenRun = true;
 					} else {
-						if (flag && !this.getHideDataRow (j)) {
-							flag = false;
-							array [1] [num2] = j - 1;
-							num2++;
+						if (inHiddenRun && !this.getHideDataRow (j)) {
+							inHiddenRun = false;
+							ranges [1] [rangeIndex] = j - 1;
+							rangeIndex++;
 						}
 					}
 				}
-				if (flag) {
-					array [1] [num - 1] = this.RowCount - 1;
+				if (inHiddenRun) {
+					ranges [1] [rangeCount - 1] = this.RowCount - 1;
 				}
 			}
-			return array;
+			return ranges;
 		}
 	}
 	public int RowCount {
@@ -301,22 +301,22 @@ public class GridData: ICloneable {
 				return;
 			}
 			if (value > this.RowCount) {
-				int num = value - i;
-				this.rowVisible.insert (i, num);
-				this.rowAutoSize.insert (i, num);
-				this.rowHeights.insert (i, num, (i == 0) ? 20 : this.rowHeights.get_Renamed (i - 1));
-				this.values.yInsert (i, num);
-				this.objects.yInsert (i, num);
-				this.cells.yInsert (i, num);
+				int count = value - i;
+				this.rowVisible.insert (i, count);
+				this.rowAutoSize.insert (i, count);
+				this.rowHeights.insert (i, count, (i == 0) ? 20 : this.rowHeights.get_Renamed (i - 1));
+				this.values.yInsert (i, count);
+				this.objects.yInsert (i, count);
+				this.cells.yInsert (i, count);
 				if (this.cellCSS != null) {
-					this.cellCSS.yInsert (i, num);
+					this.cellCSS.yInsert (i, count);
 				}
 				if (this.cellScript != null) {
-					this.cellScript.yInsert (i, num);
+					this.cellScript.yInsert (i, count);
 				}
-				this.rects.insertRows (i, num);
+				this.rects.insertRows (i, count);
 				if (this.ColCount > 0) {
-					for (int j = i; j < i + num; j++) {
+					for (int j = i; j < i + count; j++) {
 						GridCell gridStyle = this.getCell (0, j);
 						this.setCell (0, j, gridStyle);
 					}
@@ -425,14 +425,14 @@ public class GridData: ICloneable {
 			if (this.colCountPerPage <= 0) {
 				return 1;
 			}
-			int num = this.ColCount - 1;
+			int pagedColCount = this.ColCount - 1;
 			if (this.scrollBottomCol > 0 && this.scrollBottomCol > this.scrollTopCol) {
-				num = this.scrollBottomCol;
+				pagedColCount = this.scrollBottomCol;
 			}
 			if (this.scrollTopCol > 0) {
-				num -= this.scrollTopCol - 1;
+				pagedColCount -= this.scrollTopCol - 1;
 			}
-			return (num - 1) / this.colCountPerPage + 1;
+			return (pagedColCount - 1) / this.colCountPerPage + 1;
 		}
 	}
 	public int RowPageCount {
@@ -440,14 +440,14 @@ public class GridData: ICloneable {
 			if (this.rowCountPerPage <= 0) {
 				return 1;
 			}
-			int num = this.RowCount - 1;
+			int pagedRowCount = this.RowCount - 1;
 			if (this.scrollBottomRow > 0 && this.scrollBottomRow > this.scrollTopRow) {
-				num = this.scrollBottomRow;
+				pagedRowCount = this.scrollBottomRow;
 			}
 			if (this.scrollTopRow > 0) {
-				num -= this.scrollTopRow - 1;
+				pagedRowCount -= this.scrollTopRow - 1;
 			}
-			return (num - 1) / this.rowCountPerPage + 1;
+			return (pagedRowCount - 1) / this.rowCountPerPage + 1;
 		}
 	}
 	public int PageCount {
@@ -457,29 +457,29 @@ public class GridData: ICloneable {
 	}
 	public int DataRowCount {
 		get {
-			int num = (this.scrollTopRow > 0) ? this.scrollTopRow : 1;
-			int num2 = (this.scrollBottomRow > 0) ? this.scrollBottomRow : (this.RowCount - 1);
-			int num3 = 0;
-			for (int i = num; i <= num2; i++) {
+			int firstRow = (this.scrollTopRow > 0) ? this.scrollTopRow : 1;
+			int lastRow = (this.scrollBottomRow > 0) ? this.scrollBottomRow : (this.RowCount - 1);
+			int visibleCount = 0;
+			for (int i = firstRow; i <= lastRow; i++) {
 				if (this.getRowVisible (i)) {
-					num3++;
+					visibleCount++;
 				}
 			}
-			return num3;
+			return visibleCount;
 
 		}
 	}
 	public int DataColCount {
 		get {
-			int num = (this.scrollTopCol > 0) ? this.scrollTopCol : 1;
-			int num2 = (this.scrollBottomCol > 0) ? this.scrollBottomCol : (this.ColCount - 1);
-			int num3 = 0;
-			for (int i = num; i <= num2; i++) {
+			int firstCol = (this.scrollTopCol > 0) ? this.scrollTopCol : 1;
+			int lastCol = (this.scrollBottomCol > 0) ? this.scrollBottomCol : (this.ColCount - 1);
+			int visibleCount = 0;
+			for (int i = firstCol; i <= lastCol; i++) {
 				if (this.getColVisible (i)) {
-					num3++;
+					visibleCount++;
 				}
 			}
-			return num3;
+			return visibleCount;
 		}
 	}
 	public ExtendedDatas ExtDatas {
@@ -574,10 +574,10 @@ public class GridData: ICloneable {
 				for (int j = 0; j < this.cells.YCount; j++) {
 					object element = this.cells.getElement (i, j);
 					if (element != null) {
-						int num = (int) element;
-						if (num > oldIndex) {
-							num--;
-							this.cells.setElement (i, j, num);
+						int styleIndex = (int) element;
+						if (styleIndex > oldIndex) {
+							styleIndex--;
+							this.cells.setElement (i, j, styleIndex);
 						}
 					}
 				}
@@ -701,26 +701,26 @@ public class GridData: ICloneable {
 		if (this.propList.count () == 0) {
 			return new GridCell[0];
 		}
-		GridCell[] array = new GridCell[propList.count ()];
+		GridCell[] styles = new GridCell[propList.count ()];
 		for (int i = left; i <= right; i++) {
 			for (int j = top; j <= bottom; j++) {
 				if (com.miletra.util.StringUtils.isEmpty(getCellClass (i, j))) {
-					int num = getCellStyleIndex (i, j);
-					if (num < 0) {
-						num = propList.indexOf (getCellPropData (i, j));
+					int styleIndex = getCellStyleIndex (i, j);
+					if (styleIndex < 0) {
+						styleIndex = propList.indexOf (getCellPropData (i, j));
 					}
-					if (num >= 0 && array [num] == null) {
-						array [num] = new GridCell ();
+					if (styleIndex >= 0 && styles [styleIndex] == null) {
+						styles [styleIndex] = new GridCell ();
 						if (fullMode) {
-							array [num].init (this, i, j);
+							styles [styleIndex].init (this, i, j);
 						} else {
-							array [num].init (this, 0, 0, getCellPropData (i, j));
+							styles [styleIndex].init (this, 0, 0, getCellPropData (i, j));
 						}
 					}
 				}
 			}
 		}
-		return array;
+		return styles;
 	}
 	/// <summary>
 	/// 返回对象的字符格式,字符格式代表更多的含义
@@ -788,17 +788,17 @@ public class GridData: ICloneable {
 			return;
 		}
 		byte[] propData = value.PropData;
-		int num = this.propList.indexOf (propData);
+		int styleIndex = this.propList.indexOf (propData);
 		object element = this.cells.getElement (col, row);
-		int num2 = (element == null) ? -1 : ((int) element);
-		if (num < 0) {
-			num = this.propList.count ();
-			this.propList.Count = num + 1;
-			this.propList.set_Renamed (num, propData);
+		int oldIndex = (element == null) ? -1 : ((int) element);
+		if (styleIndex < 0) {
+			styleIndex = this.propList.count ();
+			this.propList.Count = styleIndex + 1;
+			this.propList.set_Renamed (styleIndex, propData);
 		}
-		this.cells.setElement (col, row, num);
-		if (num2 >= 0 && num2 != num) {
-			this.rebuildPropIndex (col, row, num2);
+		this.cells.setElement (col, row, styleIndex);
+		if (oldIndex >= 0 && oldIndex != styleIndex) {
+			this.rebuildPropIndex (col, row, oldIndex);
 		}
 	}
 	public void setCell (GridCell value)
@@ -1016,30 +1016,30 @@ public class GridData: ICloneable {
 		if (toIndex < fromIndex || duplicateCount <= 0 || (insertIndex > fromIndex && insertIndex <= toIndex)) {
 			return false;
 		}
-		int num = (toIndex - fromIndex + 1) * duplicateCount;
-		insertCol (insertIndex, num);
+		int insertCount = (toIndex - fromIndex + 1) * duplicateCount;
+		insertCol (insertIndex, insertCount);
 		if (insertIndex <= fromIndex) {
-			fromIndex += num;
-			toIndex += num;
+			fromIndex += insertCount;
+			toIndex += insertCount;
 		}
-		IList arrayList = (fromIndex > toIndex) ? null : rects.findFieldsInCols (fromIndex, toIndex);
+		IList mergedFields = (fromIndex > toIndex) ? null : rects.findFieldsInCols (fromIndex, toIndex);
 		for (int i = 0; i < duplicateCount; i++) {
-			int num2 = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
+			int offset = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
 			for (int j = fromIndex; j <= toIndex; j++) {
-				colWidths.set_Renamed (num2 + j, colWidths.get_Renamed (j));
-				values.xCopy (j, num2 + j);
+				colWidths.set_Renamed (offset + j, colWidths.get_Renamed (j));
+				values.xCopy (j, offset + j);
 				if (cellCSS != null) {
-					cellCSS.xCopy (j, num2 + j);
+					cellCSS.xCopy (j, offset + j);
 				}
 				if (cellScript != null) {
-					cellScript.xCopy (j, num2 + j);
+					cellScript.xCopy (j, offset + j);
 				}
-				cells.xCopy (j, num2 + j);
+				cells.xCopy (j, offset + j);
 			}
-			if (arrayList != null && arrayList.Count != 0) {
-				for (int k = 0; k < arrayList.Count; k++) {
-					CellField cellField = (CellField) arrayList [k];
-					mergeCells (cellField.left + num2, cellField.top, cellField.right + num2, cellField.bottom);
+			if (mergedFields != null && mergedFields.Count != 0) {
+				for (int k = 0; k < mergedFields.Count; k++) {
+					CellField cellField = (CellField) mergedFields [k];
+					mergeCells (cellField.left + offset, cellField.top, cellField.right + offset, cellField.bottom);
 				}
 			}
 		}
@@ -1069,30 +1069,30 @@ public class GridData: ICloneable {
 		if (toIndex < fromIndex || duplicateCount <= 0 || (insertIndex > fromIndex && insertIndex <= toIndex)) {
 			return false;
 		}
-		int num = (toIndex - fromIndex + 1) * duplicateCount;
-		insertRow (insertIndex, num);
+		int insertCount = (toIndex - fromIndex + 1) * duplicateCount;
+		insertRow (insertIndex, insertCount);
 		if (insertIndex <= fromIndex) {
-			fromIndex += num;
-			toIndex += num;
+			fromIndex += insertCount;
+			toIndex += insertCount;
 		}
-		IList arrayList = (fromIndex > toIndex) ? null : rects.findFieldsInRows (fromIndex, toIndex);
+		IList mergedFields = (fromIndex > toIndex) ? null : rects.findFieldsInRows (fromIndex, toIndex);
 		for (int i = 0; i < duplicateCount; i++) {
-			int num2 = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
+			int offset = insertIndex + (toIndex - fromIndex + 1) * i - fromIndex;
 			for (int j = fromIndex; j <= toIndex; j++) {
-				rowHeights.set_Renamed (num2 + j, rowHeights.get_Renamed (j));
-				values.yCopy (j, num2 + j);
+				rowHeights.set_Renamed (offset + j, rowHeights.get_Renamed (j));
+				values.yCopy (j, offset + j);
 				if (cellCSS != null) {
-					cellCSS.yCopy (j, num2 + j);
+					cellCSS.yCopy (j, offset + j);
 				}
 				if (cellScript != null) {
-					cellScript.yCopy (j, num2 + j);
+					cellScript.yCopy (j, offset + j);
 				}
-				cells.yCopy (j, num2 + j);
+				cells.yCopy (j, offset + j);
 			}
-			if (arrayList != null && arrayList.Count != 0) {
-				for (int k = 0; k < arrayList.Count; k++) {
-					CellField cellField = (CellField) arrayList [k];
-					mergeCells (cellField.left, cellField.top + num2, cellField.right, cellField.bottom + num2);
+			if (mergedFields != null && mergedFields.Count != 0) {
+				for (int k = 0; k < mergedFields.Count; k++) {
+					CellField cellField = (CellField) mergedFields [k];
+					mergeCells (cellField.left, cellField.top + offset, cellField.right, cellField.bottom + offset);
 				}
 			}
 		}
@@ -1218,120 +1218,120 @@ public class GridData: ICloneable {
 	}
 	public void loadFromStream (JavaReader reader)
 	{
-		BIFF bIFF = new BIFF ();
-		bIFF.TextEncoding = reader.TextEncoding;
+		BIFF biff = new BIFF ();
+		biff.TextEncoding = reader.TextEncoding;
 		long position = reader.BaseStream.Position;
-		BIFF.readBIFF (1, bIFF, reader);
-		string value = bIFF.Reader.ReadStringData (4);
-		int num = bIFF.Reader.ReadInt32 ();
-		if (!"BIFF".Equals (value)) {
+		BIFF.readBIFF (1, biff, reader);
+		string signature = biff.Reader.ReadStringData (4);
+		int ver = biff.Reader.ReadInt32 ();
+		if (!"BIFF".Equals (signature)) {
 			reader.BaseStream.Position = position;
-			BIFF.readBIFF (2, bIFF, reader);
-			value = bIFF.Reader.ReadStringData (4);
-			num = bIFF.Reader.ReadInt32 ();
-			if (!"BIFF".Equals (value)) {
+			BIFF.readBIFF (2, biff, reader);
+			signature = biff.Reader.ReadStringData (4);
+			ver = biff.Reader.ReadInt32 ();
+			if (!"BIFF".Equals (signature)) {
 				throw new StreamException ("错误的文件格式");
 			}
 		}
 		this.clear ();
 		this.useFontSize = false;
-		ValueList valueList = new ValueList ();
-		ValueList valueList2 = new ValueList ();
-		ValueList valueList3 = new ValueList ();
-		WordList wordList = new WordList ();
+		ValueList cellValues = new ValueList ();
+		ValueList cellClasses = new ValueList ();
+		ValueList cellScripts = new ValueList ();
+		WordList styleIndexes = new WordList ();
 		KeyValues keyValues = new KeyValues ();
-		while (bIFF.Ident != 127) {
-			BIFF.readBIFF (num, bIFF, reader);
-			int ident = bIFF.Ident;
+		while (biff.Ident != 127) {
+			BIFF.readBIFF (ver, biff, reader);
+			int ident = biff.Ident;
 			switch (ident) {
 			case 25:
-				keyValues.loadFromStream (bIFF.Reader);
+				keyValues.loadFromStream (biff.Reader);
 				break;
 			case 26:
-				valueList3.loadFromStream (bIFF.Reader);
+				cellScripts.loadFromStream (biff.Reader);
 				break;
 			case 18:
 				this.useFontSize = true;
 				break;
 			case 19:
-				this.propList.loadFromStreamEx (bIFF.Reader, 12, 8);
+				this.propList.loadFromStreamEx (biff.Reader, 12, 8);
 				break;
 			case 1:
-				wordList.loadFromStream (bIFF.Reader, bIFF.Size);
+				styleIndexes.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 2:
-				this.colWidths.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.colWidths.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 3:
-				this.rowHeights.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.rowHeights.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 4:
-				valueList.loadFromStream (bIFF.Reader);
+				cellValues.loadFromStream (biff.Reader);
 				break;
 			case 5:
-				this.rects.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.rects.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 6:
-				this._fontNames.loadFromStream (bIFF.Reader);
+				this._fontNames.loadFromStream (biff.Reader);
 				break;
 			case 7:
-				this._fontColors.loadFromStream (bIFF.Reader, bIFF.Size);
+				this._fontColors.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 8:
-				this._fontSizes.loadFromStream (bIFF.Reader, bIFF.Size);
+				this._fontSizes.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 9:
-				this._edgeColors.loadFromStream (bIFF.Reader, bIFF.Size);
+				this._edgeColors.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 10:
-				this._cellColors.loadFromStream (bIFF.Reader, bIFF.Size);
+				this._cellColors.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 11:
-				this.propList.loadFromStreamEx (bIFF.Reader, 0, 12);
+				this.propList.loadFromStreamEx (biff.Reader, 0, 12);
 				break;
 			case 12:
-				this.colVisible.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.colVisible.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 13:
-				this.colAutoSize.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.colAutoSize.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 14:
-				this.rowVisible.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.rowVisible.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 15:
-				this.rowAutoSize.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.rowAutoSize.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 16:
-				this.scrollTopCol = bIFF.Reader.ReadInt32 ();
-				this.scrollTopRow = bIFF.Reader.ReadInt32 ();
-				this.scrollBottomCol = bIFF.Reader.ReadInt32 ();
-				this.scrollBottomRow = bIFF.Reader.ReadInt32 ();
+				this.scrollTopCol = biff.Reader.ReadInt32 ();
+				this.scrollTopRow = biff.Reader.ReadInt32 ();
+				this.scrollBottomCol = biff.Reader.ReadInt32 ();
+				this.scrollBottomRow = biff.Reader.ReadInt32 ();
 				break;
 			case 17:
-				this._curCol = bIFF.Reader.ReadInt32 ();
-				this._curRow = bIFF.Reader.ReadInt32 ();
+				this._curCol = biff.Reader.ReadInt32 ();
+				this._curRow = biff.Reader.ReadInt32 ();
 				break;
 			case 20:
-				if (bIFF.Size > 0) {
-					this.labels.loadFromStream (bIFF.DataStream);
+				if (biff.Size > 0) {
+					this.labels.loadFromStream (biff.DataStream);
 				}
 				break;
 			case 21:
-				this.hideDataCol.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.hideDataCol.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 22:
-				this.hideDataRow.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.hideDataRow.loadFromStream (biff.Reader, biff.Size);
 				break;
 			case 23:
-				this.colCountPerPage = bIFF.Reader.ReadInt32 ();
-				this.rowCountPerPage = bIFF.Reader.ReadInt32 ();
-				this.rowPagingFirst = bIFF.Reader.ReadBool ();
+				this.colCountPerPage = biff.Reader.ReadInt32 ();
+				this.rowCountPerPage = biff.Reader.ReadInt32 ();
+				this.rowPagingFirst = biff.Reader.ReadBool ();
 				break;
 			case 24:
-				valueList2.loadFromStream (bIFF.Reader);
+				cellClasses.loadFromStream (biff.Reader);
 				break;
 			case 27:
-				this.extDatas.loadFromStream (bIFF.Reader, bIFF.Size);
+				this.extDatas.loadFromStream (biff.Reader, biff.Size);
 				break;
 			}
 		}
@@ -1349,40 +1349,40 @@ public class GridData: ICloneable {
 		int i = 0;
 		for (int j = 0; j < this.colWidths.count (); j++) {
 			for (int k = 0; k < this.rowHeights.count (); k++) {
-				this.cells.setElement (j, k, wordList.get_Renamed (i));
+				this.cells.setElement (j, k, styleIndexes.get_Renamed (i));
 				i++;
 			}
 		}
 		i = 0;
-		while (i < valueList.count ()) {
-			if (this.checkCol (valueList.col (i), false) && this.checkRow (valueList.row (i), false)) {
-				this.values.setElement (valueList.col (i), valueList.row (i), valueList.get_Renamed (i));
+		while (i < cellValues.count ()) {
+			if (this.checkCol (cellValues.col (i), false) && this.checkRow (cellValues.row (i), false)) {
+				this.values.setElement (cellValues.col (i), cellValues.row (i), cellValues.get_Renamed (i));
 			}
 			i++;
 		}
 		i = 0;
-		while (i < valueList2.count ()) {
-			if (this.checkCol (valueList2.col (i), false) && this.checkRow (valueList2.row (i), false)) {
-				this.setCellClass (valueList2.col (i), valueList2.row (i), valueList2.get_Renamed (i));
+		while (i < cellClasses.count ()) {
+			if (this.checkCol (cellClasses.col (i), false) && this.checkRow (cellClasses.row (i), false)) {
+				this.setCellClass (cellClasses.col (i), cellClasses.row (i), cellClasses.get_Renamed (i));
 			}
 			i++;
 		}
 		i = 0;
-		while (i < valueList3.count ()) {
-			if (this.checkCol (valueList3.col (i), false) && this.checkRow (valueList3.row (i), false)) {
-				this.setCellScript (valueList3.col (i), valueList3.row (i), valueList3.get_Renamed (i));
+		while (i < cellScripts.count ()) {
+			if (this.checkCol (cellScripts.col (i), false) && this.checkRow (cellScripts.row (i), false)) {
+				this.setCellScript (cellScripts.col (i), cellScripts.row (i), cellScripts.get_Renamed (i));
 			}
 			i++;
 		}
 	}
 	public void saveToStream (JavaWriter writer)
 	{
-		BIFF bIFF = null;
+		BIFF biff = null;
 		try {
-			ValueList valueList = new ValueList ();
-			ValueList valueList2 = new ValueList ();
-			ValueList valueList3 = new ValueList ();
-			WordList wordList = new WordList ();
+			ValueList cellValues = new ValueList ();
+			ValueList cellClasses = new ValueList ();
+			ValueList cellScripts = new ValueList ();
+			WordList styleIndexes = new WordList ();
 			KeyValues keyValues = new KeyValues ();
 			keyValues.setValue ("gridclass", this.gridDataClass);
 			keyValues.setValue ("gridrefbase", this.referenceBase);
@@ -1399,24 +1399,24 @@ public class GridData: ICloneable {
 						cellValue.col = i;
 						cellValue.row = j;
 						cellValue.Value = text;
-						valueList.add (cellValue);
+						cellValues.add (cellValue);
 					}
-					object obj = this.cells.getElement (i, j);
-					if (obj == null) {
-						int num = this.propList.indexOf ((i == 0 || j == 0) ? GridConsts.DEF_HEADCELL_PROP : GridConsts.DEF_CELL_PROP);
-						if (num < 0) {
-							num = 0;
+					object element = this.cells.getElement (i, j);
+					if (element == null) {
+						int defaultIndex = this.propList.indexOf ((i == 0 || j == 0) ? GridConsts.DEF_HEADCELL_PROP : GridConsts.DEF_CELL_PROP);
+						if (defaultIndex < 0) {
+							defaultIndex = 0;
 						}
-						obj = num;
+						element = defaultIndex;
 					}
-					wordList.add ((int) obj);
+					styleIndexes.add ((int) element);
 					text = this.getCellClass (i, j);
 					if (text != null && text.Length > 0) {
 						CellValue cellValue2 = new CellValue ();
 						cellValue2.col = i;
 						cellValue2.row = j;
 						cellValue2.Value = text;
-						valueList2.add (cellValue2);
+						cellClasses.add (cellValue2);
 					}
 					text = this.getCellScript (i, j);
 					if (text != null && text.Length != 0) {
@@ -1424,135 +1424,135 @@ public class GridData: ICloneable {
 						cellValue3.col = i;
 						cellValue3.row = j;
 						cellValue3.Value = text;
-						valueList3.add (cellValue3);
+						cellScripts.add (cellValue3);
 					}
 				}
 			}
-			bIFF = new BIFF ();
-			bIFF.TextEncoding = writer.TextEncoding;
-			bIFF.Ident = 0;
-			bIFF.Writer.WriteStringData ("BIFF");
-			bIFF.Writer.Write (2);
-			BIFF.writeBIFF (1, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 25;
-			keyValues.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (25, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 18;
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 6;
-			this._fontNames.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 8;
-			this._fontSizes.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 7;
-			this._fontColors.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 10;
-			this._cellColors.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 9;
-			this._edgeColors.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 2;
-			this.colWidths.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 13;
-			this.colAutoSize.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 12;
-			this.colVisible.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 21;
-			this.hideDataCol.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (21, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 3;
-			this.rowHeights.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 15;
-			this.rowAutoSize.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 14;
-			this.rowVisible.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 22;
-			this.hideDataRow.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (22, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 4;
-			valueList.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 11;
-			this.propList.saveToStreamEx (bIFF.Writer, 0, 12);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 19;
-			this.propList.saveToStreamEx (bIFF.Writer, 12, 8);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 1;
-			wordList.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 5;
-			this.rects.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 16;
-			bIFF.Writer.Write (this.scrollTopCol);
-			bIFF.Writer.Write (this.scrollTopRow);
-			bIFF.Writer.Write (this.scrollBottomCol);
-			bIFF.Writer.Write (this.scrollBottomRow);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 17;
-			bIFF.Writer.Write (this._curCol);
-			bIFF.Writer.Write (this._curRow);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 20;
-			this.labels.saveToStream (bIFF.DataStream);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 23;
-			bIFF.Writer.Write (this.colCountPerPage);
-			bIFF.Writer.Write (this.rowCountPerPage);
-			bIFF.Writer.WriteBool (this.rowPagingFirst);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 24;
-			valueList2.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 26;
-			valueList3.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 27;
-			this.extDatas.saveToStream (bIFF.Writer);
-			BIFF.writeBIFF (2, bIFF, writer);
-			bIFF.Reset ();
-			bIFF.Ident = 127;
-			BIFF.writeBIFF (2, bIFF, writer);
+			biff = new BIFF ();
+			biff.TextEncoding = writer.TextEncoding;
+			biff.Ident = 0;
+			biff.Writer.WriteStringData ("BIFF");
+			biff.Writer.Write (2);
+			BIFF.writeBIFF (1, biff, writer);
+			biff.Reset ();
+			biff.Ident = 25;
+			keyValues.saveToStream (biff.Writer);
+			BIFF.writeBIFF (25, biff, writer);
+			biff.Reset ();
+			biff.Ident = 18;
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 6;
+			this._fontNames.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 8;
+			this._fontSizes.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 7;
+			this._fontColors.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 10;
+			this._cellColors.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 9;
+			this._edgeColors.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 2;
+			this.colWidths.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 13;
+			this.colAutoSize.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 12;
+			this.colVisible.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 21;
+			this.hideDataCol.saveToStream (biff.Writer);
+			BIFF.writeBIFF (21, biff, writer);
+			biff.Reset ();
+			biff.Ident = 3;
+			this.rowHeights.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 15;
+			this.rowAutoSize.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 14;
+			this.rowVisible.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 22;
+			this.hideDataRow.saveToStream (biff.Writer);
+			BIFF.writeBIFF (22, biff, writer);
+			biff.Reset ();
+			biff.Ident = 4;
+			cellValues.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 11;
+			this.propList.saveToStreamEx (biff.Writer, 0, 12);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 19;
+			this.propList.saveToStreamEx (biff.Writer, 12, 8);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 1;
+			styleIndexes.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 5;
+			this.rects.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 16;
+			biff.Writer.Write (this.scrollTopCol);
+			biff.Writer.Write (this.scrollTopRow);
+			biff.Writer.Write (this.scrollBottomCol);
+			biff.Writer.Write (this.scrollBottomRow);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 17;
+			biff.Writer.Write (this._curCol);
+			biff.Writer.Write (this._curRow);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 20;
+			this.labels.saveToStream (biff.DataStream);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 23;
+			biff.Writer.Write (this.colCountPerPage);
+			biff.Writer.Write (this.rowCountPerPage);
+			biff.Writer.WriteBool (this.rowPagingFirst);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 24;
+			cellClasses.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 26;
+			cellScripts.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 27;
+			this.extDatas.saveToStream (biff.Writer);
+			BIFF.writeBIFF (2, biff, writer);
+			biff.Reset ();
+			biff.Ident = 127;
+			BIFF.writeBIFF (2, biff, writer);
 		} finally {
-			if (bIFF != null) {
-				bIFF.Reset ();
+			if (biff != null) {
+				biff.Reset ();
 			}
 		}
 	}
@@ -1674,109 +1674,109 @@ public class GridData: ICloneable {
 				this._edgeColors.add (srcData._edgeColors.get_Renamed (m));
 			}
 		}
-		for (int n = fromLeft; n <= fromRight; n++) {
-			for (int num = fromTop; num <= fromBottom; num++) {
-				CellField cellField2 = srcData.expandCell (n, num);
-				string cellData = srcData.getCellData (cellField2.left, cellField2.top);
-				GridCell cellEx = srcData.getCellEx (cellField2.left, cellField2.top);
-				if (cellField2.left < fromLeft) {
-					cellField2.left = fromLeft;
+		for (int srcCol = fromLeft; srcCol <= fromRight; srcCol++) {
+			for (int srcRow = fromTop; srcRow <= fromBottom; srcRow++) {
+				CellField srcField = srcData.expandCell (srcCol, srcRow);
+				string cellData = srcData.getCellData (srcField.left, srcField.top);
+				GridCell cellEx = srcData.getCellEx (srcField.left, srcField.top);
+				if (srcField.left < fromLeft) {
+					srcField.left = fromLeft;
 				}
-				if (cellField2.right > fromRight) {
-					cellField2.right = fromRight;
+				if (srcField.right > fromRight) {
+					srcField.right = fromRight;
 				}
-				if (cellField2.top < fromTop) {
-					cellField2.top = fromTop;
+				if (srcField.top < fromTop) {
+					srcField.top = fromTop;
 				}
-				if (cellField2.bottom > fromBottom) {
-					cellField2.bottom = fromBottom;
+				if (srcField.bottom > fromBottom) {
+					srcField.bottom = fromBottom;
 				}
-				if (cellField2.left >= n && cellField2.top >= num) {
-					int num2 = toLeft + n - fromLeft;
-					int num3 = toTop + num - fromTop;
-					this.setCell (num2, num3, cellEx);
-					this.setCellData (num2, num3, cellData);
-					this.setObj (num2, num3, srcData.getObj (cellField2.left, cellField2.top));
-					this.setCellClass (num2, num3, srcData.getCellClass (cellField2.left, cellField2.top));
-					this.mergeCells (num2, num3, toLeft + cellField2.right - fromLeft, toTop + cellField2.bottom - fromTop);
+				if (srcField.left >= srcCol && srcField.top >= srcRow) {
+					int destCol = toLeft + srcCol - fromLeft;
+					int destRow = toTop + srcRow - fromTop;
+					this.setCell (destCol, destRow, cellEx);
+					this.setCellData (destCol, destRow, cellData);
+					this.setObj (destCol, destRow, srcData.getObj (srcField.left, srcField.top));
+					this.setCellClass (destCol, destRow, srcData.getCellClass (srcField.left, srcField.top));
+					this.mergeCells (destCol, destRow, toLeft + srcField.right - fromLeft, toTop + srcField.bottom - fromTop);
 				}
 			}
 		}
 		if (cellField.top == 1 && cellField.bottom == this.RowCount - 1) {
-			for (int num4 = fromLeft; num4 <= fromRight; num4++) {
-				int num5 = toLeft + num4 - fromLeft;
-				this.setHideDataCol (num5, srcData.getHideDataCol (num4));
-				this.setColAutoSize (num5, srcData.getColAutoSize (num4));
-				this.setColWidths (num5, srcData.getColWidths (num4));
-				this.setColVisible (num5, srcData.getColVisible (num4));
+			for (int srcCol = fromLeft; srcCol <= fromRight; srcCol++) {
+				int destCol = toLeft + srcCol - fromLeft;
+				this.setHideDataCol (destCol, srcData.getHideDataCol (srcCol));
+				this.setColAutoSize (destCol, srcData.getColAutoSize (srcCol));
+				this.setColWidths (destCol, srcData.getColWidths (srcCol));
+				this.setColVisible (destCol, srcData.getColVisible (srcCol));
 			}
 		}
 		if (cellField.left == 1 && cellField.right == this.ColCount - 1) {
-			for (int num6 = fromTop; num6 <= fromBottom; num6++) {
-				int num7 = toTop + num6 - fromTop;
-				this.setHideDataRow (num7, srcData.getHideDataRow (num6));
-				this.setRowAutoSize (num7, srcData.getRowAutoSize (num6));
-				this.setRowHeights (num7, srcData.getRowHeights (num6));
-				this.setRowVisible (num7, srcData.getRowVisible (num6));
+			for (int srcRow = fromTop; srcRow <= fromBottom; srcRow++) {
+				int destRow = toTop + srcRow - fromTop;
+				this.setHideDataRow (destRow, srcData.getHideDataRow (srcRow));
+				this.setRowAutoSize (destRow, srcData.getRowAutoSize (srcRow));
+				this.setRowHeights (destRow, srcData.getRowHeights (srcRow));
+				this.setRowVisible (destRow, srcData.getRowVisible (srcRow));
 			}
 		}
 		return true;
 	}
 	public GridData getPagedGridData (int pageIndex)
 	{
-		int num = 0;
-		int num2 = 0;
+		int colPageIndex = 0;
+		int rowPageIndex = 0;
 		if (this.rowPagingFirst) {
 			int rowPageCount = this.RowPageCount;
-			num = pageIndex / rowPageCount;
-			num2 = pageIndex % rowPageCount;
+			colPageIndex = pageIndex / rowPageCount;
+			rowPageIndex = pageIndex % rowPageCount;
 		} else {
 			int colPageCount = this.ColPageCount;
-			num = pageIndex % colPageCount;
-			num2 = pageIndex / colPageCount;
+			colPageIndex = pageIndex % colPageCount;
+			rowPageIndex = pageIndex / colPageCount;
 		}
-		return this.getPagedGridData (num, num2);
+		return this.getPagedGridData (colPageIndex, rowPageIndex);
 	}
 	public GridData getPagedGridData (int colPageIndex, int rowPageIndex)
 	{
 		if (colPageIndex < 0 || rowPageIndex < 0) {
 			return null;
 		}
-		int num = this.scrollTopCol - 1;
-		int num2 = this.scrollBottomCol + 1;
-		int num3 = this.scrollTopRow - 1;
-		int num4 = this.scrollBottomRow + 1;
-		if (num < 0) {
-			num = 0;
+		int beforeScrollCol = this.scrollTopCol - 1;
+		int afterScrollCol = this.scrollBottomCol + 1;
+		int beforeScrollRow = this.scrollTopRow - 1;
+		int afterScrollRow = this.scrollBottomRow + 1;
+		if (beforeScrollCol < 0) {
+			beforeScrollCol = 0;
 		}
-		if (num2 <= num) {
-			num2 = this.ColCount;
+		if (afterScrollCol <= beforeScrollCol) {
+			afterScrollCol = this.ColCount;
 		}
-		if (num3 < 0) {
-			num3 = 0;
+		if (beforeScrollRow < 0) {
+			beforeScrollRow = 0;
 		}
-		if (num4 <= num3) {
-			num4 = this.RowCount;
+		if (afterScrollRow <= beforeScrollRow) {
+			afterScrollRow = this.RowCount;
 		}
-		int num5 = this.colCountPerPage;
-		if (num5 <= 0) {
-			num5 = num2 - num - 1;
+		int colsPerPage = this.colCountPerPage;
+		if (colsPerPage <= 0) {
+			colsPerPage = afterScrollCol - beforeScrollCol - 1;
 		}
-		int num6 = this.rowCountPerPage;
-		if (num6 <= 0) {
-			num6 = num4 - num3 - 1;
+		int rowsPerPage = this.rowCountPerPage;
+		if (rowsPerPage <= 0) {
+			rowsPerPage = afterScrollRow - beforeScrollRow - 1;
 		}
-		int num7 = System.Math.Min (num5, num2 - colPageIndex * num5 - num - 1);
-		if (num7 <= 0 && colPageIndex != 0) {
+		int pageColCount = System.Math.Min (colsPerPage, afterScrollCol - colPageIndex * colsPerPage - beforeScrollCol - 1);
+		if (pageColCount <= 0 && colPageIndex != 0) {
 			return null;
 		}
-		int num8 = num + 1 + colPageIndex * num5;
-		int num9 = System.Math.Min (num6, num4 - rowPageIndex * num6 - num3 - 1);
-		if (num9 <= 0 && rowPageIndex != 0) {
+		int pageFirstCol = beforeScrollCol + 1 + colPageIndex * colsPerPage;
+		int pageRowCount = System.Math.Min (rowsPerPage, afterScrollRow - rowPageIndex * rowsPerPage - beforeScrollRow - 1);
+		if (pageRowCount <= 0 && rowPageIndex != 0) {
 			return null;
 		}
-		int num10 = num3 + 1 + rowPageIndex * num6;
-		if (1 + num + num7 == num2 && 1 + num3 + num9 == num4) {
+		int pageFirstRow = beforeScrollRow + 1 + rowPageIndex * rowsPerPage;
+		if (1 + beforeScrollCol + pageColCount == afterScrollCol && 1 + beforeScrollRow + pageRowCount == afterScrollRow) {
 			return this;
 		}
 		GridData gridData = new GridData ();
@@ -1786,74 +1786,74 @@ public class GridData: ICloneable {
 		gridData._fontColors = (Int_List) this._fontColors.Clone ();
 		gridData._fontSizes = (Int_List) this._fontSizes.Clone ();
 		gridData.DataClass = this.DataClass;
-		gridData.ColCount = 1 + num + num7 + this.ColCount - num2;
-		gridData.RowCount = 1 + num3 + num9 + this.RowCount - num4;
-		gridData.LockTopCol = num + 1;
-		gridData.LockTopRow = num3 + 1;
-		gridData.LockBottomCol = num + num7;
-		gridData.LockBottomRow = num3 + num9;
-		for (int i = 1; i <= num; i++) {
+		gridData.ColCount = 1 + beforeScrollCol + pageColCount + this.ColCount - afterScrollCol;
+		gridData.RowCount = 1 + beforeScrollRow + pageRowCount + this.RowCount - afterScrollRow;
+		gridData.LockTopCol = beforeScrollCol + 1;
+		gridData.LockTopRow = beforeScrollRow + 1;
+		gridData.LockBottomCol = beforeScrollCol + pageColCount;
+		gridData.LockBottomRow = beforeScrollRow + pageRowCount;
+		for (int i = 1; i <= beforeScrollCol; i++) {
 			gridData.setColWidths (i, this.getColWidths (i));
 			gridData.setColAutoSize (i, this.getColAutoSize (i));
 			gridData.setColVisible (i, this.getColVisible (i));
 			gridData.setHideDataCol (i, this.getHideDataCol (i));
 		}
-		for (int i = 0; i < num7; i++) {
-			gridData.setColWidths (num + 1 + i, this.getColWidths (num8 + i));
-			gridData.setColAutoSize (num + 1 + i, this.getColAutoSize (num8 + i));
-			gridData.setColVisible (num + 1 + i, this.getColVisible (num8 + i));
-			gridData.setHideDataCol (num + 1 + i, this.getHideDataCol (num8 + i));
+		for (int i = 0; i < pageColCount; i++) {
+			gridData.setColWidths (beforeScrollCol + 1 + i, this.getColWidths (pageFirstCol + i));
+			gridData.setColAutoSize (beforeScrollCol + 1 + i, this.getColAutoSize (pageFirstCol + i));
+			gridData.setColVisible (beforeScrollCol + 1 + i, this.getColVisible (pageFirstCol + i));
+			gridData.setHideDataCol (beforeScrollCol + 1 + i, this.getHideDataCol (pageFirstCol + i));
 		}
-		for (int i = num2; i < this.ColCount; i++) {
-			gridData.setColWidths (num + 1 + num7 + i - num2, this.getColWidths (i));
-			gridData.setColAutoSize (num + 1 + num7 + i - num2, this.getColAutoSize (i));
-			gridData.setColVisible (num + 1 + num7 + i - num2, this.getColVisible (i));
-			gridData.setHideDataCol (num + 1 + num7 + i - num2, this.getHideDataCol (i));
+		for (int i = afterScrollCol; i < this.ColCount; i++) {
+			gridData.setColWidths (beforeScrollCol + 1 + pageColCount + i - afterScrollCol, this.getColWidths (i));
+			gridData.setColAutoSize (beforeScrollCol + 1 + pageColCount + i - afterScrollCol, this.getColAutoSize (i));
+			gridData.setColVisible (beforeScrollCol + 1 + pageColCount + i - afterScrollCol, this.getColVisible (i));
+			gridData.setHideDataCol (beforeScrollCol + 1 + pageColCount + i - afterScrollCol, this.getHideDataCol (i));
 		}
-		for (int i = 1; i <= num3; i++) {
+		for (int i = 1; i <= beforeScrollRow; i++) {
 			gridData.setRowHeights (i, this.getRowHeights (i));
 			gridData.setRowAutoSize (i, this.getRowAutoSize (i));
 			gridData.setRowVisible (i, this.getRowVisible (i));
 			gridData.setHideDataRow (i, this.getHideDataRow (i));
 		}
-		for (int i = 0; i < num9; i++) {
-			gridData.setRowHeights (num3 + 1 + i, this.getRowHeights (num10 + i));
-			gridData.setRowAutoSize (num3 + 1 + i, this.getRowAutoSize (num10 + i));
-			gridData.setRowVisible (num3 + 1 + i, this.getRowVisible (num10 + i));
-			gridData.setHideDataRow (num3 + 1 + i, this.getHideDataRow (num10 + i));
+		for (int i = 0; i < pageRowCount; i++) {
+			gridData.setRowHeights (beforeScrollRow + 1 + i, this.getRowHeights (pageFirstRow + i));
+			gridData.setRowAutoSize (beforeScrollRow + 1 + i, this.getRowAutoSize (pageFirstRow + i));
+			gridData.setRowVisible (beforeScrollRow + 1 + i, this.getRowVisible (pageFirstRow + i));
+			gridData.setHideDataRow (beforeScrollRow + 1 + i, this.getHideDataRow (pageFirstRow + i));
 		}
-		for (int i = num4; i < this.RowCount; i++) {
-			gridData.setRowHeights (num3 + 1 + num9 + i - num4, this.getRowHeights (i));
-			gridData.setRowAutoSize (num3 + 1 + num9 + i - num4, this.getRowAutoSize (i));
-			gridData.setRowVisible (num3 + 1 + num9 + i - num4, this.getRowVisible (i));
-			gridData.setHideDataRow (num3 + 1 + num9 + i - num4, this.getHideDataRow (i));
+		for (int i = afterScrollRow; i < this.RowCount; i++) {
+			gridData.setRowHeights (beforeScrollRow + 1 + pageRowCount + i - afterScrollRow, this.getRowHeights (i));
+			gridData.setRowAutoSize (beforeScrollRow + 1 + pageRowCount + i - afterScrollRow, this.getRowAutoSize (i));
+			gridData.setRowVisible (beforeScrollRow + 1 + pageRowCount + i - afterScrollRow, this.getRowVisible (i));
+			gridData.setHideDataRow (beforeScrollRow + 1 + pageRowCount + i - afterScrollRow, this.getHideDataRow (i));
 		}
-		if (num > 0 && num3 > 0) {
-			gridData.copyFrom (this, 1, 1, num, num3, 1, 1);
+		if (beforeScrollCol > 0 && beforeScrollRow > 0) {
+			gridData.copyFrom (this, 1, 1, beforeScrollCol, beforeScrollRow, 1, 1);
 		}
-		if (num7 > 0 && num3 > 0) {
-			gridData.copyFrom (this, num8, 1, num8 + num7 - 1, num3, num + 1, 1);
+		if (pageColCount > 0 && beforeScrollRow > 0) {
+			gridData.copyFrom (this, pageFirstCol, 1, pageFirstCol + pageColCount - 1, beforeScrollRow, beforeScrollCol + 1, 1);
 		}
-		if (num2 < this.ColCount && num3 > 0) {
-			gridData.copyFrom (this, num2, 1, this.ColCount - 1, num3, num + 1 + num7, 1);
+		if (afterScrollCol < this.ColCount && beforeScrollRow > 0) {
+			gridData.copyFrom (this, afterScrollCol, 1, this.ColCount - 1, beforeScrollRow, beforeScrollCol + 1 + pageColCount, 1);
 		}
-		if (num > 0 && num9 > 0) {
-			gridData.copyFrom (this, 1, num10, num, num10 + num9 - 1, 1, num3 + 1);
+		if (beforeScrollCol > 0 && pageRowCount > 0) {
+			gridData.copyFrom (this, 1, pageFirstRow, beforeScrollCol, pageFirstRow + pageRowCount - 1, 1, beforeScrollRow + 1);
 		}
-		if (num7 > 0 && num9 > 0) {
-			gridData.copyFrom (this, num8, num10, num8 + num7 - 1, num10 + num9 - 1, num + 1, num3 + 1);
+		if (pageColCount > 0 && pageRowCount > 0) {
+			gridData.copyFrom (this, pageFirstCol, pageFirstRow, pageFirstCol + pageColCount - 1, pageFirstRow + pageRowCount - 1, beforeScrollCol + 1, beforeScrollRow + 1);
 		}
-		if (num2 < this.ColCount && num9 > 0) {
-			gridData.copyFrom (this, num2, num10, this.ColCount - 1, num10 + num9 - 1, num + 1 + num7, num3 + 1);
+		if (afterScrollCol < this.ColCount && pageRowCount > 0) {
+			gridData.copyFrom (this, afterScrollCol, pageFirstRow, this.ColCount - 1, pageFirstRow + pageRowCount - 1, beforeScrollCol + 1 + pageColCount, beforeScrollRow + 1);
 		}
-		if (num > 0 && num4 < this.RowCount) {
-			gridData.copyFrom (this, 1, num4, num, this.RowCount - 1, 1, num3 + 1 + num9);
+		if (beforeScrollCol > 0 && afterScrollRow < this.RowCount) {
+			gridData.copyFrom (this, 1, afterScrollRow, beforeScrollCol, this.RowCount - 1, 1, beforeScrollRow + 1 + pageRowCount);
 		}
-		if (num7 > 0 && num4 < this.RowCount) {
-			gridData.copyFrom (this, num8, num4, num8 + num7 - 1, this.RowCount - 1, num + 1, num3 + 1 + num9);
+		if (pageColCount > 0 && afterScrollRow < this.RowCount) {
+			gridData.copyFrom (this, pageFirstCol, afterScrollRow, pageFirstCol + pageColCount - 1, this.RowCount - 1, beforeScrollCol + 1, beforeScrollRow + 1 + pageRowCount);
 		}
-		if (num2 < this.ColCount && num4 < this.RowCount) {
-			gridData.copyFrom (this, num2, num4, this.ColCount - 1, this.RowCount - 1, num + 1 + num7, num3 + 1 + num9);
+		if (afterScrollCol < this.ColCount && afterScrollRow < this.RowCount) {
+			gridData.copyFrom (this, afterScrollCol, afterScrollRow, this.ColCount - 1, this.RowCount - 1, beforeScrollCol + 1 + pageColCount, beforeScrollRow + 1 + pageRowCount);
 		}
 		return gridData;
 	}
