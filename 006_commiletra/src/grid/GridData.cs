@@ -209,11 +209,10 @@ public class GridData: ICloneable {
 				}
 			}
 			if (rangeCount > 0) {
-				int[][] array2 = new int[2][];
+				ranges = new int[2][];
 				for (int i = 0; i < 2; i++) {
-					array2 [i] = new int[rangeCount];
+					ranges [i] = new int[rangeCount];
 				}
-				ranges = array2;
 				inHiddenRun = false;
 				int rangeIndex = 0;
 				for (int j = 1; j < this.ColCount; j++) {
@@ -251,11 +250,10 @@ public class GridData: ICloneable {
 				}
 			}
 			if (rangeCount > 0) {
-				int[][] array2 = new int[2][];
+				ranges = new int[2][];
 				for (int i = 0; i < 2; i++) {
-					array2 [i] = new int[rangeCount];
+					ranges [i] = new int[rangeCount];
 				}
-				ranges = array2;
 				inHiddenRun = false;
 				int rangeIndex = 0;
 				for (int j = 1; j < this.RowCount; j++) {
