@@ -38,14 +38,14 @@ namespace com.miletra.expression.functions.misc
                         case 14:
                         {
                             double number = data.AsFloat;
-                            double num3 = data2.AsFloat;
+                            double number2 = data2.AsFloat;
                             // The relative difference is taken against the smaller absolute value,
                             // never less than 1. For example, 100 and 100.5 give 0.5 / 100 =
                             // 0.005, which is similar.
-                            double num4 = Math.Abs((double) (number - num3)) / Math.Max(1.0, Math.Min(Math.Abs(number), Math.Abs(num3)));
+                            double relativeDiff = Math.Abs(number - number2) / Math.Max(1.0, Math.Min(Math.Abs(number), Math.Abs(number2)));
                             // The cutoff is 1 percent. Values near zero are compared by absolute
                             // difference below 0.01.
-                            return ((num4 < 0.01) ? BoolData.TRUE : BoolData.FALSE);
+                            return ((relativeDiff < 0.01) ? BoolData.TRUE : BoolData.FALSE);
                         }
                     }
                     break;
@@ -117,32 +117,30 @@ namespace com.miletra.expression.functions.misc
 
         public static bool callFunction(double number1, double number2)
         {
-            double arg = number1;
-            double d = number2;
-            double num2 = Math.Abs(arg - d) / Math.Max(1.0, Math.Min(Math.Abs(arg), Math.Abs(d)));
-            return (num2 < 0.01);
+            double relativeDiff = Math.Abs(number1 - number2) / Math.Max(1.0, Math.Min(Math.Abs(number1), Math.Abs(number2)));
+            return (relativeDiff < 0.01);
         }
 
         public static bool callFunction(double number1, decimal number2)
         {
             double dd = decimal.ToDouble(number2);
-            double num = Math.Abs(number1 - dd) / Math.Max(1.0, Math.Min(Math.Abs(number1), Math.Abs(dd)));
-            return (num < 0.01);
+            double relativeDiff = Math.Abs(number1 - dd) / Math.Max(1.0, Math.Min(Math.Abs(number1), Math.Abs(dd)));
+            return (relativeDiff < 0.01);
         }
 
         public static bool callFunction(decimal number1, double number2)
         {
             double dd = decimal.ToDouble(number1);
-            double num = Math.Abs((double) (dd - number2)) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(number2)));
-            return (num < 0.01);
+            double relativeDiff = Math.Abs(dd - number2) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(number2)));
+            return (relativeDiff < 0.01);
         }
 
         public static bool callFunction(decimal number1, decimal number2)
         {
             double dd = decimal.ToDouble(number1);
-            double num2 = decimal.ToDouble(number2);
-            double num3 = Math.Abs((double) (dd - num2)) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(num2)));
-            return (num3 < 0.01);
+            double dd2 = decimal.ToDouble(number2);
+            double relativeDiff = Math.Abs(dd - dd2) / Math.Max(1.0, Math.Min(Math.Abs(dd), Math.Abs(dd2)));
+            return (relativeDiff < 0.01);
         }
 
         public static bool callFunction(DateTime data1, DateTime data2)
@@ -179,13 +177,13 @@ namespace com.miletra.expression.functions.misc
         public override int judgeResultType(NodeList parameters)
         {
             int resultType = parameters[0].GetResultType();
-            int num2 = parameters[1].GetResultType();
+            int resultType2 = parameters[1].GetResultType();
             switch (resultType)
             {
                 case 1:
                 case 3:
                 case 14:
-                    switch (num2)
+                    switch (resultType2)
                     {
                         case 1:
                         case 3:
@@ -195,7 +193,7 @@ namespace com.miletra.expression.functions.misc
                     break;
 
                 case 2:
-                    if (num2 == 2)
+                    if (resultType2 == 2)
                     {
                         return 4;
                     }
@@ -203,7 +201,7 @@ namespace com.miletra.expression.functions.misc
 
                 case 5:
                 case 6:
-                    switch (num2)
+                    switch (resultType2)
                     {
                         case 5:
                         case 6:
