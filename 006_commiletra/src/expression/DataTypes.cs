@@ -87,23 +87,23 @@ namespace com.miletra.expression {
 		/// </summary>
 		public static string getRawType(int dataType) {
 			switch (dataType) {
-				case 0:
+				case Void:
 					return "void";
-				case 4:
+				case Bool:
 					return "bool";
-				case 3:
+				case Int:
 					return "int";
-				case 1:
+				case Float:
 					return "double";
-				case 14:
+				case Currency:
 					return "decimal";
-				case 5:
+				case Date:
 					return "DateTime";
-				case 6:
+				case DateTime:
 					return "DateTime";
-				case 2:
+				case String:
 					return "String";
-				case 32:
+				case Object:
 					return "Object";
 				default:
 					return "!ERROR!";
@@ -112,25 +112,25 @@ namespace com.miletra.expression {
 
 		public static string getInstanceType(int dataType) {
 			switch (dataType) {
-				case 0:
+				case Void:
 					return "VoidData";
-				case 4:
+				case Bool:
 					return "BoolData";
-				case 3:
+				case Int:
 					return "IntData";
-				case 1:
+				case Float:
 					return "FloatData";
-				case 14:
+				case Currency:
 					return "CurrencyData";
-				case 5:
+				case Date:
 					return "DateData";
-				case 6:
+				case DateTime:
 					return "DateTimeData";
-				case 2:
+				case String:
 					return "StringData";
-				case 32:
+				case Object:
 					return "ObjectData";
-				case 127:
+				case Error:
 					return "ErrorData";
 				default:
 					return "!ERROR!";
@@ -139,21 +139,21 @@ namespace com.miletra.expression {
 
 		public static string getRawTypeReadMethod(int dataType) {
 			switch (dataType) {
-				case 4:
+				case Bool:
 					return "AsBool";
-				case 3:
+				case Int:
 					return "AsInt";
-				case 1:
+				case Float:
 					return "AsFloat";
-				case 14:
+				case Currency:
 					return "AsCurrency";
-				case 5:
+				case Date:
 					return "AsDate";
-				case 6:
+				case DateTime:
 					return "AsDateTime";
-				case 2:
+				case String:
 					return "AsString";
-				case 32:
+				case Object:
 					return "AsObject";
 				default:
 					return "!ERROR!";
@@ -165,23 +165,23 @@ namespace com.miletra.expression {
 		/// </summary>
 		public static string getRawDefault(int dataType) {
 			switch (dataType) {
-				case 0:
+				case Void:
 					return "void";
-				case 4:
+				case Bool:
 					return "false";
-				case 3:
+				case Int:
 					return "0";
-				case 1:
+				case Float:
 					return "0.0";
-				case 14:
+				case Currency:
 					return "0m";
-				case 5:
+				case Date:
 					return "0";
-				case 6:
+				case DateTime:
 					return "0";
-				case 2:
+				case String:
 					return "\"\"";
-				case 32:
+				case Object:
 					return "null";
 				default:
 					return "!ERROR!";
@@ -190,23 +190,23 @@ namespace com.miletra.expression {
 
 		public static string getDataTypeTitle(int dataType, bool isParam) {
 			switch (dataType) {
-				case 0:
+				case Void:
 					return isParam ? "任何类型" : "无返回值";
-				case 4:
+				case Bool:
 					return "布尔类型";
-				case 3:
+				case Int:
 					return "整数类型";
-				case 1:
+				case Float:
 					return "浮点类型";
-				case 14:
+				case Currency:
 					return "货币类型";
-				case 5:
+				case Date:
 					return "日期类型";
-				case 6:
+				case DateTime:
 					return "时间类型";
-				case 2:
+				case String:
 					return "字符类型";
-				case 32:
+				case Object:
 					return "二进制类型";
 				default:
 					return "错误类型";

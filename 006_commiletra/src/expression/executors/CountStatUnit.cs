@@ -31,7 +31,7 @@ namespace com.miletra.expression.executors
 		
 		public int GetResultType()
 		{
-			return 3;
+			return DataTypes.Int;
 		}
 		
 		public AbstractData GetResult()
@@ -67,19 +67,19 @@ namespace com.miletra.expression.executors
 			{
 				switch (data.dataType)
 				{
-					case 3:
+					case DataTypes.Int:
 						if (data.AsInt == IntData.ZERO.AsInt)
 						{
 							return;
 						}
 						break;
-					case 1:
+					case DataTypes.Float:
 						if (data.AsFloat == 0)
 						{
 							return;
 						}
 						break;
-					case 14:
+					case DataTypes.Currency:
 						if (data.AsCurrency == 0m)
 						{
 							return;

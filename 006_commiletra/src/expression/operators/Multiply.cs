@@ -48,44 +48,44 @@ namespace com.miletra.expression.operators
         /// </summary>
         public override int getResultType(int data1Type, int data2Type)
         {
-            int result = 127;
+            int result = DataTypes.Error;
             switch (data1Type)
             {
                 // When the left side is 3, the right side's type wins: 3 gives 3, 14 gives 14, 1
                 // gives 1.
-                case 3:
+                case DataTypes.Int:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
                     }
                     break;
-                case 14:
+                case DataTypes.Currency:
                     switch (data2Type)
                     {
-                        case 14:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
                         // Returns directly instead of setting result, but the value is the same 14
                         // that the 14/14 branch gives.
-                        case 3:
-                            return 14;
+                        case DataTypes.Int:
+                            return DataTypes.Currency;
 
-                        case 1:
+                        case DataTypes.Float:
                             return data2Type;
                     }
                     break;
                 // A type 1 on the left makes every numeric product type 1.
-                case 1:
+                case DataTypes.Float:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
-                            result = 1;
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
+                            result = DataTypes.Float;
                             break;
                     }
                     break;
@@ -109,10 +109,10 @@ namespace com.miletra.expression.operators
             // accessors are never read from a null value.
             switch (data1.dataType)
             {
-                case 3:
+                case DataTypes.Int:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data1.isNull)
                             {
                                 return data1;
@@ -130,10 +130,10 @@ namespace com.miletra.expression.operators
                             }
                         // A null int on the left is converted to 14 so that the null result has
                         // the wider type, as getResultType says.
-                        case 14:
+                        case DataTypes.Currency:
                             if (data1.isNull)
                             {
-                                return data1.convertTo(14);
+                                return data1.convertTo(DataTypes.Currency);
                             }
                             else
                             {
@@ -148,7 +148,7 @@ namespace com.miletra.expression.operators
                             }
                         // When the right side is type 1 the right operand is tested first. The
                         // result is still null of type 1 either way.
-                        case 1:
+                        case DataTypes.Float:
                             if (data2.isNull)
                             {
                                 return data2;
@@ -159,7 +159,7 @@ namespace com.miletra.expression.operators
                                 {
                                     // Converting to 1 keeps the null result's type at 1 to match
                                     // getResultType(3, 1).
-                                    return data1.convertTo(1);
+                                    return data1.convertTo(DataTypes.Float);
                                 }
                                 else
                                 {
@@ -170,10 +170,10 @@ namespace com.miletra.expression.operators
                             }
                     }
                     break;
-                case 14:
+                case DataTypes.Currency:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data1.isNull)
                             {
                                 return data1;
@@ -184,7 +184,7 @@ namespace com.miletra.expression.operators
                                 {
                                     // The null int on the right becomes type 14 so the result type
                                     // matches getResultType(14, 3).
-                                    return data2.convertTo(14);
+                                    return data2.convertTo(DataTypes.Currency);
                                 }
                                 else
                                 {
@@ -193,7 +193,7 @@ namespace com.miletra.expression.operators
                                     return new CurrencyData(decimal.Multiply(data1.AsCurrency, data2.AsCurrency));
                                 }
                             }
-                        case 14:
+                        case DataTypes.Currency:
                             if (data1.isNull)
                             {
                                 return data1;
@@ -209,7 +209,7 @@ namespace com.miletra.expression.operators
                                     return new CurrencyData(decimal.Multiply(data1.AsCurrency, data2.AsCurrency));
                                 }
                             }
-                        case 1:
+                        case DataTypes.Float:
                             if (data2.isNull)
                             {
                                 return data2;
@@ -218,7 +218,7 @@ namespace com.miletra.expression.operators
                             {
                                 if (data1.isNull)
                                 {
-                                    return data1.convertTo(1);
+                                    return data1.convertTo(DataTypes.Float);
                                 }
                                 else
                                 {
@@ -227,10 +227,10 @@ namespace com.miletra.expression.operators
                             }
                     }
                     break;
-                case 1:
+                case DataTypes.Float:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data1.isNull)
                             {
                                 return data1;
@@ -241,14 +241,14 @@ namespace com.miletra.expression.operators
                                 {
                                     // A null right operand is converted to 1 because a type 1 left
                                     // side makes the product type 1.
-                                    return data2.convertTo(1);
+                                    return data2.convertTo(DataTypes.Float);
                                 }
                                 else
                                 {
                                     return new FloatData((double)(data1.AsFloat * data2.AsFloat));
                                 }
                             }
-                        case 14:
+                        case DataTypes.Currency:
                             if (data1.isNull)
                             {
                                 return data1;
@@ -257,14 +257,14 @@ namespace com.miletra.expression.operators
                             {
                                 if (data2.isNull)
                                 {
-                                    return data2.convertTo(1);
+                                    return data2.convertTo(DataTypes.Float);
                                 }
                                 else
                                 {
                                     return new FloatData((double)(data1.AsFloat * data2.AsFloat));
                                 }
                             }
-                        case 1:
+                        case DataTypes.Float:
                             if (data1.isNull)
                             {
                                 return data1;

@@ -26,11 +26,11 @@ namespace com.miletra.expression.operators
         /// </summary>
         public override int getResultType(int data1Type, int data2Type)
         {
-            if (0 == data1Type && (3 == data2Type || 1 == data2Type || 14 == data2Type))
+            if (DataTypes.Void == data1Type && (DataTypes.Int == data2Type || DataTypes.Float == data2Type || DataTypes.Currency == data2Type))
             {
                 return data2Type;
             }
-            return 127;
+            return DataTypes.Error;
         }
 
         /// <summary>
@@ -52,15 +52,15 @@ namespace com.miletra.expression.operators
 
             switch (data2.dataType)
             {
-                case 3:
+                case DataTypes.Int:
                     return new IntData(-data2.AsInt);
-                case 14:
+                case DataTypes.Currency:
                     return new CurrencyData(decimal.Negate(data2.AsCurrency));
-                case 1:
+                case DataTypes.Float:
                     return new FloatData(-data2.AsFloat);
                 // Type 2 is named on purpose so that it falls into the type error. It cannot be
                 // negated.
-                case 2:
+                case DataTypes.String:
                 default:
                     throw new DataTypeError();
             }

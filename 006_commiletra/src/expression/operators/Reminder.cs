@@ -29,39 +29,39 @@ namespace com.miletra.expression.operators
         /// </summary>
         public override int getResultType(int data1Type, int data2Type)
         {
-            int result = 127;
+            int result = DataTypes.Error;
             switch (data1Type)
             {
-                case 3:
+                case DataTypes.Int:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
                     }
                     break;
-                case 14:
+                case DataTypes.Currency:
                     switch (data2Type)
                     {
-                        case 14:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
-                        case 3:
-                            return 14;
+                        case DataTypes.Int:
+                            return DataTypes.Currency;
 
-                        case 1:
+                        case DataTypes.Float:
                             return data2Type;
                     }
                     break;
-                case 1:
+                case DataTypes.Float:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
-                            result = 1;
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
+                            result = DataTypes.Float;
                             break;
                     }
                     break;
@@ -85,10 +85,10 @@ namespace com.miletra.expression.operators
             {
                 switch (data1.dataType)
                 {
-                    case 3:
+                    case DataTypes.Int:
                         switch (data2.dataType)
                         {
-                            case 3:
+                            case DataTypes.Int:
                                 if (data1.isNull)
                                 {
                                     return data1;
@@ -106,10 +106,10 @@ namespace com.miletra.expression.operators
                                         return new IntData(data1.AsInt % data2.AsInt);
                                     }
                                 }
-                            case 14:
+                            case DataTypes.Currency:
                                 if (data1.isNull)
                                 {
-                                    return data1.convertTo(14);
+                                    return data1.convertTo(DataTypes.Currency);
                                 }
                                 else
                                 {
@@ -123,7 +123,7 @@ namespace com.miletra.expression.operators
                                         return new CurrencyData(data1.AsCurrency % data2.AsCurrency);
                                     }
                                 }
-                            case 1:
+                            case DataTypes.Float:
                                 if (data2.isNull)
                                 {
                                     return data2;
@@ -132,7 +132,7 @@ namespace com.miletra.expression.operators
                                 {
                                     if (data1.isNull)
                                     {
-                                        return data1.convertTo(1);
+                                        return data1.convertTo(DataTypes.Float);
                                     }
                                     else
                                     {
@@ -144,10 +144,10 @@ namespace com.miletra.expression.operators
                                 }
                         }
                         break;
-                    case 14:
+                    case DataTypes.Currency:
                         switch (data2.dataType)
                         {
-                            case 3:
+                            case DataTypes.Int:
                                 if (data1.isNull)
                                 {
                                     return data1;
@@ -156,14 +156,14 @@ namespace com.miletra.expression.operators
                                 {
                                     if (data2.isNull)
                                     {
-                                        return data2.convertTo(14);
+                                        return data2.convertTo(DataTypes.Currency);
                                     }
                                     else
                                     {
                                         return new CurrencyData(data1.AsCurrency % data2.AsCurrency);
                                     }
                                 }
-                            case 14:
+                            case DataTypes.Currency:
                                 if (data1.isNull)
                                 {
                                     return data1;
@@ -179,7 +179,7 @@ namespace com.miletra.expression.operators
                                         return new CurrencyData(data1.AsCurrency % data2.AsCurrency);
                                     }
                                 }
-                            case 1:
+                            case DataTypes.Float:
                                 if (data2.isNull)
                                 {
                                     return data2;
@@ -188,7 +188,7 @@ namespace com.miletra.expression.operators
                                 {
                                     if (data1.isNull)
                                     {
-                                        return data1.convertTo(1);
+                                        return data1.convertTo(DataTypes.Float);
                                     }
                                     else
                                     {
@@ -197,10 +197,10 @@ namespace com.miletra.expression.operators
                                 }
                         }
                         break;
-                    case 1:
+                    case DataTypes.Float:
                         switch (data2.dataType)
                         {
-                            case 3:
+                            case DataTypes.Int:
                                 if (data1.isNull)
                                 {
                                     return data1;
@@ -209,14 +209,14 @@ namespace com.miletra.expression.operators
                                 {
                                     if (data2.isNull)
                                     {
-                                        return data2.convertTo(1);
+                                        return data2.convertTo(DataTypes.Float);
                                     }
                                     else
                                     {
                                         return Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                     }
                                 }
-                            case 14:
+                            case DataTypes.Currency:
                                 if (data1.isNull)
                                 {
                                     return data1;
@@ -225,14 +225,14 @@ namespace com.miletra.expression.operators
                                 {
                                     if (data2.isNull)
                                     {
-                                        return data2.convertTo(1);
+                                        return data2.convertTo(DataTypes.Float);
                                     }
                                     else
                                     {
                                         return Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                     }
                                 }
-                            case 1:
+                            case DataTypes.Float:
                                 if (data1.isNull)
                                 {
                                     return data1;

@@ -47,51 +47,51 @@ namespace com.miletra.expression.operators
 
         public override int getResultType(int data1Type, int data2Type)
         {
-            int result = 127;
+            int result = DataTypes.Error;
             switch (data1Type)
             {
-                case 3:
+                case DataTypes.Int:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
                     }
                     break;
-                case 14:
+                case DataTypes.Currency:
                     switch (data2Type)
                     {
-                        case 14:
+                        case DataTypes.Currency:
                             result = data2Type;
                             break;
-                        case 3:
-                            return 14;
+                        case DataTypes.Int:
+                            return DataTypes.Currency;
 
-                        case 1:
+                        case DataTypes.Float:
                             return data2Type;
                     }
                     break;
                 // Types 5 and 6 can be subtracted in any mix, and the result is type 3, a day
                 // count.
-                case 5:
-                case 6:
+                case DataTypes.Date:
+                case DataTypes.DateTime:
                     switch (data2Type)
                     {
-                        case 5:
-                        case 6:
-                            result = 3;
+                        case DataTypes.Date:
+                        case DataTypes.DateTime:
+                            result = DataTypes.Int;
                             break;
                     }
                     break;
-                case 1:
+                case DataTypes.Float:
                     switch (data2Type)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
-                            result = 1;
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
+                            result = DataTypes.Float;
                             break;
                     }
                     break;
@@ -111,10 +111,10 @@ namespace com.miletra.expression.operators
 
             switch (data1.dataType)
             {
-                case 3:
+                case DataTypes.Int:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -126,10 +126,10 @@ namespace com.miletra.expression.operators
                         // For 3 - 14 the result is a value of type 14. A null left side with a
                         // non-null right side gives the negated right side: null - 5.00 gives
                         // -5.00.
-                        case 14:
+                        case DataTypes.Currency:
                             if (data2.isNull)
                             {
-                                return data1.convertTo(14);
+                                return data1.convertTo(DataTypes.Currency);
                             }
                             else
                             {
@@ -144,12 +144,12 @@ namespace com.miletra.expression.operators
                                     return new CurrencyData(decimal.Subtract(data1.AsCurrency, data2.AsCurrency));
                                 }
                             }
-                        case 1:
+                        case DataTypes.Float:
                             if (data2.isNull)
                             {
                                 // The left operand is converted to 1 so the result type matches
                                 // getResultType(3, 1).
-                                return data1.convertTo(1);
+                                return data1.convertTo(DataTypes.Float);
                             }
                             else
                             {
@@ -157,10 +157,10 @@ namespace com.miletra.expression.operators
                             }
                     }
                     break;
-                case 14:
+                case DataTypes.Currency:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -176,7 +176,7 @@ namespace com.miletra.expression.operators
                                     return new CurrencyData(decimal.Subtract(data1.AsCurrency, data2.AsCurrency));
                                 }
                             }
-                        case 14:
+                        case DataTypes.Currency:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -192,10 +192,10 @@ namespace com.miletra.expression.operators
                                     return new CurrencyData(decimal.Subtract(data1.AsCurrency, data2.AsCurrency));
                                 }
                             }
-                        case 1:
+                        case DataTypes.Float:
                             if (data2.isNull)
                             {
-                                return data1.convertTo(1);
+                                return data1.convertTo(DataTypes.Float);
                             }
                             else
                             {
@@ -203,10 +203,10 @@ namespace com.miletra.expression.operators
                             }
                     }
                     break;
-                case 1:
+                case DataTypes.Float:
                     switch (data2.dataType)
                     {
-                        case 3:
+                        case DataTypes.Int:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -215,7 +215,7 @@ namespace com.miletra.expression.operators
                             {
                                 return new FloatData((double)(data1.AsFloat - data2.AsFloat));
                             }
-                        case 14:
+                        case DataTypes.Currency:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -224,7 +224,7 @@ namespace com.miletra.expression.operators
                             {
                                 return new FloatData((double)(data1.AsFloat - data2.AsFloat));
                             }
-                        case 1:
+                        case DataTypes.Float:
                             if (data2.isNull)
                             {
                                 return data1;
@@ -237,12 +237,12 @@ namespace com.miletra.expression.operators
                     break;
                 // Date difference: either side null gives IntData.NULL. Otherwise DateDif counts
                 // the days between the two dates with the unit "天".
-                case 5:
-                case 6:
+                case DataTypes.Date:
+                case DataTypes.DateTime:
                     switch (data2.dataType)
                     {
-                        case 5:
-                        case 6:
+                        case DataTypes.Date:
+                        case DataTypes.DateTime:
                             if (data1.isNull || data2.isNull)
                             {
                                 return IntData.NULL;

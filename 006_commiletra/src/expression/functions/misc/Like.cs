@@ -27,15 +27,15 @@ namespace com.miletra.expression.functions.misc
             int dataType = data2.dataType;
             switch (data.dataType)
             {
-                case 1:
-                case 3:
-                case 14:
+                case DataTypes.Float:
+                case DataTypes.Int:
+                case DataTypes.Currency:
                     switch (dataType)
                     {
-                        case 1:
-                        case 2:
-                        case 3:
-                        case 14:
+                        case DataTypes.Float:
+                        case DataTypes.String:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
                         {
                             double number = data.AsFloat;
                             double number2 = data2.AsFloat;
@@ -50,17 +50,17 @@ namespace com.miletra.expression.functions.misc
                     }
                     break;
 
-                case 2:
+                case DataTypes.String:
                 {
                     switch (dataType)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
-                        case 2:
-                        case 4:
-                        case 5:
-                        case 6:
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
+                        case DataTypes.String:
+                        case DataTypes.Bool:
+                        case DataTypes.Date:
+                        case DataTypes.DateTime:
                         {
                             string data1 = data.AsString;
                             string b = data2.AsString;
@@ -81,12 +81,12 @@ namespace com.miletra.expression.functions.misc
                     }
                     break;
                 }
-                case 4:
+                case DataTypes.Bool:
                 {
                     switch (dataType)
                     {
-                        case 2:
-                        case 4:
+                        case DataTypes.String:
+                        case DataTypes.Bool:
                         {
                             // Type 4 values must be exactly equal; there is no tolerance.
                             return (data.compareTo(data2) == 0) ? BoolData.TRUE : BoolData.FALSE;
@@ -94,14 +94,14 @@ namespace com.miletra.expression.functions.misc
                     }
                     break;
                 }
-                case 5:
-                case 6:
+                case DataTypes.Date:
+                case DataTypes.DateTime:
                 {
                     switch (dataType)
                     {
-                        case 2:
-                        case 5:
-                        case 6:
+                        case DataTypes.String:
+                        case DataTypes.Date:
+                        case DataTypes.DateTime:
                         {
                             // Dates and times are similar when they are less than 24 hours apart;
                             // 864000000000 ticks is one day.
@@ -180,36 +180,36 @@ namespace com.miletra.expression.functions.misc
             int resultType2 = parameters[1].GetResultType();
             switch (resultType)
             {
-                case 1:
-                case 3:
-                case 14:
+                case DataTypes.Float:
+                case DataTypes.Int:
+                case DataTypes.Currency:
                     switch (resultType2)
                     {
-                        case 1:
-                        case 3:
-                        case 14:
-                            return 4;
+                        case DataTypes.Float:
+                        case DataTypes.Int:
+                        case DataTypes.Currency:
+                            return DataTypes.Bool;
                     }
                     break;
 
-                case 2:
-                    if (resultType2 == 2)
+                case DataTypes.String:
+                    if (resultType2 == DataTypes.String)
                     {
-                        return 4;
+                        return DataTypes.Bool;
                     }
                     break;
 
-                case 5:
-                case 6:
+                case DataTypes.Date:
+                case DataTypes.DateTime:
                     switch (resultType2)
                     {
-                        case 5:
-                        case 6:
-                            return 4;
+                        case DataTypes.Date:
+                        case DataTypes.DateTime:
+                            return DataTypes.Bool;
                     }
                     break;
             }
-            return 0x7f;
+            return DataTypes.Error;
         }
     }
 }
