@@ -25,7 +25,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 2;
+				return StatKinds.STAT_KIND_COUNT;
 			}
 		}
 		

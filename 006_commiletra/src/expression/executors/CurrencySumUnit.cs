@@ -29,7 +29,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 1;
+				return StatKinds.STAT_KIND_SUM;
 			}
 		}
 		

@@ -19,7 +19,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 6;
+				return StatKinds.STAT_KIND_FIRST;
 			}
 		}
 		

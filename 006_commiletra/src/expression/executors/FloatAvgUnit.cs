@@ -53,7 +53,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 3;
+				return StatKinds.STAT_KIND_AVG;
 			}
 		}
 

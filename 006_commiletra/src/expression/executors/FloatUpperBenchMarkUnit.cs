@@ -31,7 +31,7 @@ namespace com.miletra.expression.executors
         {
             get
             {
-                return 17;
+                return StatKinds.STAT_KIND_UPPERBENCHMARK;
             }
         }
 
@@ -151,7 +151,7 @@ namespace com.miletra.expression.executors
         {
             get
             {
-                return 18;
+                return StatKinds.STAT_KIND_LOWERBENCHMARK;
             }
         }
 

@@ -20,7 +20,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 7;
+				return StatKinds.STAT_KIND_LAST;
 			}
 		}
 		

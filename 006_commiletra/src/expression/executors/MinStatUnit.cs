@@ -22,7 +22,7 @@ namespace com.miletra.expression.executors
 		{
 			get
 			{
-				return 5;
+				return StatKinds.STAT_KIND_MIN;
 			}
 		}
 		
