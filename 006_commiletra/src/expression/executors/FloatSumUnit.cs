@@ -20,7 +20,7 @@ namespace com.miletra.expression.executors
 		//统计结果类型
 		public int GetResultType()
 		{
-			return 1;
+			return AbstractData.FLOAT;
 		}
 		
 		//返回统计结果

@@ -21,7 +21,7 @@ namespace com.miletra.expression.executors
 		//统计结果类型
 		public int GetResultType()
 		{
-			return 3;
+			return AbstractData.INT;
 		}
 		
 		//返回统计结果
