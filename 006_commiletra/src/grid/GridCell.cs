@@ -1901,8 +1901,8 @@ namespace com.miletra.grid
 				}
 				else
 				{
-					string flag = linkValue.Substring(0, 5).ToUpper();
-					if (!flag.Equals("LINK:"))
+					string prefix = linkValue.Substring(0, 5).ToUpper();
+					if (!prefix.Equals("LINK:"))
 					{
 						result[0] = linkValue;
 					}

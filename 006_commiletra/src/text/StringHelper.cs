@@ -235,13 +235,13 @@ namespace com.miletra.text {
          */
         public static bool readBool(String str, int index)
         {
-            bool flag = false;
+            bool result = false;
             // Out of range or a null string reads as false instead of throwing.
             if ((str != null) && (str.Length > index) && index >= 0)
             {
-                flag = (str[index] == '1');
+                result = (str[index] == '1');
             }
-            return flag;
+            return result;
         }
 
         /**
@@ -392,7 +392,7 @@ namespace com.miletra.text {
         public static bool equalStringArray(String str1, String str2)
         {
             //不区分大小写
-            bool flag = false;
+            bool matched = false;
             if (isNull(str1) && isNull(str2))
             {
                 return true;
@@ -415,22 +415,22 @@ namespace com.miletra.text {
             }
             for (int i = 0; i < tmp.Length; i++)
             {
-                flag = false;
+                matched = false;
                 for (int j = 0; j < tmp2.Length; j++)
                 {
                     if (tmp[i].Equals(tmp2[j]))
                     {
-                        flag = true;
+                        matched = true;
                         tmp2[j] = "_$#@_*&^#%^";
                         break;
                     }
                 }
-                if (!flag)
+                if (!matched)
                 {
                     break;
                 }
             }
-            return flag;
+            return matched;
         }
 
 
