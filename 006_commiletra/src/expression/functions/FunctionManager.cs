@@ -56,9 +56,9 @@ namespace com.miletra.expression.functions
         /// </summary>
         public Function unregister(string name)
         {
-            object obj2 = this._NameSearch[name];
+            object registered = this._NameSearch[name];
             this._NameSearch.Remove(name);
-            Function function = (Function) obj2;
+            Function function = (Function) registered;
             if (function != null)
             {
                 this._Functions.Remove(function);
