@@ -165,7 +165,7 @@ namespace com.miletra.expression.operators
                                 {
                                     // 3 × 1 multiplies as double. Example: 2 × 1.5 gives FloatData
                                     // 3.0.
-                                    return new FloatData((double)(data1.AsFloat * data2.AsFloat));
+                                    return new FloatData(data1.AsFloat * data2.AsFloat);
                                 }
                             }
                     }
@@ -222,7 +222,7 @@ namespace com.miletra.expression.operators
                                 }
                                 else
                                 {
-                                    return new FloatData((double)(data1.AsFloat * data2.AsFloat));
+                                    return new FloatData(data1.AsFloat * data2.AsFloat);
                                 }
                             }
                     }
@@ -245,7 +245,7 @@ namespace com.miletra.expression.operators
                                 }
                                 else
                                 {
-                                    return new FloatData((double)(data1.AsFloat * data2.AsFloat));
+                                    return new FloatData(data1.AsFloat * data2.AsFloat);
                                 }
                             }
                         case DataTypes.Currency:
@@ -261,7 +261,7 @@ namespace com.miletra.expression.operators
                                 }
                                 else
                                 {
-                                    return new FloatData((double)(data1.AsFloat * data2.AsFloat));
+                                    return new FloatData(data1.AsFloat * data2.AsFloat);
                                 }
                             }
                         case DataTypes.Float:
@@ -277,7 +277,7 @@ namespace com.miletra.expression.operators
                                 }
                                 else
                                 {
-                                    return new FloatData((double)(data1.AsFloat * data2.AsFloat));
+                                    return new FloatData(data1.AsFloat * data2.AsFloat);
                                 }
                             }
                     }

@@ -62,7 +62,7 @@ namespace com.miletra.expression.operators
                 }
                 else
                 {
-                    return new BoolData((bool)(data1.AsBool || data2.AsBool));
+                    return new BoolData(data1.AsBool || data2.AsBool);
                 }
             }
             else

@@ -153,7 +153,7 @@ namespace com.miletra.expression.operators
                             }
                             else
                             {
-                                return new FloatData((double)(data1.AsFloat - data2.AsFloat));
+                                return new FloatData(data1.AsFloat - data2.AsFloat);
                             }
                     }
                     break;
@@ -199,7 +199,7 @@ namespace com.miletra.expression.operators
                             }
                             else
                             {
-                                return new FloatData((double)(data1.AsFloat - data2.AsFloat));
+                                return new FloatData(data1.AsFloat - data2.AsFloat);
                             }
                     }
                     break;
@@ -213,7 +213,7 @@ namespace com.miletra.expression.operators
                             }
                             else
                             {
-                                return new FloatData((double)(data1.AsFloat - data2.AsFloat));
+                                return new FloatData(data1.AsFloat - data2.AsFloat);
                             }
                         case DataTypes.Currency:
                             if (data2.isNull)
@@ -222,7 +222,7 @@ namespace com.miletra.expression.operators
                             }
                             else
                             {
-                                return new FloatData((double)(data1.AsFloat - data2.AsFloat));
+                                return new FloatData(data1.AsFloat - data2.AsFloat);
                             }
                         case DataTypes.Float:
                             if (data2.isNull)
@@ -231,7 +231,7 @@ namespace com.miletra.expression.operators
                             }
                             else
                             {
-                                return new FloatData((double)(data1.AsFloat - data2.AsFloat));
+                                return new FloatData(data1.AsFloat - data2.AsFloat);
                             }
                     }
                     break;

@@ -154,7 +154,7 @@ namespace com.miletra.expression.functions.num
                                 {
                                     // Double % by zero does not throw; it yields NaN, which goes
                                     // to Divide.GetFloat rather than the catch.
-                                    result = Divide.GetFloat((double)(data1.AsFloat % data2.AsFloat));
+                                    result = Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                 }
                                 break;
                             default:
@@ -207,7 +207,7 @@ namespace com.miletra.expression.functions.num
                                 }
                                 else
                                 {
-                                    result = Divide.GetFloat((double)(data1.AsFloat % data2.AsFloat));
+                                    result = Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                 }
                                 break;
                             default:
@@ -232,7 +232,7 @@ namespace com.miletra.expression.functions.num
                                 }
                                 else
                                 {
-                                    result = Divide.GetFloat((double)(data1.AsFloat % data2.AsFloat));
+                                    result = Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                 }
                                 break;
                             case DataTypes.DECIMAL: 
@@ -246,7 +246,7 @@ namespace com.miletra.expression.functions.num
                                 }
                                 else
                                 {
-                                    result = Divide.GetFloat((double)(data1.AsFloat % data2.AsFloat));
+                                    result = Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                 }
                                 break;
                             case DataTypes.DOUBLE: 
@@ -260,7 +260,7 @@ namespace com.miletra.expression.functions.num
                                 }
                                 else
                                 {
-                                    result = Divide.GetFloat((double)(data1.AsFloat % data2.AsFloat));
+                                    result = Divide.GetFloat(data1.AsFloat % data2.AsFloat);
                                 }
                                 break;
                             default:
