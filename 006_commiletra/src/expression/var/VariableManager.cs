@@ -60,40 +60,40 @@ namespace com.miletra.expression.var {
 			if (varName.StartsWith("SYS_I")) {
 				// The prefix is always five characters, so the suffix starts at index 5; an empty
 				// suffix goes to isNumberString as is.
-				string s = varName.Substring(5);
-				if (!StringHelper.isNumberString(s)) {
+				string suffix = varName.Substring(5);
+				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
 				variable = new Variable(varName, 3);
-				variable.VarTitle = "整数变量" + s;
+				variable.VarTitle = "整数变量" + suffix;
 			} else if (varName.StartsWith("SYS_N")) {
-				string s2 = varName.Substring(5);
-				if (!StringHelper.isNumberString(s2)) {
+				string suffix = varName.Substring(5);
+				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
 				variable = new Variable(varName, 1);
-				variable.VarTitle = "数值变量" + s2;
+				variable.VarTitle = "数值变量" + suffix;
 			} else if (varName.StartsWith("SYS_C")) {
-				string s3 = varName.Substring(5);
-				if (!StringHelper.isNumberString(s3)) {
+				string suffix = varName.Substring(5);
+				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
 				variable = new Variable(varName, 14);
-				variable.VarTitle = "货币变量" + s3;
+				variable.VarTitle = "货币变量" + suffix;
 			} else if (varName.StartsWith("SYS_S")) {
-				string s4 = varName.Substring(5);
-				if (!StringHelper.isNumberString(s4)) {
+				string suffix = varName.Substring(5);
+				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
 				variable = new Variable(varName, 2);
-				variable.VarTitle = "字符串变量" + s4;
+				variable.VarTitle = "字符串变量" + suffix;
 			} else if (varName.StartsWith("SYS_D")) {
-				string s5 = varName.Substring(5);
-				if (!StringHelper.isNumberString(s5)) {
+				string suffix = varName.Substring(5);
+				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
 				variable = new Variable(varName, 5);
-				variable.VarTitle = "日期变量" + s5;
+				variable.VarTitle = "日期变量" + suffix;
 			}
 			return variable;
         }
