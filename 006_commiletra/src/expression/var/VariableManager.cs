@@ -64,35 +64,35 @@ namespace com.miletra.expression.var {
 				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
-				variable = new Variable(varName, 3);
+				variable = new Variable(varName, DataTypes.Int);
 				variable.VarTitle = "整数变量" + suffix;
 			} else if (varName.StartsWith("SYS_N")) {
 				string suffix = varName.Substring(5);
 				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
-				variable = new Variable(varName, 1);
+				variable = new Variable(varName, DataTypes.Float);
 				variable.VarTitle = "数值变量" + suffix;
 			} else if (varName.StartsWith("SYS_C")) {
 				string suffix = varName.Substring(5);
 				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
-				variable = new Variable(varName, 14);
+				variable = new Variable(varName, DataTypes.Currency);
 				variable.VarTitle = "货币变量" + suffix;
 			} else if (varName.StartsWith("SYS_S")) {
 				string suffix = varName.Substring(5);
 				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
-				variable = new Variable(varName, 2);
+				variable = new Variable(varName, DataTypes.String);
 				variable.VarTitle = "字符串变量" + suffix;
 			} else if (varName.StartsWith("SYS_D")) {
 				string suffix = varName.Substring(5);
 				if (!StringHelper.isNumberString(suffix)) {
 					return null;
 				}
-				variable = new Variable(varName, 5);
+				variable = new Variable(varName, DataTypes.Date);
 				variable.VarTitle = "日期变量" + suffix;
 			}
 			return variable;
