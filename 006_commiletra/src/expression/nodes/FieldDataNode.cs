@@ -589,19 +589,19 @@ namespace com.miletra.expression.nodes
 				}
 			}
 			// With null handling, numeric fields default to 0 and strings to '__null__'. The
-			// function name depends on the database type: 1 uses Nvl, 4 IfNull, 2 IsNull, and any
-			// other type throws.
+			// function name depends on the database type: Oracle uses Nvl, MySQL IfNull, SQL Server
+			// IsNull, and any other type throws.
 			if (nvlNum || nvlStr)
 			{
-				if (databaseType == 1)
+				if (databaseType == DatabaseType.Oracle)
 				{
 					sqlBuffer.Append("Nvl(");
 				}
-				else if (databaseType == 4)
+				else if (databaseType == DatabaseType.MySQL)
 				{
 					sqlBuffer.Append("IfNull(");
 				}
-				else if (databaseType == 2)
+				else if (databaseType == DatabaseType.SQLServer)
 				{
 					sqlBuffer.Append("IsNull(");
 				}

@@ -183,7 +183,7 @@ namespace com.miletra.expression.nodes {
                     // Each database gets its own date literal syntax; any database type not listed
                     // throws instead of guessing.
                     switch (databaseType) {
-                        case 3:
+                        case DatabaseType.DB2:
                             sqlBuffer.Append("DATE('");
                             DatabaseType.appendSQLString(databaseType, sqlBuffer, data.AsString);
                             sqlBuffer.Append("')");
@@ -194,8 +194,8 @@ namespace com.miletra.expression.nodes {
                             // The text must be in year-month-day form to match the format mask.
                             sqlBuffer.Append("', 'YYYY-MM-DD')");
                             break;
-                        case 2:
-                        case 4:
+                        case DatabaseType.SQLServer:
+                        case DatabaseType.MySQL:
                             sqlBuffer.Append("CAST('");
                             DatabaseType.appendSQLString(databaseType, sqlBuffer, data.AsString);
                             sqlBuffer.Append("' AS DATE)");

@@ -2,6 +2,7 @@ using System;
 using com.miletra.expression.parsing;
 using com.miletra.expression.nodes;
 using com.miletra.expression.data;
+using com.miletra.expression.tosql;
 using System.Text;
 
 namespace com.miletra.expression.operators
@@ -272,9 +273,9 @@ namespace com.miletra.expression.operators
         }
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, Node operand1, Node operand2)
         {
-            // For databaseType 2 the infix "%" is written, and the divisor is generated with
+            // For SQL Server the infix "%" is written, and the divisor is generated with
             // useNvlCalc false. The other databases get the MOD(a, b) function form.
-            if (databaseType == 2)
+            if (databaseType == DatabaseType.SQLServer)
             {
                 operand1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
                 sqlBuffer.Append(" % ");

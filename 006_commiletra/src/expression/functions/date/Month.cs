@@ -3,6 +3,7 @@ namespace com.miletra.expression.functions.date
     using com.miletra.expression.data;
     using com.miletra.expression.executors;
     using com.miletra.expression.nodes;
+    using com.miletra.expression.tosql;
     using System;
     using System.Text;
 
@@ -19,7 +20,7 @@ namespace com.miletra.expression.functions.date
 
         public override bool canConvertToSQL(int databaseType, NodeList parameters)
         {
-            return (databaseType == 1) && parameters.canConvertToSQL(databaseType);
+            return (databaseType == DatabaseType.Oracle) && parameters.canConvertToSQL(databaseType);
         }
 
         public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
@@ -40,7 +41,7 @@ namespace com.miletra.expression.functions.date
         /// </summary>
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
         {
-            if (databaseType != 1)
+            if (databaseType != DatabaseType.Oracle)
             {
                 throw new NotSupportedException("暂不支持Oracle之外的其它数据库");
             }

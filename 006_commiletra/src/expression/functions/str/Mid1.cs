@@ -4,6 +4,7 @@ using CaltaFen.JavaLib.Util;
 using com.miletra.expression.data;
 using com.miletra.expression.nodes;
 using com.miletra.expression.executors;
+using com.miletra.expression.tosql;
 using java = com.miletra.expression;
 
 namespace com.miletra.expression.functions.str
@@ -97,8 +98,8 @@ namespace com.miletra.expression.functions.str
 
 		public override bool canConvertToSQL(int databaseType, NodeList parameters)
 		{
-			// Here 1 is compared as a raw number. Only that database type is allowed to emit SQL.
-			if (databaseType != 1)
+			// Only Oracle is allowed to emit SQL.
+			if (databaseType != DatabaseType.Oracle)
 			{
 				return false;
 			}
@@ -107,7 +108,7 @@ namespace com.miletra.expression.functions.str
 
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			if (databaseType == 1)
+			if (databaseType == DatabaseType.Oracle)
 			{
 				sqlBuffer.Append("SUBSTRB(");
 				parameters[0].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
