@@ -32,7 +32,7 @@ namespace com.miletra.expression.operators
             // value Like returns for unsupported operand types.
             if (data1Type == DataType.OBJECT || data2Type == DataType.OBJECT)
             {
-                return 127;
+                return DataType.NOTSUPPORT;
             }
 
             return base.getResultType(data1Type, data2Type);

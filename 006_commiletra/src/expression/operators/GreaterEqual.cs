@@ -31,7 +31,7 @@ namespace com.miletra.expression.operators
             // Ordering is undefined for object values, so 127 is returned, as in Greater, Less and LessEqual.
             if (data1Type == DataType.OBJECT || data2Type == DataType.OBJECT)
             {
-                return 127;
+                return DataType.NOTSUPPORT;
             }
 
             return base.getResultType(data1Type, data2Type);

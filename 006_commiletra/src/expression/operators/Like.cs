@@ -34,7 +34,7 @@ namespace com.miletra.expression.operators
             {
                 return DataType.BOOL;
             }
-            return 127;
+            return DataType.NOTSUPPORT;
         }
 
         /// <summary>

@@ -26,11 +26,11 @@ namespace com.miletra.expression.operators
         /// </summary>
         public override int getResultType(int data1Type, int data2Type)
         {
-            if (data1Type == 0 && data2Type == 4)
+            if (data1Type == DataTypes.Void && data2Type == DataTypes.Bool)
             {
-                return 4;
+                return DataTypes.Bool;
             }
-            return 127;
+            return DataTypes.Error;
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace com.miletra.expression.operators
                 throw new System.ArgumentException("逻辑反只允许一个操作数");
             }
 
-            if (data2.dataType == 4)
+            if (data2.dataType == DataTypes.Bool)
             {
                 if (data2.isNull)
                 {

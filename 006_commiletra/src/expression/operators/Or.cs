@@ -31,11 +31,11 @@ namespace com.miletra.expression.operators
         }
         public override int getResultType(int data1Type, int data2Type)
         {
-            if (data1Type == 4 && data2Type == 4)
+            if (data1Type == DataTypes.Bool && data2Type == DataTypes.Bool)
             {
-                return 4;
+                return DataTypes.Bool;
             }
-            return 127;
+            return DataTypes.Error;
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace com.miletra.expression.operators
                 throw new System.ArgumentException("逻辑与的两个操作数都不能为空");
             }
 
-            if (data1.dataType == 4 && data2.dataType == 4)
+            if (data1.dataType == DataTypes.Bool && data2.dataType == DataTypes.Bool)
             {
                 if (data1.isNull)
                 {

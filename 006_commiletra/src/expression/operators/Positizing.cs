@@ -24,11 +24,11 @@ namespace com.miletra.expression.operators
         /// </summary>
         public override int getResultType(int data1Type, int data2Type)
         {
-            if (0 == data1Type && (3 == data2Type || 1 == data2Type || 14 == data2Type))
+            if (DataTypes.Void == data1Type && (DataTypes.Int == data2Type || DataTypes.Float == data2Type || DataTypes.Currency == data2Type))
             {
                 return data2Type;
             }
-            return 127;
+            return DataTypes.Error;
         }
 
         /// <summary>
