@@ -57,7 +57,7 @@ namespace JQGridViewControl
 			// has no such point, Init throws, leaving m_ConnectionPoint null and the list not
 			// created, so the next add tries again.
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID_IJQGridViewEvents, out pCP);
-			m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+			m_ConnectionPoint = pCP;
 			// A new empty list every time Init runs, because the last removal sets the list to
 			// null together with the connection point.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
