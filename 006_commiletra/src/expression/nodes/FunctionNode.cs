@@ -208,7 +208,7 @@ namespace com.miletra.expression.nodes {
             // Result type 0 skips the null handling and calls the function directly. Any other
             // type sets the result null flag from the parameter flags and uses the type's default
             // value when it is null.
-            bool checkNull = GetResultType() != 0;
+            bool checkNull = GetResultType() != DataTypes.Void;
             if (checkNull) {
                 writer.Write("n");
                 writer.Write(resultID);

@@ -151,7 +151,7 @@ namespace com.miletra.expression.parsing
 					}
 				}
 				opNode.setOperand(prevNode,succNode);
-				if (opNode.GetResultType() == 127)
+				if (opNode.GetResultType() == DataTypes.Error)
 				{
 					if (raiseError)
 					{

@@ -80,7 +80,7 @@ namespace com.miletra.expression.parsing {
             for (int i = 0; i < specifications.Count; i++) {
                 Node node = specifications[i];
                 try {
-                    if (!node.ContainsDynamicData && node.GetResultType() == 2) {
+                    if (!node.ContainsDynamicData && node.GetResultType() == DataTypes.String) {
                         if (periodModifier == null) {
                             periodModifier = new PeriodModifier();
                         }

@@ -59,14 +59,14 @@ namespace com.miletra.expression.functions.misc
             int resultType = node.GetResultType();
             // If the argument's type is unknown (0) or already 0x7f, that is passed on; otherwise
             // the result is boolean (4).
-            if (resultType != 0)
+            if (resultType != DataTypes.Void)
             {
-                if (resultType != 0x7f)
+                if (resultType != DataTypes.Error)
                 {
-                    return 4;
+                    return DataTypes.Bool;
                 }
             }
-            return 0x7f;
+            return DataTypes.Error;
         }
     }
 }
