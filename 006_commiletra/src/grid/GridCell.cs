@@ -1538,13 +1538,13 @@ namespace com.miletra.grid
 				switch (type)
 				{
 					
-					case 1: 
+					case CellDataTypes.Text: 
 						return (new TextCellProperty(info)).getEditText(data);
 					
-					case 2: 
+					case CellDataTypes.Number: 
 						return (new NumberCellProperty(info)).getEditText(data);
 					
-					case 3: 
+					case CellDataTypes.Currency: 
 						return (new CurrencyCellProperty(info)).getEditText(data);
 					
 					default: 
@@ -1582,13 +1582,13 @@ namespace com.miletra.grid
 				switch (type)
 				{
 					
-					case 1: 
+					case CellDataTypes.Text: 
 						return (new TextCellProperty(info)).getShowText(data);
 					
-					case 2: 
+					case CellDataTypes.Number: 
 						return (new NumberCellProperty(info)).getShowText(data);
 					
-					case 3: 
+					case CellDataTypes.Currency: 
 						return (new CurrencyCellProperty(info)).getShowText(data);
 					
 					default: 
@@ -2008,13 +2008,13 @@ namespace com.miletra.grid
 			switch (type)
 			{
 				
-				case 1: 
+				case CellDataTypes.Text: 
 					return (new TextCellProperty(info)).parseEditText(editText);
 				
-				case 2: 
+				case CellDataTypes.Number: 
 					return (new NumberCellProperty(info)).parseEditText(editText);
 				
-				case 3: 
+				case CellDataTypes.Currency: 
 					return (new CurrencyCellProperty(info)).parseEditText(editText);
 				
 				default: 
@@ -2032,13 +2032,13 @@ namespace com.miletra.grid
 			switch (type)
 			{
 				
-				case 1: 
+				case CellDataTypes.Text: 
 					return (new TextCellProperty(info)).parseShowText(showText);
 				
-				case 2: 
+				case CellDataTypes.Number: 
 					return (new NumberCellProperty(info)).parseShowText(showText);
 				
-				case 3: 
+				case CellDataTypes.Currency: 
 					return (new CurrencyCellProperty(info)).parseShowText(showText);
 				
 				default: 
