@@ -16,7 +16,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             int type = node.GetResultType();
             switch (type)
             {
@@ -125,7 +125,7 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			sqlBuffer.Append("ABS(");
 			data.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(")");
@@ -137,7 +137,7 @@ namespace com.miletra.expression.functions.num
 		/// </summary>
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			data.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}

@@ -15,7 +15,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             int type = node.GetResultType();
             switch (type)
             {
@@ -39,7 +39,7 @@ namespace com.miletra.expression.functions.num
 		{
 			AbstractData data = parameters[0].GetResult(context);
 			// This switches on the declared type rather than the runtime dataType, unlike Abs.
-			switch (((Node) parameters[0]).GetResultType())
+			switch (parameters[0].GetResultType())
 			{
 				
 				case DataTypes.INT: 
@@ -85,7 +85,7 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			
 			// SIGN(x) * FLOOR(ABS(x)) truncates toward zero, so -2.7 gives -2 like the in-memory
 			// path.
@@ -98,7 +98,7 @@ namespace com.miletra.expression.functions.num
 
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			data.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}

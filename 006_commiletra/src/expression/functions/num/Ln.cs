@@ -17,7 +17,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             int type = node.GetResultType();
             switch (type)
             {
@@ -82,7 +82,7 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			
 			switch (databaseType)
 			{
@@ -112,7 +112,7 @@ namespace com.miletra.expression.functions.num
 
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			data.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}

@@ -16,7 +16,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             switch (node.GetResultType())
             {
                 
@@ -29,7 +29,7 @@ namespace com.miletra.expression.functions.num
                     return DataTypes.ERROR;
                 
             }
-            node = (Node)parameters[1];
+            node = parameters[1];
             switch (node.GetResultType())
             {
                 
@@ -114,9 +114,9 @@ namespace com.miletra.expression.functions.num
 			// Oracle's LOG takes the base first, so parameters are emitted in reverse:
 			// LOG(number2, number1).
 			sqlBuffer.Append("LOG(");
-			((Node) parameters[1]).generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			parameters[1].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(", ");
-			((Node) parameters[0]).generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			parameters[0].generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(")");
 		}
 		
@@ -125,9 +125,9 @@ namespace com.miletra.expression.functions.num
 			// The result is empty if either argument is empty; the OR is wrapped in parentheses so
 			// it binds correctly inside a larger condition.
 			sqlBuffer.Append("(");
-			((Node) parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(" OR ");
-			((Node) parameters[1]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[1].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(")");
 		}
 	}

@@ -13,7 +13,7 @@ namespace com.miletra.expression.functions.num
 	{
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             switch (node.GetResultType())
             {
                 
@@ -76,7 +76,7 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			
 			switch (databaseType)
 			{
@@ -108,7 +108,7 @@ namespace com.miletra.expression.functions.num
 		/// </summary>
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
             data.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}

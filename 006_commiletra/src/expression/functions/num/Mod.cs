@@ -18,7 +18,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            return getResultType(((Node)parameters[0]).GetResultType(), ((Node)parameters[1]).GetResultType());
+            return getResultType(parameters[0].GetResultType(), parameters[1].GetResultType());
         }
         public Mod()
             : base("MOD", "求模", "数值函数")
@@ -313,8 +313,8 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node dividentNode = (Node) parameters[0];
-			Node divisorNode = (Node) parameters[1];
+			Node dividentNode = parameters[0];
+			Node divisorNode = parameters[1];
 			
 			// SQL Server has no MOD function, so the infix % operator is emitted instead; every
 			// other database gets MOD(a, b).
@@ -340,9 +340,9 @@ namespace com.miletra.expression.functions.num
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
 			sqlBuffer.Append("(");
-			((Node) parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(" OR ");
-			((Node) parameters[1]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[1].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(")");
 		}
 	}

@@ -16,7 +16,7 @@ namespace com.miletra.expression.functions.num
         /// </summary>
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             switch (node.GetResultType())
             {
                 
@@ -29,7 +29,7 @@ namespace com.miletra.expression.functions.num
                     return DataTypes.ERROR;
                 
             }
-            node = (Node)parameters[1];
+            node = parameters[1];
             switch (node.GetResultType())
             {
                 
@@ -102,8 +102,8 @@ namespace com.miletra.expression.functions.num
 		
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data1 = (Node) parameters[0];
-			Node data2 = (Node) parameters[1];
+			Node data1 = parameters[0];
+			Node data2 = parameters[1];
 			
 			sqlBuffer.Append("POWER(");
 			data1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
@@ -116,9 +116,9 @@ namespace com.miletra.expression.functions.num
 		{
 			// The result is empty if either operand is empty.
 			sqlBuffer.Append("(");
-			((Node) parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(" OR ");
-			((Node) parameters[1]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[1].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 			sqlBuffer.Append(")");
 		}
 	}

@@ -12,7 +12,7 @@ namespace com.miletra.expression.functions.num
 	{
         override public int judgeResultType(NodeList parameters)
         {
-            Node node = (Node)parameters[0];
+            Node node = parameters[0];
             switch (node.GetResultType())
             {
                 
@@ -25,7 +25,7 @@ namespace com.miletra.expression.functions.num
                     return DataTypes.ERROR;
                 
             }
-            node = (Node)parameters[1];
+            node = parameters[1];
             // If the digit count is omitted, the result is INT. Otherwise the digit count must be
             // INT and the result keeps the number's own type.
             if (node == VoidNode.Omitted)
@@ -187,8 +187,8 @@ namespace com.miletra.expression.functions.num
 		/// </summary>
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
-			Node decimal_Renamed = (Node) parameters[1];
+			Node data = parameters[0];
+			Node decimal_Renamed = parameters[1];
 			
 			sqlBuffer.Append("ROUND(");
 			data.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
@@ -202,7 +202,7 @@ namespace com.miletra.expression.functions.num
 		/// </summary>
 		public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			Node data = (Node) parameters[0];
+			Node data = parameters[0];
 			data.generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}

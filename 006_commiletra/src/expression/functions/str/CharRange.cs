@@ -65,7 +65,7 @@ namespace com.miletra.expression.functions.str
             /// </summary>
             private string GetArgumentX(int argIndex)
 			{
-				Node node = (Node) parameters[argIndex];
+				Node node = parameters[argIndex];
 				
 				if( node.ContainsDynamicData )
 					throw new ExpressionException(node.Token, "相应参数中不应包含动态数据（指标、坐标等）");
@@ -80,7 +80,7 @@ namespace com.miletra.expression.functions.str
 			
 			public override AbstractData GetResult(ExprExecContext expExecContext)
 			{
-				string str = ((Node) parameters[0]).GetResult(expExecContext).AsString;
+				string str = parameters[0].GetResult(expExecContext).AsString;
 				// A null or empty string counts as being in range and yields TRUE.
 				int strLen = (str == null)? 0 : str.Length;
 				if( strLen == 0 )

@@ -25,7 +25,7 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
 			// A null argument gives a null string rather than an empty one.
 			if( data1.isNull )
 				return StringData.NULL;

@@ -39,9 +39,9 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
-			AbstractData data2 = ((Node) parameters[1]).GetResult(context);
-			AbstractData data3 = ((Node) parameters[2]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
+			AbstractData data2 = parameters[1].GetResult(context);
+			AbstractData data3 = parameters[2].GetResult(context);
 			if( data1.isNull )
 				return StringData.NULL;
 

@@ -59,7 +59,7 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
 			// A null text is never in the list, so the result is FALSE rather than a null boolean.
 			if( data1.isNull )
 				return BoolData.FALSE;
@@ -68,7 +68,7 @@ namespace com.miletra.expression.functions.str
 			
 			for( int i = 1; i < parameters.Count; )
 			{
-				AbstractData data2 = ((Node) parameters[i]).GetResult(context);
+				AbstractData data2 = parameters[i].GetResult(context);
 				string token = data2.AsString;
 				i++;
 				// Null or empty items are skipped. Otherwise StartsWith("") would make every text
@@ -131,7 +131,7 @@ namespace com.miletra.expression.functions.str
             {
                 // The target expression is emitted again for every chunk. It must therefore
                 // produce the same value each time it appears.
-                Node node0 = ((Node)parameters[0]);
+                Node node0 = parameters[0];
                 Node node;
 
                 //分拆SQL子句：子句中单个字符串去空格后如果和完整的1000个字符相等则无法使用IN(‘’,’’)进行匹配，所以需要分拆子句。
@@ -154,7 +154,7 @@ namespace com.miletra.expression.functions.str
                     {
                         if (i > 0) sqlBuffer.Append(", ");
 
-                        node = ((Node)parameters[start]);
+                        node = parameters[start];
                         // Static items are written as quoted literals through appendSQLString.
                         // Other items are emitted as SQL expressions.
                         if (node is StaticDataNode)
@@ -188,7 +188,7 @@ namespace com.miletra.expression.functions.str
                     {
                         if (i > 0) sqlBuffer.Append(", ");
 
-                        node = ((Node)parameters[start]);
+                        node = parameters[start];
                         if (node is StaticDataNode)
                         {
                             sqlBuffer.Append('\'');
@@ -211,7 +211,7 @@ namespace com.miletra.expression.functions.str
         /// </summary>
         public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
         {
-            ((Node)parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+            parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
         }
     }
 }

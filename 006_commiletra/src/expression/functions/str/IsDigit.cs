@@ -30,7 +30,7 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
 			// A null argument gives a null boolean, not FALSE.
 			if( data1.isNull )
 				return BoolData.NULL;

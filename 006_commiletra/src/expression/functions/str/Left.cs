@@ -34,8 +34,8 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
-			AbstractData data2 = ((Node) parameters[1]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
+			AbstractData data2 = parameters[1].GetResult(context);
 
 			if( data1.isNull )
 				return StringData.NULL;
@@ -80,8 +80,8 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = ((Node) parameters[0]);
-			Node node2 = ((Node) parameters[1]);
+			Node node1 = parameters[0];
+			Node node2 = parameters[1];
 			if( databaseType == DatabaseType.ORACLE )
 			{
 				sqlBuffer.Append("SUBSTR(");
@@ -102,7 +102,7 @@ namespace com.miletra.expression.functions.str
 
 		public override void  generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			((Node) parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 		#endregion
 	}

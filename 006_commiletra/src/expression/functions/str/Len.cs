@@ -31,7 +31,7 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data = ((Node) parameters[0]).GetResult(context);
+			AbstractData data = parameters[0].GetResult(context);
 			if( data.isNull )
 				return IntData.NULL;
 
@@ -52,7 +52,7 @@ namespace com.miletra.expression.functions.str
 		
 		public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = ((Node) parameters[0]);
+			Node node1 = parameters[0];
 			// On SQL Server, LEN ignores trailing spaces, so a marker character is appended and
 			// then subtracted to count characters like the in-memory result.
 			if( databaseType == com.miletra.expression.tosql.DatabaseType.SQLSERVER )
@@ -78,7 +78,7 @@ namespace com.miletra.expression.functions.str
 		
 		public override void  generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
 		{
-			((Node) parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+			parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
 
 			if (data1.isNull)
 				return data1;
@@ -68,7 +68,7 @@ namespace com.miletra.expression.functions.str
 
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
         {
-            Node node1 = ((Node)parameters[0]);
+            Node node1 = parameters[0];
 
             sqlBuffer.Append("LOWER(");
             node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
@@ -77,7 +77,7 @@ namespace com.miletra.expression.functions.str
 
         public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
         {
-            ((Node)parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+            parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
         }
         #endregion
     }

@@ -40,9 +40,9 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = ((Node) parameters[0]).GetResult(context);
-			AbstractData data2 = ((Node) parameters[1]).GetResult(context);
-			AbstractData data3 = ((Node) parameters[2]).GetResult(context);
+			AbstractData data1 = parameters[0].GetResult(context);
+			AbstractData data2 = parameters[1].GetResult(context);
+			AbstractData data3 = parameters[2].GetResult(context);
 
 			if( data1.isNull )
 				return StringData.NULL;
@@ -106,9 +106,9 @@ namespace com.miletra.expression.functions.str
         
         public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
         {
-            Node node1 = ((Node) parameters[0]);
-            Node node2 = ((Node) parameters[1]);
-            Node node3 = ((Node) parameters[2]);
+            Node node1 = parameters[0];
+            Node node2 = parameters[1];
+            Node node3 = parameters[2];
 		       
             // Only the database types listed here are supported; any other type throws. Codes 4
             // and 3 share the SQL Server and Oracle function names.
@@ -143,7 +143,7 @@ namespace com.miletra.expression.functions.str
 
         public override void generateSQLIsNull(int databaseType, StringBuilder sqlBuffer, bool fixNvlCalcNull, NodeList parameters)
         {
-            ((Node)parameters[0]).generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
+            parameters[0].generateSQLIsNull(databaseType, sqlBuffer, fixNvlCalcNull);
         }	
         #endregion
     }
