@@ -128,12 +128,12 @@ namespace com.miletra.grid
             reader.BaseStream.Position = 0;
             if ("BINI".Equals(sign))
             {
-                this.loadFromStreamIni((System.IO.Stream)reader.BaseStream);
+                this.loadFromStreamIni(reader.BaseStream);
                 return;
             }
             else if (GRID_KEY_SIGN.Equals(sign))
             {
-                int size = (int)reader.ReadInt32();
+                int size = reader.ReadInt32();
                 for (int i = 0; i < size; i++)
                 {
                     String key = reader.ReadStringBySize();

@@ -162,7 +162,7 @@ namespace com.miletra.io
 					m_memory = new byte[PAGE_SIZE];
 					pages.Add(m_memory);
 				}
-				int copyCount = PAGE_SIZE - (int)(this.curPos);
+				int copyCount = PAGE_SIZE - this.curPos;
 				if (copyCount > count - finishCount)
 				{
 					copyCount = count - finishCount;

@@ -1129,7 +1129,7 @@ namespace com.miletra.authority.impl
             int level = resultSize - 1; //Level
             for( int resIndex = 1; level >= 0; level--, resIndex++ )
             {
-                var cacheResKeys = (HashSet<Object>)levelList[level];
+                var cacheResKeys = levelList[level];
                 List<Object> intersects = null;
                 for( int index = 0, size = allowResItems.Count; index < size; index++ )
                 {

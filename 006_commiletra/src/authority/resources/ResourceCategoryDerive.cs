@@ -65,7 +65,7 @@ namespace com.miletra.authority.resources
                 //--重新整理子父关系数组
                 for (int cnt = 0; cnt < operationMapList.Count; cnt++)
                 {
-                    OperationMap map1 = (OperationMap)operationMapList[cnt];
+                    OperationMap map1 = operationMapList[cnt];
                     operationTransTable[map1.ChildOperation.id] = map1.ParentOperation.id;
                 }
             }

@@ -146,7 +146,7 @@ namespace com.miletra.expression.data {
             System.Collections.IEnumerator iter = dataList.GetEnumerator();
 			while (iter.MoveNext()) {
 				AbstractData childData = (AbstractData) iter.Current;
-				unit.statistic((AbstractData) childData);
+				unit.statistic(childData);
 			}
 			statResults[statKind] = unit.GetResult();
 		}

@@ -126,7 +126,7 @@ namespace com.miletra.expression.nodes {
                 	queryRegion.SetTableWritable(QueryField.Table.Alias);
             }
             if (RelatedNode != null) {
-                ((DynamicDataNode)RelatedNode).CollectQueryDetails(allocator, queryRegion);
+                RelatedNode.CollectQueryDetails(allocator, queryRegion);
             }
         }
 

@@ -553,7 +553,7 @@ namespace com.miletra.expression.nodes
 			}
 		}
 
-		public static readonly Expression VoidExpression = new Expression((Node)VoidNode.VOID);
+		public static readonly Expression VoidExpression = new Expression(VoidNode.VOID);
 		private const int CanNotMoveUp = 1;
 		private const int CanNotMoveDown = 2;
 		private const int SortFinished = 4;

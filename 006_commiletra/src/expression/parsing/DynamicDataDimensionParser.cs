@@ -37,13 +37,13 @@ namespace com.miletra.expression.parsing
 						if ("*".Equals(parsingToken.NextNonSpace))
 						{
 							parsingToken.moveNextAndSkipSpaces();
-							((Token)token).union(parsingToken.Current);
+							token.union(parsingToken.Current);
 							node.IsFullOpen = true;
 						}
 						else if ("+".Equals(parsingToken.NextNonSpace))
 						{
 							parsingToken.moveNextAndSkipSpaces();
-							((Token)token).union(parsingToken.Current);
+							token.union(parsingToken.Current);
 							node.IsSumMerge = true;
 						}
 						else

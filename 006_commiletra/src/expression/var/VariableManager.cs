@@ -107,7 +107,7 @@ namespace com.miletra.expression.var {
 				}
 			}
 
-			return (DynamicDataNode)null;
+			return null;
         }
         /// <summary>
         /// The grid-style lookups have no meaning for plain variables and always return null.
