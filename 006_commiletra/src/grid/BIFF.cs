@@ -51,7 +51,7 @@ namespace com.miletra.grid
 		{
 			// Reset leaves identifier 0x7f and size 0, and closes any open stream, reader or
 			// writer so the next access builds fresh ones.
-			Ident = (short) (0x7f);
+			Ident = 0x7f;
 			Size = 0;
 			if (_biffData != null)
 			{

@@ -7,12 +7,12 @@ namespace com.miletra.grid
 	public struct BackLineStyles
 	{
 		
-		public static readonly byte Horizontal = (byte) (0);
+		public static readonly byte Horizontal = 0;
 		
-		public static readonly byte Vertical = (byte) (1);
+		public static readonly byte Vertical = 1;
 		
-		public static readonly byte BDiagonal = (byte) (2);
+		public static readonly byte BDiagonal = 2;
 		
-		public static readonly byte FDiagonal = (byte) (3);
+		public static readonly byte FDiagonal = 3;
 	}
 }
