@@ -1856,8 +1856,8 @@ namespace com.miletra.grid
 			if (p >= 0)
 			{
 				// Everything after the first ':' is taken as Base64, whatever the prefix is.
-				string value_Renamed = refv.Substring(p + 1);
-				return Base64.base64ToByteArray(value_Renamed);
+				string base64 = refv.Substring(p + 1);
+				return Base64.base64ToByteArray(base64);
 			}
 			else
 			{
@@ -1874,9 +1874,9 @@ namespace com.miletra.grid
 		public void  setImageData(byte[] data, string imgExtension)
 		{
 			string vType = (imgExtension == null || imgExtension.Length == 0)?"JPG":imgExtension.ToUpper();
-			string value_Renamed = vType + ":" + Base64.byteArrayToBase64(data);
+			string cellText = vType + ":" + Base64.byteArrayToBase64(data);
 			DataType = 6;
-			CellData = value_Renamed;
+			CellData = cellText;
 		}
 		
 		/// <returns> 返回字符串数组，长度为3 [0]为单元格数据,无论如何都是非空的；[1]为引用；[2]为引用的目标

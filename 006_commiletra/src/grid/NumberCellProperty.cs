@@ -66,10 +66,10 @@ namespace com.miletra.grid
 						}
 					}
 					storeText = sb.ToString();
-					double value_Renamed;
+					double number;
 					try
 					{
-						value_Renamed = double.Parse(storeText);
+						number = double.Parse(storeText);
 					}
 					catch (System.FormatException)
 					{
@@ -78,37 +78,37 @@ namespace com.miletra.grid
 					
 					// Takes the sign off here and adds it back after formatting, so the minus sign
 					// or brackets end up outside any percent or per-mille sign.
-					bool negatived = value_Renamed < 0;
+					bool negatived = number < 0;
 					bool percent = IsPercent;
 					bool thoundsMark = ThoundsMark;
 					int decimalPlaces = Decimal;
 					
 					if (negatived)
-						value_Renamed = - value_Renamed;
+						number = - number;
 					// When percent is set, the thousands-mark bit selects per-mille instead.
 					// Example: 0.1234 at 4 decimals gives 12.34 with 2 decimals as percent, or
 					// 123.4 with 1 decimal as per-mille.
 					if (percent && !thoundsMark)
 					{
-						value_Renamed *= 100;
+						number *= 100;
 						decimalPlaces = Math.Max(decimalPlaces - 2, 0);
 					}
 					if (percent)
 					{
 						if (thoundsMark)
 						{
-							value_Renamed *= 1000;
+							number *= 1000;
 							decimalPlaces = Math.Max(decimalPlaces - 3, 0);
 						}
 					}
 					
 					// Math.Round rounds halves to even. A negative decimal count rounds to whole
 					// units.
-					value_Renamed = trimDouble(value_Renamed, decimalPlaces);
+					number = trimDouble(number, decimalPlaces);
 					
 					if (!ChineseNumber)
 					{
-						result = formatNumberString(value_Renamed, decimalPlaces, ThoundsMark);
+						result = formatNumberString(number, decimalPlaces, ThoundsMark);
 						if (percent && !thoundsMark)
 							result += "%";
 						if (percent)
@@ -131,20 +131,20 @@ namespace com.miletra.grid
 						// Chinese percent or per-mille form.
 						if (percent && !thoundsMark)
 						{
-							var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed / 100);
+							var dbl = new com.miletra.text.chinese.ChineseDouble(number / 100);
 							result = dbl.getPercentForm(decimalPlaces, true, BigChineseChar);
 						}
 						if (percent)
 						{
 							if (thoundsMark)
 							{
-								var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed / 1000);
+								var dbl = new com.miletra.text.chinese.ChineseDouble(number / 1000);
 								result = dbl.getPermillageForm(decimalPlaces, true, BigChineseChar);
 							}
 						}
 						if (!percent)
 						{
-							var dbl = new com.miletra.text.chinese.ChineseDouble(value_Renamed);
+							var dbl = new com.miletra.text.chinese.ChineseDouble(number);
 							if (!thoundsMark)
 							{
 								result = dbl.chineseValue(decimalPlaces, false, BigChineseChar);
@@ -176,8 +176,8 @@ namespace com.miletra.grid
 		/// </summary>
 		public virtual string parseEditText(string editText)
 		{
-			double value_Renamed = double.Parse(editText);
-			return formatNumberString(value_Renamed, Decimal, false);
+			double number = double.Parse(editText);
+			return formatNumberString(number, Decimal, false);
 		}
 
 		/// <summary>
@@ -202,8 +202,8 @@ namespace com.miletra.grid
 					throw new System.ArgumentException("中文数值有错误，解析失败");
 				}
 			}
-			double value_Renamed = double.Parse(newStr);
-			return formatNumberString(value_Renamed, Decimal, ThoundsMark);
+			double number = double.Parse(newStr);
+			return formatNumberString(number, Decimal, ThoundsMark);
 		}
 
         /// <summary>
@@ -360,19 +360,19 @@ namespace com.miletra.grid
 			return System.Math.Round(source, frcLength);
 		}
 		
-		private static string formatNumberString(double value_Renamed, int decimal_Renamed, bool thoundsMark)
+		private static string formatNumberString(double number, int decimals, bool thoundsMark)
 		{
 			var df = new SupportClass.TextNumberFormat {GroupingUsed = false};
 			if (thoundsMark)
 			{
 				df.GroupingUsed = true;
 			}
-			if (decimal_Renamed >= 0)
+			if (decimals >= 0)
 			{
-				df.setMaximumFractionDigits(decimal_Renamed);
-				df.setMinimumFractionDigits(decimal_Renamed);
+				df.setMaximumFractionDigits(decimals);
+				df.setMinimumFractionDigits(decimals);
 			}
-			return df.FormatDouble(value_Renamed);
+			return df.FormatDouble(number);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace com.miletra.lists
             _cacheNode = null;
         }
 
-        public void Add(System.Object value_Renamed)
+        public void Add(System.Object value)
         {
             // An offset of zero means the last node is full, or the list is empty, so a new node
             // is chained on before the value is stored.
@@ -69,7 +69,7 @@ namespace com.miletra.lists
                     _lastNode = newNode;
                 }
             }
-            _lastNode[offset] = value_Renamed;
+            _lastNode[offset] = value;
             // 增加记录数
             _count++;
         }

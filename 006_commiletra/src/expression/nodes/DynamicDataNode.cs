@@ -145,11 +145,11 @@ namespace com.miletra.expression.nodes {
         /// gives an ERROR, not a null.
         /// </summary>
         public virtual AbstractData getDimensionValue(ExprExecContext context, string dimensionName) {
-            object value_Renamed = context.CurrentDimValues[dimensionName];
-            if (value_Renamed is AbstractData) {
-                return (AbstractData)value_Renamed;
-            } else if (value_Renamed != null) {
-                return AbstractData.valueOf(value_Renamed);
+            object value = context.CurrentDimValues[dimensionName];
+            if (value is AbstractData) {
+                return (AbstractData)value;
+            } else if (value != null) {
+                return AbstractData.valueOf(value);
             } else {
                 return ErrorData.ERROR;
             }

@@ -32,38 +32,38 @@ namespace com.miletra.io.inifile
 				System.Console.Out.WriteLine(level + "[" + sect.name() + "]");
 				// This is set once per section, so a key with an unlisted type code prints the
 				// text left by the previous key.
-				string value_Renamed = "";
+				string valueText = "";
 				for (int j = 0; j < sect.count(); j++)
 				{
 					Ident id = sect.get_Renamed(j);
 					switch (id.type)
 					{
 						
-						case Ident.IdentType_Boolean:  value_Renamed = (sect.readBoolean(id.name, false))?"true":"false";
+						case Ident.IdentType_Boolean:  valueText = (sect.readBoolean(id.name, false))?"true":"false";
 							break;
 						
 						case Ident.IdentType_Double:  double t = sect.readDouble(id.name, 0);
-							value_Renamed = t.ToString();
+							valueText = t.ToString();
 							break;
 						
 						// A nested ini shows "*" on its key line; its contents follow below.
-						case Ident.IdentType_Ini:  value_Renamed = "*";
+						case Ident.IdentType_Ini:  valueText = "*";
 							break;
 						
-						case Ident.IdentType_Integer:  value_Renamed = System.Convert.ToString(sect.readInteger(id.name, 0));
+						case Ident.IdentType_Integer:  valueText = System.Convert.ToString(sect.readInteger(id.name, 0));
 							break;
 						
-						case Ident.IdentType_Long:  value_Renamed = System.Convert.ToString(sect.readLong(id.name, 0));
+						case Ident.IdentType_Long:  valueText = System.Convert.ToString(sect.readLong(id.name, 0));
 							break;
 						
-						case Ident.IdentType_Stream:  value_Renamed = "Stream";
+						case Ident.IdentType_Stream:  valueText = "Stream";
 							break;
 						
-						case Ident.IdentType_String:  value_Renamed = sect.readString(id.name, "");
+						case Ident.IdentType_String:  valueText = sect.readString(id.name, "");
 							break;
 						
 					}
-					System.Console.Out.WriteLine(level + "  " + id.name + " = " + value_Renamed);
+					System.Console.Out.WriteLine(level + "  " + id.name + " = " + valueText);
 					if (id.type == Ident.IdentType_Ini)
 					{
 						printIni(sect.readIni(id.name), level + "    ");

@@ -156,19 +156,19 @@ namespace com.miletra.expression.functions.num
 			return Decimal.ToInt32(Decimal.Round(value, MidpointRounding.AwayFromZero));
 		}
 		
-		public static double callFunction(int value, int decimal_Renamed)
+		public static double callFunction(int value, int decimals)
 		{
 			return value;
 		}
 		
-		public static double callFunction(double value, int decimal_Renamed)
+		public static double callFunction(double value, int decimals)
 		{
-			return RoundFloat(value, decimal_Renamed);
+			return RoundFloat(value, decimals);
 		}
 		
-		public static Decimal callFunction(Decimal value, int decimal_Renamed)
+		public static Decimal callFunction(Decimal value, int decimals)
 		{
-			return Decimal.Round(value, decimal_Renamed, MidpointRounding.AwayFromZero);
+			return Decimal.Round(value, decimals, MidpointRounding.AwayFromZero);
 		}
 		
 		public static bool isNullResult(bool value)
@@ -188,12 +188,12 @@ namespace com.miletra.expression.functions.num
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
 			Node data = parameters[0];
-			Node decimal_Renamed = parameters[1];
+			Node decimals = parameters[1];
 			
 			sqlBuffer.Append("ROUND(");
 			data.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(", ");
-			decimal_Renamed.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			decimals.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(")");
 		}
 		

@@ -44,11 +44,11 @@ namespace com.miletra.expression.functions.str
 
 			// An omitted argument arrives as VoidData.VOID and takes its default: 0 decimals,
 			// grouping on, and a minimum of 1 integer digit.
-			int decimal_Renamed = (Object.ReferenceEquals(data2, VoidData.VOID))? 0 : data2.AsInt;
+			int decimals = (Object.ReferenceEquals(data2, VoidData.VOID))? 0 : data2.AsInt;
 			bool grouping = Object.ReferenceEquals(data3, VoidData.VOID) || data3.AsBool;
 			int intDigits = (Object.ReferenceEquals(data4, VoidData.VOID))? 1 : data4.AsInt;
 			
-			string result = formatNumber(data1.AsFloat, decimal_Renamed, grouping, intDigits);
+			string result = formatNumber(data1.AsFloat, decimals, grouping, intDigits);
 			return new StringData(result);
 		}
 
@@ -57,19 +57,19 @@ namespace com.miletra.expression.functions.str
         /// With intDigits of 1 or less, the plain formatter is used. For example, (1234.5, 1, true,
         /// 1) gives "1,234.5".
         /// </summary>
-        public static string formatNumber(double number, int decimal_Renamed, bool grouping, int intDigits)
+        public static string formatNumber(double number, int decimals, bool grouping, int intDigits)
 		{
 			string buffer;
 			
 			if( intDigits <= 1 )
 			{
-				buffer = DataConvert.formatNumber(number, decimal_Renamed, grouping);
+				buffer = DataConvert.formatNumber(number, decimals, grouping);
 			}
 			else
 			{
 				// With no decimals and no grouping, the value is truncated toward zero and padded.
 				// For example, (42.9, 0, false, 4) would give "0042".
-				if( decimal_Renamed == 0 && ! grouping )
+				if( decimals == 0 && ! grouping )
 				{
 					// The cast to int truncates the fraction and cannot hold values beyond the
 					// Int32 range.
@@ -79,8 +79,8 @@ namespace com.miletra.expression.functions.str
 				{
 					SupportClass.TextNumberFormat format = SupportClass.TextNumberFormat.getTextNumberInstance(); ;
 					
-					format.setMaximumFractionDigits(decimal_Renamed);
-					format.setMinimumFractionDigits(decimal_Renamed);
+					format.setMaximumFractionDigits(decimals);
+					format.setMinimumFractionDigits(decimals);
 					// Pads the integer part with leading zeros up to intDigits. For example, 5
 					// with intDigits 3 and 2 decimals gives "005.00".
 					format.setMinimumIntegerDigits(intDigits);
@@ -92,17 +92,17 @@ namespace com.miletra.expression.functions.str
 			return buffer;
 		}
 
-        public static string callFunction(double number, int decimal_Renamed, bool thousand, int minIntLen)
+        public static string callFunction(double number, int decimals, bool thousand, int minIntLen)
         {
-            return formatNumber(number, decimal_Renamed, thousand, minIntLen);
+            return formatNumber(number, decimals, thousand, minIntLen);
         }
 
-        public static string callFunction(decimal number, int decimal_Renamed, bool thousand, int minIntLen)
+        public static string callFunction(decimal number, int decimals, bool thousand, int minIntLen)
         {
-            return formatNumber((double)number, decimal_Renamed, thousand, minIntLen);
+            return formatNumber((double)number, decimals, thousand, minIntLen);
         }
 
-		public static bool isNullResult(bool number, bool decimal_Renamed, bool thousand, bool minIntLen)
+		public static bool isNullResult(bool number, bool decimals, bool thousand, bool minIntLen)
 		{
 			return number;
 		}
