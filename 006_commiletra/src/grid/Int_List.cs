@@ -50,10 +50,9 @@ namespace com.miletra.grid
         /// </summary>
         public void insert(int index, int insCount, int insValue)
         {
-            int value_Renamed = insValue;
             for (int i = 0; i < insCount; i++)
             {
-                list.Insert(index, value_Renamed);
+                list.Insert(index, insValue);
             }
         }
         /// <summary>
