@@ -1875,7 +1875,7 @@ namespace com.miletra.grid
 		{
 			string vType = (imgExtension == null || imgExtension.Length == 0)?"JPG":imgExtension.ToUpper();
 			string cellText = vType + ":" + Base64.byteArrayToBase64(data);
-			DataType = 6;
+			DataType = CellDataTypes.Graphic;
 			CellData = cellText;
 		}
 		
