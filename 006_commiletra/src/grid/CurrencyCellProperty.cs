@@ -209,10 +209,10 @@ namespace com.miletra.grid
         /// </summary>
         public bool ShowCurrencyBox
         {
-			get => cellDataProperty.DataType == 3 && ((cellDataProperty.DataProperty & 1024) != 0);
+			get => cellDataProperty.DataType == CellDataTypes.Currency && ((cellDataProperty.DataProperty & 1024) != 0);
 		    set
 			{
-				if (cellDataProperty.DataType == 3)
+				if (cellDataProperty.DataType == CellDataTypes.Currency)
 				{
 					if (value)
 					{

@@ -1370,7 +1370,7 @@ namespace com.miletra.grid
 			
 			set
 			{
-				DataType = 6;
+				DataType = CellDataTypes.Graphic;
 				CellData = value;
 			}
 			
@@ -1947,7 +1947,7 @@ namespace com.miletra.grid
 		/// </param>
 		public void  setLinkInformation(string text, string reference, string target)
 		{
-			DataType = 9;
+			DataType = CellDataTypes.HotLink;
 			string linkValue = EncodeLinkInformation(text, reference, target);
 			CellData = linkValue;
 		}

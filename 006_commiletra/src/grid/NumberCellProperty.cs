@@ -336,10 +336,10 @@ namespace com.miletra.grid
         {
 			// Only counts for data type 2, and the setter ignores other types. Currency cells
 			// (type 3) use the same 1024 bit as ShowCurrencyBox.
-			get => cellDataProperty.DataType == 2 && ((cellDataProperty.DataProperty & 1024) != 0);
+			get => cellDataProperty.DataType == CellDataTypes.Number && ((cellDataProperty.DataProperty & 1024) != 0);
 		    set
 			{
-				if (cellDataProperty.DataType == 2)
+				if (cellDataProperty.DataType == CellDataTypes.Number)
 				{
 					if (value)
 					{
