@@ -1410,19 +1410,19 @@ public class GridData: ICloneable {
 					styleIndexes.add ((int) element);
 					text = this.getCellClass (i, j);
 					if (text != null && text.Length > 0) {
-						CellValue cellValue2 = new CellValue ();
-						cellValue2.col = i;
-						cellValue2.row = j;
-						cellValue2.Value = text;
-						cellClasses.add (cellValue2);
+						CellValue classValue = new CellValue ();
+						classValue.col = i;
+						classValue.row = j;
+						classValue.Value = text;
+						cellClasses.add (classValue);
 					}
 					text = this.getCellScript (i, j);
 					if (text != null && text.Length != 0) {
-						CellValue cellValue3 = new CellValue ();
-						cellValue3.col = i;
-						cellValue3.row = j;
-						cellValue3.Value = text;
-						cellScripts.add (cellValue3);
+						CellValue scriptValue = new CellValue ();
+						scriptValue.col = i;
+						scriptValue.row = j;
+						scriptValue.Value = text;
+						cellScripts.add (scriptValue);
 					}
 				}
 			}
