@@ -188,17 +188,17 @@ namespace com.miletra.expression.executors
 			switch(dataType)
 			{
 				case com.miletra.expression.data.AbstractData.BOOL:
-				case 5:
-				case 6:
-					return 5;
+				case DataTypes.Date:
+				case DataTypes.DateTime:
+					return StatKinds.STAT_KIND_MIN;
 				case com.miletra.expression.data.AbstractData.NUMERIC:
 				case com.miletra.expression.data.AbstractData.CURRENCY:
 				case com.miletra.expression.data.AbstractData.INT:
-					return 1;
+					return StatKinds.STAT_KIND_SUM;
 				case com.miletra.expression.data.AbstractData.STRING:
-					return 5;
+					return StatKinds.STAT_KIND_MIN;
 				default:
-					return 0;
+					return StatKinds.STAT_KIND_NONE;
 			}
 		}
 
@@ -212,27 +212,27 @@ namespace com.miletra.expression.executors
 		{
 			switch(statKind)
 			{
-				case 2:
+				case StatKinds.STAT_KIND_COUNT:
 					return new com.miletra.expression.executors.CountStatUnit();
-				case 10:
+				case StatKinds.STAT_KIND_COUNT_IGNOREZERO:
 					return new com.miletra.expression.executors.CountStatUnit(true, true);
-				case 12:
+				case StatKinds.STAT_KIND_COUNT_NULL:
 					return new CountStatUnit(false, false);
-				case 8:
+				case StatKinds.STAT_KIND_LIST:
 					return new com.miletra.expression.executors.ListStatUnit(dataType);
-				case 17:
+				case StatKinds.STAT_KIND_UPPERBENCHMARK:
 					return new com.miletra.expression.executors.FloatUpperBenchMarkUnit();
-				case 18:
+				case StatKinds.STAT_KIND_LOWERBENCHMARK:
 					return new com.miletra.expression.executors.FloatLowerBenchMarkUnit();
-				case 5:
+				case StatKinds.STAT_KIND_MIN:
 					return new com.miletra.expression.executors.MinStatUnit(dataType);
-				case 4:
+				case StatKinds.STAT_KIND_MAX:
 					return new com.miletra.expression.executors.MaxStatUnit(dataType);
-				case 6:
+				case StatKinds.STAT_KIND_FIRST:
 					return new com.miletra.expression.executors.FirstStatUnit(dataType);
-				case 7:
+				case StatKinds.STAT_KIND_LAST:
 					return new com.miletra.expression.executors.LastStatUnit(dataType);
-				case 1:
+				case StatKinds.STAT_KIND_SUM:
 					switch(dataType)
 					{
 						case com.miletra.expression.data.AbstractData.INT:
@@ -245,7 +245,7 @@ namespace com.miletra.expression.executors
 							return new com.miletra.expression.executors.StringSumUnit();
 					}
 					break;
-				case 3:
+				case StatKinds.STAT_KIND_AVG:
 					switch(dataType)
 					{
 						case com.miletra.expression.data.AbstractData.STRING:
@@ -258,7 +258,7 @@ namespace com.miletra.expression.executors
 							return new com.miletra.expression.executors.CurrencyAvgUnit();
 					}
 					break;
-				case 9:
+				case StatKinds.STAT_KIND_AVG_IGNOREZERO:
 					switch(dataType)
 					{
 						case com.miletra.expression.data.AbstractData.STRING:
@@ -271,7 +271,7 @@ namespace com.miletra.expression.executors
 							return new com.miletra.expression.executors.CurrencyAvgUnit(true, true);
 					}
 					break;
-				case 11:
+				case StatKinds.STAT_KIND_AVG_NULL:
 					switch(dataType)
 					{
 						case com.miletra.expression.data.AbstractData.STRING:
@@ -284,12 +284,12 @@ namespace com.miletra.expression.executors
 							return new com.miletra.expression.executors.CurrencyAvgUnit(false, false);
 					}
 					break;
-				case 16:
-					return new RememberFloatUnit(16);
-				case 19:
-					return new RememberFloatUnit(19);
-				case 20:
-					return new RememberFloatUnit(20);
+				case StatKinds.STAT_KIND_AVG_RATE:
+					return new RememberFloatUnit(StatKinds.STAT_KIND_AVG_RATE);
+				case StatKinds.STAT_KIND_UPPERBENCHMARK_RATE:
+					return new RememberFloatUnit(StatKinds.STAT_KIND_UPPERBENCHMARK_RATE);
+				case StatKinds.STAT_KIND_LOWERBENCHMARK_RATE:
+					return new RememberFloatUnit(StatKinds.STAT_KIND_LOWERBENCHMARK_RATE);
 			}
 			return null;
 		}
