@@ -56,7 +56,7 @@ namespace com.miletra.expression.nodes
 
 			// 查找统计修饰符
 			bool hasSumFlag = false;
-			int statKind = 0;
+			int statKind = StatKinds.STAT_KIND_NONE;
 			// Walks backwards so the remove(i) call leaves the indices still to be visited
 			// unchanged. Boolean constants act as a sum flag, a string names the stat kind, and
 			// anything else that is constant is rejected. Dynamic conditions stay in place.
@@ -74,7 +74,7 @@ namespace com.miletra.expression.nodes
 							throw new ExpressionException(node.Token, "不能为表达式设置维度限定属性");
 						case AbstractData.TString:
 							// Only one stat kind string is allowed.
-							if (statKind != 0)
+							if (statKind != StatKinds.STAT_KIND_NONE)
 							{
 								throw new ExpressionException(node.Token, "限定属性无法解析");
 							}
@@ -87,17 +87,17 @@ namespace com.miletra.expression.nodes
 				}
 			}
 			// A bare sum flag takes the default kind for the formula's result type.
-			if (hasSumFlag && statKind == 0)
+			if (hasSumFlag && statKind == StatKinds.STAT_KIND_NONE)
 			{
 				int vt = _expression.GetResultType();
 				statKind = StatItem.GetDefaultStatKind(vt);
-				if (statKind == 0)
+				if (statKind == StatKinds.STAT_KIND_NONE)
 				{
 					throw new ExpressionException(Token, "数据类型不支持统计");
 				}
 			}
 
-			if (statKind != 0)
+			if (statKind != StatKinds.STAT_KIND_NONE)
 			{
 				_statisticInfo = new StatisticInfo();
 				_statisticInfo.statKind = statKind;

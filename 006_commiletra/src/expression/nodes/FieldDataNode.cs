@@ -125,7 +125,7 @@ namespace com.miletra.expression.nodes
 		{
 			// Only a plain sum (kind 1) with no filter condition is rewritten; counts, max, min
 			// and conditional sums keep their statistic.
-			if (_statisticInfo == null || _statisticInfo.statKind != 1 || _statisticInfo.condNode != null)
+			if (_statisticInfo == null || _statisticInfo.statKind != StatKinds.STAT_KIND_SUM || _statisticInfo.condNode != null)
 			{
 				return;
 			}
@@ -215,7 +215,7 @@ namespace com.miletra.expression.nodes
 			}
 
 			bool hasRestriction = false;
-			int statKind = 0;
+			int statKind = StatKinds.STAT_KIND_NONE;
 
 			// The loop runs from the end because handled entries are removed by index; going
 			// forward would skip the element after each removal.
@@ -312,7 +312,7 @@ namespace com.miletra.expression.nodes
 					}
 					else
 					{
-						if (node.ContainsDynamicData || statKind != 0)
+						if (node.ContainsDynamicData || statKind != StatKinds.STAT_KIND_NONE)
 						{
 							throw new ExpressionException(node.Token, "限定属性无法解析");
 						}
@@ -321,7 +321,7 @@ namespace com.miletra.expression.nodes
 					specifications.remove(i);
 					break;
 				case DataType.NUMBER:
-					if (node.ContainsDynamicData || statKind != 0)
+					if (node.ContainsDynamicData || statKind != StatKinds.STAT_KIND_NONE)
 					{
 						throw new ExpressionException(node.Token, "限定属性无法解析");
 					}
@@ -329,16 +329,16 @@ namespace com.miletra.expression.nodes
 					switch (node.GetResult(null).AsInt)
 					{
 						case 0:
-							statKind = 1;
+							statKind = StatKinds.STAT_KIND_SUM;
 							break;
 						case 1:
-							statKind = 2;
+							statKind = StatKinds.STAT_KIND_COUNT;
 							break;
 						case 2:
-							statKind = 4;
+							statKind = StatKinds.STAT_KIND_MAX;
 							break;
 						case 3:
-							statKind = 5;
+							statKind = StatKinds.STAT_KIND_MIN;
 							break;
 						default:
 							throw new ExpressionException(node.Token, "限定属性无法解析");
@@ -352,11 +352,11 @@ namespace com.miletra.expression.nodes
 
 			// Example: a filter with no explicit kind takes the default kind for the field's data
 			// type. Type 0 there means no statistic is allowed.
-			if (hasRestriction && statKind == 0)
+			if (hasRestriction && statKind == StatKinds.STAT_KIND_NONE)
 			{
 				int queryType = _queryField.DataType;
 				statKind = StatItem.GetDefaultStatKind(queryType);
-				if (statKind == 0)
+				if (statKind == StatKinds.STAT_KIND_NONE)
 				{
 					throw new ExpressionException(Token, "数据类型不支持统计");
 				}
@@ -371,7 +371,7 @@ namespace com.miletra.expression.nodes
 				return;
 			}
 
-			if (statKind != 0)
+			if (statKind != StatKinds.STAT_KIND_NONE)
 			{
 				this._statisticInfo = new StatisticInfo();
 				_statisticInfo.statKind = statKind;
