@@ -15,7 +15,7 @@ namespace com.miletra.expression.functions.date
         public Month() : base("MONTH", "取月", "日期函数")
         {
             this.Description = "返回日期中的月份";
-            this.appendParameter("date", "日期值", 5);
+            this.appendParameter("date", "日期值", DataTypes.Date);
         }
 
         public override bool canConvertToSQL(int databaseType, NodeList parameters)

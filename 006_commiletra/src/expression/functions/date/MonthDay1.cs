@@ -16,7 +16,7 @@ namespace com.miletra.expression.functions.date
         public MonthDay1() : base("DAY", "取日", "日期函数")
         {
             this.Description = "返回日期中的日子";
-            this.appendParameter("date", "日期值", 5);
+            this.appendParameter("date", "日期值", DataTypes.Date);
         }
 
         public override bool canConvertToSQL(int databaseType, NodeList parameters)

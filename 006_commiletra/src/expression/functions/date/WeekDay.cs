@@ -15,7 +15,7 @@ namespace com.miletra.expression.functions.date
         public WeekDay() : base("WEEKDAY", "取周几", "日期函数")
         {
             this.Description = "返回指定日期是周几";
-            this.appendParameter("date", "日期值", 5);
+            this.appendParameter("date", "日期值", DataTypes.Date);
         }
 
         public override bool canConvertToSQL(int databaseType, NodeList parameters)

@@ -15,7 +15,7 @@ namespace com.miletra.expression.functions.date
         public Year() : base("YEAR", "取年", "日期函数")
         {
             this.Description = "返回日期中的年份";
-            this.appendParameter("date", "日期值", 5);
+            this.appendParameter("date", "日期值", DataTypes.Date);
         }
 
         public override bool canConvertToSQL(int databaseType, NodeList parameters)

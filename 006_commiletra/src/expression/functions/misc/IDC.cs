@@ -16,7 +16,7 @@ namespace com.miletra.expression.functions.misc
         public IDC() : base("IDC", "校验位", "其它函数")
         {
             this.Description = "返回单位法人代码的校验位";
-            this.appendParameter("UnitCode", "单位法人代码", 2);
+            this.appendParameter("UnitCode", "单位法人代码", DataTypes.String);
         }
 
         public override AbstractData callFunction(ExprExecContext context, NodeList parameters)

@@ -13,7 +13,7 @@ namespace com.miletra.expression.functions.misc
         public IDCard18() : base("IDCARD18", "转换成18位身份证", "其它函数")
         {
             this.Description = "将15位身份证转换成18位身份证";
-            this.appendParameter("idcard", "身份证号码", 2);
+            this.appendParameter("idcard", "身份证号码", DataTypes.String);
         }
 
         public override AbstractData callFunction(ExprExecContext context, NodeList parameters)

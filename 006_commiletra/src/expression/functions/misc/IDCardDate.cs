@@ -15,7 +15,7 @@ namespace com.miletra.expression.functions.misc
         public IDCardDate() : base("IDCARDDATE", "取身份证日期", "其它函数")
         {
             this.Description = "根据身份证号码返回个人的出生日期";
-            this.appendParameter("idcard", "身份证号码", 2);
+            this.appendParameter("idcard", "身份证号码", DataTypes.String);
         }
 
         public override AbstractData callFunction(ExprExecContext context, NodeList parameters)

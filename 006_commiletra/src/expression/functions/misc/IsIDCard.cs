@@ -13,7 +13,7 @@ namespace com.miletra.expression.functions.misc
         public IsIDCard() : base("ISIDCARD", "是合法身份证", "其它函数")
         {
             this.Description = "判断个人身份证是否合法";
-            this.appendParameter("idcard", "身份证号码", 2);
+            this.appendParameter("idcard", "身份证号码", DataTypes.String);
         }
 
         public override AbstractData callFunction(ExprExecContext context, NodeList parameters)

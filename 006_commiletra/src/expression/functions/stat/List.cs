@@ -280,7 +280,7 @@ namespace com.miletra.expression.functions.stat{
     public class UpperBenchMark : StatFunction{
         public UpperBenchMark()
             : base("UPPERBENCHMARK", "求上标杆值", "统计函数"){
-            this.appendParameter("number", "数值", 1);
+            this.appendParameter("number", "数值", DataTypes.Float);
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
@@ -310,7 +310,7 @@ namespace com.miletra.expression.functions.stat{
     public class LowerBenchMark : StatFunction{
         public LowerBenchMark()
             : base("LOWERBENCHMARK", "求下标杆值", "统计函数"){
-            this.appendParameter("number", "数值", 1);
+            this.appendParameter("number", "数值", DataTypes.Float);
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
@@ -400,8 +400,8 @@ namespace com.miletra.expression.functions.stat{
     public class UpperBenchMarkRate : MultStatFunction{
         public UpperBenchMarkRate()
             : base("UPPERBENCHMARK_R", "求（占比）上标杆值", "统计函数"){
-            this.appendParameter("number1", "数值1", 1);
-            this.appendParameter("number2", "数值2", 1);
+            this.appendParameter("number1", "数值1", DataTypes.Float);
+            this.appendParameter("number2", "数值2", DataTypes.Float);
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){
@@ -514,8 +514,8 @@ namespace com.miletra.expression.functions.stat{
     public class LowerBenchMarkRate : MultStatFunction{
         public LowerBenchMarkRate()
             : base("LOWERBENCHMARK_R", "求（占比）下标杆值", "统计函数"){
-            this.appendParameter("number1", "数值1", 1);
-            this.appendParameter("number2", "数值2", 1);
+            this.appendParameter("number1", "数值1", DataTypes.Float);
+            this.appendParameter("number2", "数值2", DataTypes.Float);
         }
 
         public override FunctionNode createFunctionNode(Token token, Function function, NodeList parameters){

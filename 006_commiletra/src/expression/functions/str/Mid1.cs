@@ -18,11 +18,11 @@ namespace com.miletra.expression.functions.str
 		public Mid1() : base("M$", "中串", "字符函数")
 		{
 			this.Description = "从文本字符串中指定的起始位置起返回含有指定个数字节的字符";
-			appendParameter("text", "字符串", 2);
-			appendParameter("start", "开始位置", 3);
+			appendParameter("text", "字符串", DataTypes.String);
+			appendParameter("start", "开始位置", DataTypes.Int);
 			// The length parameter is optional, with a default of "1". When it is omitted, the
 			// engine passes VoidData.VOID instead.
-			appendParameter("length", "长度", 3, true, false, "1");
+			appendParameter("length", "长度", DataTypes.Int, true, false, "1");
 		}
 
 		public override int judgeResultType(NodeList parameters)

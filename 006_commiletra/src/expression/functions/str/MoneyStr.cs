@@ -20,9 +20,9 @@ namespace com.miletra.expression.functions.str
 		public MoneyStr() : base("MONEYSTR", "中文金额", "字符函数")
 		{
 			this.Description = "将金额转换成金额中文文本";
-			appendParameter("money", "金额数值", 1);
-			appendParameter("prefix", "输出前缀", 2, true, true, "null");
-			appendParameter("suffix", "输出后缀", 2, true, true, "整");
+			appendParameter("money", "金额数值", DataTypes.Float);
+			appendParameter("prefix", "输出前缀", DataTypes.String, true, true, "null");
+			appendParameter("suffix", "输出后缀", DataTypes.String, true, true, "整");
 		}
 
 		public override int judgeResultType(NodeList parameters)

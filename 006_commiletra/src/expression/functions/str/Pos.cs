@@ -21,8 +21,8 @@ namespace com.miletra.expression.functions.str
 		public Pos() : base("P$", "在字符串中", "字符函数")
 		{
 			this.Description = "返回一个字符串在另一个字符串中出现的起始位置，位置从0开始，汉字算作1个字符";
-			appendParameter("substring", "子字符串", 2);
-			appendParameter("totalstring", "完整字符串", 2);
+			appendParameter("substring", "子字符串", DataTypes.String);
+			appendParameter("totalstring", "完整字符串", DataTypes.String);
 		}
 
 		public override int judgeResultType(NodeList parameters)

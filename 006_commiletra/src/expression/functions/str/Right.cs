@@ -23,8 +23,8 @@ namespace com.miletra.expression.functions.str
 		public Right() : base("RIGHT", "右串", "字符函数")
 		{
 			this.Description = "从一个文本字符串的最后一个字符开始返回指定个数的字符，位置从0开始，汉字算作1个字符";
-			appendParameter("text", "字符串", 2);
-			appendParameter("length", "长度", 3);
+			appendParameter("text", "字符串", DataTypes.String);
+			appendParameter("length", "长度", DataTypes.Int);
 		}
 
 		/// <summary>

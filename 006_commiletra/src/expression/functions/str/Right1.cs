@@ -21,8 +21,8 @@ namespace com.miletra.expression.functions.str
 		public Right1() : base("R$", "右串", "字符函数")
 		{
 			this.Description = "从一个文本字符串的最后一个字符开始返回含有指定个数字节的字符，位置从1开始，汉字算作2个字符";
-			appendParameter("text", "字符串", 2);
-			appendParameter("length", "长度", 3);
+			appendParameter("text", "字符串", DataTypes.String);
+			appendParameter("length", "长度", DataTypes.Int);
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace com.miletra.expression.functions.str
 		public Trim() : base("TRIM", "去除空格", "字符函数")
 		{
 			this.Description = "去除字符串头尾的空格";
-			appendParameter("text", "字符串", 2);
+			appendParameter("text", "字符串", DataTypes.String);
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace com.miletra.expression.functions.str
 		public UpperCase() : base("UPPERCASE", "字符转大写", "字符函数")
 		{
 			this.Description = "将给定字符值中的所有小写字母转为大写字母";
-			appendParameter("text", "字符值", 2);
+			appendParameter("text", "字符值", DataTypes.String);
 		}
 
 		/// <summary>

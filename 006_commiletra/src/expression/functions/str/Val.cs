@@ -26,7 +26,7 @@ namespace com.miletra.expression.functions.str
 		public Val() : base("VAL", "求值", "字符函数")
 		{
 			this.Description = "将一个文本字符串转换成数值";
-			appendParameter("text", "字符串", 2);
+			appendParameter("text", "字符串", DataTypes.String);
 		}
 
 		/// <summary>
