@@ -57,7 +57,7 @@ namespace com.miletra.expression.functions.date
 
         public override int judgeResultType(NodeList parameters)
         {
-            return 6;
+            return DataTypes.DateTime;
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace com.miletra.expression.functions.date
 
         public override int judgeResultType(NodeList parameters)
         {
-            return 3;
+            return DataTypes.Int;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace com.miletra.expression.functions.misc
 
         public override int judgeResultType(NodeList parameters)
         {
-            return 2;
+            return DataTypes.String;
         }
     }
 }

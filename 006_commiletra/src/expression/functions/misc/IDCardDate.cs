@@ -62,7 +62,7 @@ namespace com.miletra.expression.functions.misc
 
         public override int judgeResultType(NodeList parameters)
         {
-            return 5;
+            return DataTypes.Date;
         }
     }
 }

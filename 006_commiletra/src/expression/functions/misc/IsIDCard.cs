@@ -40,7 +40,7 @@ namespace com.miletra.expression.functions.misc
 
         public override int judgeResultType(NodeList parameters)
         {
-            return 4;
+            return DataTypes.Bool;
         }
     }
 }
