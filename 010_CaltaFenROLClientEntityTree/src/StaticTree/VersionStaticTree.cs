@@ -104,12 +104,12 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                             int j = str1.Length;
                             // The length subtracts 3 instead of 1, which drops the two characters
                             // that sit just before the closing bracket from the key name.
-                            string str2 = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
-                            if (!(str2.Equals("showType", StringComparison.OrdinalIgnoreCase) ||
-                                  str2.Equals("noCache", StringComparison.OrdinalIgnoreCase) ||
-                                  str2.Equals("version", StringComparison.OrdinalIgnoreCase)))
+                            string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                            if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) ||
+                                  sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) ||
+                                  sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
                             {
-                                if (str2 == "SupportDV")
+                                if (sectionKey == "SupportDV")
                                 {
                                     // The SupportDV line carries a comma-separated value, and its
                                     // third field is the start month of the data as "yyyy-MM".
@@ -130,47 +130,45 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                 // trailing semicolon. Only the text after the first '=' is parsed,
                                 // so an '=' inside the JSON would cut the value short.
                                 string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                                string str5 = tt2[1];
-                                JsonObject obj5 = (JsonObject)str5;
+                                string sectionJson = tt2[1];
+                                JsonObject section = (JsonObject)sectionJson;
                                 if (!this.MaxTree)
                                 {
-                                    foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                                    foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                                     {
-                                        ArrayList list9 = new ArrayList();
+                                        ArrayList currentRow = new ArrayList();
                                         // A code with several version rows keeps the last row
                                         // whose month range holds cha; if no row matches, the code
                                         // is dropped.
                                         if (((ArrayList)dics.Value).Count > 1)
                                         {
-                                            list9 = FindCurrent((ArrayList)dics.Value);
-                                            if (list9 != null)
+                                            currentRow = FindCurrent((ArrayList)dics.Value);
+                                            if (currentRow != null)
                                             {
-                                                ArrayList list10 = list9;
                                                 // HashList.Add is used without a duplicate check. A
                                                 // code that appears under two parents therefore
                                                 // reaches Add twice, unlike in the no-version path,
                                                 // which checks first.
-                                                StaticTreeDataHashList.Add(dics.Key, list10[2].ToString());
+                                                StaticTreeDataHashList.Add(dics.Key, currentRow[2].ToString());
                                                 continue;
                                             }
                                             continue;
                                         }
                                         else
                                         {
-                                            list9 = (ArrayList)((ArrayList)dics.Value)[0];
-                                            object obj6 = list9[0];
+                                            currentRow = (ArrayList)((ArrayList)dics.Value)[0];
+                                            object startMonth = currentRow[0];
                                             // An end of -1 means open-ended and is swapped for
                                             // 9999 months. The range is half-open: a row [0,12) is
                                             // valid for offsets 0 to 11.
-                                            int num4 = ((int)list9[1]) == -1 ? 0x270f : ((int)list9[1]);
+                                            int endMonth = ((int)currentRow[1]) == -1 ? 9999 : ((int)currentRow[1]);
                                             // The casts to int assume the JSON parser returns
                                             // boxed ints. A long or string value would throw here,
                                             // whereas FindCurrent uses Convert.
-                                            if ((cha >= ((int)obj6)) && (cha < num4))
+                                            if ((cha >= ((int)startMonth)) && (cha < endMonth))
                                             {
-                                                ArrayList list11 = (ArrayList)((ArrayList)dics.Value)[0];
                                                 //获取节点的名称 编号
-                                                StaticTreeDataHashList.Add(dics.Key, list11[2].ToString());
+                                                StaticTreeDataHashList.Add(dics.Key, currentRow[2].ToString());
                                             }
                                         }
                                     }
@@ -178,31 +176,30 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                 }
                                 
                                 //不经过时间过滤，要对可用性使用方法
-                                foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                                foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                                 {
-                                    ArrayList list12 = new ArrayList();
+                                    ArrayList onlyRow = new ArrayList();
                                     if (((ArrayList)dics.Value).Count > 1)
                                     {
-                                        for (int num5 = 0; num5 < ((ArrayList)dics.Value).Count; num5++)
+                                        for (int rowIndex = 0; rowIndex < ((ArrayList)dics.Value).Count; rowIndex++)
                                         {
-                                            object obj7 = ((ArrayList)dics.Value)[num5];
+                                            object row = ((ArrayList)dics.Value)[rowIndex];
                                             // Without time filtering, rows with a fourth field or
                                             // an open end are kept. Of several such rows for one
                                             // code the last one gives the name.
-                                            if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
+                                            if ((((ArrayList)row).Count == 4) || (Convert.ToInt32(((ArrayList)row)[1]) == -1))
                                             {
-                                                ArrayList list13 = (ArrayList)obj7;
+                                                ArrayList openRow = (ArrayList)row;
                                                 //获取节点的名称 编号
-                                                StaticTreeDataHashList[dics.Key] = list13[2].ToString();
+                                                StaticTreeDataHashList[dics.Key] = openRow[2].ToString();
                                             }
                                         }
                                         continue;
                                     }
-                                    list12 = (ArrayList)((ArrayList)dics.Value)[0];
-                                    if ((list12.Count == 4) || (Convert.ToInt32(list12[1]) == -1))
+                                    onlyRow = (ArrayList)((ArrayList)dics.Value)[0];
+                                    if ((onlyRow.Count == 4) || (Convert.ToInt32(onlyRow[1]) == -1))
                                     {
-                                        ArrayList list14 = (ArrayList)((ArrayList)dics.Value)[0];
-                                        StaticTreeDataHashList.Add(dics.Key, list14[2].ToString());
+                                        StaticTreeDataHashList.Add(dics.Key, onlyRow[2].ToString());
                                     }
                                 }
                                 continue;
@@ -378,11 +375,11 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 {
                     int i = str1.IndexOf("=");
                     int j = str1.Length;
-                    string str2 = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
-                    if (!(str2.Equals("showType", StringComparison.OrdinalIgnoreCase) || str2.Equals("noCache", StringComparison.OrdinalIgnoreCase) || str2.Equals("version", StringComparison.OrdinalIgnoreCase)))
+                    string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                    if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
                     {
                         dic = new Dictionary<string, object>();
-                        if (str2 == "SupportDV")
+                        if (sectionKey == "SupportDV")
                         {
                             string a = str1.Substring(i + 3, j - i - 5);
                             string[] tt = a.Split(',');
@@ -402,61 +399,61 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 
                         }
                         string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                        string str5 = tt2[1];
-                        JsonObject obj5 = (JsonObject)str5;
+                        string sectionJson = tt2[1];
+                        JsonObject section = (JsonObject)sectionJson;
                         if (!this.MaxTree)
                         {
-                            foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                            foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                             {
-                                ArrayList list9 = new ArrayList();
+                                ArrayList currentRow = new ArrayList();
                                 if (((ArrayList)dics.Value).Count > 1)
                                 {
-                                    list9 = FindCurrent((ArrayList)dics.Value);
-                                    if (list9 != null)
+                                    currentRow = FindCurrent((ArrayList)dics.Value);
+                                    if (currentRow != null)
                                     {
-                                        dic.Add(dics.Key, list9);
+                                        dic.Add(dics.Key, currentRow);
                                         continue;
                                     }
                                     continue;
                                 }
                                 else
                                 {
-                                    list9 = (ArrayList)((ArrayList)dics.Value)[0];
-                                    object obj6 = list9[0];
-                                    int num4 = ((int)list9[1]) == -1 ? 0x270f : ((int)list9[1]);
-                                    if ((cha >= ((int)obj6)) && (cha < num4))
+                                    currentRow = (ArrayList)((ArrayList)dics.Value)[0];
+                                    object startMonth = currentRow[0];
+                                    int endMonth = ((int)currentRow[1]) == -1 ? 9999 : ((int)currentRow[1]);
+                                    if ((cha >= ((int)startMonth)) && (cha < endMonth))
                                     {
                                         dic.Add(dics.Key, ((ArrayList)dics.Value)[0]);
                                     }
                                 }
                             }
-                            this.dic.Add(str2, dic);
+                            this.dic.Add(sectionKey, dic);
                             continue;
                         }
 
                         //不经过时间过滤，要对可用性使用方法
-                        foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                        foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                         {
-                            ArrayList list12 = new ArrayList();
+                            ArrayList onlyRow = new ArrayList();
                             if (((ArrayList)dics.Value).Count > 1)
                             {
-                                for (int num5 = 0; num5 < ((ArrayList)dics.Value).Count; num5++)
+                                for (int rowIndex = 0; rowIndex < ((ArrayList)dics.Value).Count; rowIndex++)
                                 {
-                                    object obj7 = ((ArrayList)dics.Value)[num5];
-                                    if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
+                                    object row = ((ArrayList)dics.Value)[rowIndex];
+                                    if ((((ArrayList)row).Count == 4) || (Convert.ToInt32(((ArrayList)row)[1]) == -1))
                                     {
-                                        dic[dics.Key] = obj7;
+                                        dic[dics.Key] = row;
                                     }
                                 }
                                 continue;
                             }
-                            list12 = (ArrayList)((ArrayList)dics.Value)[0];
-                            if ((list12.Count == 4) || (Convert.ToInt32(list12[1]) == -1))
+                            onlyRow = (ArrayList)((ArrayList)dics.Value)[0];
+                            if ((onlyRow.Count == 4) || (Convert.ToInt32(onlyRow[1]) == -1))
                             {
                                 dic.Add(dics.Key, ((ArrayList)dics.Value)[0]);
                             }
                         }
-                        this.dic.Add(str2, dic);
+                        this.dic.Add(sectionKey, dic);
                         continue;
                     }
                 }
@@ -518,11 +515,11 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     {
                         int i = str1.IndexOf("=");
                         int j = str1.Length;
-                        string str2 = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
-                        if (!(str2.Equals("showType", StringComparison.OrdinalIgnoreCase) || str2.Equals("noCache", StringComparison.OrdinalIgnoreCase) || str2.Equals("version", StringComparison.OrdinalIgnoreCase)))
+                        string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                        if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
                         {
                             dic = new Dictionary<string, object>();
-                            if (str2 == "SupportDV")
+                            if (sectionKey == "SupportDV")
                             {
                                 string a = str1.Substring(i + 3, j - i - 5);
                                 string[] tt = a.Split(',');
@@ -539,61 +536,61 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 
                             }
                             string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                            string str5 = tt2[1];
-                            JsonObject obj5 = (JsonObject)str5;
+                            string sectionJson = tt2[1];
+                            JsonObject section = (JsonObject)sectionJson;
                             if (!this.MaxTree)
                             {
-                                foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                                foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                                 {
-                                    ArrayList list9 = new ArrayList();
+                                    ArrayList currentRow = new ArrayList();
                                     if (((ArrayList)dics.Value).Count > 1)
                                     {
-                                        list9 = FindCurrent((ArrayList)dics.Value);
-                                        if (list9 != null)
+                                        currentRow = FindCurrent((ArrayList)dics.Value);
+                                        if (currentRow != null)
                                         {
-                                            dic.Add(dics.Key, list9);
+                                            dic.Add(dics.Key, currentRow);
                                             continue;
                                         }
                                         continue;
                                     }
                                     else
                                     {
-                                        list9 = (ArrayList)((ArrayList)dics.Value)[0];
-                                        object obj6 = list9[0];
-                                        int num4 = ((int)list9[1]) == -1 ? 0x270f : ((int)list9[1]);
-                                        if ((cha >= ((int)obj6)) && (cha < num4))
+                                        currentRow = (ArrayList)((ArrayList)dics.Value)[0];
+                                        object startMonth = currentRow[0];
+                                        int endMonth = ((int)currentRow[1]) == -1 ? 9999 : ((int)currentRow[1]);
+                                        if ((cha >= ((int)startMonth)) && (cha < endMonth))
                                         {
                                             dic.Add(dics.Key, ((ArrayList)dics.Value)[0]);
                                         }
                                     }
                                 }
-                                this.dic.Add(str2, dic);
+                                this.dic.Add(sectionKey, dic);
                                 continue;
                             }
 
                             //不经过时间过滤，要对可用性使用方法
-                            foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)obj5)
+                            foreach (KeyValuePair<string, object> dics in (Dictionary<string, object>)section)
                             {
-                                ArrayList list12 = new ArrayList();
+                                ArrayList onlyRow = new ArrayList();
                                 if (((ArrayList)dics.Value).Count > 1)
                                 {
-                                    for (int num5 = 0; num5 < ((ArrayList)dics.Value).Count; num5++)
+                                    for (int rowIndex = 0; rowIndex < ((ArrayList)dics.Value).Count; rowIndex++)
                                     {
-                                        object obj7 = ((ArrayList)dics.Value)[num5];
-                                        if ((((ArrayList)obj7).Count == 4) || (Convert.ToInt32(((ArrayList)obj7)[1]) == -1))
+                                        object row = ((ArrayList)dics.Value)[rowIndex];
+                                        if ((((ArrayList)row).Count == 4) || (Convert.ToInt32(((ArrayList)row)[1]) == -1))
                                         {
-                                            dic[dics.Key] = obj7;
+                                            dic[dics.Key] = row;
                                         }
                                     }
                                     continue;
                                 }
-                                list12 = (ArrayList)((ArrayList)dics.Value)[0];
-                                if ((list12.Count == 4) || (Convert.ToInt32(list12[1]) == -1))
+                                onlyRow = (ArrayList)((ArrayList)dics.Value)[0];
+                                if ((onlyRow.Count == 4) || (Convert.ToInt32(onlyRow[1]) == -1))
                                 {
                                     dic.Add(dics.Key, ((ArrayList)dics.Value)[0]);
                                 }
                             }
-                            this.dic.Add(str2, dic);
+                            this.dic.Add(sectionKey, dic);
                             continue;
                         }
                     }
