@@ -132,14 +132,14 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                 string temp = item2.Replace("\"", "");
                                 // Each pair is split at its first colon, so a value may contain
                                 // further colons; a pair with no colon throws here.
-                                int str = temp.IndexOf(":");
-                                string str41 = temp.Substring(0, str);
-                                string str52 = temp.Substring(str + 1);
+                                int colonIndex = temp.IndexOf(":");
+                                string code = temp.Substring(0, colonIndex);
+                                string title = temp.Substring(colonIndex + 1);
                                 // The first occurrence of a node code wins; later duplicates
                                 // across lines are ignored.
-                                if (!list.ContainsKey(str41))
+                                if (!list.ContainsKey(code))
                                 {
-                                    list.Add(str41, str52);
+                                    list.Add(code, title);
                                 }
                             }
 
