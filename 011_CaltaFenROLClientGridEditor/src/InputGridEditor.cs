@@ -1953,7 +1953,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 GridField aGridField = _gridView.GetSelectedField(i);
                 if (_isColDir)
                 {
-                    FormDataFloadRegionData flag = null;
+                    FormDataFloadRegionData lastRegionData = null;
                     for (int col = aGridField.Left; col <= aGridField.Right; col++)
                     {
                         IRecInfo info1 = GetRecInfo(0, col);
@@ -1961,36 +1961,36 @@ namespace CaltaFen.ROL.Client.GridEditor
                         {
                             // Counts changes of data object along the selection. Each lines of one
                             // record share a data object, so together they count as one.
-                            if (flag == null)
+                            if (lastRegionData == null)
                             {
                                 ret++;
-                                flag = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
                             }
-                            else if (!flag.Equals((FormDataFloadRegionData)info1.RegionData))
+                            else if (!lastRegionData.Equals((FormDataFloadRegionData)info1.RegionData))
                             {
                                 ret++;
-                                flag = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
                             }
                         }
                     }
                 }
                 else
                 {
-                    FormDataFloadRegionData flag = null;
+                    FormDataFloadRegionData lastRegionData = null;
                     for (int row = aGridField.Top; row <= aGridField.Bottom; row++)
                     {
                         IRecInfo info1 = GetRecInfo(row, 0);
                         if (info1 != null && !info1.IsFixed)
                         {
-                            if (flag == null)
+                            if (lastRegionData == null)
                             {
                                 ret++;
-                                flag = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
                             }
-                            else if (!flag.Equals((FormDataFloadRegionData)info1.RegionData))
+                            else if (!lastRegionData.Equals((FormDataFloadRegionData)info1.RegionData))
                             {
                                 ret++;
-                                flag = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
                             }
                         }
                     }
