@@ -55,27 +55,27 @@ namespace CaltaFen.ROL.Client.EntityTree
                     // substring call fails.
                     String[] entityList = str.Split("\n".ToCharArray());
 
-                    Regex r1 = new Regex("\",");
+                    Regex pairSplitter = new Regex("\",");
                     foreach (string s in entityList)
                     {
                         if (s.IndexOf(":") > 0)
                         {
-                            int n1 = s.IndexOf("{");
-                            int n2 = s.IndexOf("}");
-                            string s1 = s.Substring(n1 + 1, n2 - n1 - 1);
+                            int openBrace = s.IndexOf("{");
+                            int closeBrace = s.IndexOf("}");
+                            string pairsText = s.Substring(openBrace + 1, closeBrace - openBrace - 1);
                             // Splitting on the quote-comma pair keeps commas inside a quoted title
                             // from breaking a pair. Each pair then splits at its first ':' only,
                             // so titles may contain colons.
-                            string[] s2 = r1.Split(s1);
-                            foreach (string v in s2)
+                            string[] pairs = pairSplitter.Split(pairsText);
+                            foreach (string v in pairs)
                             {
-                                string s3 = v.Replace("\"", "");
-                                int n3 = s3.IndexOf(":");
-                                string s4 = s3.Substring(0, n3);
-                                string s5 = s3.Substring(n3 + 1);
-                                if (!result.ContainsKey(s4))
+                                string pair = v.Replace("\"", "");
+                                int colonIndex = pair.IndexOf(":");
+                                string code = pair.Substring(0, colonIndex);
+                                string title = pair.Substring(colonIndex + 1);
+                                if (!result.ContainsKey(code))
                                 {
-                                    result.Add(s4, s5);
+                                    result.Add(code, title);
                                 }
                             }
                         }
@@ -113,36 +113,36 @@ namespace CaltaFen.ROL.Client.EntityTree
                     // regardless of line order.
                     foreach (string s in entityList)
                     {
-                        string s7 = s.Replace("\"", "");
-                        int n5 = s7.IndexOf("[");
-                        int n6 = s7.IndexOf("]");
-                        if (n5 != -1)
+                        string unquoted = s.Replace("\"", "");
+                        int openBracket = unquoted.IndexOf("[");
+                        int closeBracket = unquoted.IndexOf("]");
+                        if (openBracket != -1)
                         {
-                            string s8 = s7.Substring(n5 + 1, n6 - n5 - 1);
-                            filterKey.Add(s8);
+                            string sectionKey = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 1);
+                            filterKey.Add(sectionKey);
                         }
                     }
                     {
-                        Regex r1 = new Regex("\",");
+                        Regex pairSplitter = new Regex("\",");
                         foreach (string s in entityList)
                         {
                             if (s.IndexOf(":") > 0)
                             {
-                                int n1 = s.IndexOf("{");
-                                int n2 = s.IndexOf("}");
-                                string s1 = s.Substring(n1 + 1, n2 - n1 - 1);
-                                string[] s2 = r1.Split(s1);
-                                foreach (string v in s2)
+                                int openBrace = s.IndexOf("{");
+                                int closeBrace = s.IndexOf("}");
+                                string pairsText = s.Substring(openBrace + 1, closeBrace - openBrace - 1);
+                                string[] pairs = pairSplitter.Split(pairsText);
+                                foreach (string v in pairs)
                                 {
-                                    string s3 = v.Replace("\"", "");
-                                    int n3 = s3.IndexOf(":");
-                                    string s4 = s3.Substring(0, n3);
-                                    if (!filterKey.Contains(s4))
+                                    string pair = v.Replace("\"", "");
+                                    int colonIndex = pair.IndexOf(":");
+                                    string code = pair.Substring(0, colonIndex);
+                                    if (!filterKey.Contains(code))
                                     {
-                                        string s5 = s3.Substring(n3 + 1);
-                                        if (!result.ContainsKey(s4))
+                                        string title = pair.Substring(colonIndex + 1);
+                                        if (!result.ContainsKey(code))
                                         {
-                                            result.Add(s4, s5);
+                                            result.Add(code, title);
                                         }
                                     }
                                 }
@@ -313,14 +313,14 @@ namespace CaltaFen.ROL.Client.EntityTree
                 string[] root = dicvalue.Split(",".ToCharArray());
                 foreach (string r in root)
                 {
-                    string r1 = GetCaption(r.Split(":".ToCharArray())[0], r.Split(":".ToCharArray())[1], style);
+                    string caption = GetCaption(r.Split(":".ToCharArray())[0], r.Split(":".ToCharArray())[1], style);
 
-                    int i1 = Encoding.Default.GetByteCount(r1);
-                    if (len < i1)
+                    int byteCount = Encoding.Default.GetByteCount(caption);
+                    if (len < byteCount)
                     {
-                        len = i1;
+                        len = byteCount;
                     }
-                    int i = treeboxx.Add(key, r1);
+                    int i = treeboxx.Add(key, caption);
                     dic.Add(r.Split(":".ToCharArray())[0], i);
                 }
             }
@@ -329,13 +329,13 @@ namespace CaltaFen.ROL.Client.EntityTree
                 string[] child = dicvalue.Split(",".ToCharArray());
                 foreach (string c in child)
                 {
-                    string r1 = GetCaption(c.Split(":".ToCharArray())[0], c.Split(":".ToCharArray())[1], style);
-                    int i1 = Encoding.Default.GetByteCount(r1);
-                    if (len < i1)
+                    string caption = GetCaption(c.Split(":".ToCharArray())[0], c.Split(":".ToCharArray())[1], style);
+                    int byteCount = Encoding.Default.GetByteCount(caption);
+                    if (len < byteCount)
                     {
-                        len = i1;
+                        len = byteCount;
                     }
-                    int i = treeboxx.Add(key, r1);
+                    int i = treeboxx.Add(key, caption);
                     dicRoot.Add(c.Split(":".ToCharArray())[0], i);
                 }
             }
@@ -386,8 +386,7 @@ namespace CaltaFen.ROL.Client.EntityTree
             key.CurPeriod = CurPeriod;
             key.Operation = Operation;
             StaticTree.StaticTree t = new StaticTree.StaticTree();
-            string str = t.GetEntityStr(entityViewId, CurPeriod, Operation);
-            return str;         
+            return t.GetEntityStr(entityViewId, CurPeriod, Operation);
         }
 
         private static string GetCaption(string code, string title, DataLinkEnumStyle captionStyle)
@@ -490,14 +489,14 @@ namespace CaltaFen.ROL.Client.EntityTree
             {
                 if (!string.IsNullOrEmpty(s))
                 {
-                    String[] s12 = s.Split("=".ToCharArray());
-                    if (s12.Length >= 2)
+                    String[] sides = s.Split("=".ToCharArray());
+                    if (sides.Length >= 2)
                     {
-                        int n5 = s12[0].IndexOf('[');
-                        int n6 = s12[0].IndexOf(']');
-                        if (n5 != -1)
+                        int openBracket = sides[0].IndexOf('[');
+                        int closeBracket = sides[0].IndexOf(']');
+                        if (openBracket != -1)
                         {
-                            string key = s12[0].Substring(n5 + 1, n6 - n5 - 1).Trim('"');
+                            string key = sides[0].Substring(openBracket + 1, closeBracket - openBracket - 1).Trim('"');
                             // These keys carry settings, not units, so they add nothing to the
                             // tree.
                             if (key.Equals("showType", StringComparison.OrdinalIgnoreCase) ||
@@ -510,7 +509,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                             if (key.Equals("SupportDV", StringComparison.OrdinalIgnoreCase))
                             {
                                 // 主界面时间。
-                                string cahcheTime = s12[1].Split(",[]".ToCharArray())[3].Trim('"');
+                                string cahcheTime = sides[1].Split(",[]".ToCharArray())[3].Trim('"');
                                 minusTime = CalculateMonth(cahcheTime, Time);
                                 // With no cut-off, every later line takes its last version instead
                                 // of a dated one.
@@ -523,7 +522,7 @@ namespace CaltaFen.ROL.Client.EntityTree
 
                             bool isRoot = key.Equals("root", StringComparison.OrdinalIgnoreCase);
 
-                            JsonObject obj = (JsonObject)s12[1].TrimEnd(';');
+                            JsonObject obj = (JsonObject)sides[1].TrimEnd(';');
 
                             foreach (KeyValuePair<string, object> child in (Dictionary<string, object>)obj)
                             {
@@ -642,23 +641,23 @@ namespace CaltaFen.ROL.Client.EntityTree
             Dictionary<String, object> key = new Dictionary<string, object>();
             foreach (string s in entityList)
             {
-                string s7 = s.Replace("\"", "");
-                int n5 = s.IndexOf("[");
-                int n6 = s.IndexOf("]");
-                if (n5 != -1)
+                string unquoted = s.Replace("\"", "");
+                int openBracket = s.IndexOf("[");
+                int closeBracket = s.IndexOf("]");
+                if (openBracket != -1)
                 {
-                    int n7 = s7.IndexOf("=");
-                    int n8 = s7.Length;
-                    string s8 = s7.Substring(n5 + 1, n6 - n5 - 3);
-                    if (!s8.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
-                        !s8.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
-                        !s8.Equals("version", StringComparison.OrdinalIgnoreCase))
+                    int equalIndex = unquoted.IndexOf("=");
+                    int lineLength = unquoted.Length;
+                    string sectionKey = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 3);
+                    if (!sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
+                        !sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
+                        !sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase))
                     {
                         key = new Dictionary<string, object>();
-                        if (s8 == "SupportDV")
+                        if (sectionKey == "SupportDV")
                         {
-                            string s10 = s7.Substring(n7 + 3, n8 - n7 - 5);
-                            string[] vercontent = s10.Split(",".ToCharArray());
+                            string supportDV = unquoted.Substring(equalIndex + 3, lineLength - equalIndex - 5);
+                            string[] vercontent = supportDV.Split(",".ToCharArray());
                             // The SupportDV value holds the version flag, the reload flag and the
                             // start time, separated by commas.
                             SupportVersion = vercontent[0] == "1" ? true : false;
@@ -678,9 +677,9 @@ namespace CaltaFen.ROL.Client.EntityTree
                         else
                         {
 
-                            string s10 = s.TrimStart('x').TrimEnd(';');
-                            string[] s11 = s10.Split('=');
-                            string value = s11[1];
+                            string assignment = s.TrimStart('x').TrimEnd(';');
+                            string[] sides = assignment.Split('=');
+                            string value = sides[1];
 
                             JsonObject obj = (JsonObject)value;
                             if (!allEdition)  // 全版本需要更改
@@ -710,7 +709,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                         }
                                     }
                                 }
-                                total.Add(s8, key);
+                                total.Add(sectionKey, key);
                             }
                             else
                             {
@@ -741,7 +740,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                         }
                                     }
                                 }
-                                total.Add(s8, key);
+                                total.Add(sectionKey, key);
                             }
                         }
                     }
@@ -758,8 +757,8 @@ namespace CaltaFen.ROL.Client.EntityTree
                 foreach (KeyValuePair<String, object> k in rootChilden)
                 {
                     ArrayList value = (ArrayList)k.Value;
-                    string f1 = GetCaption(k.Key, value[2].ToString(), style);
-                    int j = treebox.Add(0, f1);
+                    string caption = GetCaption(k.Key, value[2].ToString(), style);
+                    int j = treebox.Add(0, caption);
                     dic.Add(k.Key, j);
                 }
 
@@ -812,7 +811,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                 {
                     ArrayList value = (ArrayList)var.Value;
                     string trimed = GetCaption(var.Key, value[2].ToString(), style);
-                    int j = editor.Add((int)i, trimed);
+                    int j = editor.Add(i, trimed);
                     child.Add(var.Key, j);
                 }
             }
@@ -822,7 +821,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                 {
                     ArrayList value = (ArrayList)var.Value;
                     string trimed = GetCaption(var.Key, value[2].ToString(), style);
-                    int j = editor.Add((int)i, trimed);
+                    int j = editor.Add(i, trimed);
                     root.Add(var.Key, j);
                 }
             }
@@ -859,23 +858,23 @@ namespace CaltaFen.ROL.Client.EntityTree
                 String[] entityList = str.Split("\n".ToCharArray());
                 foreach (string s in entityList)
                 {
-                    string s7 = s.Replace("\"", "");
-                    int n5 = s.IndexOf("[");
-                    int n6 = s.IndexOf("]");
-                    if (n5 != -1)
+                    string unquoted = s.Replace("\"", "");
+                    int openBracket = s.IndexOf("[");
+                    int closeBracket = s.IndexOf("]");
+                    if (openBracket != -1)
                     {
-                        int n7 = s7.IndexOf("=");
-                        int n8 = s7.Length;
-                        string s8 = s7.Substring(n5 + 1, n6 - n5 - 3);
-                        if (!s8.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
-                            !s8.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
-                            !s8.Equals("version", StringComparison.OrdinalIgnoreCase))
+                        int equalIndex = unquoted.IndexOf("=");
+                        int lineLength = unquoted.Length;
+                        string sectionKey = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 3);
+                        if (!sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
+                            !sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
+                            !sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase))
                         {
-                            if (s8 == "SupportDV")
+                            if (sectionKey == "SupportDV")
                             {
-                                string s10 = s7.Substring(n7 + 3, n8 - n7 - 5);
+                                string supportDV = unquoted.Substring(equalIndex + 3, lineLength - equalIndex - 5);
 
-                                string[] vercontent = s10.Split(",".ToCharArray());
+                                string[] vercontent = supportDV.Split(",".ToCharArray());
                                 SupportVersion = vercontent[0] == "1" ? true : false;
                                 NeedReload = vercontent[1] == "1" ? true : false; ;
                                 _mutlVerTreeFinder.Add(entityViewId, SupportVersion);
@@ -917,23 +916,23 @@ namespace CaltaFen.ROL.Client.EntityTree
                     String[] entityList = temp.Split("\n".ToCharArray());
                     foreach (string s in entityList)
                     {
-                        string s7 = s.Replace("\"", "");
-                        int n5 = s.IndexOf("[");
-                        int n6 = s.IndexOf("]");
-                        if (n5 != -1)
+                        string unquoted = s.Replace("\"", "");
+                        int openBracket = s.IndexOf("[");
+                        int closeBracket = s.IndexOf("]");
+                        if (openBracket != -1)
                         {
-                            int n7 = s7.IndexOf("=");
-                            int n8 = s7.Length;
-                            string s8 = s7.Substring(n5 + 1, n6 - n5 - 3);
-                            if (!s8.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
-                                !s8.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
-                                !s8.Equals("version", StringComparison.OrdinalIgnoreCase))
+                            int equalIndex = unquoted.IndexOf("=");
+                            int lineLength = unquoted.Length;
+                            string sectionKey = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 3);
+                            if (!sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) &&
+                                !sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) &&
+                                !sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase))
                             {
-                                if (s8 == "SupportDV")
+                                if (sectionKey == "SupportDV")
                                 {
-                                    string s10 = s7.Substring(n7 + 3, n8 - n7 - 5);
+                                    string supportDV = unquoted.Substring(equalIndex + 3, lineLength - equalIndex - 5);
 
-                                    string[] vercontent = s10.Split(",".ToCharArray());
+                                    string[] vercontent = supportDV.Split(",".ToCharArray());
                                     iceTime = vercontent[2];
                                     if (!allEdition)  // 全版本不需要初始化截止时间
                                     {
@@ -949,9 +948,9 @@ namespace CaltaFen.ROL.Client.EntityTree
                                 else
                                 {
                                     System.Collections.ArrayList currentChild = new ArrayList();
-                                    string s10 = s.TrimStart('x').TrimEnd(';');
-                                    string[] s11 = s10.Split('=');
-                                    string value = s11[1];
+                                    string assignment = s.TrimStart('x').TrimEnd(';');
+                                    string[] sides = assignment.Split('=');
+                                    string value = sides[1];
                                     JsonObject obj = (JsonObject)value;
                                     if (!allEdition)  // 全版本需要更改
                                     {
@@ -963,8 +962,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                                 currentChild = FindCurrent((ArrayList)child.Value);
                                                 if (currentChild != null)
                                                 {
-                                                    System.Collections.ArrayList rs = currentChild;
-                                                    result.Add(child.Key, rs[2].ToString());
+                                                    result.Add(child.Key, currentChild[2].ToString());
                                                 }
                                             }
                                             else
@@ -977,8 +975,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                                 // with -1 read as 9999.
                                                 if (cha >= (int)minustDown && cha < minustTimeUp)
                                                 {
-                                                    System.Collections.ArrayList rs = (ArrayList)((ArrayList)child.Value)[0];
-                                                    result.Add(child.Key, rs[2].ToString());
+                                                    result.Add(child.Key, currentChild[2].ToString());
                                                 }
                                             }
                                         }
@@ -1011,8 +1008,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                                                 currentChild = (ArrayList)((ArrayList)child.Value)[0];
                                                 if (currentChild.Count == 4 || Convert.ToInt32(currentChild[1]) == -1)
                                                 {
-                                                    System.Collections.ArrayList rs = (ArrayList)((ArrayList)child.Value)[0];
-                                                    result.Add(child.Key, rs[2].ToString());
+                                                    result.Add(child.Key, currentChild[2].ToString());
                                                 }
                                             }
                                         }
