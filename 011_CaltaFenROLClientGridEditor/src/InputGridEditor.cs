@@ -3035,8 +3035,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                     return null;
                 }
                 e.handled = true;
-                string cellData = InternalGetCellData(recInfo, linkId);
-                return cellData;
+                return InternalGetCellData(recInfo, linkId);
             }
             catch
             {
