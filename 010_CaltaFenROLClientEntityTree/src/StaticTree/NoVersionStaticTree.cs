@@ -299,16 +299,16 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             {
                 //////字典定义
                 dickey[tempindex] = new string[2];
-                string item2 = item.Replace("\"", "");
+                string unquoted = item.Replace("\"", "");
                 //////数组存储标记
-                int s = item.IndexOf("[");
-                int s2 = item.IndexOf("]");
-                if (s != -1)
+                int openBracket = item.IndexOf("[");
+                int closeBracket = item.IndexOf("]");
+                if (openBracket != -1)
                 {
-                    int equalindex = item2.IndexOf("=");
-                    int itemlenth = item2.Length;
+                    int equalindex = unquoted.IndexOf("=");
+                    int itemlenth = unquoted.Length;
                     ////////////获取关键字段
-                    string firstval = item2.Substring(s + 1, s2 - s - 3);
+                    string firstval = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 3);
 
                     // Settings lines for showType, noCache and version are skipped, matched
                     // without regard to case.
@@ -325,7 +325,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                         // The value starts two characters after "=" and drops the last two
                         // characters of the line, which fits a form like key = value; with quotes
                         // already removed.
-                        string firstvalue = item2.Substring(equalindex + 2, itemlenth - equalindex - 4);
+                        string firstvalue = unquoted.Substring(equalindex + 2, itemlenth - equalindex - 4);
 
                         ////////////字典赋值
                         dickey[tempindex][0] = firstval;
@@ -362,16 +362,16 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             {
                 //////字典定义
                 dickey[tempindex] = new string[2];
-                string item2 = item.Replace("\"", "");
+                string unquoted = item.Replace("\"", "");
                 //////数组存储标记
-                int s = item.IndexOf("[");
-                int s2 = item.IndexOf("]");
-                if (s != -1)
+                int openBracket = item.IndexOf("[");
+                int closeBracket = item.IndexOf("]");
+                if (openBracket != -1)
                 {
-                    int equalindex = item2.IndexOf("=");
-                    int itemlenth = item2.Length;
+                    int equalindex = unquoted.IndexOf("=");
+                    int itemlenth = unquoted.Length;
                     ////////////获取关键字段
-                    string firstval = item2.Substring(s + 1, s2 - s - 3);
+                    string firstval = unquoted.Substring(openBracket + 1, closeBracket - openBracket - 3);
 
                     if (!string.Equals(firstval, "showType", StringComparison.OrdinalIgnoreCase)
                         && !string.Equals(firstval, "noCache", StringComparison.OrdinalIgnoreCase)
@@ -381,7 +381,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                         {
                             throw new Exception("静态树文件为版本树格式，请调用支持版本树的静态树方法。");
                         }
-                        string firstvalue = item2.Substring(equalindex + 2, itemlenth - equalindex - 4);
+                        string firstvalue = unquoted.Substring(equalindex + 2, itemlenth - equalindex - 4);
 
                         ////////////字典赋值
                         dickey[tempindex][0] = firstval;

@@ -318,10 +318,10 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 
                     foreach (var pair in root)
                     {
-                        ArrayList AL1 = (ArrayList)pair.Value;
-                        string caption = GetCaption(pair.Key, AL1[2].ToString(), style);
-                        int a1 = editor.Add(0, caption);
-                        _jQtreeViewdicRoot.Add(pair.Key, a1);
+                        ArrayList entry = (ArrayList)pair.Value;
+                        string caption = GetCaption(pair.Key, entry[2].ToString(), style);
+                        int itemIndex = editor.Add(0, caption);
+                        _jQtreeViewdicRoot.Add(pair.Key, itemIndex);
                     }
 
                     // Each named section is attached beneath the editor item whose code equals the
@@ -464,10 +464,10 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     TreeView treeView = (TreeView)_control;
                     foreach (var pair in root)
                     {
-                        ArrayList AL1 = (ArrayList)pair.Value;
-                        string caption = GetCaption(pair.Key, AL1[2].ToString(), style);
-                        TreeNode a1 = treeView.Nodes.Add(caption);
-                        _treeViewdicRoot.Add(pair.Key, a1);
+                        ArrayList entry = (ArrayList)pair.Value;
+                        string caption = GetCaption(pair.Key, entry[2].ToString(), style);
+                        TreeNode node = treeView.Nodes.Add(caption);
+                        _treeViewdicRoot.Add(pair.Key, node);
                     }
 
                     foreach (var pair in this.dic)
@@ -613,12 +613,12 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
         private static int CalculateMonth(string mintime, DateTime dateTime)
         {
             int year = dateTime.Year;
-            int num1 = year - Convert.ToInt32(mintime.Split('-')[0]);
+            int yearDiff = year - Convert.ToInt32(mintime.Split('-')[0]);
 
             int month = dateTime.Month;
-            int num2 = month - Convert.ToInt32(mintime.Split('-')[1]);
+            int monthDiff = month - Convert.ToInt32(mintime.Split('-')[1]);
 
-            return num1 * 12 + num2;
+            return yearDiff * 12 + monthDiff;
         }
 
         /// <summary>
@@ -628,18 +628,18 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
         /// </summary>
         private static ArrayList FindCurrent(ArrayList pair)
         {
-            ArrayList return1 = null;
+            ArrayList current = null;
             foreach (ArrayList al in pair)
             {
                 if (cha >= Convert.ToInt32(al[0]))
                 {
                     if (cha < Convert.ToInt32(al[1]) || Convert.ToInt32(al[1]) == -1)
                     {
-                        return1 = al;
+                        current = al;
                     }
                 }
             }
-            return return1;
+            return current;
         }
         public DateTime Time;
         public bool MaxTree = false;
@@ -691,20 +691,20 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             {
                 foreach (var pair in dictionary)
                 {
-                    ArrayList AL1 = (ArrayList)pair.Value;
-                    string caption = GetCaption(pair.Key, AL1[2].ToString(), style);
-                    int a1 = editor.Add(parentId, caption);
-                    child.Add(pair.Key, a1);
+                    ArrayList entry = (ArrayList)pair.Value;
+                    string caption = GetCaption(pair.Key, entry[2].ToString(), style);
+                    int itemIndex = editor.Add(parentId, caption);
+                    child.Add(pair.Key, itemIndex);
                 }
             }
             if (child.TryGetValue(key, out parentId))
             {
                 foreach (var pair in dictionary)
                 {
-                    ArrayList AL1 = (ArrayList)pair.Value;
-                    string caption = GetCaption(pair.Key, AL1[2].ToString(), style);
-                    int a1 = editor.Add(parentId, caption);
-                    root.Add(pair.Key, a1);
+                    ArrayList entry = (ArrayList)pair.Value;
+                    string caption = GetCaption(pair.Key, entry[2].ToString(), style);
+                    int itemIndex = editor.Add(parentId, caption);
+                    root.Add(pair.Key, itemIndex);
                 }
             }
         }
