@@ -114,16 +114,16 @@ namespace CaltaFen.ROL.Client.EntityTree
             }
 
             // 选中的时期信息
-            int kk = this.PeriodItemsMember.Items.IndexOf(this.cmbPeriodList.SelectedItem.ToString());
+            int periodIndex = this.PeriodItemsMember.Items.IndexOf(this.cmbPeriodList.SelectedItem.ToString());
             // The index comes from a text lookup in Items, so it assumes period titles are unique.
             // A title that is not found gives -1 and the lookup throws.
-            this.PeriodKeyDataMember = this.PeriodItemsMember.KeyData[kk];
-            this.PeriodEntitySelectInfoMember = this.PeriodItemsMember.EntitySelectInfo[kk];
+            this.PeriodKeyDataMember = this.PeriodItemsMember.KeyData[periodIndex];
+            this.PeriodEntitySelectInfoMember = this.PeriodItemsMember.EntitySelectInfo[periodIndex];
             this.PeriodTitleMember = this.cmbPeriodList.SelectedItem.ToString();
 
             // 选中的数据分区信息
-            int k = this.DataAreaItemsMember.Items.IndexOf(this.cmbDataArea.SelectedItem.ToString());
-            this.DataAreaCodeMember = this.DataAreaItemsMember.Code[k];
+            int areaIndex = this.DataAreaItemsMember.Items.IndexOf(this.cmbDataArea.SelectedItem.ToString());
+            this.DataAreaCodeMember = this.DataAreaItemsMember.Code[areaIndex];
             this.DataAreaTitleMember = this.cmbDataArea.SelectedItem.ToString();
 
             // This order matters. The action must run before TaskSelectInfo is read, because the
@@ -146,14 +146,14 @@ namespace CaltaFen.ROL.Client.EntityTree
         public void Submit(string task, string period,string dataArea)
         {
             // 选中的时期信息
-            int kk = this.PeriodItemsMember.Items.IndexOf(this.cmbPeriodList.SelectedItem.ToString());
-            this.PeriodKeyDataMember = this.PeriodItemsMember.KeyData[kk];
-            this.PeriodEntitySelectInfoMember = this.PeriodItemsMember.EntitySelectInfo[kk];
+            int periodIndex = this.PeriodItemsMember.Items.IndexOf(this.cmbPeriodList.SelectedItem.ToString());
+            this.PeriodKeyDataMember = this.PeriodItemsMember.KeyData[periodIndex];
+            this.PeriodEntitySelectInfoMember = this.PeriodItemsMember.EntitySelectInfo[periodIndex];
             this.PeriodTitleMember = this.cmbPeriodList.SelectedItem.ToString();
 
             // 选中的数据分区信息
-            int k = this.DataAreaItemsMember.Items.IndexOf(this.cmbDataArea.SelectedItem.ToString());
-            this.DataAreaCodeMember = this.DataAreaItemsMember.Code[k];
+            int areaIndex = this.DataAreaItemsMember.Items.IndexOf(this.cmbDataArea.SelectedItem.ToString());
+            this.DataAreaCodeMember = this.DataAreaItemsMember.Code[areaIndex];
             this.DataAreaTitleMember = this.cmbDataArea.SelectedItem.ToString();
 
             // This overload ignores its task, period and dataArea arguments and reads the combos,
@@ -288,16 +288,16 @@ namespace CaltaFen.ROL.Client.EntityTree
                 // starting with "2023".
                 string Year = this.cmbYear.SelectedItem.ToString().Substring(0, 4);
 
-                int kk = 0;
+                int periodIndex = 0;
                 //按年份筛选时期
                 foreach (string t in PeriodItemsMember.KeyData)
                 {
                     string Temp = t.Substring(0, 4);
                     if (Temp == Year)
                     {
-                            this.cmbPeriodList.Items.Add(this.PeriodItemsMember.Items[kk]);
+                            this.cmbPeriodList.Items.Add(this.PeriodItemsMember.Items[periodIndex]);
                     }
-                    kk++;
+                    periodIndex++;
                 }
 
                 // When no period belongs to the year, the list stays empty and nothing is
@@ -422,7 +422,7 @@ namespace CaltaFen.ROL.Client.EntityTree
 
                 bool isYear = (PeriodItemsMember.KeyData[PeriodItemsMember.SelectedIndex].Substring(4, 1) != "N");
                 
-                int kk = 0;
+                int periodIndex = 0;
                 int index = 0;
 
                 Dictionary<string, string> yearDictionary = new Dictionary<string, string>();
@@ -449,9 +449,9 @@ namespace CaltaFen.ROL.Client.EntityTree
                     }
                     if (!isYear || curYear == Year)
                     {
-                        this.cmbPeriodList.Items.Add(this.PeriodItemsMember.Items[kk]);
+                        this.cmbPeriodList.Items.Add(this.PeriodItemsMember.Items[periodIndex]);
                     }
-                    kk++;
+                    periodIndex++;
                 }
 
                 // This reselects the model's period in the filtered list. The selected year's
