@@ -270,8 +270,8 @@ namespace CaltaFen.Library.DAO
             object obj = dao.ExecuteScalar(sb.ToString(), 0, pms);
             if (obj != null)
             {
-                decimal num = (decimal)obj;
-                if (num > 0)
+                decimal count = (decimal)obj;
+                if (count > 0)
                 {
                     return true;
                 }

@@ -72,8 +72,8 @@ namespace CaltaFen.Library.DAO
             {
                 // The cast needs the count to arrive as a boxed decimal, the usual type for Oracle
                 // NUMBER. Any other boxed type throws InvalidCastException.
-                decimal num = (decimal)obj;
-                if(num > 0M)
+                decimal count = (decimal)obj;
+                if(count > 0M)
                 {
                     return true;
                 }
