@@ -162,7 +162,7 @@ namespace CaltaFen.ROL.Client.EntityTree
 		public EntityTree()
 		{
 			InitializeComponent();
-            ((TreeView)userTreeControl.TreeControlBase.TreeViewControl).ShowNodeToolTips = true;
+            userTreeControl.TreeControlBase.TreeViewControl.ShowNodeToolTips = true;
             userTreeControl.HighLightSelection = true;
             userTreeControl.UseCustomForeColor = true;
 
@@ -295,7 +295,7 @@ namespace CaltaFen.ROL.Client.EntityTree
 			ilsEntityTree.Images.Add("Root", ResourceManage.GetImage("Root.gif"));
 			try
 			{
-				((TreeView) UserTreeMember.TreeControlBase.TreeViewControl).ImageList = ilsEntityTree;
+				UserTreeMember.TreeControlBase.TreeViewControl.ImageList = ilsEntityTree;
                
 				if (!string.IsNullOrEmpty(EntityViewIdMember))
 				{
@@ -308,14 +308,14 @@ namespace CaltaFen.ROL.Client.EntityTree
 						// failure while querying also falls back to no images.
 						if (data !=null && data.IconId <= 0) 
 						{
-								((TreeView)UserTreeMember.TreeControlBase.TreeViewControl).ImageList = null;
+								UserTreeMember.TreeControlBase.TreeViewControl.ImageList = null;
 						}
 					}
 				}
 			}
             catch (Exception)
 			{
-               ((TreeView)UserTreeMember.TreeControlBase.TreeViewControl).ImageList = null;
+               UserTreeMember.TreeControlBase.TreeViewControl.ImageList = null;
 			}
 		}
 
@@ -354,7 +354,6 @@ namespace CaltaFen.ROL.Client.EntityTree
                 foreach (var tndi in ChildNodesMember)
                 {
                 var conItem = Converter.TreeNodeDataItemConvertToControl(tndi);
-                var temp = conItem;
                 EntityData entitydata = new EntityData()
                 {
                         ChildrenCount = tndi.NodesCount,
@@ -366,7 +365,7 @@ namespace CaltaFen.ROL.Client.EntityTree
                         TreePath = tndi.ParentsEntityKeyDataPath,
                         Server = tndi.Tag is EntityData ? ((EntityData) tndi.Tag).Server : 0,
                 };
-                temp.Tag = entitydata;
+                conItem.Tag = entitydata;
                 TreeNode tn = new TreeNode
                 {
                     Name = conItem.EntityKeyData,
