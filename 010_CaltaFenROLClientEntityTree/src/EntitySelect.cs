@@ -598,11 +598,11 @@ namespace CaltaFen.ROL.Client.EntityTree
             // Page count rounds up: 100 selected gives 2 pages, 101 gives 3, and 0 gives 0.
             if (CurrentSelectCount % PerPageCount == 0)
             {
-                pageSelect.PageCount = (int)CurrentSelectCount / PerPageCount;
+                pageSelect.PageCount = CurrentSelectCount / PerPageCount;
             }
             else
             {
-                pageSelect.PageCount = (int)CurrentSelectCount / PerPageCount + 1;
+                pageSelect.PageCount = CurrentSelectCount / PerPageCount + 1;
             }
             // After deletions the current page can lie past the last page, for example page 3 when
             // only 2 remain, so it is pulled back to the last page. With no pages it stays at 0.
