@@ -410,7 +410,7 @@ namespace CaltaFen.ROL.Client.GridEditor
         {
             RegionDataLoadInfo loadInfo = new RegionDataLoadInfo(_pageSize);
 
-            PageCountTag countTag = (PageCountTag)(Dictionary<string, object>)formPageTag[this.Id];
+            PageCountTag countTag = (PageCountTag)formPageTag[this.Id];
             // With fewer than 2 pages, no background load is built and this region yields an empty
             // list.
             if (int.Parse(countTag.PageCount) < 2)

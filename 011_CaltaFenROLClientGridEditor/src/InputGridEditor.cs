@@ -808,7 +808,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             FormDataFixed fixedData = (FormDataFixed)_formData.Fixed;
             // Fixed data is bound once per link. Every cell whose record info is found at a link's
             // position gets the whole region object as its RegionData.
-            foreach (string tmpRegionId in ((Dictionary<string, object>)_formData.Fixed).Keys)
+            foreach (string tmpRegionId in _formData.Fixed.Keys)
             {
                 FormDataFixedRegion aRegionData = (FormDataFixedRegion)fixedData[tmpRegionId];
                 ICollection<string> keys = aRegionData.DataLinks;
@@ -833,7 +833,7 @@ namespace CaltaFen.ROL.Client.GridEditor
                 FormDataFixed tmpTag = (FormDataFixed)_formData.Tags;
                 // Floating regions are handled in ascending order, top to bottom or left to right.
                 // This lets rows inserted for one region shift the start of every region after it.
-                IRegionInfo[] floatRegions = SortRegions((Dictionary<string, object>)_formData.Fload);
+                IRegionInfo[] floatRegions = SortRegions(_formData.Fload);
                 int regionStart = 0;
                 for (int r = 0; r < floatRegions.Length; r++)
                 {
@@ -3658,7 +3658,7 @@ namespace CaltaFen.ROL.Client.GridEditor
             {
                 return null;
             }
-            return SortRegions((Dictionary<string, object>)_formData.Fload);
+            return SortRegions(_formData.Fload);
         }
 
         #region 辅助检查功能
