@@ -1956,20 +1956,20 @@ namespace CaltaFen.ROL.Client.GridEditor
                     FormDataFloadRegionData lastRegionData = null;
                     for (int col = aGridField.Left; col <= aGridField.Right; col++)
                     {
-                        IRecInfo info1 = GetRecInfo(0, col);
-                        if (info1 != null && !info1.IsFixed)
+                        IRecInfo recInfo = GetRecInfo(0, col);
+                        if (recInfo != null && !recInfo.IsFixed)
                         {
                             // Counts changes of data object along the selection. Each lines of one
                             // record share a data object, so together they count as one.
                             if (lastRegionData == null)
                             {
                                 ret++;
-                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)recInfo.RegionData;
                             }
-                            else if (!lastRegionData.Equals((FormDataFloadRegionData)info1.RegionData))
+                            else if (!lastRegionData.Equals((FormDataFloadRegionData)recInfo.RegionData))
                             {
                                 ret++;
-                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)recInfo.RegionData;
                             }
                         }
                     }
@@ -1979,18 +1979,18 @@ namespace CaltaFen.ROL.Client.GridEditor
                     FormDataFloadRegionData lastRegionData = null;
                     for (int row = aGridField.Top; row <= aGridField.Bottom; row++)
                     {
-                        IRecInfo info1 = GetRecInfo(row, 0);
-                        if (info1 != null && !info1.IsFixed)
+                        IRecInfo recInfo = GetRecInfo(row, 0);
+                        if (recInfo != null && !recInfo.IsFixed)
                         {
                             if (lastRegionData == null)
                             {
                                 ret++;
-                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)recInfo.RegionData;
                             }
-                            else if (!lastRegionData.Equals((FormDataFloadRegionData)info1.RegionData))
+                            else if (!lastRegionData.Equals((FormDataFloadRegionData)recInfo.RegionData))
                             {
                                 ret++;
-                                lastRegionData = (FormDataFloadRegionData)info1.RegionData;
+                                lastRegionData = (FormDataFloadRegionData)recInfo.RegionData;
                             }
                         }
                     }
