@@ -292,12 +292,12 @@ namespace CaltaFen.Library.DAO
             {
                 return false;
             }
-            FieldItem _FieldItem = obj as FieldItem;
-            if (_FieldItem != null && this.AllowDBNull == _FieldItem.AllowDBNull && this.ColumnDbName.ToUpper() == _FieldItem.ColumnDbName.ToUpper()
-                && this.ColumnName == _FieldItem.ColumnName && this.ColumnSize == _FieldItem.ColumnSize
-                && this.DbDataType == _FieldItem.DbDataType && (string.IsNullOrEmpty(this.Defaultvalue) ? null : this.Defaultvalue) == (string.IsNullOrEmpty(_FieldItem.Defaultvalue) ? null : _FieldItem.Defaultvalue)
-                && this.IsAutoIncrement == _FieldItem.IsAutoIncrement && this.IsKey == _FieldItem.IsKey && this.IsUnique == _FieldItem.IsUnique
-                && this.NumericPrecision == _FieldItem.NumericPrecision && this.NumericScale == _FieldItem.NumericScale && this.Comments == _FieldItem.Comments)
+            FieldItem other = obj as FieldItem;
+            if (other != null && this.AllowDBNull == other.AllowDBNull && this.ColumnDbName.ToUpper() == other.ColumnDbName.ToUpper()
+                && this.ColumnName == other.ColumnName && this.ColumnSize == other.ColumnSize
+                && this.DbDataType == other.DbDataType && (string.IsNullOrEmpty(this.Defaultvalue) ? null : this.Defaultvalue) == (string.IsNullOrEmpty(other.Defaultvalue) ? null : other.Defaultvalue)
+                && this.IsAutoIncrement == other.IsAutoIncrement && this.IsKey == other.IsKey && this.IsUnique == other.IsUnique
+                && this.NumericPrecision == other.NumericPrecision && this.NumericScale == other.NumericScale && this.Comments == other.Comments)
             {
                 return true;
             }
