@@ -72,8 +72,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             DynamicTreeKey key = new DynamicTreeKey() { EntityViewId = entityViewId, CurPeriod = StaticTreeClass.CurPeriod, Operation = StaticTreeClass.Operation };
             if (!_cacheJSDic.TryGetValue(key, out jsStr))
             {
-                StaticTree _staticTree = new StaticTree();
-                jsStr = _staticTree.GetEntityStr(entityViewId, StaticTreeClass.CurPeriod, StaticTreeClass.Operation);
+                StaticTree staticTree = new StaticTree();
+                jsStr = staticTree.GetEntityStr(entityViewId, StaticTreeClass.CurPeriod, StaticTreeClass.Operation);
                 // A null script is cached too, so a failed fetch is not retried until ClearAll
                 // runs.
                 _cacheJSDic.Add(key, jsStr);
