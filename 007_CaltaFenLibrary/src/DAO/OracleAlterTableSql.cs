@@ -498,7 +498,7 @@ namespace CaltaFen.Library.DAO
                     int scale = fieldItem.Field.NumericScale;
                     if (precision <= 0)
                     {
-                        precision = 22;
+                        precision = OracleSqlBuilderConsts.NumericDefaultPrecision;
                     }
                     if (precision <= 0)
                     {
@@ -510,13 +510,13 @@ namespace CaltaFen.Library.DAO
                 // becomes "number(10)".
                 case DataType.Int:
                     typeString.Append("number");
-                    typeString.Append((fieldItem.Field.NumericPrecision <= 0) ? Decorate.AddParenthesis((10).ToString()) : Decorate.AddParenthesis(fieldItem.Field.NumericPrecision.ToString()));
+                    typeString.Append((fieldItem.Field.NumericPrecision <= 0) ? Decorate.AddParenthesis(OracleSqlBuilderConsts.IntDefaultLength.ToString()) : Decorate.AddParenthesis(fieldItem.Field.NumericPrecision.ToString()));
                     break;
                 // A column size of zero or less falls back to 255 characters, giving
                 // "varchar2(255)".
                 case DataType.String:
                     typeString.Append("varchar2");
-                    typeString.Append((fieldItem.Field.ColumnSize <= 0) ? Decorate.AddParenthesis((255).ToString()) : Decorate.AddParenthesis(fieldItem.Field.ColumnSize.ToString()));
+                    typeString.Append((fieldItem.Field.ColumnSize <= 0) ? Decorate.AddParenthesis(OracleSqlBuilderConsts.VarcharDefaultLength.ToString()) : Decorate.AddParenthesis(fieldItem.Field.ColumnSize.ToString()));
                     break;
                 case DataType.Blob:
                     typeString.Append("blob");
@@ -537,7 +537,7 @@ namespace CaltaFen.Library.DAO
                     typeString.Append("timestamp");
                     // Fractional-second digits default to 6; a precision from 0 to 9 is used as it
                     // stands, anything outside that range, e.g. 12 or -1, gives "timestamp(6)".
-                    int numericScale = 6;
+                    int numericScale = OracleSqlBuilderConsts.TimeStampDefaultLength;
                     if (fieldItem.Field.NumericPrecision >= 0 && fieldItem.Field.NumericPrecision <= 9)
                     {
                         numericScale = fieldItem.Field.NumericPrecision;
@@ -547,7 +547,7 @@ namespace CaltaFen.Library.DAO
                 // A column size of zero or less falls back to 16 bytes, giving "raw(16)".
                 case DataType.Guid:
                     typeString.Append("raw");
-                    typeString.Append((fieldItem.Field.ColumnSize <= 0) ? Decorate.AddParenthesis((16).ToString()) : Decorate.AddParenthesis(fieldItem.Field.ColumnSize.ToString()));
+                    typeString.Append((fieldItem.Field.ColumnSize <= 0) ? Decorate.AddParenthesis(OracleSqlBuilderConsts.GuidLength.ToString()) : Decorate.AddParenthesis(fieldItem.Field.ColumnSize.ToString()));
                     break;
             }
             // Each type fragment is wrapped in single spaces so callers can append it between the
