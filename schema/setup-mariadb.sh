@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Installs (when missing), starts and prepares the MariaDB on this machine that the tests of
 # CaltaFen.Nep and CaltaFen.Library use: database ROL, user rol (password rol) on localhost, and
-# the MySQL sequence functions of 007_CaltaFenLibrary/schema/mysql_sequences.sql and the
+# the MySQL sequence functions of CaltaFen.Library/schema/mysql_sequences.sql and the
 # definition tables of CaltaFen.ROL.Definitions/Sql/definitions.sql.
 # Run as root (Debian's MariaDB lets root in through its socket). Safe to run again.
 set -euo pipefail
@@ -27,9 +27,9 @@ GRANT ALL PRIVILEGES ON ROL.* TO 'rol'@'localhost';
 GRANT SELECT ON mysql.proc TO 'rol'@'localhost';
 FLUSH PRIVILEGES;
 SQL
-mysql -uroot ROL < 007_CaltaFenLibrary/schema/mysql_sequences.sql
+mysql -uroot ROL < CaltaFen.Library/schema/mysql_sequences.sql
 mysql -uroot ROL < CaltaFen.ROL.Definitions/Sql/definitions.sql
-mysql -uroot ROL < 016_CaltaFenROLSystemOption/Sql/systemoption.sql
+mysql -uroot ROL < CaltaFen.ROL.SystemOption/Sql/systemoption.sql
 mysql -uroot ROL < stubs/ROLServerModels/Sql/rolserver.sql
 mysql -uroot ROL < CaltaFen.ROL.Query/Sql/query.sql
 mysql -uroot ROL < CaltaFen.ROL.Authority/Sql/authority.sql

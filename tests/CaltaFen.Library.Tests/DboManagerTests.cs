@@ -10,7 +10,7 @@ namespace CaltaFen.Library.Tests
 {
     /// <summary>
     /// Runs DboManager's MySQL branch on the MariaDB that .ci/run starts and prepares (database
-    /// ROL with 007_CaltaFenLibrary/schema/mysql_sequences.sql loaded).
+    /// ROL with CaltaFen.Library/schema/mysql_sequences.sql loaded).
     /// </summary>
     public class DboManagerTests
     {
