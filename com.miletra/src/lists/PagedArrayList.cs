@@ -18,7 +18,7 @@ namespace com.miletra.lists
             System.Runtime.Serialization.StreamingContext context)
         {
             // Snapshot of the modification counter, compared again after all elements are written.
-            int tmp = _modCount;
+            int expectedModCount = _modCount;
             SupportClass.DefaultWriteObject(s, context, this);
             s.AddValue("com.miletra.lists.PagedArrayList.Size", _size);
             for (int i = 0; i < _size; i++)
@@ -27,7 +27,7 @@ namespace com.miletra.lists
                 // write nulls rather than throw here.
                 s.AddValue("Item" + i, this[i]);
             }
-            if (_modCount != tmp)
+            if (_modCount != expectedModCount)
                 throw new System.Exception();
         }
         #endregion
@@ -357,22 +357,22 @@ namespace com.miletra.lists
             {
                 // Across pages, each page's last element carries into slot 0 of the next page,
                 // moving toward the end page.
-                object _out = beginPage[PAGE_OFFSET];
+                object carried = beginPage[PAGE_OFFSET];
                 Array.Copy(beginPage, beginIndex, beginPage, beginIndex + 1, PAGE_OFFSET - beginIndex);
                 beginPage[beginIndex] = value;
                 beginPageIndex++;
                 while (endPageIndex > beginPageIndex)
                 {
                     beginPage = (object[])_pageEntry[beginPageIndex++];
-                    object _out1 = beginPage[PAGE_OFFSET];
+                    object nextCarried = beginPage[PAGE_OFFSET];
                     Array.Copy(beginPage, 0, beginPage, 1, PAGE_OFFSET);
-                    beginPage[0] = _out;
-                    _out = _out1;
+                    beginPage[0] = carried;
+                    carried = nextCarried;
                 }
                 // Shifts the tail page without its own placeholder slot, then takes the carried
                 // element.
                 Array.Copy(endPage, 0, endPage, 1, endIndex);
-                endPage[0] = _out;
+                endPage[0] = carried;
             }
         }
 
@@ -407,19 +407,19 @@ namespace com.miletra.lists
             {
                 // The first element of each later page moves into the last slot of the page before
                 // it.
-                object _out = endPage[0];
+                object carried = endPage[0];
                 Array.Copy(endPage, 1, endPage, 0, endIndex);
                 endPageIndex--;
                 while (endPageIndex > beginPageIndex)
                 {
                     endPage = (object[])_pageEntry[endPageIndex--];
-                    object _out1 = endPage[0];
+                    object nextCarried = endPage[0];
                     Array.Copy(endPage, 1, endPage, 0, PAGE_OFFSET);
-                    endPage[PAGE_OFFSET] = _out;
-                    _out = _out1;
+                    endPage[PAGE_OFFSET] = carried;
+                    carried = nextCarried;
                 }
                 Array.Copy(beginPage, beginIndex + 1, beginPage, beginIndex, PAGE_OFFSET - beginIndex);
-                beginPage[PAGE_OFFSET] = _out;
+                beginPage[PAGE_OFFSET] = carried;
             }
             // The old last slot is cleared.
             ((object[])_pageEntry[(_size - 1) >> PAGE_SHIFT])[(_size - 1) & PAGE_OFFSET] = null;
@@ -687,8 +687,8 @@ namespace com.miletra.lists
         public static void test1()
         {
             int count1 = 1000001;
-            System.Collections.ArrayList array1 = new System.Collections.ArrayList();
-            PagedArrayList array2 = new PagedArrayList();
+            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+            PagedArrayList pagedList = new PagedArrayList();
             long timeBegin;
             DateTime dt = DateTime.Now;
             // The constant is the tick count of the Unix epoch. Dividing by 10000 turns ticks into
@@ -696,7 +696,7 @@ namespace com.miletra.lists
             timeBegin = (dt.Ticks - 621355968000000000) / 10000;
             for (int j = 0; j < count1; j++)
             {
-                array1.Add(j);
+                arrayList.Add(j);
             }
             Console.Out.Write("ArrayList Create: ");
             Console.Out.WriteLine((DateTime.Now.Ticks - 621355968000000000) / 10000 - timeBegin);
@@ -705,7 +705,7 @@ namespace com.miletra.lists
             timeBegin = (dt1.Ticks - 621355968000000000L) / 10000;
             for (int j = 0; j < count1; j++)
             {
-                array2.Add(j);
+                pagedList.Add(j);
             }
             Console.Out.Write("PagedList Create: ");
             Console.Out.WriteLine((DateTime.Now.Ticks - 621355968000000000) / 10000 - timeBegin);
@@ -716,7 +716,7 @@ namespace com.miletra.lists
             {
                 for (int i = 0; i < count1; i++)
                 {
-                    if ((int)array1[i] != i)
+                    if ((int)arrayList[i] != i)
                         Console.Out.WriteLine("Error");
                 }
             }
@@ -730,7 +730,7 @@ namespace com.miletra.lists
             {
                 for (int i = 0; i < count1; i++)
                 {
-                    if ((int)array2[i] != i)
+                    if ((int)pagedList[i] != i)
                         Console.Out.WriteLine("Error");
                 }
             }
@@ -742,7 +742,7 @@ namespace com.miletra.lists
             timeBegin = (dt4.Ticks - 621355968000000000L) / 10000;
             for (int i = 0; i < count1; i += 2000)
             {
-                if (array1.IndexOf(array1[i]) != i)
+                if (arrayList.IndexOf(arrayList[i]) != i)
                     Console.Out.WriteLine("Error");
             }
 
@@ -753,7 +753,7 @@ namespace com.miletra.lists
             timeBegin = (dt5.Ticks - 621355968000000000) / 10000;
             for (int i = 0; i < count1; i += 2000)
             {
-                if (array2.IndexOf(array2[i]) != i)
+                if (pagedList.IndexOf(pagedList[i]) != i)
                     Console.Out.WriteLine("Error");
             }
 
@@ -764,7 +764,7 @@ namespace com.miletra.lists
             timeBegin = (dt6.Ticks - 621355968000000000) / 10000;
             for (int i = 0; i < count1; i += 3000)
             {
-                array1.RemoveAt(i);
+                arrayList.RemoveAt(i);
             }
 
             Console.Out.Write("ArrayList remove: ");
@@ -776,15 +776,15 @@ namespace com.miletra.lists
             {
                 // Removes by value, not by index, unlike the ArrayList loop above. Both lists are
                 // checked afterwards to see whether they agree.
-                array2.Remove(i);
+                pagedList.Remove(i);
             }
 
             Console.Out.Write("PagedList remove: ");
             Console.Out.WriteLine((DateTime.Now.Ticks - 621355968000000000) / 10000 - timeBegin);
 
-            for (int i = 0; i < array1.Count; i++)
+            for (int i = 0; i < arrayList.Count; i++)
             {
-                if ((int)array1[i] != (int)array2[i])
+                if ((int)arrayList[i] != (int)pagedList[i])
                     Console.Out.WriteLine("PagedList remove Error!");
             }
 
@@ -792,7 +792,7 @@ namespace com.miletra.lists
             timeBegin = (dt8.Ticks - 621355968000000000) / 10000;
             for (int i = 0; i < count1; i += 7000)
             {
-                array1.Insert(i, i);
+                arrayList.Insert(i, i);
             }
 
             Console.Out.Write("ArrayList insert: ");
@@ -802,14 +802,14 @@ namespace com.miletra.lists
             timeBegin = (dt9.Ticks - 621355968000000000) / 10000;
             for (int i = 0; i < count1; i += 7000)
             {
-                array2.Insert(i, i);
+                pagedList.Insert(i, i);
             }
 
             Console.Out.Write("PagedList insert: ");
             Console.Out.WriteLine((DateTime.Now.Ticks - 621355968000000000) / 10000 - timeBegin);
-            for (int i = 0; i < array1.Count; i++)
+            for (int i = 0; i < arrayList.Count; i++)
             {
-                if ((int)array1[i] != (int)array2[i])
+                if ((int)arrayList[i] != (int)pagedList[i])
                     Console.Out.WriteLine("PagedList insert Error!");
             }
         }
