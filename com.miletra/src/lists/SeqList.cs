@@ -367,7 +367,7 @@ namespace com.miletra.lists
         public static void Test1()
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
-            SeqList<int> list2 = new SeqList<int>();
+            SeqList<int> seqList = new SeqList<int>();
             long ms;
             {
                 System.DateTime stared = System.DateTime.Now;
@@ -385,7 +385,7 @@ namespace com.miletra.lists
             }
             {
                 for (int i = 0; i < 1000000; i++)
-                    list2.Add(i);
+                    seqList.Add(i);
             }
             System.Console.Write("SeqList Create: ");
             System.Console.WriteLine(System.DateTime.Now.Ticks / 10000 - ms);
@@ -410,7 +410,7 @@ namespace com.miletra.lists
                 for (int m = 0; m < 10; m++)
                     for (int i = 0; i < 1000000; i++)
                     {
-                        if (list2[i] != i)
+                        if (seqList[i] != i)
                         {
                             System.Console.Out.WriteLine("Error SeqList Get");
                         }
@@ -437,7 +437,7 @@ namespace com.miletra.lists
                 ms = stared.Ticks / 10000;
                 for (int i = 0; i < 1000000; i += 3000)
                 {
-                    if (list2.IndexOf(list2[i]) != i)
+                    if (seqList.IndexOf(seqList[i]) != i)
                     {
                         System.Console.Out.WriteLine("Error SeqList IndexOf");
                     }
@@ -461,7 +461,7 @@ namespace com.miletra.lists
                 ms = stared.Ticks / 10000;
                 for (int i = 0; i < 1000000; i += 1000)
                 {
-                    list2.RemoveAt(i);
+                    seqList.RemoveAt(i);
                 }
             }
             System.Console.Write("SeqList remove: ");
@@ -482,17 +482,17 @@ namespace com.miletra.lists
                 ms = stared.Ticks / 10000;
                 for (int i = 0; i < 1000000; i += 2000)
                 {
-                    list2.Insert(i, i);
+                    seqList.Insert(i, i);
                 }
             }
             System.Console.Write("SeqList Insert: ");
             System.Console.WriteLine(System.DateTime.Now.Ticks / 10000 - ms);
             {
-                for (int i = 0; i < list2.Count; i++)
+                for (int i = 0; i < seqList.Count; i++)
                 {
-                    if (list2[i] != list[i])
+                    if (seqList[i] != list[i])
                     {
-                        System.Console.Out.Write("Not Equal " + i + ": " + list[i] + "~" + list2[i]);
+                        System.Console.Out.Write("Not Equal " + i + ": " + list[i] + "~" + seqList[i]);
                     }
                 }
             }

@@ -313,7 +313,7 @@ namespace com.miletra.lists
         public static void  Test1()
         {
             System.Collections.ArrayList list = new System.Collections.ArrayList();
-            SequencialList list2 = new SequencialList();
+            SequencialList sequencialList = new SequencialList();
             long ms;
             {
                 System.DateTime stared = DateTime.Now;
@@ -331,7 +331,7 @@ namespace com.miletra.lists
             }
             {
                 for (int i = 0; i < 1000000; i++)
-                    list2.Add(i);
+                    sequencialList.Add(i);
             }
             System.Console.Write("SequencialList Create: ");
             System.Console.WriteLine(DateTime.Now.Ticks / 10000 - ms);
@@ -356,7 +356,7 @@ namespace com.miletra.lists
                 for (int m = 0; m < 10; m++)
                     for (int i = 0; i < 1000000; i++)
                     {
-                        if ((int)list2[i] != i)
+                        if ((int)sequencialList[i] != i)
                         {
                             System.Console.Out.WriteLine("Error");
                         }
@@ -383,7 +383,7 @@ namespace com.miletra.lists
                 ms = stared.Ticks / 10000;
                 for (int i = 0; i < 1000000; i += 3000)
                 {
-                    if (list2.IndexOf(list2[i]) != i)
+                    if (sequencialList.IndexOf(sequencialList[i]) != i)
                     {
                         System.Console.Out.WriteLine("Error");
                     }
@@ -407,7 +407,7 @@ namespace com.miletra.lists
                 ms = stared.Ticks / 10000;
                 for (int i = 0; i < 1000000; i += 1000)
                 {
-                    list2.RemoveAt(i);
+                    sequencialList.RemoveAt(i);
                 }
             }
             System.Console.Write("SequencialList remove: ");
