@@ -200,12 +200,12 @@ namespace com.miletra.lists
         /// <param name="list"></param>
         public static void listRevert(System.Collections.IList list)
         {
-            int m = list.Count - 1;
+            int lastIndex = list.Count - 1;
             for (int i = 0; i < (list.Count / 2); i++)
             {
                 System.Object temp = list[i];
-                list[i] = list[m - i];
-                list[m - i] = temp;
+                list[i] = list[lastIndex - i];
+                list[lastIndex - i] = temp;
             }
         }
 
@@ -306,16 +306,16 @@ namespace com.miletra.lists
             int mid = 0;                //查找区间的中间位置
             //循环缩小查找区间，直到找到所查找的记录或者查找
             //区间为空为止
-            int i = -1;
+            int comparison = -1;
             while (L <= R)
             {
                 // The shift halves the sum; the sum overflows only for lists of more than about
                 // 1e9 items.
                 mid = (L + R) >> 1;         //求查找区间的中间位置（L+R）/2
-                i = item.CompareTo(items[mid]);
-                if (i > 0)
+                comparison = item.CompareTo(items[mid]);
+                if (comparison > 0)
                     L = mid + 1;            //所查值应在mid右侧查找
-                else if (i < 0)
+                else if (comparison < 0)
                     R = mid - 1;            //所查值应在mid左侧查找
                 else
                 {
@@ -323,7 +323,7 @@ namespace com.miletra.lists
                     break;  //找到记录，此时L为记录在表中的位置
                 }
             }
-            if (i != 0)
+            if (comparison != 0)
             {
                 // The result -L-1 encodes the insertion point L, so 0 becomes -1 and no miss can
                 // be confused with a found index.
@@ -336,13 +336,13 @@ namespace com.miletra.lists
         {
             // An item that is already present is not inserted again; its existing index is
             // returned.
-            int p = listFind(items, (System.IComparable)item);
-            if (p < 0)
+            int index = listFind(items, (System.IComparable)item);
+            if (index < 0)
             {
-                p = -p - 1;
-                items.Insert(p, item);
+                index = -index - 1;
+                items.Insert(index, item);
             }
-            return p;
+            return index;
         }
 
         /// <summary>
