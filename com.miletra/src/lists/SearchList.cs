@@ -150,10 +150,10 @@ namespace com.miletra.lists
                     return 0;
                 return -1;
             }
-            int r2 = SearchList.compare(rec1, rec2);
+            int result = SearchList.compare(rec1, rec2);
             if (descfields[0])
-                r2 = -r2;
-            return r2;
+                result = -result;
+            return result;
 		}
 
 		// lengthCompare over the partKey fields, with the descending flag applied to differing fields.
@@ -287,7 +287,7 @@ namespace com.miletra.lists
 			// 部分键查找, 返回最小匹配下标，并将个数存回count
 		{
 			int low = 0, high = keys.Count - 1, highsave = high, middle = -1, ret = -1;
-			int fl = -1, ll = -1;
+			int firstMatch = -1, lastMatch = -1;
 			while (low <= high)
 			{
 				middle = (low + high)>>1;
@@ -302,7 +302,7 @@ namespace com.miletra.lists
 				}
 				else
 				{
-					fl = middle;
+					firstMatch = middle;
 					high = middle;
 					if (low == middle)
 						break;
@@ -316,7 +316,7 @@ namespace com.miletra.lists
 			// highsave now holds the first match index, which is the index returned.
 			high = highsave;
 			highsave = low;
-			low = fl;
+			low = firstMatch;
 			while (low <= high)
 			{
 				middle = (low + high + 1) >> 1;
@@ -332,8 +332,8 @@ namespace com.miletra.lists
 						break;
 				}
 			}
-			ll = low;
-			count.Value = (ll - highsave + 1);
+			lastMatch = low;
+			count.Value = (lastMatch - highsave + 1);
 			return highsave;
 		}
 
