@@ -59,17 +59,17 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = parameters[0].GetResult(context);
+			AbstractData textData = parameters[0].GetResult(context);
 			// A null text is never in the list, so the result is FALSE rather than a null boolean.
-			if( data1.isNull )
+			if( textData.isNull )
 				return BoolData.FALSE;
 
-			string text = data1.AsString;
+			string text = textData.AsString;
 			
 			for( int i = 1; i < parameters.Count; )
 			{
-				AbstractData data2 = parameters[i].GetResult(context);
-				string token = data2.AsString;
+				AbstractData itemData = parameters[i].GetResult(context);
+				string token = itemData.AsString;
 				i++;
 				// Null or empty items are skipped. Otherwise StartsWith("") would make every text
 				// match.
@@ -131,7 +131,7 @@ namespace com.miletra.expression.functions.str
             {
                 // The target expression is emitted again for every chunk. It must therefore
                 // produce the same value each time it appears.
-                Node node0 = parameters[0];
+                Node textNode = parameters[0];
                 Node node;
 
                 //分拆SQL子句：子句中单个字符串去空格后如果和完整的1000个字符相等则无法使用IN(‘’,’’)进行匹配，所以需要分拆子句。
@@ -144,7 +144,7 @@ namespace com.miletra.expression.functions.str
                         sqlBuffer.Append(" OR ");
 
                     sqlBuffer.Append("((");
-                    node0.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+                    textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
                     sqlBuffer.Append(") IN (");
 
                     // Each IN list holds at most 999 values; longer lists are split into chunks
@@ -181,7 +181,7 @@ namespace com.miletra.expression.functions.str
                         sqlBuffer.Append(" OR ");
 
                     sqlBuffer.Append("((");
-                    DatabaseType.appendInListSubStrSqlStr(databaseType, sqlBuffer, node0, useNvlCalc, isAssign);
+                    DatabaseType.appendInListSubStrSqlStr(databaseType, sqlBuffer, textNode, useNvlCalc, isAssign);
                     sqlBuffer.Append(") IN (");
 
                     for (int i = 0; i < 999 && start < count; i++, start++)

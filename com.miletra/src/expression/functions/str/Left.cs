@@ -34,15 +34,15 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = parameters[0].GetResult(context);
-			AbstractData data2 = parameters[1].GetResult(context);
+			AbstractData textData = parameters[0].GetResult(context);
+			AbstractData lengthData = parameters[1].GetResult(context);
 
-			if( data1.isNull )
+			if( textData.isNull )
 				return StringData.NULL;
 
-			string text = data1.AsString;
+			string text = textData.AsString;
 			// A length of 0 gives "". For example, LEFT("abcd", 2) gives "ab".
-			int length = data2.AsInt;
+			int length = lengthData.AsInt;
 			// length的值位置从0开始，而Left函数的值必须是>=0的
 			// 所以Left函数设定为length=0时，永远返回空字符串
 			if( length < text.Length )
@@ -80,22 +80,22 @@ namespace com.miletra.expression.functions.str
 		/// </summary>
 		public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = parameters[0];
-			Node node2 = parameters[1];
+			Node textNode = parameters[0];
+			Node lengthNode = parameters[1];
 			if( databaseType == DatabaseType.ORACLE )
 			{
 				sqlBuffer.Append("SUBSTR(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(", 1, ");
-				node2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
 			else
 			{
 				sqlBuffer.Append("LEFT(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(", ");
-				node2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
 		}

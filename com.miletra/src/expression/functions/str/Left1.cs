@@ -88,13 +88,13 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = parameters[0].GetResult(context);
-			AbstractData data2 = parameters[1].GetResult(context);
-			if( data1.isNull )
+			AbstractData textData = parameters[0].GetResult(context);
+			AbstractData lengthData = parameters[1].GetResult(context);
+			if( textData.isNull )
 				return StringData.NULL;
 
-			string str = data1.AsString;
-			int length = data2.AsInt;
+			string str = textData.AsString;
+			int length = lengthData.AsInt;
 			// The interpreted form always starts at byte 0.
 			str = AnsiSubStr(str, 0, length);
 			return new StringData(str);
@@ -127,14 +127,14 @@ namespace com.miletra.expression.functions.str
 		
 		public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = parameters[0];
-			Node node2 = parameters[1];
+			Node textNode = parameters[0];
+			Node lengthNode = parameters[1];
 			if( databaseType == com.miletra.expression.tosql.DatabaseType.ORACLE )
 			{
 				sqlBuffer.Append("SUBSTRB(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(", 1, ");
-				node2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
 			else

@@ -52,26 +52,26 @@ namespace com.miletra.expression.functions.str
 		
 		public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = parameters[0];
+			Node textNode = parameters[0];
 			// On SQL Server, LEN ignores trailing spaces, so a marker character is appended and
 			// then subtracted to count characters like the in-memory result.
 			if( databaseType == com.miletra.expression.tosql.DatabaseType.SQLSERVER )
 			{
 				sqlBuffer.Append("(LEN(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(" + 'x') - 1)");
 			}
 			else if( databaseType == com.miletra.expression.tosql.DatabaseType.MYSQL )
 			{
 				// MySQL's LENGTH counts bytes; CHAR_LENGTH counts characters.
 				sqlBuffer.Append("CHAR_LENGTH(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
 			else
 			{
 				sqlBuffer.Append("LENGTH(");
-				node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+				textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 				sqlBuffer.Append(")");
 			}
 		}

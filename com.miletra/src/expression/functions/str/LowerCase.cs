@@ -68,10 +68,10 @@ namespace com.miletra.expression.functions.str
 
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
         {
-            Node node1 = parameters[0];
+            Node textNode = parameters[0];
 
             sqlBuffer.Append("LOWER(");
-            node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
             sqlBuffer.Append(")");
         }
 

@@ -75,8 +75,8 @@ namespace com.miletra.expression.functions.str
 
 		public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
 		{
-			Node node1 = parameters[0];
-			Node node2 = parameters[1];
+			Node firstArgument = parameters[0];
+			Node secondArgument = parameters[1];
 			// The SQL functions return 1-based positions and 0 when there is no match. The
 			// trailing "- 1" turns that into the 0-based, -1-on-miss result used in memory.
 			switch (databaseType)
@@ -90,18 +90,18 @@ namespace com.miletra.expression.functions.str
 				case SQLConsts_Fields.DB_TYPE_MYSQL:
 				{
 					// 各数据库函数参数类型不同，现需反着传递
-					Node tmpNode = node1;
-					node1 = node2;
-					node2 = tmpNode;
+					Node tmpNode = firstArgument;
+					firstArgument = secondArgument;
+					secondArgument = tmpNode;
 					sqlBuffer.Append("(INSTR(");
 					break;
 				}
 				case SQLConsts_Fields.DB_TYPE_DB2:
 				{
 					// 各数据库函数参数类型不同，现需反着传递
-					Node tmpNode = node1;
-					node1 = node2;
-					node2 = tmpNode;
+					Node tmpNode = firstArgument;
+					firstArgument = secondArgument;
+					secondArgument = tmpNode;
 					sqlBuffer.Append("(POSSTR(");
 					break;
 				}
@@ -110,9 +110,9 @@ namespace com.miletra.expression.functions.str
 					throw new System.InvalidOperationException("数据库类型不被支持");
 				}
 			}
-			node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			firstArgument.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(", ");
-			node2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+			secondArgument.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
 			sqlBuffer.Append(") - 1)");
 		}
 

@@ -40,16 +40,16 @@ namespace com.miletra.expression.functions.str
 		
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
-			AbstractData data1 = parameters[0].GetResult(context);
-			AbstractData data2 = parameters[1].GetResult(context);
-			AbstractData data3 = parameters[2].GetResult(context);
+			AbstractData textData = parameters[0].GetResult(context);
+			AbstractData startData = parameters[1].GetResult(context);
+			AbstractData lengthData = parameters[2].GetResult(context);
 
-			if( data1.isNull )
+			if( textData.isNull )
 				return StringData.NULL;
 
-			string text = data1.AsString;
-			int start = data2.AsInt;
-			int length = (Object.ReferenceEquals(data3, VoidData.VOID))? 65536 : data3.AsInt;
+			string text = textData.AsString;
+			int start = startData.AsInt;
+			int length = (Object.ReferenceEquals(lengthData, VoidData.VOID))? 65536 : lengthData.AsInt;
 			
 			// A start at or beyond the end gives "". A negative start is taken as 0.
 			if( start < 0 )
@@ -106,9 +106,9 @@ namespace com.miletra.expression.functions.str
         
         public override void  generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, NodeList parameters)
         {
-            Node node1 = parameters[0];
-            Node node2 = parameters[1];
-            Node node3 = parameters[2];
+            Node textNode = parameters[0];
+            Node startNode = parameters[1];
+            Node lengthNode = parameters[2];
 		       
             // Only the database types listed here are supported; any other type throws. Codes 4
             // and 3 share the SQL Server and Oracle function names.
@@ -131,13 +131,13 @@ namespace com.miletra.expression.functions.str
                     throw new InvalidOperationException("数据库类型不被支持");
             }
             
-            node1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            textNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
             sqlBuffer.Append(", ");
-            node2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            startNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
             // Start positions are 0-based in expressions but 1-based in SQL, so 1 is added. For
             // example, start 2 becomes SUBSTR(x, 2 + 1, n).
             sqlBuffer.Append(" + 1, ");
-            node3.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            lengthNode.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
             sqlBuffer.Append(")");
         }
 
