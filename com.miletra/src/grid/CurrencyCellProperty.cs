@@ -103,7 +103,7 @@ namespace com.miletra.grid
 					localSplitChar = CURRENCY_UNIT_NAMES[localUnit];
 					if (showText.EndsWith(localSplitChar))
 					{
-						pureNumber = showText.Substring(0, (showText.Length - localSplitChar.Length) - (0));
+						pureNumber = showText.Substring(0, showText.Length - localSplitChar.Length);
 					}
 					else
 					{

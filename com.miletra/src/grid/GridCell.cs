@@ -1357,7 +1357,7 @@ namespace com.miletra.grid
 				// non-image text counts as a reference.
 				if (refv != null && refv.IndexOf(':') > 0)
 				{
-					string flg = refv.Substring(0, (refv.IndexOf(':')) - (0));
+					string flg = refv.Substring(0, refv.IndexOf(':'));
 					flg = flg.ToUpper();
 					if (flg.Equals("JPG") || flg.Equals("BMP") || flg.Equals("GIF") || flg.Equals("WMF") || flg.Equals("PNG") || flg.Equals("JPEG"))
 					{
@@ -1389,7 +1389,7 @@ namespace com.miletra.grid
 				int p = refv.IndexOf(':');
 				if (p >= 0)
 				{
-					string vType = refv.Substring(0, (p) - (0));
+					string vType = refv.Substring(0, p);
 					return vType.ToUpper();
 				}
 				else

@@ -662,7 +662,7 @@ namespace com.miletra.text {
                     break;
                 }
             }
-            return str.Substring(0, (a + 1) - (0));
+            return str.Substring(0, a + 1);
         }
 
         /**

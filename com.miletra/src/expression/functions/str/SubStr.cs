@@ -64,7 +64,7 @@ namespace com.miletra.expression.functions.str
 					length = 0;
 				if( length > text.Length - start )
 					length = text.Length - start;
-				text = text.Substring(start, (length) - (0));
+				text = text.Substring(start, length);
 			}
 			
 			return new StringData(text);
