@@ -397,31 +397,31 @@ namespace com.miletra.text {
             {
                 return true;
             }
-            // Splits on ';' or ','; matching is case-sensitive and each matched slot of tmp2 is
+            // Splits on ';' or ','; matching is case-sensitive and each matched slot of items2 is
             // overwritten with a marker so a duplicate cannot match twice.
-            String[] tmp = StringToStrArray(str1);
-            String[] tmp2 = StringToStrArray(str2);
-            if (tmp == null && tmp2 == null)
+            String[] items1 = StringToStrArray(str1);
+            String[] items2 = StringToStrArray(str2);
+            if (items1 == null && items2 == null)
             {
                 return String.Equals(str1, str2);
             }
-            if (tmp == null && tmp2 != null || tmp != null && tmp2 == null)
+            if (items1 == null && items2 != null || items1 != null && items2 == null)
             {
                 return String.Equals(str1, str2);
             }
-            if (tmp.Length != tmp2.Length)
+            if (items1.Length != items2.Length)
             {
                 return false;
             }
-            for (int i = 0; i < tmp.Length; i++)
+            for (int i = 0; i < items1.Length; i++)
             {
                 matched = false;
-                for (int j = 0; j < tmp2.Length; j++)
+                for (int j = 0; j < items2.Length; j++)
                 {
-                    if (tmp[i].Equals(tmp2[j]))
+                    if (items1[i].Equals(items2[j]))
                     {
                         matched = true;
-                        tmp2[j] = "_$#@_*&^#%^";
+                        items2[j] = "_$#@_*&^#%^";
                         break;
                     }
                 }
@@ -618,18 +618,18 @@ namespace com.miletra.text {
             {
                 return str;
             }
-            // If the string is all spaces the loop finds no break, a stays at the length and all
-            // chars are cut, so "   " returns "".
-            int a = str.Length;
+            // If the string is all spaces the loop finds no break, firstNonSpace stays at the length
+            // and all chars are cut, so "   " returns "".
+            int firstNonSpace = str.Length;
             for (int i = 1; i < str.Length; i++)
             {
                 if (str[i] != ' ')
                 {
-                    a = i;
+                    firstNonSpace = i;
                     break;
                 }
             }
-            return str.Substring(a);
+            return str.Substring(firstNonSpace);
         }
 
         /**
@@ -652,17 +652,17 @@ namespace com.miletra.text {
             {
                 return str;
             }
-            // For an all-space string a stays -1, so "   " returns "".
-            int a = -1;
+            // For an all-space string lastNonSpace stays -1, so "   " returns "".
+            int lastNonSpace = -1;
             for (int i = len - 2; i >= 0; i--)
             {
                 if (str[i] != ' ')
                 {
-                    a = i;
+                    lastNonSpace = i;
                     break;
                 }
             }
-            return str.Substring(0, a + 1);
+            return str.Substring(0, lastNonSpace + 1);
         }
 
         /**
