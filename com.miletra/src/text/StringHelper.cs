@@ -284,7 +284,6 @@ namespace com.miletra.text {
          */
         public static String readString(String str, int beginIndex, int length)
         {
-            String strResult = null;
             int end = beginIndex + length;
             // A null result means the start is outside the string or length is not positive; a run
             // past the end is cut at the string's length.
@@ -293,7 +292,7 @@ namespace com.miletra.text {
                 end = (str.Length >= end) ? end : str.Length;
                 return str.Substring(beginIndex, (end) - (beginIndex));
             }
-            return strResult;
+            return null;
         }
 
         /**
@@ -878,7 +877,7 @@ namespace com.miletra.text {
                     hasNumberChar = true;
                 }
             }
-            return hasNumberChar ? true : false;
+            return hasNumberChar;
         }
         public static bool isRegularString(String s)
         {
