@@ -250,7 +250,7 @@ namespace com.miletra.period {
                         PeriodModifier pm = (PeriodModifier)ReservedModifierManager.MODIFIERs[modifierString];
                         combineModifier(pm);
                     } else {
-                        int flag = FLAG_ABSOLUTE;
+                        int modifierFlag = FLAG_ABSOLUTE;
                         int modifier = -1;
 							
                         // Without a sign or direction character, the value is absolute.
@@ -266,7 +266,7 @@ namespace com.miletra.period {
                         case '后':
                             // A direction character makes the value relative. The rest must be an
                             // Arabic or Chinese number, e.g. "上2" gives 2, which becomes -2 below.
-                            flag = FLAG_RELATIVE;
+                            modifierFlag = FLAG_RELATIVE;
                             str = str.Substring(1);
                             try {
                                 modifier = int.Parse(str);
@@ -330,14 +330,14 @@ namespace com.miletra.period {
                             if (yearFlag == FLAG_ABSOLUTE || yearModifier != 0) {
                                 throw new FormatException("年度多次设置");
                             }
-                            yearFlag = flag;
+                            yearFlag = modifierFlag;
                             yearModifier = modifier;
                         } else {
                             if (periodFlag == FLAG_ABSOLUTE ||
                                 periodModifier != 0) {
                                 throw new FormatException("期间多次设置");
                             }
-                            periodFlag = flag;
+                            periodFlag = modifierFlag;
                             periodModifier = modifier;
                             // A type code of 0 leaves the period type open, so it can match
                             // whatever type is applied later.
