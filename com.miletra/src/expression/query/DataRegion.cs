@@ -63,12 +63,12 @@ namespace com.miletra.expression.query
             // The period-modifier flag is compared first, then dimensions, then aliases. Regions
             // differing only in the flag never compare equal. The subtraction is safe for the
             // small flag values used here.
-            int i = HasPeriodModifier - another.HasPeriodModifier;
-            if (i == 0)
-                i = Dimensions.CompareTo(another.Dimensions);
-            if (i == 0)
-                i = TableAliases.CompareTo(another.TableAliases);
-            return i;
+            int comparison = HasPeriodModifier - another.HasPeriodModifier;
+            if (comparison == 0)
+                comparison = Dimensions.CompareTo(another.Dimensions);
+            if (comparison == 0)
+                comparison = TableAliases.CompareTo(another.TableAliases);
+            return comparison;
         }
     }
 }
