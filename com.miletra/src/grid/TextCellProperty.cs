@@ -140,10 +140,10 @@ namespace com.miletra.grid
 			{
 				if (value >= 0 && value < 3)
 				{
-					// Example: value 2 gives flag 8. The mask ~12 clears bits 2-3 and keeps bits 0
+					// Example: value 2 gives bits 8. The mask ~12 clears bits 2-3 and keeps bits 0
 					// and 1.
-					int flag = (value & 3) << 2;
-					cellDataProperty.DataFlag = (byte)((cellDataProperty.DataFlag & (~ 12)) | flag);
+					int charCaseBits = (value & 3) << 2;
+					cellDataProperty.DataFlag = (byte)((cellDataProperty.DataFlag & (~ 12)) | charCaseBits);
 				}
 				else
 				{
