@@ -17,7 +17,7 @@ namespace com.miletra.io.inifile
 		/// <summary>
 		/// 缓存
 		/// </summary>
-		private readonly IniBuffer buffer_Renamed_Field;
+		private readonly IniBuffer iniBuffer;
 
 		/// <summary>
 		/// 区段列表
@@ -36,7 +36,7 @@ namespace com.miletra.io.inifile
 		{
 			// Sections are kept sorted by ordinal name. find relies on this order.
 			list = new System.Collections.ArrayList();
-			this.buffer_Renamed_Field = aBuffer;
+			this.iniBuffer = aBuffer;
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace com.miletra.io.inifile
 		/// <returns></returns>
 		public IniBuffer buffer()
 		{
-			return (buffer_Renamed_Field);
+			return (iniBuffer);
 		}
 
 		/// <summary>
@@ -56,20 +56,20 @@ namespace com.miletra.io.inifile
 			list.Clear();
 			// An outermost read must first open the entry; if that fails the list stays empty.
 			// Nested reads skip this step and continue from the current position.
-			if (!buffer_Renamed_Field.reading() && !buffer_Renamed_Field.gotoEntry(true))
+			if (!iniBuffer.reading() && !iniBuffer.gotoEntry(true))
 			{
 				return;
 			}
 			// Raising the read count makes the readInfo of each child ini see reading() as true,
 			// so it does not reposition the buffer.
-			buffer_Renamed_Field.beginRead();
+			iniBuffer.beginRead();
 			try
 			{
 				// 加载区段信息
-				int Count = buffer_Renamed_Field.readInfoInteger();
+				int Count = iniBuffer.readInfoInteger();
 				for (int i = 0; i < Count; i++)
 				{
-					Section section = new Section(buffer_Renamed_Field.readInfoString(), buffer_Renamed_Field);
+					Section section = new Section(iniBuffer.readInfoString(), iniBuffer);
 					list.Add(section);
 					// A section's keys are read right after its name. The on-disk order is: name,
 					// keys (including nested inis), then the next section.
@@ -78,7 +78,7 @@ namespace com.miletra.io.inifile
 			}
 			finally
 			{
-				buffer_Renamed_Field.endRead();
+				iniBuffer.endRead();
 			}
 		}
 
@@ -89,31 +89,31 @@ namespace com.miletra.io.inifile
 		{
 			// Only the first beginWrite moves to the cursor. Nested writes from child inis keep
 			// the current position.
-			buffer_Renamed_Field.beginWrite();
+			iniBuffer.beginWrite();
 			try
 			{
 				// 输出区段列表
 				int Count = count();
 				// This order must mirror readInfo: the count, then for each section its name
 				// followed by its keys.
-				buffer_Renamed_Field.writeInfoInteger(Count);
+				iniBuffer.writeInfoInteger(Count);
 				for (int i = 0; i < Count; i++)
 				{
 					Section section = get_Renamed(i);
-					buffer_Renamed_Field.writeInfoString(section.name());
+					iniBuffer.writeInfoString(section.name());
 					// 输出节细节
 					section.writeInfo();
 				}
 			}
 			finally
 			{
-				buffer_Renamed_Field.endWrite();
+				iniBuffer.endWrite();
 			}
 			// Only the outermost writer flushes the entry. While writeCount is above zero, nested
 			// calls return without flushing.
-			if (!buffer_Renamed_Field.writeing())
+			if (!iniBuffer.writeing())
 			{
-				buffer_Renamed_Field.writeEntry();
+				iniBuffer.writeEntry();
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace com.miletra.io.inifile
 		{
 			list.Clear();
 			// This also clears the underlying buffer, not only the section list.
-			buffer_Renamed_Field.Reset(); // 清除缓存
+			iniBuffer.Reset(); // 清除缓存
 		}
 
 		/// <summary>
@@ -449,7 +449,7 @@ namespace com.miletra.io.inifile
 				return (get_Renamed(p));
 			}
 			// Inserting at p keeps the sort order that find depends on.
-			Section Section = new Section(section, buffer_Renamed_Field);
+			Section Section = new Section(section, iniBuffer);
 			list.Insert(p, Section);
 			return Section;
 		}
@@ -660,7 +660,7 @@ namespace com.miletra.io.inifile
 		/// </param>
 		public void loadFromStream(ReadWriteStream aStream)
 		{
-			buffer_Renamed_Field.loadFromStream(aStream);
+			iniBuffer.loadFromStream(aStream);
 			// The stream is loaded into the buffer first; the header is then parsed from that
 			// buffer.
 			readInfo();
@@ -676,7 +676,7 @@ namespace com.miletra.io.inifile
 			// The header is written into the buffer first, so the saved stream holds the current
 			// sections and keys.
 			writeInfo();
-			buffer_Renamed_Field.saveToStream(aStream);
+			iniBuffer.saveToStream(aStream);
 		}
 
 		/// <summary>
@@ -687,7 +687,7 @@ namespace com.miletra.io.inifile
         public void loadFromFile(string fileName) {
             try
             {
-                buffer_Renamed_Field.loadFromFile(fileName);
+                iniBuffer.loadFromFile(fileName);
                 readInfo();
             }
             catch (System.Exception e)
@@ -707,7 +707,7 @@ namespace com.miletra.io.inifile
             {
                 // The header is written before saving, so the file reflects the in-memory keys.
                 update();
-                buffer_Renamed_Field.saveToFile(fileName);
+                iniBuffer.saveToFile(fileName);
             }
             catch (System.Exception e)
             {

@@ -21,7 +21,7 @@ namespace com.miletra.io.inifile
 		/// <summary>
 		/// 区段名称
 		/// </summary>
-		private readonly string name_Renamed_Field;
+		private readonly string sectionName;
 
 		/// <summary>
 		/// 检索项指向
@@ -37,7 +37,7 @@ namespace com.miletra.io.inifile
 		/// </param>
 		public Section(string aName, IniBuffer aBuffer)
 		{
-			name_Renamed_Field = aName;
+			sectionName = aName;
 			this.buffer = aBuffer;
 			// Keys are kept sorted by ordinal name. find relies on this order.
 			list = new System.Collections.ArrayList();
@@ -50,7 +50,7 @@ namespace com.miletra.io.inifile
 		/// </returns>
 		public string name()
 		{
-			return name_Renamed_Field;
+			return sectionName;
 		}
 
 		/// <summary>
