@@ -1396,7 +1396,7 @@ namespace com.miletra.authority.impl
         {
             private char[] data;
             private int isDefinedBits;
-            private bool[] isFinished_Renamed_Field;
+            private bool[] isFinished;
             private int maxOperationID;
 
             public AllOperationControlStringJudger(int maxOperationID, bool isForAct)
@@ -1404,7 +1404,7 @@ namespace com.miletra.authority.impl
                 // Operations are numbered 0 through maxOperationID inclusive, so both arrays need
                 // maxOperationID + 1 slots. With maxOperationID 3, each array has 4 slots.
                 this.data = new char[maxOperationID + 1];
-                this.isFinished_Renamed_Field = new bool[maxOperationID + 1];
+                this.isFinished = new bool[maxOperationID + 1];
                 this.maxOperationID = maxOperationID;
                 this.isDefinedBits = ControlDataPacking.getIsDefinedBits(isForAct);
             }
@@ -1427,8 +1427,8 @@ namespace com.miletra.authority.impl
                     // on the caller invoking hasFinished between batches. A position counts as
                     // finished when its character shares a bit with isDefinedBits, which are the
                     // act bits or the admin bits chosen in the constructor.
-                    isFinished_Renamed_Field[i] = ((data[i] & isDefinedBits) != 0);
-                    if ( !isFinished_Renamed_Field[i] )
+                    isFinished[i] = ((data[i] & isDefinedBits) != 0);
+                    if ( !isFinished[i] )
                         result = false;
                 }
                 return result;
@@ -1447,7 +1447,7 @@ namespace com.miletra.authority.impl
                 // extra characters never index past the arrays.
                 for (int i = 0; i < len; i++)
                 {
-                    if (!isFinished_Renamed_Field[i])
+                    if (!isFinished[i])
                     {
                         // Characters from different control strings are merged with a bitwise OR.
                         // A position stops taking input only once hasFinished has marked it as
