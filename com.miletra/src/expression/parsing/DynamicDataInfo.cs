@@ -112,12 +112,12 @@ namespace com.miletra.expression.parsing {
                 return false;
             }
             for (int i = 0, size = this.specifications.Count; i < size; i++) {
-                Node node1 = this.specifications[i];
-                Node node2 = anotherSpecifications[i];
-                if (node1.ContainsDynamicData || node2.ContainsDynamicData) {
+                Node specification = this.specifications[i];
+                Node anotherSpecification = anotherSpecifications[i];
+                if (specification.ContainsDynamicData || anotherSpecification.ContainsDynamicData) {
                     return false;
                 }
-                if (node1.GetResult(null).AsString != node2.GetResult(null).AsString) {
+                if (specification.GetResult(null).AsString != anotherSpecification.GetResult(null).AsString) {
                     return false;
                 }
             }

@@ -26,14 +26,14 @@ namespace com.miletra.expression.parsing
 
 		public virtual bool registerFunction(Function function)
 		{
-			bool ret = functionManager.register(function);
-			if (ret)
+			bool registered = functionManager.register(function);
+			if (registered)
 			{
 				// The title is only mapped when registration succeeds, so a rejected duplicate
 				// never overwrites an earlier mapping.
 				transDictionary[function.Title] = function.Name;
 			}
-			return ret;
+			return registered;
 		}
 
 		public virtual Function UnregisterFunction(string functionName)
@@ -48,8 +48,8 @@ namespace com.miletra.expression.parsing
 
 		public virtual bool registerOperator(Operator operatorKey)
 		{
-			bool ret = operatorManager.register(operatorKey);
-			if (ret)
+			bool registered = operatorManager.register(operatorKey);
+			if (registered)
 			{
 				// Operators that need no surrounding spaces become token delimiters, so "a+b"
 				// splits without spaces.
@@ -58,11 +58,11 @@ namespace com.miletra.expression.parsing
 					tokenDelimiters.register(operatorKey.Sign);
 				}
 			}
-			if (ret)
+			if (registered)
 			{
 				transDictionary[operatorKey.Title] = operatorKey.Sign;
 			}
-			return ret;
+			return registered;
 		}
 
 		public virtual bool registerAlias(string alias, string initial)

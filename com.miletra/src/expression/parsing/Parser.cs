@@ -1873,12 +1873,12 @@ namespace com.miletra.expression.parsing
                 if ("@".Equals(expressionTokens.GetNextNonSpace(ref currentPos)))
                 {
                     string tag = expressionTokens.GetNextNonSpace(ref currentPos);
-                    int n;
-                    if (!int.TryParse(tag, out n))
+                    int taskTag;
+                    if (!int.TryParse(tag, out taskTag))
                     {
                         throw new ParseException(expressionTokens[currentPos], "关联任务只能是数字");
                     }
-                    return n;
+                    return taskTag;
                 }
                 // A bracket close not followed by "@" means there is no task tag.
                 break;
