@@ -39,8 +39,7 @@ namespace com.miletra.expression.parsing {
                             PeriodModifier periodModifier = new PeriodModifier();
                             if (periodModifier.parsePeriodModifier(data)) {
                                 token.union(parsingToken.Current);
-                                Node node = new StaticDataNode(token, AbstractData.valueOf(data));
-                                return node;
+                                return new StaticDataNode(token, AbstractData.valueOf(data));
                             }
                         }
                         // Rewinds the lookahead step so that other parsers see the tokens
@@ -61,8 +60,7 @@ namespace com.miletra.expression.parsing {
                     if (",".Equals(nextToken) || "]".Equals(nextToken)) {
                         PeriodModifier periodModifier = new PeriodModifier();
                         if (periodModifier.parsePeriodModifier(data)) {
-                            Node node = new StaticDataNode(parsingToken.Current, AbstractData.valueOf(data));
-                            return node;
+                            return new StaticDataNode(parsingToken.Current, AbstractData.valueOf(data));
                         }
                     }
                 }
