@@ -161,8 +161,7 @@ namespace com.miletra.grid
         {
             get
             {
-                int result = (cellDataProperty.DataProperty & 0x00000300) >> 8;
-                return result;
+                return (cellDataProperty.DataProperty & 0x00000300) >> 8;
             }
             set
             {

@@ -515,8 +515,7 @@ namespace com.miletra.grid
 			get
 			{
 				int id = (int) data[5] & 0x3F;
-				int size = this.grid.fontSizes().get_Renamed(id);
-				return size;
+				return this.grid.fontSizes().get_Renamed(id);
 			}
 			
 			set

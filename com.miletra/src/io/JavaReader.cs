@@ -34,8 +34,7 @@ namespace com.miletra.io
 		
 		public int ReadWord()
 		{
-			ushort tmp = (ushort) ReadInt16();
-			return tmp;
+			return (ushort) ReadInt16();
 		}
 		
 		/// <summary>

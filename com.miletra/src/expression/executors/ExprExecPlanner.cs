@@ -34,8 +34,7 @@ namespace com.miletra.expression.executors
             // Stat dimensions are settled before the executor is set up, because SetupExepression
             // receives the stat items built afterwards in the same call.
             DiscussStatDimensions(exprNode);
-            RegionExecutor regInfo = this.SetupExepression(exprNode, this.CreateStatItems(exprNode));
-            return regInfo;
+            return this.SetupExepression(exprNode, this.CreateStatItems(exprNode));
         }
 
         /// <summary>

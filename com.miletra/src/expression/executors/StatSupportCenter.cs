@@ -86,8 +86,7 @@ namespace com.miletra.expression.executors
             // records the region uses.
             this.RecruitDimensionsFromStat(exprNode);
 
-            RegionExecutor exprExec = this.SetupExepression(exprNode, this.CreateStatItems(exprNode));
-            return exprExec;
+            return this.SetupExepression(exprNode, this.CreateStatItems(exprNode));
         }
         public EvalExecutor ArrangeEvalExpression(Expression exprNode)
         {

@@ -253,8 +253,7 @@ namespace com.miletra.authority.impl.actors {
 
         public Role queryRole(int operatorKey, int roleKey) {
             this.checkCanAct(operatorKey, roleKey, ActorOperations.OPER_READ);
-            Role role = this.roleManager.queryRole(roleKey);
-            return role;
+            return this.roleManager.queryRole(roleKey);
         }
 
         public Role findRole(int operatorKey, string code) {
@@ -359,8 +358,7 @@ namespace com.miletra.authority.impl.actors {
 
         public Organization queryOrganization(int operatorKey, int organizationKey) {
             this.checkCanAct(operatorKey, organizationKey, ActorOperations.OPER_READ);
-            Organization organization = this.organizationManager.queryOrganization(organizationKey);
-            return organization;
+            return this.organizationManager.queryOrganization(organizationKey);
         }
 
         public Organization findOrganization(int operatorKey, string code) {
