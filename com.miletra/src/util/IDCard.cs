@@ -130,7 +130,7 @@ namespace com.miletra.util
         public static char IDCardC(string s)
         {
             int i;
-            int tmp = 0;
+            int weightedSum = 0;
             char iDCardC = '\0';
             // Wrong length or null input gives '\0' rather than throwing.
             if (s == null || s.Length != 17)
@@ -140,10 +140,10 @@ namespace com.miletra.util
             {
                 // Subtracting 48 turns '0' to '9' into 0 to 9. Characters outside that range are
                 // not rejected here and give other values.
-                tmp += (((int)s[i]) - 48) * WEIGHS[i];
+                weightedSum += (((int)s[i]) - 48) * WEIGHS[i];
             }
-            tmp %= 11;
-            iDCardC = IDCS[tmp];
+            weightedSum %= 11;
+            iDCardC = IDCS[weightedSum];
             return iDCardC;
         }
 

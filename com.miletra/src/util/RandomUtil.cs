@@ -13,10 +13,10 @@ namespace com.miletra.util
 		/// </summary>
 		private static Random GetRandom()
 		{
-			int tmp = (int) DateTime.Now.Ticks;
-			tmp = tmp ^ Thread.CurrentThread.ManagedThreadId;
-			tmp ^= Seeds.Next();
-			return new Random(tmp);
+			int seed = (int) DateTime.Now.Ticks;
+			seed = seed ^ Thread.CurrentThread.ManagedThreadId;
+			seed ^= Seeds.Next();
+			return new Random(seed);
 		}
 
 		public static int[] RandomList(int min, int max)

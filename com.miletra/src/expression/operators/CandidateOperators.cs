@@ -27,10 +27,10 @@ namespace com.miletra.expression.operators {
 			// The new operator goes before the first one with lower priority, so entries with
 			// equal priority never end up together.
 			for (i = 0; i < operatorCount; i ++) {
-				int temp = operatorKey.priority - this.operators[i].priority;	//与已有候选元素的优先级进行比较
-				if (temp == 0) {		//同样优先级的候选有歧义
+				int priorityDiff = operatorKey.priority - this.operators[i].priority;	//与已有候选元素的优先级进行比较
+				if (priorityDiff == 0) {		//同样优先级的候选有歧义
 					return false;
-				} else if (temp > 0) {	//该元素优先级大于已有候选
+				} else if (priorityDiff > 0) {	//该元素优先级大于已有候选
 					insertPos = i;
 					break;
 				}
