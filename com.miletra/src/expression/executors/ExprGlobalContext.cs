@@ -75,11 +75,9 @@ namespace com.miletra.expression.executors
 		/// <returns> 计算序号 </returns>
 		public int GetNextCalcOrder()
 		{
-            int temp;
             // Post-increment: returns the current value and then advances it, for example 1 and
             // then 2. It is not thread-safe.
-            _nextCalcOrder = (temp= _nextCalcOrder)+1;
-		    return temp;
+		    return _nextCalcOrder++;
 		}
 	}
 }
