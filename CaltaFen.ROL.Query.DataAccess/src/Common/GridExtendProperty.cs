@@ -240,7 +240,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 object o = formatter.Deserialize(memStream);
                 if (o is Dictionary<string, object>)
                 {
-                    gridPropertyJson = new JsonObject((IDictionary<string, object>)(Dictionary<string, object>)o);
+                    gridPropertyJson = new JsonObject((Dictionary<string, object>)o);
                     GetAllProperty(gridPropertyJson);
                 }
             }

@@ -872,7 +872,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 // Task 0 is used when the query has no task, to judge the
                                 // expression's result type.
                                 int taskID = (this.m_Block.QueryInfo.TaskIds.Count<int>() > 0) ? this.m_Block.QueryInfo.TaskIds[0] : 0;
-                                FieldType type = (FieldType)impl.JudegExpressionResultType(taskID, paramExpression);
+                                FieldType type = impl.JudegExpressionResultType(taskID, paramExpression);
                                 // Text values are double-quoted, and date and percent values
                                 // single-quoted; other types are inlined as they stand.
                                 switch (type)

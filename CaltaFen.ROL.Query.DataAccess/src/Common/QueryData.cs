@@ -2831,7 +2831,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             (rowNode != null && rowNode.NodeType == NodeType.Sort) ||
                             ((colNode != null && (colNode.NodeType == NodeType.Field || colNode.NodeType == NodeType.Seq)) ||
                             (rowNode != null && (rowNode.NodeType == NodeType.Field || rowNode.NodeType == NodeType.Seq)))) {
-                            gcell.HorzAlign = (int)com.miletra.grid.TextAlignments.Center;
+                            gcell.HorzAlign = com.miletra.grid.TextAlignments.Center;
                             gcell.BackColor = SystemOptionConst.TColorToInt(SystemOptionConst.Color_RowNumber);
                             canEdit = false;
                             hasrow = false;
@@ -2858,7 +2858,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             gridData.setCellData(c, r, cell);
                         }
                         if (canEdit) {
-                            gcell.HorzAlign = (int)com.miletra.grid.TextAlignments.Back;
+                            gcell.HorzAlign = com.miletra.grid.TextAlignments.Back;
                             // Sets bit 0x8000 in DataProperty on numeric cells, together with the
                             // Back alignment.
                             gcell.DataProperty = gcell.DataProperty | 0x8000;
@@ -3039,7 +3039,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                 gcell.FontColor = Color.Blue.ToArgb() & 0xffffff;
                             }
                         }
-                        gcell.DataType = (int)TransToGridDataType(fieldtype);
+                        gcell.DataType = TransToGridDataType(fieldtype);
                         gridData.setCell(gcell);
                     }
                 }
@@ -3110,7 +3110,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     if (m_Access.Rows.LevelCount > 0) {
                         sumcell = grid.getCell(1, rowIndex);
                         sumcell.SilverHead = true;
-                        sumcell.HorzAlign = (int)com.miletra.grid.TextAlignments.Center;
+                        sumcell.HorzAlign = com.miletra.grid.TextAlignments.Center;
                         sumcell.CellData = "合计";
                         sumcell.FontColor = 0;
                         grid.setCell(1, rowIndex, sumcell);
@@ -3121,7 +3121,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             GridCell cell = grid.getCell(c, rowIndex);
                             if (node.NodeType == NodeType.Field || node.NodeType == NodeType.Seq) {
                                 cell.SilverHead = true;
-                                cell.HorzAlign = (int)com.miletra.grid.TextAlignments.Center;
+                                cell.HorzAlign = com.miletra.grid.TextAlignments.Center;
                                 grid.setCellData(c, rowIndex, "合计");
                             } else {
                                 if (node.NodeType != NodeType.Sort) {
@@ -3132,7 +3132,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                         FieldType fieldType = node.DataType;
                                         if (fieldType == FieldType.CURRENCY || fieldType == FieldType.FLOAT ||
                                             fieldType == FieldType.INTEGER || node.GatherType == FieldGatherType.Count) {
-                                            cell.HorzAlign = (int)com.miletra.grid.TextAlignments.Back;
+                                            cell.HorzAlign = com.miletra.grid.TextAlignments.Back;
                                             cell.DataProperty = cell.DataProperty | 0x8000;
                                             string cellstr = "";
                                             if (node.isExp && node.GatherType != FieldGatherType.None
@@ -3160,7 +3160,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     if (m_Access.Cols.LevelCount > 0) {
                         sumcell = grid.getCell(colIndex, 1);
                         sumcell.SilverHead = true;
-                        sumcell.HorzAlign = (int)com.miletra.grid.TextAlignments.Center;
+                        sumcell.HorzAlign = com.miletra.grid.TextAlignments.Center;
                         sumcell.FontColor = 0;
                         sumcell.CellData = "合计";
                         grid.setCell(colIndex, 1, sumcell);
@@ -3171,7 +3171,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             GridCell cell = grid.getCell(colIndex, r);
                             if (node.NodeType == NodeType.Field || node.NodeType == NodeType.Seq) {
                                 cell.SilverHead = true;
-                                cell.HorzAlign = (int)com.miletra.grid.TextAlignments.Center;
+                                cell.HorzAlign = com.miletra.grid.TextAlignments.Center;
                                 grid.setCellData(colIndex, r, "合计");
                             } else {
                                 int zbid = node.ZBFieldIndex; {
@@ -3180,7 +3180,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                     FieldType fieldType = node.DataType;
                                     if (fieldType == FieldType.CURRENCY || fieldType == FieldType.FLOAT ||
                                         fieldType == FieldType.INTEGER || node.GatherType == FieldGatherType.Count) {
-                                        cell.HorzAlign = (int)com.miletra.grid.TextAlignments.Back;
+                                        cell.HorzAlign = com.miletra.grid.TextAlignments.Back;
                                         cell.DataProperty = cell.DataProperty | 0x8000;
                                         string cellstr = "";
                                         if (node.isExp && node.GatherType != FieldGatherType.None
@@ -3280,7 +3280,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                 if (level.RefFieldDefine != null) {
                                     EntityViewDefine entityViewDefine =
                                         viewRuntimeController.GetDefaultEntityViewByTable(level.RefFieldDefine.OwnerTableID);
-                                    if (entityViewDefine.ParentPointerFieldID > 0 || ((IDataAssist)simpleAccess).IsPeriodEntity(level.RefFieldDefine.OwnerTableID)) {
+                                    if (entityViewDefine.ParentPointerFieldID > 0 || simpleAccess.IsPeriodEntity(level.RefFieldDefine.OwnerTableID)) {
                                         retType |= DigType.DigUp;
                                     }
                                 } else if (level.FieldDefine != null &&
@@ -3302,7 +3302,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                     if (level.RefFieldDefine != null) {
                                         EntityViewDefine entityViewDefine =
                                             viewRuntimeController.GetDefaultEntityViewByTable(level.RefFieldDefine.OwnerTableID);
-                                        if (entityViewDefine.ParentPointerFieldID > 0 || ((IDataAssist)simpleAccess).IsPeriodEntity(
+                                        if (entityViewDefine.ParentPointerFieldID > 0 || simpleAccess.IsPeriodEntity(
                                             level.RefFieldDefine.OwnerTableID)) {
                                             retType |= DigType.DigRowUp;
                                         }
@@ -3323,7 +3323,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                                     if (level.RefFieldDefine != null) {
                                         EntityViewDefine entityViewDefine =
                                             viewRuntimeController.GetDefaultEntityViewByTable(level.RefFieldDefine.OwnerTableID);
-                                        if (entityViewDefine.ParentPointerFieldID > 0 || ((IDataAssist)simpleAccess).IsPeriodEntity(
+                                        if (entityViewDefine.ParentPointerFieldID > 0 || simpleAccess.IsPeriodEntity(
                                             level.RefFieldDefine.OwnerTableID)) {
                                             retType |= DigType.DigColUp;
                                         }
@@ -3340,7 +3340,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     if (node != null && node.RefField != null) {
                         EntityViewDefine entityViewDefine =
                             viewRuntimeController.GetDefaultEntityViewByTable(node.RefField.OwnerTableID);
-                        if (entityViewDefine.ParentPointerFieldID > 0 || ((IDataAssist)simpleAccess).IsPeriodEntity(
+                        if (entityViewDefine.ParentPointerFieldID > 0 || simpleAccess.IsPeriodEntity(
                             node.RefField.OwnerTableID)) {
                             retType |= DigType.DigUp;
                         }

@@ -719,7 +719,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             ID = fieldIndex--,
                             Title = fieldDefine.Title,
                             FieldType = fieldDefine.Type,
-                            DotNum = (int)fieldDefine.FractionDigits,
+                            DotNum = fieldDefine.FractionDigits,
                             JECS = 1
                         });
                     }
