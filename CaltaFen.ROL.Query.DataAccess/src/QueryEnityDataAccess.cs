@@ -44,14 +44,13 @@ namespace CaltaFen.ROL.Query.DataAccess
             IList<QueryBaseInfo> selectList = new List<QueryBaseInfo>();
             IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
             manager.GetEntityViewRuntimeController();
-            EntityViewDefine definition = View;
 
             IEntityQuery eq = DefaultDataAccessProvider.NewEntityQuery(context);
             eq.AddExpressionColumn("[DWZDM]");
             eq.MasterKeys = new NameValueSet();
             eq.LoadMode = EntityLoadMode.Tiled;
             eq.FilterRowByAuthority = true;
-            eq.EntityView = definition;
+            eq.EntityView = View;
             // gettype 0 returns all rows flat, 2 only root rows, 1 roots with their children
             // nested; any other value returns an empty list.
             if (gettype == 0)//0取全量，1取根节点及其子节点，2仅取根节点

@@ -319,9 +319,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
         }
 
         private string GetStaticValue(DummyLevel level, int rec) {
-            string value = "";
-
-            return value;
+            return "";
         }
         /// <summary>
         /// Produces the "Table_Field＜value＞" form that leaf node names use. getLevelValue builds
@@ -329,13 +327,11 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
         /// IndexOf is overwritten: the level's own FieldIndex is what gets read.
         /// </summary>
         private static string GetFieldValue(IReadonlyTable table, DummyLevel level, int rec, IContext context) {
-            string value = "";
             FieldDefine fieldDefine = level.FieldDefine;
             int fieldindex = table.FieldsInfo.IndexOf(level.FieldDefine);
 
             fieldindex = level.FieldIndex;
-            value = fieldDefine.TableName + "_" + fieldDefine.FieldName + "＜" + GetTableString(table, rec, fieldindex) + "＞";
-            return value;
+            return fieldDefine.TableName + "_" + fieldDefine.FieldName + "＜" + GetTableString(table, rec, fieldindex) + "＞";
         }
 
 

@@ -445,7 +445,6 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public int GetNodeIndex(DummyLevels levels, List<string> values)
         {
-            int index = -1;
             string source = "";
             if (levels.LevelCount == values.Count)
             {
@@ -458,8 +457,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     }
                 }
             }
-            index = levels.GetLeafIndex(source);
-            return index;
+            return levels.GetLeafIndex(source);
         }
 
         /// <summary>
