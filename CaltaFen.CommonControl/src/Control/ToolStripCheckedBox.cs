@@ -17,7 +17,7 @@ namespace CaltaFen.CommonControl.Control
         /// subscribe without reaching into Control.
         /// </summary>
         public ToolStripCheckedBox()
-            : base((System.Windows.Forms.Control)new System.Windows.Forms.CheckBox())
+            : base(new System.Windows.Forms.CheckBox())
         {
             // Transparent so the strip's own background shows behind the check box.
             this.Control.BackColor = Color.Transparent;

@@ -12,7 +12,7 @@ namespace CaltaFen.CommonControl.Control
 	{
         private System.EventHandler m_SelectedIndexChanged;
         public ToolStripComboBox()
-            :base((System.Windows.Forms.Control)new ComboBox())
+            :base(new ComboBox())
         {
             // AutoSize is turned off so the fixed 100 x 22 size holds instead of the combo box's
             // preferred size.

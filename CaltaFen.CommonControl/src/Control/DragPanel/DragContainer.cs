@@ -76,7 +76,7 @@ namespace CaltaFen.CommonControl.Control.DragPanel {
         }
 
         public DragContainer(IContainer container) {
-            (container as IContainer).Add(this);
+            container.Add(this);
             InitializeComponent();
             Init();
             SetStyle(ControlStyles.DoubleBuffer |
