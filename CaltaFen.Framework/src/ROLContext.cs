@@ -65,7 +65,7 @@ namespace CaltaFen.Framework
             if (AppUtils.CurrentContext == null)
                 throw new NullReferenceException("CurrentContext is Null");
 
-            IKeyValue session = AppUtils.CurrentContext.Session as IKeyValue;
+            IKeyValue session = AppUtils.CurrentContext.Session;
             if(session == null)
                 throw new InvalidCastException("Session To IKeyValue is Invalid");
 

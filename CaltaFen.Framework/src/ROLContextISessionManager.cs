@@ -20,8 +20,7 @@ namespace CaltaFen.Framework
         {
             if (AppUtils.CurrentContext != null && AppUtils.CurrentContext.Session != null)
             {
-                // Direct cast throws InvalidCastException if the session is not an IKeyValue.
-                IKeyValue kv = (IKeyValue)AppUtils.CurrentContext.Session;
+                IKeyValue kv = AppUtils.CurrentContext.Session;
                 kv.Remove(SessionCacheKeyUserInfo);
                 kv.Remove(SessionCacheKeyAuthTickets);
                 kv.Remove(SessionCacheVariableManager);
