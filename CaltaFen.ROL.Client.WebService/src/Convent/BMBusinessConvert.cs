@@ -544,8 +544,7 @@ namespace CaltaFen.ROL.Client.WebService.Convent
         }
         public static CaltaFen.ROL.Definitions.DataLinkEnumStyle ToDBEnumStyle(Webservice.BMBusinessService.DataLinkEnumStyle wStyle)
         {
-            Webservice.BMBusinessService.DataLinkEnumStyle enumStyle = wStyle;
-            switch (enumStyle)
+            switch (wStyle)
             {
                 case Webservice.BMBusinessService.DataLinkEnumStyle.de_CodeTitle:
                     return Definitions.DataLinkEnumStyle.de_CodeTitle;
