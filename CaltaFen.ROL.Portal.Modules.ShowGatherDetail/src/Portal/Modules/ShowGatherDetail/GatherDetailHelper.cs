@@ -384,7 +384,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
 
                             selectItem.Selected = true;
                             selectItem.JECS = (int)showItems[item][0].Unit;
-                            selectItem.DotNum = (int)tempField.FractionDigits;
+                            selectItem.DotNum = tempField.FractionDigits;
                             if (tempField.Type == FieldType.FloatingPoint || tempField.Type == FieldType.Integer || tempField.Type == FieldType.Decimal)
                                 isHandle = true;
                         }
@@ -773,7 +773,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                             }
 
                             selectItem.Selected = true;
-                            selectItem.DotNum = (int)tempField.FractionDigits;
+                            selectItem.DotNum = tempField.FractionDigits;
                             if (tempField.Type == FieldType.FloatingPoint || tempField.Type == FieldType.Integer || tempField.Type == FieldType.Decimal)
                                 isHandle = true;
                         }

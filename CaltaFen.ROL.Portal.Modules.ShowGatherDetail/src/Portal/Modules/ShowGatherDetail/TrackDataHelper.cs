@@ -94,7 +94,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
             {
                 return  null;
             }
-            var dataLink = ViewGetter.QueryDataLinkDefine((int)item.DataLinkId);
+            var dataLink = ViewGetter.QueryDataLinkDefine(item.DataLinkId);
             int id;
             FieldDefine pid = new FieldDefine();
             string calculateName = "";
@@ -110,7 +110,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                 pid.Code = dataLink.LinkExpression;
             }
 
-            var calDataLink = ViewGetter.QueryDataLinkDefine((int)(item.CalDataLinkId != 0 ? item.CalDataLinkId : item.DataLinkId));
+            var calDataLink = ViewGetter.QueryDataLinkDefine(item.CalDataLinkId != 0 ? item.CalDataLinkId : item.DataLinkId);
             int calId;
             StringBuilder sb = new StringBuilder();
             if (calDataLink != null && int.TryParse(calDataLink.LinkExpression, out calId))
@@ -274,7 +274,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                 {
                     if (r.SingleTableID != 0)
                     {
-                        TableDefine tableDefine = DataCtrl.QueryTableDefine((int)r.SingleTableID);
+                        TableDefine tableDefine = DataCtrl.QueryTableDefine(r.SingleTableID);
                         if (HasRefed(entityType, tableDefine, tablesFromTask, out bizfield))
                         {
                             return DataCtrl.QueryTableDefine(bizfield.OwnerTableID);
@@ -530,12 +530,12 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         DataRegionDefine region = ViewGetter.QueryDataRegionDefine(dataLinkDefine.DataRegionID);
                         FormDefine form = ViewGetter.QueryFormById(region.FormID);
                         // ID is taken from the list count, so the root item gets ID 0.
-                        retSelectItemsDefines.Add(new QuerySelectItem() { ID = retSelectItemsDefines.Count, DragId = retDragDefine.Id, Code = field.ID.ToString(), Title = field.Title, FieldType = field.Type, DotNum = (int)field.FractionDigits, JECS = 1 });
+                        retSelectItemsDefines.Add(new QuerySelectItem() { ID = retSelectItemsDefines.Count, DragId = retDragDefine.Id, Code = field.ID.ToString(), Title = field.Title, FieldType = field.Type, DotNum = field.FractionDigits, JECS = 1 });
 
                         trackDataNode =
                             new TrackDataNode()
                             {
-                                IsLeafNode = IsLeafNode(context, (int)dataLinkDefine.ID, defaultSchemeId, taskId),
+                                IsLeafNode = IsLeafNode(context, dataLinkDefine.ID, defaultSchemeId, taskId),
                                 NodeId = dataLinkDefine.ID.ToString(),
                                 NodeType = TrackDataNodeType.DataLink,
                                 ParentNodeId = "-1",
@@ -643,7 +643,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                             // tree and once in the list.
                             if (retSelectItemsDefines.Where(r => r.Code == calcDataLinkDefine.LinkExpression).Count() == 0)
                             {
-                                retSelectItemsDefines.Add(new QuerySelectItem() { DragId = dragId, Code = field.ID.ToString(), Title = field.Title, FieldType = field.Type, DotNum = (int)field.FractionDigits, JECS = 1 });
+                                retSelectItemsDefines.Add(new QuerySelectItem() { DragId = dragId, Code = field.ID.ToString(), Title = field.Title, FieldType = field.Type, DotNum = field.FractionDigits, JECS = 1 });
                             }
 
                             // 生成树
@@ -654,7 +654,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                             var node =
                                 new TrackDataNode()
                                 {
-                                    IsLeafNode = IsLeafNode(context, (int)calcDataLinkDefine.ID, defaultSchemeId, taskId),
+                                    IsLeafNode = IsLeafNode(context, calcDataLinkDefine.ID, defaultSchemeId, taskId),
                                     NodeId = calcDataLinkDefine.ID.ToString(),
                                     NodeType = TrackDataNodeType.DataLink,
                                     ParentNodeId = formulaNode.NodeId,
