@@ -239,14 +239,9 @@ namespace CaltaFen.ROL.Query.ShowDetail.CS.TrackData {
 
         private string GetConditionJsByViewId(int viewId) {
 
-            string strlist = string.Empty;
-
             // The cached static tree comes back as bytes and is decoded as UTF-8 text for the
             // client.
-            strlist = System.Text.Encoding.UTF8.GetString(CaltaFen.ROL.UI.EntityTree.StaticTree.StaticTreeCacheManager.GetStaticTreeInfoByEntityViewId(Context, viewId));
-
-
-            return strlist;
+            return System.Text.Encoding.UTF8.GetString(CaltaFen.ROL.UI.EntityTree.StaticTree.StaticTreeCacheManager.GetStaticTreeInfoByEntityViewId(Context, viewId));
         }
 
 
