@@ -131,12 +131,12 @@ namespace CaltaFen.ROL.SystemOption
         /// </summary>
         public Hashtable GetAllAttributeHashtable()
         {
-            return (Hashtable)SystemOptionTypeManager.SystemOptionAttributeCache;
+            return SystemOptionTypeManager.SystemOptionAttributeCache;
         }
 
         public Hashtable GetAllRelatedTaskAttributeHashtable()
         {
-            return (Hashtable)SystemOptionTypeManager.SystemOptionRelatedTaskCache;
+            return SystemOptionTypeManager.SystemOptionRelatedTaskCache;
         }
 
         /// <summary>
