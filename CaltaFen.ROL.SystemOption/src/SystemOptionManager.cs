@@ -336,13 +336,9 @@ namespace CaltaFen.ROL.SystemOption
         /// <returns>系统选项属性</returns>
         internal static SystemOptionAttribute GetSystemOptionValueFromDB(string code, string group, IDao dao)
         {
-            SystemOptionAttribute soa;
-
             SystemOptionDao sysOptionDao = new SystemOptionDao();
 
-            soa = sysOptionDao.GetSystemOptionValue(code, group, dao);
-
-            return soa;
+            return sysOptionDao.GetSystemOptionValue(code, group, dao);
         }
 
         /// <summary>
@@ -353,13 +349,9 @@ namespace CaltaFen.ROL.SystemOption
         /// <returns>系统选项属性</returns>
         internal static SystemOptionAttribute GetSystemOptionValueFromDB(string code, IDao dao)
         {
-            SystemOptionAttribute soa;
-
             SystemOptionDao sysOptionDao = new SystemOptionDao();
 
-            soa = sysOptionDao.GetSystemOptionValue(code, dao);
-
-            return soa;
+            return sysOptionDao.GetSystemOptionValue(code, dao);
         }
 
         /// <summary>
