@@ -188,7 +188,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 		{
 			get
 			{
-				return (ICollection<string>)this._jsonData.Keys;
+				return this._jsonData.Keys;
 			}
 		}
 

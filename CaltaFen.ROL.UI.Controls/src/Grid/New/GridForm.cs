@@ -44,7 +44,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                 foreach (string name in _gridDataSource.AttributeNames)
                 {
                     names.Add(name);
-                    adapters.Add((ITDAttributeAdapter)_gridDataSource);
+                    adapters.Add(_gridDataSource);
                 }
             }
 
@@ -73,7 +73,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
                 {
                     foreach (string name in _gridDataSource.AttributeNames)
                     {
-                        _convertor.AddTDAttributeAdapter(name, (ITDAttributeAdapter)_gridDataSource);
+                        _convertor.AddTDAttributeAdapter(name, _gridDataSource);
                     }
                 }
             }
@@ -606,7 +606,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
             else
             {
                 if (null != _gridDataSource)
-                { return ((ITDAttributeAdapter)_gridDataSource).GetAttrValue(gridData, rowNum, colNum, attrName); }
+                { return _gridDataSource.GetAttrValue(gridData, rowNum, colNum, attrName); }
                 else
                 { return null; }
             }
@@ -615,7 +615,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid.New
         public void SetAttrValue(GridData gridData, int rowNum, int colNum, string attrName, String attrValue)
         {
             if (null != _gridDataSource)
-            { ((ITDAttributeAdapter)_gridDataSource).SetAttrValue(gridData, rowNum, colNum, attrName, attrValue); }
+            { _gridDataSource.SetAttrValue(gridData, rowNum, colNum, attrName, attrValue); }
         }
         #endregion
     }
