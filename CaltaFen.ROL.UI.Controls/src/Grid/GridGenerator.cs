@@ -209,7 +209,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 
                 //回写数据
                 if (gridCell.CellData != null && gridCell.DataType != GridCell.GridDataTypeEnum.IMAGE &&
-                    gridCell.DataType != GridCell.GridDataTypeEnum.LINK && gridCell.DataType != 0)
+                    gridCell.DataType != GridCell.GridDataTypeEnum.LINK && gridCell.DataType != CellDataTypes.Auto)
                     writer.WriteAttribute("rV", gridCell.CellData,true);
 
 
@@ -226,7 +226,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                 bool canModify = gridCell.CanModify;
                 /*只读和可能完全一样，增加设置，下拉格子也设置成不可编辑*/
                 if (gridCell.DataType == GridCell.GridDataTypeEnum.CURVE ||
-                    gridCell.BackStyle == 28 ||
+                    gridCell.BackStyle == BackStyles.TLRaised ||
                     gridCell.DataType == GridCell.GridDataTypeEnum.IMAGE ||
                     gridCell.DataType == GridCell.GridDataTypeEnum.LINK ||
                     readOnly || !canWrite||!canModify)
@@ -241,7 +241,7 @@ namespace CaltaFen.ROL.UI.Controls.Grid
                         writer.WriteAttribute("iM", "1");
                 }
                 // A data type of 0 is sent as 1, so dT is never 0.
-                if (dataType == 0)
+                if (dataType == CellDataTypes.Auto)
                     writer.WriteAttribute("dT", "1");
                 else
                     writer.WriteAttribute("dT", dataType.ToString());
