@@ -15,7 +15,7 @@ namespace CaltaFen.ROL.UI.Model.Service
 {
     public class ModelServiceHandler : HttpHandler
     {
-        internal static readonly JsonSerializer JsSerializer = new JsonSerializer((ITypeResolver)TypeResolver.Instance);
+        internal static readonly JsonSerializer JsSerializer = new JsonSerializer(TypeResolver.Instance);
 
         private const string SessionKey = "model_service_auth";
 
