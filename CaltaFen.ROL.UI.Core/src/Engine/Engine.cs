@@ -409,7 +409,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
         public T NetModel<T>(string name)
             where T : IDisposable
         {
-            var modelRef = ((IEntityMarshal)EntityServer).NewEntity<IModelEntity>(name);
+            var modelRef = EntityServer.NewEntity<IModelEntity>(name);
             if (modelRef != null)
             {
                 return (T)RemotingServices.Unmarshal(modelRef);
