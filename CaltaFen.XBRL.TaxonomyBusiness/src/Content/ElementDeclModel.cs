@@ -27,7 +27,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
         /// no root.
         /// </summary>
         public ElementDeclModel(Element elementDecl)
-            : this(elementDecl != null ? ((NodeObject)elementDecl).XBRLFile : null, elementDecl, elementDecl)
+            : this(elementDecl != null ? elementDecl.XBRLFile : null, elementDecl, elementDecl)
         {
         }
 
@@ -49,8 +49,8 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
         {
             if (elementDecl != null)
             {
-                this.SetXbrlFile(((NodeObject)elementDecl).XBRLFile);
-                this.SetRoot(((NodeObject)elementDecl).XBRLFile.GetElementDecls().Contains(elementDecl) ? elementDecl : null);
+                this.SetXbrlFile(elementDecl.XBRLFile);
+                this.SetRoot(elementDecl.XBRLFile.GetElementDecls().Contains(elementDecl) ? elementDecl : null);
             }
             else
             {
@@ -69,7 +69,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             Element elementDecl = this.GetElementDecl();
             if (elementDecl != null)
             {
-                return ((Particle)elementDecl).MaxOccurs;
+                return elementDecl.MaxOccurs;
             }
             return null;
         }
@@ -79,7 +79,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             Element elementDecl = this.GetElementDecl();
             if (elementDecl != null)
             {
-                return ((Particle)elementDecl).MinOccurs;
+                return elementDecl.MinOccurs;
             }
             return null;
         }
@@ -92,7 +92,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             Element elementDecl = this.GetElementDecl();
             if (elementDecl != null)
             {
-                ((Particle)elementDecl).MaxOccurs = integer;
+                elementDecl.MaxOccurs = integer;
             }
         }
 
@@ -101,7 +101,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             Element elementDecl = this.GetElementDecl();
             if (elementDecl != null)
             {
-                ((Particle)elementDecl).MinOccurs = integer;
+                elementDecl.MinOccurs = integer;
             }
         }
 
@@ -128,7 +128,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 {
                     if (contentModelModel1.IsGlobal())
                     {
-                        elementDecl.SetType(((NodeObject)xmlSchemaType).NameSpaceURI, ((NodeObject)xmlSchemaType).Name);
+                        elementDecl.SetType(xmlSchemaType.NameSpaceURI, xmlSchemaType.Name);
                         return;
                     }
                     elementDecl.SetContentType(xmlSchemaType);
@@ -148,7 +148,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 {
                     if (contentModelModel1.IsGlobal())
                     {
-                        elementDecl.SetType(((NodeObject)simpleType).NameSpaceURI, ((NodeObject)simpleType).Name);
+                        elementDecl.SetType(simpleType.NameSpaceURI, simpleType.Name);
                         return;
                     }
                     elementDecl.SetSimpleType(simpleType);

@@ -16,7 +16,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
         public static new ModelType InternalType = new ModelType(DerivedTypeModel.InternalType);
 
         public SimpleTypeModel(SimpleType simpleType)
-            : this(simpleType != null ? ((NodeObject)simpleType).XBRLFile : null, simpleType, simpleType)
+            : this(simpleType != null ? simpleType.XBRLFile : null, simpleType, simpleType)
         {
         }
 
