@@ -111,7 +111,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             object userObject = contentModelModel.GetUserObject();
             // Compares only the embedded local type, by reference. A global type held by name in
             // Type is not found here.
-            return (object)attrDecl.SimpleType == userObject;
+            return attrDecl.SimpleType == userObject;
         }
 
         public override ContentModelModel CloneModel()

@@ -139,7 +139,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             object userObject = contentModelModel.GetUserObject();
             // Only the any-attribute slot is compared, by reference. Declarations and group
             // references are not checked here.
-            return (object)attrGroupDecl.AnyAttribute == userObject;
+            return attrGroupDecl.AnyAttribute == userObject;
         }
         
         /// <summary>

@@ -69,9 +69,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 GroupBase group = ((ModelGroupModel)contentModelModel).Group;
                 // The match is by reference, not Equals, so a different but equal group throws
                 // "model Group Not Found". Clearing to null lets a later insert succeed.
-                if ((object)complexContent.GetModelGroup() == group)
+                if (complexContent.GetModelGroup() == group)
                 {
-                    complexContent.SetModelGroup((GroupBase)null);
+                    complexContent.SetModelGroup(null);
                     return;
                 }
                 throw new TaxContentException("model Group Not Found");
@@ -81,9 +81,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 GroupRef groupRef = ((GroupRefModel)contentModelModel).GetGroupRef();
                 // The match is by reference as well. A reference that is not the stored one
                 // throws, and the slot keeps its value.
-                if ((object)complexContent.GetGroupRef() == groupRef)
+                if (complexContent.GetGroupRef() == groupRef)
                 {
-                    complexContent.SetGroupRef((GroupRef)null);
+                    complexContent.SetGroupRef(null);
                     return;
                 }
                 throw new TaxContentException("group Ref Not Found");
@@ -99,8 +99,8 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             object userObject = contentModelModel.GetUserObject();
             // The model group and group reference are matched by identity with the child's user
             // object before the base helper is asked.
-            return (object)complexContent.GetModelGroup() == userObject
-                || (object)complexContent.GetGroupRef() == userObject
+            return complexContent.GetModelGroup() == userObject
+                || complexContent.GetGroupRef() == userObject
                 || ContainsChildSub(contentModelModel);
         }
         public override ContentModelModel CloneModel()

@@ -52,7 +52,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             {
                 return false;
             }
-            if (tarObj == (object)this)
+            if (tarObj == this)
             {
                 return true;
             }

@@ -90,7 +90,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             object userObject = contentModelModel.GetUserObject();
             // True only for the very model group held here. When the group is empty and the
             // child's user object is null, this also gives true.
-            return (object)groupDecl.ModelGroup == userObject;
+            return groupDecl.ModelGroup == userObject;
         }
 
         public override ContentModelModel CloneModel()
