@@ -56,9 +56,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             if (contentModelModel.GetContentModelType() == ContentModelType.Facet256)
             {
                 Facet facet = ((FacetModel)contentModelModel).GetFacet();
-                // The facet collection is cast to List<Facet>, so Remove matches with Equals. A
+                // The facet collection is a List<Facet>, so Remove matches with Equals. A
                 // facet not in the list throws "facet Not Found" instead of passing quietly.
-                if (!((List<Facet>)simpleContent.GetFacets()).Remove(facet))
+                if (!simpleContent.GetFacets().Remove(facet))
                 {
                     throw new TaxContentException("facet Not Found");
                 }
@@ -74,7 +74,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
             object userObject = contentModelModel.GetUserObject();
             // A null facet collection counts as not containing the child. Non-facets are checked
             // by the base helper.
-            return (userObject is Facet && simpleContent.GetFacets() != null && ((List<Facet>)simpleContent.GetFacets()).Contains((Facet)userObject))
+            return (userObject is Facet && simpleContent.GetFacets() != null && simpleContent.GetFacets().Contains((Facet)userObject))
                 || ContainsChildSub(contentModelModel);
         }
         public override ContentModelModel CloneModel()
