@@ -36,8 +36,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                     ComplexType xmlSchemaType = ((Element)root).GetContentType();
                     if (xmlSchemaType != null && xmlSchemaType.GetContentType() == ComplexType.ContentType.ComplexContent)
                     {
-                        ComplexType complexType = xmlSchemaType;
-                        modelGroup = complexType.GetModelGroup();
+                        modelGroup = xmlSchemaType.GetModelGroup();
                     }
                 }
                 else if (root is Group)
