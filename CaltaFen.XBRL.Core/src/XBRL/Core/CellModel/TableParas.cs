@@ -85,9 +85,8 @@ namespace CaltaFen.XBRL.Core.CellModel
         public static string GetKey(IRoleLink role, Loc curArcNode)
         {
             // Role and node key joined by "-" and upper-cased, so lookups ignore case; a role "r1"
-            // with node key "Tab" gives "R1-TAB". Throws if the node's element is not a
-            // NodeObject.
-            return (role.Role + "-" + ((NodeObject)curArcNode.Element).Key).ToUpper();
+            // with node key "Tab" gives "R1-TAB".
+            return (role.Role + "-" + curArcNode.Element.Key).ToUpper();
         }
 
         public static List<IDimBase> SortDimList(List<IDimBase> dimBaseList)

@@ -174,7 +174,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
             var result = new List<string>();
             foreach (PresentationLink plink in dts.PresentationLinkList)
             {
-                foreach (Arc arc in ((RoleLink<PresentationArc>)plink).GetAllArc())
+                foreach (Arc arc in plink.GetAllArc())
                 {
                     Loc loc = arc.GetLoc();
                     if (!Element.IsHypercube(loc.Element)) continue;
@@ -189,12 +189,12 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     }
                     // Axes are sorted by key so each combination lists its axes in the same order,
                     // whatever the arc order.
-                    dimLoc.Sort((t1, t2) => string.Compare(((NodeObject)t1.Element).Key, ((NodeObject)t2.Element).Key));
+                    dimLoc.Sort((t1, t2) => string.Compare(t1.Element.Key, t2.Element.Key));
                     var xType = new List<HashSet<string>>();
                     foreach (Loc i in dimLoc)
                     {
                         var typs = new HashSet<string>();
-                        RecursiveDimInfo(i, ((NodeObject)i.Element).Key, ref typs);
+                        RecursiveDimInfo(i, i.Element.Key, ref typs);
                         xType.Add(typs);
                     }
                     // A hypercube with no dimension children adds nothing.
@@ -243,7 +243,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                 Loc childLoc = i.GetLoc();
                 // Members at any depth under the axis are flattened into one "axis-member" key, so
                 // nesting is lost.
-                string childInfo = axisName + "-" + ((NodeObject)childLoc.Element).Key;
+                string childInfo = axisName + "-" + childLoc.Element.Key;
                 if (!result.Contains(childInfo)) result.Add(childInfo);
                 RecursiveDimInfo(childLoc, axisName, ref result);
             }
@@ -263,7 +263,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
             var dimInPreDic = new HashSet<string>();
             foreach (PresentationLink plink in dts.PresentationLinkList)
             {
-                foreach (Arc arc in ((RoleLink<PresentationArc>)plink).GetAllArc())
+                foreach (Arc arc in plink.GetAllArc())
                 {
                     Loc loc = arc.GetLoc();
                     if (!Element.IsHypercube(loc.Element)) continue;
@@ -278,7 +278,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     }
                     foreach (Loc i in dimLoc)
                     {
-                        RecursiveDimInfo(i, ((NodeObject)i.Element).Key, ref dimInPreDic);
+                        RecursiveDimInfo(i, i.Element.Key, ref dimInPreDic);
                     }
                 }
             }
@@ -286,7 +286,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
             foreach (DefinitionLink dlink in dts.DefinitionLinkList)
             {
 
-                foreach (Arc arc in ((RoleLink<DefinitionArc>)dlink).GetAllArc())
+                foreach (Arc arc in dlink.GetAllArc())
                 {
                     Loc loc = arc.GetLoc();
                     if (!Element.IsHypercube(loc.Element)) continue;
@@ -301,7 +301,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     }
                     foreach (Loc i in dimLoc)
                     {
-                        RecursiveDimInfo(i, ((NodeObject)i.Element).Key, ref result, dimInPreDic);
+                        RecursiveDimInfo(i, i.Element.Key, ref result, dimInPreDic);
                     }
                 }
             }
@@ -313,14 +313,14 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
             foreach (Arc i in loc.GetArc())
             {
                 Loc childLoc = i.GetLoc();
-                string childInfo = axisName + "-" + ((NodeObject)childLoc.Element).Key;
+                string childInfo = axisName + "-" + childLoc.Element.Key;
                 // A pair missing from the presentation links is skipped along with its whole
                 // subtree.
                 if (dimInPreDic.Contains(childInfo))
                 {
                     var definitionArc = i as DefinitionArc;
                     // Only the dimension-default arcrole marks a default member.
-                    var isDefault = "http://xbrl.org/int/dim/arcrole/dimension-default".Equals(((Arc)definitionArc).Arcrole);
+                    var isDefault = "http://xbrl.org/int/dim/arcrole/dimension-default".Equals(definitionArc.Arcrole);
                     bool isDefaultExist;
                     // The first arc seen sets the value. A later default arc can raise it to true,
                     // but nothing lowers it back to false.

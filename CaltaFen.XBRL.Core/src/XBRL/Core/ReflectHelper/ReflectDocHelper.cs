@@ -142,10 +142,10 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                 linkElement.Col = itemCell.Col;
                 linkElement.Row = itemCell.Row;
                 var linkInfo = new Elements();
-                linkInfo.NamespacePrefix = ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).XBRLFile.NamespacePrefix;
-                linkInfo.Id = string.Format("{0}:{1}", linkInfo.NamespacePrefix, ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).Name);
+                linkInfo.NamespacePrefix = wrapper.ElmItem.XBRLFile.NamespacePrefix;
+                linkInfo.Id = string.Format("{0}:{1}", linkInfo.NamespacePrefix, wrapper.ElmItem.Name);
                 linkInfo.Title = wrapper.ElmItem.LabelText;
-                linkInfo.Name = ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).Name;
+                linkInfo.Name = wrapper.ElmItem.Name;
                 linkInfo.Type = wrapper.ElmItem.Type;
                 // Through the "{0}" format, a null PeriodType or Nillable becomes an empty string
                 // rather than null.
@@ -163,7 +163,7 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                         // Dimension is "prefix:axis-prefix:member" per domain, joined by '|'.
                         // IsDefault gives one '1' or '0' per domain in the same order.
                         dimentionTitle = dimentionTitle + "," + string.Format("{0}-{1}", item.Axis.Element.LabelText, item.DomainItem.Element.LabelText);
-                        dimention = dimention + "|" + string.Format("{0}:{1}-{2}:{3}", ((CaltaFen.XBRL.TaxonomyService.NodeObject)item.Axis.Element).XBRLFile.NamespacePrefix, ((CaltaFen.XBRL.TaxonomyService.NodeObject)item.Axis.Element).Name, ((CaltaFen.XBRL.TaxonomyService.NodeObject)item.DomainItem.Element).XBRLFile.NamespacePrefix, ((CaltaFen.XBRL.TaxonomyService.NodeObject)item.DomainItem.Element).Name);
+                        dimention = dimention + "|" + string.Format("{0}:{1}-{2}:{3}", item.Axis.Element.XBRLFile.NamespacePrefix, item.Axis.Element.Name, item.DomainItem.Element.XBRLFile.NamespacePrefix, item.DomainItem.Element.Name);
                         dimentionIsDefault = dimentionIsDefault + "|" + (this.Instance.DimesionDefualtKey.ContainsKey(item.GetDimensionKey()) ? "1" : "0");
                     }
 
@@ -173,11 +173,11 @@ namespace CaltaFen.XBRL.Core.ReflectHelper
                     // The link key is "prefix:name" for plain items. For dimensional ones it is
                     // "prefix:name,dims", and CompareReflect matches old and new links on this
                     // string.
-                    linkElement.Key = string.Format("{0}:{1},{2}", ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).XBRLFile.NamespacePrefix, ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).Name, linkElement.Dimention);
+                    linkElement.Key = string.Format("{0}:{1},{2}", wrapper.ElmItem.XBRLFile.NamespacePrefix, wrapper.ElmItem.Name, linkElement.Dimention);
                 }
                 else
                 {
-                    linkElement.Key = string.Format("{0}:{1}", ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).XBRLFile.NamespacePrefix, ((CaltaFen.XBRL.TaxonomyService.NodeObject)wrapper.ElmItem).Name);
+                    linkElement.Key = string.Format("{0}:{1}", wrapper.ElmItem.XBRLFile.NamespacePrefix, wrapper.ElmItem.Name);
                 }
 
                 // Every new link starts with an empty ZB item. CompareReflect or the user fills it
