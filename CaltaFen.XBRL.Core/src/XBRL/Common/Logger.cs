@@ -15,8 +15,8 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         private LogMode m_LogMode = Defalut.LogControlMode;  /// 日志管理模式
         private string m_DirName = Defalut.LogPath;  /// 日志文件的目录名
-        private int m_FileMaxCount = 1000;   /// 日志文件的最大数量
-        private int m_FileLinesMaxCount = 4000;
+        private int m_FileMaxCount = Defalut.FILEMAXCOUNT;   /// 日志文件的最大数量
+        private int m_FileLinesMaxCount = Defalut.FILELINESMAXCOUNT;
         private string m_FilePrefix = Defalut.FileName;   /// 文件名前缀
         private Level m_GlobalLevel = Defalut.LogLevel; /// 缺省的全局事件登记级别
         private string m_LogTimeFormat = Defalut.LogTimeFormat; // 控制台时间格式化字符串
