@@ -113,13 +113,13 @@ namespace CaltaFen.XBRL.InstanceService
         {
             // The element key becomes the fact name, later used as the key's first part and as
             // ToString.
-            Name = ((NodeObject)element).Key;
+            Name = element.Key;
             ContextRef = context.Id;
         }
 
         public Fact(Element element, string contextID)
         {
-            Name = ((NodeObject)element).Key;
+            Name = element.Key;
             ContextRef = contextID;
         }
 

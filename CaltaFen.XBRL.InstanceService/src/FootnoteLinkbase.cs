@@ -66,7 +66,7 @@ namespace CaltaFen.XBRL.InstanceService
 
         public FootnoteArc(FootnoteLink link, Loc parentLoc, Footnote loc)
         {
-            ((RoleLink<FootnoteArc>)link).UpdateDict();
+            link.UpdateDict();
             // The link's lookup dictionaries are refreshed before Init so the new arc resolves
             // against current locators and resources.
             this.Init(link, parentLoc, loc.Label);
