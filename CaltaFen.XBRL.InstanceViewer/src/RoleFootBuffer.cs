@@ -30,7 +30,7 @@ namespace CaltaFen.XBRL.InstanceViewer
                 if (i++ > 0)
                     DictFootId2FactId.Deserialize(subStr);
                 else
-                    Fid2DataFinder = XmlUtil.Deserialize(subStr) as Dictionary<string, string>;
+                    Fid2DataFinder = XmlUtil.Deserialize(subStr);
 
             }
         }
