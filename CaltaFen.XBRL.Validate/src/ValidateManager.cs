@@ -821,7 +821,7 @@ namespace CaltaFen.XBRL.Validate
             }
             else
             {
-                string cellScript = ((JQGridCell)this._gridResult.GridData.GetCell(0, e.rowNum)).CellScript;
+                string cellScript = this._gridResult.GridData.GetCell(0, e.rowNum).CellScript;
                 if (!string.IsNullOrEmpty(cellScript))
                 {
                     IValidate rule;

@@ -23,9 +23,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             Msg = new ValidateMsg();
             foreach (var fact in _currentInstance.FactList)
             {
-                Fact f = fact;
                 Element ele;
-                if (eleKeyDic.TryGetValue(f.Name, out ele))
+                if (eleKeyDic.TryGetValue(fact.Name, out ele))
                 {
                     // Any fact whose element has the domain item type is reported, one message per
                     // fact.
