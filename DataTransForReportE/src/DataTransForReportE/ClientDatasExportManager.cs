@@ -439,7 +439,7 @@ namespace DataTransForReportE
                 // The zip sits beside the timestamped folder, e.g. "out\2020-01-01 10-00-00.zip".
                 string savePath = _tarOutFolder.TrimEnd(Path.DirectorySeparatorChar) + ".zip";
                 FastZip zip = new FastZip();
-                zip.CreateZip(savePath, _tarOutFolder, true, (string)null);
+                zip.CreateZip(savePath, _tarOutFolder, true, null);
 
                 SetValue(100, "全部导出完成！");
                 End(null);

@@ -94,7 +94,7 @@ namespace DataTransForReportE
             Dateformat = C_Dateformat;
             _dicForms = new Dictionary<string, FormMapItem>();
             _tmpSetting = new XbrlTemplateSetting();
-            _taxCache = new TaxMapCache((DTS)null);
+            _taxCache = new TaxMapCache(null);
             FormList = new List<FormMapItem>();
         }
 
@@ -184,7 +184,7 @@ namespace DataTransForReportE
 
         public void LoadSysInfoFromIni(string iniFile)
         {
-            _taxCache.LoadSysInfoFromIni((DTS)null, iniFile);
+            _taxCache.LoadSysInfoFromIni(null, iniFile);
         }
 
         public string GetUnit(string unit)
