@@ -69,7 +69,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             // makes Convert.ToDecimal throw.
             dictData = (from t in Instance.Current.FactManager.ListData
                         where !string.IsNullOrEmpty(t.ContextRef) && !string.IsNullOrEmpty(t.UnitRef)
-                        select t).ToDictionary(k => string.Format("{0}@{1}@{2}", k.ContextRef, k.UnitRef, ((NodeObject)k.Element).Key), v => Convert.ToDecimal(v.Value));
+                        select t).ToDictionary(k => string.Format("{0}@{1}@{2}", k.ContextRef, k.UnitRef, k.Element.Key), v => Convert.ToDecimal(v.Value));
 
             List<string> idlist = (from t in Instance.Current.FactManager.ListData
                                    where !string.IsNullOrEmpty(t.ContextRef) && !string.IsNullOrEmpty(t.UnitRef)
@@ -110,9 +110,9 @@ namespace CaltaFen.ROL.XBRL.Instance
             // A missing parent fact counts as 0, so a tree whose facts are all absent passes, and
             // one with children but no parent fact fails unless the children sum to 0.
             decimal parentValue = 0;
-            dictData.TryGetValue(string.Format("{0}@{1}@{2}", contextRef, unitRef, ((NodeObject)parentItem.Element).Key), out parentValue);
+            dictData.TryGetValue(string.Format("{0}@{1}@{2}", contextRef, unitRef, parentItem.Element.Key), out parentValue);
             if (value != parentValue)
-                throw new InstanceException("计算链接库校验出现错误：\r\n 元素：{0}({1}) 不等于他的下级的和！", parentItem.Element.Text, ((NodeObject)parentItem.Element).Key);
+                throw new InstanceException("计算链接库校验出现错误：\r\n 元素：{0}({1}) 不等于他的下级的和！", parentItem.Element.Text, parentItem.Element.Key);
         }
 
         private decimal GetValue(TreeItem item, string contextRef, string unitRef)
@@ -120,7 +120,7 @@ namespace CaltaFen.ROL.XBRL.Instance
             // A missing fact counts as 0. The value is scaled by the arc weight: 500 with weight
             // -1 adds -500 to the parent's sum.
             decimal val = 0;
-            dictData.TryGetValue(string.Format("{0}@{1}@{2}", contextRef, unitRef, ((NodeObject)item.Element).Key), out val);
+            dictData.TryGetValue(string.Format("{0}@{1}@{2}", contextRef, unitRef, item.Element.Key), out val);
             val *= Convert.ToDecimal(item.ArcWeight);
 
             return val;

@@ -125,7 +125,7 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
 
                                 Elements element = new Elements();
                                 element.NamespacePrefix =
-                                ((Service.NodeObject)item.ElmItem).XBRLFile.NamespacePrefix;
+                                item.ElmItem.XBRLFile.NamespacePrefix;
                                 element.id = string.Format("{0}:{1}",
                                     element.NamespacePrefix, item.ElmItem.Name);
                                 element.title = item.ElmItem.Text;
@@ -158,7 +158,7 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
                                         // "prefix:Axis-prefix:Member".
                                         Dimention += "|"
                                             + string.Format("{0}:{1}-{0}:{2}",
-                                            ((Service.NodeObject)axis.Axis.Element).XBRLFile.NamespacePrefix,
+                                            axis.Axis.Element.XBRLFile.NamespacePrefix,
                                             axis.Axis.Element.Name, axis.DomainItem.Element.Name);
 
                                         // Writes "1" when the member's dimension key is listed in
@@ -178,12 +178,12 @@ namespace CaltaFen.ROL.XBRL.Common.ReflectHelper
                                     // "p:Cash,p:A-p:M". SaveIni rebuilds this same format from
                                     // element and Dimention, so the two formats must stay in step.
                                     link.key = string.Format("{0}:{1},{2}",
-                                        ((Service.NodeObject)item.ElmItem).XBRLFile.NamespacePrefix,
+                                        item.ElmItem.XBRLFile.NamespacePrefix,
                                         item.ElmItem.Name, link.Dimention);
                                 }
                                 else
                                     link.key = string.Format("{0}:{1}",
-                                        ((Service.NodeObject)item.ElmItem).XBRLFile.NamespacePrefix,item.ElmItem.Name);
+                                        item.ElmItem.XBRLFile.NamespacePrefix,item.ElmItem.Name);
                                 
                                 // Starts as an empty mapping target. The user fills it in, or
                                 // CompareReflectInfo copies it from an earlier mapping. SaveXml
