@@ -448,7 +448,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
                 int placeValue = 1;
                 while (iniValue[index] != '-' && iniValue[index] != '+')
                 {
-                    changeCount = ((int)iniValue[index] - 48) * placeValue + changeCount;
+                    changeCount = (iniValue[index] - 48) * placeValue + changeCount;
                     index--;
                     placeValue = placeValue * 10;
                 }
