@@ -890,8 +890,7 @@ namespace CaltaFen.ROL.XBRL.Service
 
                 if (temp.Trim()== colname)
                 {
-                    thepath = childnode.Element.Key;
-                    return thepath;
+                    return childnode.Element.Key;
                 }
                 // Depth-first: the first match in document order wins, and an empty string means
                 // nothing was found.
