@@ -194,9 +194,9 @@ namespace CaltaFen.XBRL.Validate
 
             foreach (Element e in curDTS.ElementList)
             {
-                var temp = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
+                var labelsByLink = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
                 bool found = false;
-                foreach (var item in temp)
+                foreach (var item in labelsByLink)
                 {
                     foreach (Label l in item.Value)
                     {
@@ -231,9 +231,9 @@ namespace CaltaFen.XBRL.Validate
             {
                 if (!e.XBRLFile.ReadOnly)
                 {
-                    var temp = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
+                    var labelsByLink = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
                     bool found = false;
-                    foreach (var item in temp)
+                    foreach (var item in labelsByLink)
                     {
                         foreach (Label l in item.Value)
                         {
@@ -294,9 +294,9 @@ namespace CaltaFen.XBRL.Validate
 
             foreach (Element e in curDTS.ElementList)
             {
-                var temp = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
+                var labelsByLink = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
                 bool found = false;
-                foreach (var item in temp)
+                foreach (var item in labelsByLink)
                 {
                     foreach (Label l in item.Value)
                     {
@@ -338,9 +338,9 @@ namespace CaltaFen.XBRL.Validate
                 // Elements with no file are treated as extension elements here.
                 if (e.XBRLFile == null || !e.XBRLFile.ReadOnly)
                 {
-                    var temp = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
+                    var labelsByLink = curDTS.LabelLinkList.GetLabelByRelativeUri(e.RelativeUri);
                     List<Label> labels = new List<Label>();
-                    foreach (var item in temp)
+                    foreach (var item in labelsByLink)
                     {
                         labels.AddRange(item.Value);
                     }
@@ -375,16 +375,16 @@ namespace CaltaFen.XBRL.Validate
                     if (loc.Element == null || loc.Element.Abstract == true)
                         continue;
 
-                    HashSet<string> temp;
-                    if (hasRole.TryGetValue(loc.Element.Key, out temp))
+                    HashSet<string> elementRoles;
+                    if (hasRole.TryGetValue(loc.Element.Key, out elementRoles))
                     {
-                        if (!temp.Contains(link.Role))
+                        if (!elementRoles.Contains(link.Role))
                         {
-                            temp.Add(link.Role);
+                            elementRoles.Add(link.Role);
                         }
                         // This first becomes true when a second distinct role is added.
                         // hasContains stops later roles from adding the element again.
-                        if (temp.Count > 1 && !hasContains.Contains(loc.Element.Key))
+                        if (elementRoles.Count > 1 && !hasContains.Contains(loc.Element.Key))
                         {
                             hasContains.Add(loc.Element.Key);
                             result.Add(loc.Element);
@@ -392,9 +392,9 @@ namespace CaltaFen.XBRL.Validate
                     }
                     else
                     {
-                        temp = new HashSet<string>();
-                        temp.Add(link.Role);
-                        hasRole.Add(loc.Element.Key, temp);
+                        elementRoles = new HashSet<string>();
+                        elementRoles.Add(link.Role);
+                        hasRole.Add(loc.Element.Key, elementRoles);
                     }
                 }
             }
