@@ -145,13 +145,13 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                     GridCell cell = _gridData.getCell(col, row);
                     cell.CanModify = false;
                     // Cells right of the row-header columns and above the data rows are the
-                    // column-header cells; only these get HorzAlign 3.
+                    // column-header cells; only these are centred.
                     if (col >= pLeft + _gridOffset.ColOffset + 1
                         && row < pTop + _gridOffset.RowOffset + 1)
                     {
-                        cell.HorzAlign = 3;
+                        cell.HorzAlign = GridCell.GridHorzAlignEnum.CENTER;
                     }
-                    cell.REdgeStyle = cell.BEdgeStyle = 2;
+                    cell.REdgeStyle = cell.BEdgeStyle = EdgeStyles.Single;
                     cell.BEdgeColor = cell.REdgeColor = 0;
                     _gridData.setCell(cell);
                 }
@@ -742,7 +742,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                         for (int i = top; i <= bottom; i++)
                         {
                             cell = _gridData.getCell(left, i);
-                            cell.setLEdgeStyle(1);
+                            cell.setLEdgeStyle(EdgeStyles.None);
                             _gridData.setCell(cell);
                         }
                         break;
@@ -750,7 +750,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                         for (int i = left; i <= right; i++)
                         {
                             cell = _gridData.getCell(i, top);
-                            cell.setTEdgeStyle(1);
+                            cell.setTEdgeStyle(EdgeStyles.None);
                             _gridData.setCell(cell);
                         }
                         break;
@@ -758,7 +758,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                         for (int i = top; i <= bottom; i++)
                         {
                             cell = _gridData.getCell(right, i);
-                            cell.REdgeStyle = 1;
+                            cell.REdgeStyle = EdgeStyles.None;
                             _gridData.setCell(cell);
                         }
                         break;
@@ -766,7 +766,7 @@ namespace CaltaFen.XBRL.Core.DimensionViewer
                         for (int i = left; i <= right; i++)
                         {
                             cell = _gridData.getCell(i, bottom);
-                            cell.BEdgeStyle = 1;
+                            cell.BEdgeStyle = EdgeStyles.None;
                             _gridData.setCell(cell);
                         }
                         break;
