@@ -70,8 +70,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 if (drag.DragType == QueryDragType.DataLink)
                 {
                     IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
-                    IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
-                    EntityViewDefine entityView = iEntityViewRuntimeController.QueryEntityView(drag.ViewId);
+                    IEntityViewRuntimeController viewController = manager.GetEntityViewRuntimeController();
+                    EntityViewDefine entityView = viewController.QueryEntityView(drag.ViewId);
                     TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
                     // Only the first non-"In" period data-link condition is recorded, because the
                     // break ends the loop on the first match.
@@ -111,9 +111,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     {
                         if (drag.DragType == QueryDragType.DataLink)
                         {
-                            IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
-                            IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
-                            EntityViewDefine entityView = controller2.QueryEntityView(drag.ViewId);
+                            IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
+                            IEntityViewRuntimeController viewController = manager.GetEntityViewRuntimeController();
+                            EntityViewDefine entityView = viewController.QueryEntityView(drag.ViewId);
                             TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
                             if ((tableDefine != null) && ((DefinitionsCache)CaltaFen.Nep.Context.GetRolContext(this.m_context).Instance.CompiledCache).DataDefinitions.IsPeriodEntity(tableDefine.ID))
                             {
@@ -755,8 +755,8 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                     else if (drag.DragType == QueryDragType.DataLink)
                     {
                         IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
-                        IEntityViewRuntimeController iEntityViewRuntimeController = manager.GetEntityViewRuntimeController();
-                        EntityViewDefine entityView = iEntityViewRuntimeController.QueryEntityView(drag.ViewId);
+                        IEntityViewRuntimeController viewController = manager.GetEntityViewRuntimeController();
+                        EntityViewDefine entityView = viewController.QueryEntityView(drag.ViewId);
                         TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
                         if (tableDefine.BizKeyFieldCount > 0)
                         {
@@ -775,9 +775,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         }
                         int filterColumn = query.AddColumn(fieldDefine);
                         selects = new List<string>();
-                        foreach (QuerySelectItem item2 in drag.SelectItems)
+                        foreach (QuerySelectItem selectItem in drag.SelectItems)
                         {
-                            selects.Add(item2.Code);
+                            selects.Add(selectItem.Code);
                         }
                         query.SetColumnFilterValueList(filterColumn, selects);
                     }
@@ -797,9 +797,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                             string selectCode = drag.SelectCode;
                             if (drag.DragType == QueryDragType.DataLink)
                             {
-                                IDataDefinitionsManager manager2 = DataDefinitionsManagerFactory.NewInstance();
-                                IEntityViewRuntimeController controller2 = manager2.GetEntityViewRuntimeController();
-                                EntityViewDefine entityView = controller2.QueryEntityView(drag.ViewId);
+                                IDataDefinitionsManager manager = DataDefinitionsManagerFactory.NewInstance();
+                                IEntityViewRuntimeController viewController = manager.GetEntityViewRuntimeController();
+                                EntityViewDefine entityView = viewController.QueryEntityView(drag.ViewId);
                                 TableDefine tableDefine = this.dc.QueryTableDefine(entityView.TableID);
                                 if (tableDefine.BizKeyFieldCount > 0)
                                 {
@@ -936,19 +936,19 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             string rowDimension = "";
             if (relativeRow >= 0)
             {
-                LevelNode node = this.Rows.GetLeafNode(relativeRow);
-                if (node != null)
+                LevelNode rowLeaf = this.Rows.GetLeafNode(relativeRow);
+                if (rowLeaf != null)
                 {
-                    rowDimension = node.Dimension;
+                    rowDimension = rowLeaf.Dimension;
                 }
             }
             string colDimension = "";
             if (relativeCol >= 0)
             {
-                LevelNode node2 = this.Cols.GetLeafNode(relativeCol);
-                if (node2 != null)
+                LevelNode colLeaf = this.Cols.GetLeafNode(relativeCol);
+                if (colLeaf != null)
                 {
-                    colDimension = node2.Dimension;
+                    colDimension = colLeaf.Dimension;
                 }
             }
             string content;
@@ -1117,10 +1117,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             string colName = "";
             if (relativeCol >= 0)
             {
-                LevelNode node = this.Cols.GetLeafNode(relativeCol);
-                if (node != null)
+                LevelNode colLeaf = this.Cols.GetLeafNode(relativeCol);
+                if (colLeaf != null)
                 {
-                    colName = node.Name;
+                    colName = colLeaf.Name;
                 }
             }
             else
@@ -1128,13 +1128,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 colName = "表头:";
                 if ((relativeRow >= 0) && (col > 0))
                 {
-                    DummyLevel level = this.Rows.GetLevel(col - 1);
-                    if (level != null)
+                    DummyLevel rowLevel = this.Rows.GetLevel(col - 1);
+                    if (rowLevel != null)
                     {
-                        LevelNode node2 = level.GetNode(relativeRow);
-                        if (node2 != null)
+                        LevelNode rowHeaderNode = rowLevel.GetNode(relativeRow);
+                        if (rowHeaderNode != null)
                         {
-                            colName = colName + node2.Name;
+                            colName = colName + rowHeaderNode.Name;
                         }
                     }
                     else
@@ -1146,10 +1146,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             string rowName = "";
             if (relativeRow >= 0)
             {
-                LevelNode node3 = this.Rows.GetLeafNode(relativeRow);
-                if (node3 != null)
+                LevelNode rowLeaf = this.Rows.GetLeafNode(relativeRow);
+                if (rowLeaf != null)
                 {
-                    rowName = node3.Name;
+                    rowName = rowLeaf.Name;
                 }
             }
             else
@@ -1157,13 +1157,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 rowName = "表头:";
                 if ((relativeCol >= 0) && (row > 0))
                 {
-                    DummyLevel level2 = this.Cols.GetLevel(row - 1);
-                    if (level2 != null)
+                    DummyLevel colLevel = this.Cols.GetLevel(row - 1);
+                    if (colLevel != null)
                     {
-                        LevelNode node4 = level2.GetNode(relativeCol);
-                        if (node4 != null)
+                        LevelNode colHeaderNode = colLevel.GetNode(relativeCol);
+                        if (colHeaderNode != null)
                         {
-                            rowName = rowName + node4.Name;
+                            rowName = rowName + colHeaderNode.Name;
                         }
                     }
                     else
@@ -1368,14 +1368,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             StringBuilder builder = new StringBuilder("");
             for (int i = 0; i < levels.LevelCount; i++)
             {
-                DummyLevel level2 = levels.GetLevel(i);
+                DummyLevel dummyLevel = levels.GetLevel(i);
                 bool isRelated = false;
-                LevelNode node = level2.GetNode(id);
+                LevelNode node = dummyLevel.GetNode(id);
                 if (node == null)
                 {
                     return "";
                 }
-                int dragid = level2.Dragid;
+                int dragid = dummyLevel.Dragid;
                 for (int j = 0; j < relationDragids.Count; j++)
                 {
                     if (relationDragids[j] == dragid)
@@ -1387,29 +1387,29 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                 if (isRelated)
                 {
                     string quote = "";
-                    if ((level2.Level <= level) && (node.NodeType == NodeType.Data))
+                    if ((dummyLevel.Level <= level) && (node.NodeType == NodeType.Data))
                     {
                         string fieldName = node.FieldName;
                         string content = null;
-                        if (level2.isCustom)
+                        if (dummyLevel.isCustom)
                         {
                             // Custom levels compare their expression with a quoted value; caliber
                             // levels use the node's field name as the condition itself.
                             quote = "\"";
-                            content = level2.TableName + "=" + quote + fieldName + quote;
+                            content = dummyLevel.TableName + "=" + quote + fieldName + quote;
                         }
-                        else if (level2.isCaliber)
+                        else if (dummyLevel.isCaliber)
                         {
                             content = fieldName;
                         }
                         else
                         {
                             // Text and date values are quoted; other types are compared unquoted.
-                            if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
+                            if ((dummyLevel.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (dummyLevel.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
                             {
                                 quote = "\"";
                             }
-                            content = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + quote + fieldName + quote;
+                            content = dummyLevel.FieldDefine.TableName + "[" + dummyLevel.FieldDefine.FieldName + "]=" + quote + fieldName + quote;
                         }
                         if (builder.Length != 0)
                         {
@@ -1418,13 +1418,13 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         builder.Append(content);
                         continue;
                     }
-                    DummyLevel parent = level2.Parent;
+                    DummyLevel parent = dummyLevel.Parent;
                     if (parent != null)
                     {
                         node = parent.GetNode(id);
                         if (node.ChildCount > 0)
                         {
-                            StringBuilder builder2 = new StringBuilder("");
+                            StringBuilder childConditions = new StringBuilder("");
                             for (int k = 0; k < node.ChildCount; k++)
                             {
                                 LevelNode child = node.GetChild(k);
@@ -1432,38 +1432,38 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                 {
                                     string childFieldName = child.FieldName;
                                     string childCondition = null;
-                                    if (level2.isCustom)
+                                    if (dummyLevel.isCustom)
                                     {
                                         quote = "\"";
-                                        childCondition = level2.TableName + "=" + quote + childFieldName + quote;
+                                        childCondition = dummyLevel.TableName + "=" + quote + childFieldName + quote;
                                     }
-                                    else if (level2.isCaliber)
+                                    else if (dummyLevel.isCaliber)
                                     {
                                         childCondition = childFieldName;
                                     }
                                     else
                                     {
-                                        if ((level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (level2.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
+                                        if ((dummyLevel.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Text) || (dummyLevel.FieldDefine.Type == CaltaFen.ROL.Definitions.FieldType.Date))
                                         {
                                             quote = "\"";
                                         }
-                                        childCondition = level2.FieldDefine.TableName + "[" + level2.FieldDefine.FieldName + "]=" + quote + childFieldName + quote;
+                                        childCondition = dummyLevel.FieldDefine.TableName + "[" + dummyLevel.FieldDefine.FieldName + "]=" + quote + childFieldName + quote;
                                     }
-                                    builder2.Append(childCondition);
+                                    childConditions.Append(childCondition);
                                     if ((k + 1) < node.ChildCount)
                                     {
-                                        builder2.Append(" or ");
+                                        childConditions.Append(" or ");
                                     }
                                 }
                             }
-                            if (builder2.Length != 0)
+                            if (childConditions.Length != 0)
                             {
                                 if (builder.Length != 0)
                                 {
                                     builder.Append(" and ");
                                 }
                                 builder.Append(" (");
-                                builder.Append(builder2.ToString());
+                                builder.Append(childConditions.ToString());
                                 builder.Append(") ");
                             }
                         }
@@ -1668,20 +1668,20 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             {
                 for (int sortIndex = 0; sortIndex <= (sortItems.Count<QuerySelectItem>() - 1); sortIndex++)
                 {
-                    QuerySelectItem item2 = sortItems[sortIndex];
+                    QuerySelectItem sortItem = sortItems[sortIndex];
                     if (zbNode.NodeType == NodeType.ZB)
                     {
-                        if (item2.SortType == QuerySortType.SortUp)
+                        if (sortItem.SortType == QuerySortType.SortUp)
                         {
                             arrow = "↑";
                         }
-                        else if (item2.SortType == QuerySortType.SortDown)
+                        else if (sortItem.SortType == QuerySortType.SortDown)
                         {
                             arrow = "↓";
                         }
                         try
                         {
-                            define = this.dc.QueryFieldDefine(int.Parse(item2.Code));
+                            define = this.dc.QueryFieldDefine(int.Parse(sortItem.Code));
                         }
                         catch (Exception)
                         {
@@ -1690,7 +1690,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         // Marks sorted indicator titles with an arrow. With several sort items,
                         // the 1-based order is added, as in "Sales 2↓". The EndsWith check keeps a
                         // repeated call from marking a title twice.
-                        if (((define != null) && (define == zbNode.FieldDefine)) || (zbNode.Name == item2.Guid))
+                        if (((define != null) && (define == zbNode.FieldDefine)) || (zbNode.Name == sortItem.Guid))
                         {
                             if (!zbNode.Title.EndsWith(arrow))
                             {
