@@ -551,8 +551,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                                             EntityViewDefine refEntityView = this.ie.GetDefaultEntityViewByTable(node.RefField.OwnerTableID);
                                             if (refEntityView == null)
                                             {
-                                                object[] objArray1 = new object[] { node.FieldDefine.Title };
-                                                throw new Exception(string.Format("找不到{0}对应的视图", objArray1));
+                                                throw new Exception(string.Format("找不到{0}对应的视图", node.FieldDefine.Title));
                                             }
                                             string captionExpression = "caption(" + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "])";
                                             string codeAndCaptionExpression = "if str(" + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "]) = \"\" then " + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "] else " + node.FieldDefine.TableName + "[" + node.FieldDefine.FieldName + "]+\"|\"+" + captionExpression;
