@@ -658,12 +658,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
         /// merged in.
         /// </summary>
         private void FillMatrix(IContext context, CaltaFen.ROL.DataAccess.ICommonQuery query, BufferData buffer, QueryAccess access) {
-            GenericMatrix<string> temp = null;
+            GenericMatrix<string> bufferedMatrix = null;
             if (buffer != null) {
-                temp = buffer.Matrix;
+                bufferedMatrix = buffer.Matrix;
             }
-            if (temp != null) {
-                m_matrix = temp;
+            if (bufferedMatrix != null) {
+                m_matrix = bufferedMatrix;
                 m_NZeros = buffer.NZeroList;
                 m_SortNo = buffer.SortNo;
                 m_RowDimensionSets = buffer.RowDimitionKeys;
