@@ -803,9 +803,9 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             {
                 if (dragType == QueryDragType.LabelEntity)
                 {
-                    int last1 = levelNodeFieldName.LastIndexOf('"');
-                    int last2 = last1 > 0 ? levelNodeFieldName.LastIndexOf('"', last1 - 1) : -1;
-                    if (last2 >= 0 && last1 >= 0 && last2 < last1)
+                    int closingQuote = levelNodeFieldName.LastIndexOf('"');
+                    int openingQuote = closingQuote > 0 ? levelNodeFieldName.LastIndexOf('"', closingQuote - 1) : -1;
+                    if (openingQuote >= 0 && closingQuote >= 0 && openingQuote < closingQuote)
                     {
                         string[] tableStructArray = tableDefine.DictTreeStruct.Split(new char[] { ',' });
                         int tatalLevel = 0;
@@ -813,7 +813,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
                         {
                             tatalLevel += (int.Parse(tableStructArray[i]));
                         }
-                        string entityKeyData = levelNodeFieldName.Substring(last2 + 1, last1 - last2 - 1);
+                        string entityKeyData = levelNodeFieldName.Substring(openingQuote + 1, closingQuote - openingQuote - 1);
                         entityKeyData = entityKeyData.PadRight(tatalLevel, '0');
                         return entityKeyData;
                     }
