@@ -92,19 +92,19 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     //为区分支持多版本的和不支持的静态树，把静态树代码在这里处理，不干扰其他部分
                     foreach (string str in JSStr.Split('\n'))
                     {
-                        // Quotes are removed only from str1. Index math below mixes positions from
-                        // str and str1, so the positions only agree when no quote comes before the
-                        // bracket.
-                        string str1 = str.Replace("\"", "");
+                        // Quotes are removed only from unquotedLine. Index math below mixes
+                        // positions from str and unquotedLine, so the positions only agree when no
+                        // quote comes before the bracket.
+                        string unquotedLine = str.Replace("\"", "");
                         int firstIndex = str.IndexOf("[");
                         int lastIndex = str.IndexOf("]");
                         if (firstIndex != -1)
                         {
-                            int i = str1.IndexOf("=");
-                            int j = str1.Length;
+                            int equalsIndex = unquotedLine.IndexOf("=");
+                            int unquotedLength = unquotedLine.Length;
                             // The length subtracts 3 instead of 1, which drops the two characters
                             // that sit just before the closing bracket from the key name.
-                            string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                            string sectionKey = unquotedLine.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
                             if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) ||
                                   sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) ||
                                   sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
@@ -114,9 +114,9 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                     // The SupportDV line carries a comma-separated value, and its
                                     // third field is the start month of the data as "yyyy-MM".
                                     // Here cha is the number of months from that start to Time.
-                                    string a = str1.Substring(i + 3, j - i - 5);
-                                    string[] tt = a.Split(',');
-                                    curVer = tt[2];
+                                    string supportDvValue = unquotedLine.Substring(equalsIndex + 3, unquotedLength - equalsIndex - 5);
+                                    string[] supportDvFields = supportDvValue.Split(',');
+                                    curVer = supportDvFields[2];
 
                                     // With MaxTree set, cha keeps whatever value the last parse
                                     // left, because it is static and shared.
@@ -129,8 +129,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                 // Each data line has the form x...=<json>; with a leading x and a
                                 // trailing semicolon. Only the text after the first '=' is parsed,
                                 // so an '=' inside the JSON would cut the value short.
-                                string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                                string sectionJson = tt2[1];
+                                string[] lineParts = str.TrimStart('x').TrimEnd(';').Split('=');
+                                string sectionJson = lineParts[1];
                                 JsonObject section = (JsonObject)sectionJson;
                                 if (!this.MaxTree)
                                 {
@@ -241,29 +241,29 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     string JSStr = GetJSStr(id);
                     string[] splitedStr = JSStr.Split('\n');
                     Regex r = new Regex("\",");
-                    foreach (var c in splitedStr)
+                    foreach (var line in splitedStr)
                     {
                         // Only lines with a colon past position 0 are read. A line with a colon
                         // but no braces makes Substring throw.
-                        if (c.IndexOf(":") > 0)
+                        if (line.IndexOf(":") > 0)
                         {
-                            int i = c.IndexOf("{");
-                            int j = c.IndexOf("}");
-                            string str = c.Substring(i + 1, j - i - 1);
-                            string[] arrayStr = r.Split(str);
-                            foreach (var cha in arrayStr)
+                            int openBrace = line.IndexOf("{");
+                            int closeBrace = line.IndexOf("}");
+                            string pairsText = line.Substring(openBrace + 1, closeBrace - openBrace - 1);
+                            string[] pairs = r.Split(pairsText);
+                            foreach (var pair in pairs)
                             {
-                                string a = cha.Replace("\"", "");
-                                int index = a.IndexOf(":");
+                                string unquotedPair = pair.Replace("\"", "");
+                                int colonIndex = unquotedPair.IndexOf(":");
                                 // The split is on the first colon, so a code cannot contain a
                                 // colon, but a title can.
-                                string s1 = a.Substring(0, index);
-                                string s2 = a.Substring(index + 1);
+                                string code = unquotedPair.Substring(0, colonIndex);
+                                string title = unquotedPair.Substring(colonIndex + 1);
                                 // The first title seen for a code wins, and later duplicates are
                                 // ignored.
-                                if (!StaticTreeDataHashList.ContainsKey(s1))
+                                if (!StaticTreeDataHashList.ContainsKey(code))
                                 {
-                                    StaticTreeDataHashList.Add(s1, s2);
+                                    StaticTreeDataHashList.Add(code, title);
                                 }
                             }
                         }
@@ -368,27 +368,27 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 
             foreach (var str in JSStr.Split('\n'))
             {
-                string str1 = str.Replace("\"", "");
+                string unquotedLine = str.Replace("\"", "");
                 int firstIndex = str.IndexOf("[");
                 int lastIndex = str.IndexOf("]");
                 if (firstIndex != -1)
                 {
-                    int i = str1.IndexOf("=");
-                    int j = str1.Length;
-                    string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                    int equalsIndex = unquotedLine.IndexOf("=");
+                    int unquotedLength = unquotedLine.Length;
+                    string sectionKey = unquotedLine.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
                     if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
                     {
                         dic = new Dictionary<string, object>();
                         if (sectionKey == "SupportDV")
                         {
-                            string a = str1.Substring(i + 3, j - i - 5);
-                            string[] tt = a.Split(',');
+                            string supportDvValue = unquotedLine.Substring(equalsIndex + 3, unquotedLength - equalsIndex - 5);
+                            string[] supportDvFields = supportDvValue.Split(',');
                             // The SupportDV fields are, in order: a version flag, a reload flag
                             // and the start month. All three are static and are overwritten by
                             // every parse.
-                            SupportVersion = tt[0] == "1" ? true : false;
-                            NeedReload = tt[1] == "1" ? true : false;
-                            MinTime = tt[2];
+                            SupportVersion = supportDvFields[0] == "1" ? true : false;
+                            NeedReload = supportDvFields[1] == "1" ? true : false;
+                            MinTime = supportDvFields[2];
 
                             //计算静态树数据整体月份
                             if (!MaxTree)
@@ -398,8 +398,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                             continue;
 
                         }
-                        string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                        string sectionJson = tt2[1];
+                        string[] lineParts = str.TrimStart('x').TrimEnd(';').Split('=');
+                        string sectionJson = lineParts[1];
                         JsonObject section = (JsonObject)sectionJson;
                         if (!this.MaxTree)
                         {
@@ -508,24 +508,24 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
 
                 foreach (var str in strs)
                 {
-                    string str1 = str.Replace("\"", "");
+                    string unquotedLine = str.Replace("\"", "");
                     int firstIndex = str.IndexOf("[");
                     int lastIndex = str.IndexOf("]");
                     if (firstIndex != -1)
                     {
-                        int i = str1.IndexOf("=");
-                        int j = str1.Length;
-                        string sectionKey = str1.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
+                        int equalsIndex = unquotedLine.IndexOf("=");
+                        int unquotedLength = unquotedLine.Length;
+                        string sectionKey = unquotedLine.Substring(firstIndex + 1, lastIndex - firstIndex - 3);
                         if (!(sectionKey.Equals("showType", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("noCache", StringComparison.OrdinalIgnoreCase) || sectionKey.Equals("version", StringComparison.OrdinalIgnoreCase)))
                         {
                             dic = new Dictionary<string, object>();
                             if (sectionKey == "SupportDV")
                             {
-                                string a = str1.Substring(i + 3, j - i - 5);
-                                string[] tt = a.Split(',');
-                                SupportVersion = tt[0] == "1" ? true : false;
-                                NeedReload = tt[1] == "1" ? true : false;
-                                MinTime = tt[2];
+                                string supportDvValue = unquotedLine.Substring(equalsIndex + 3, unquotedLength - equalsIndex - 5);
+                                string[] supportDvFields = supportDvValue.Split(',');
+                                SupportVersion = supportDvFields[0] == "1" ? true : false;
+                                NeedReload = supportDvFields[1] == "1" ? true : false;
+                                MinTime = supportDvFields[2];
 
                                 //计算静态树数据整体月份
                                 if (!MaxTree)
@@ -535,8 +535,8 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                                 continue;
 
                             }
-                            string[] tt2 = str.TrimStart('x').TrimEnd(';').Split('=');
-                            string sectionJson = tt2[1];
+                            string[] lineParts = str.TrimStart('x').TrimEnd(';').Split('=');
+                            string sectionJson = lineParts[1];
                             JsonObject section = (JsonObject)sectionJson;
                             if (!this.MaxTree)
                             {
