@@ -114,27 +114,27 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 list = new HashList<string, string>();
                 if (GetJSStr(entityViewId) != null)
                 {
-                    string[] dStr = GetJSStr(entityViewId).Split('\n');
-                    foreach (string item in dStr)
+                    string[] lines = GetJSStr(entityViewId).Split('\n');
+                    foreach (string line in lines)
                     {
                         // Only lines with a colon after the first character are parsed; each is
                         // expected to hold one {...} block of comma-separated key:value pairs.
-                        if (item.IndexOf(":") > 0)
+                        if (line.IndexOf(":") > 0)
                         {
-                            int index1 = item.IndexOf("{");
-                            int index2 = item.IndexOf("}");
+                            int openBrace = line.IndexOf("{");
+                            int closeBrace = line.IndexOf("}");
                             // Pairs are split on commas before quotes are removed, so a quoted
                             // value that contains a comma breaks into separate pairs.
-                            string dStr2 = item.Substring(index1 + 1, index2 - index1 - 1);
-                            string[] items = dStr2.Split(',');
-                            foreach (string item2 in items)
+                            string pairsText = line.Substring(openBrace + 1, closeBrace - openBrace - 1);
+                            string[] pairs = pairsText.Split(',');
+                            foreach (string pair in pairs)
                             {
-                                string temp = item2.Replace("\"", "");
+                                string unquotedPair = pair.Replace("\"", "");
                                 // Each pair is split at its first colon, so a value may contain
                                 // further colons; a pair with no colon throws here.
-                                int colonIndex = temp.IndexOf(":");
-                                string code = temp.Substring(0, colonIndex);
-                                string title = temp.Substring(colonIndex + 1);
+                                int colonIndex = unquotedPair.IndexOf(":");
+                                string code = unquotedPair.Substring(0, colonIndex);
+                                string title = unquotedPair.Substring(colonIndex + 1);
                                 // The first occurrence of a node code wins; later duplicates
                                 // across lines are ignored.
                                 if (!list.ContainsKey(code))
@@ -181,10 +181,10 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 int maxWidth = 0;
                 //对根节点进行添加
                 string[] rootTemp = dic[0][1].Split(',');
-                foreach (string item1 in rootTemp)
+                foreach (string pair in rootTemp)
                 {
-                    string rootkey = item1.Split(':')[0];
-                    string rootvalue = item1.Split(':')[1];
+                    string rootkey = pair.Split(':')[0];
+                    string rootvalue = pair.Split(':')[1];
                     //获取根节点格式后的名称，如code|title
                     string dicWrite = GetCaption(rootkey, rootvalue, style);
 
@@ -197,7 +197,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     int rootindex = treeboxx.Add(0, dicWrite);
                     // Root codes are recorded with their editor index so that later rows can
                     // attach children to them; a repeated code throws on Add.
-                    _jQtreeViewdicRoot.Add(item1.Split(':')[0], rootindex);
+                    _jQtreeViewdicRoot.Add(pair.Split(':')[0], rootindex);
                 }
 
                 //对其余节点进行添加
@@ -256,10 +256,10 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             TreeView treeView = ((TreeView)_control);
             this._treeViewdicRoot.Clear();
             this._treeViewDic.Clear();
-            foreach (string item1 in rootTemp)
+            foreach (string pair in rootTemp)
             {
-                string rootkey = item1.Split(':')[0];
-                string rootvalue = item1.Split(':')[1];
+                string rootkey = pair.Split(':')[0];
+                string rootvalue = pair.Split(':')[1];
                 //获取根节点格式后的名称，如code|title
                 string dicWrite = GetCaption(rootkey, rootvalue, style);
                 int Len = Encoding.Default.GetByteCount(dicWrite);
@@ -267,7 +267,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                 if (maxlenth < Len)
                     maxlenth = Len;
                 var rootNode = treeView.Nodes.Add(dicWrite);
-                this._treeViewdicRoot.Add(item1.Split(':')[0], rootNode);
+                this._treeViewdicRoot.Add(pair.Split(':')[0], rootNode);
             }
             for (int i = 0; i < dic.Count(); i++)
             {
@@ -437,10 +437,10 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             if (dicRoot.TryGetValue(dickey, out rootindex))
             {
                 string[] rootTemp = dicvalue.Split(',');
-                foreach (string item1 in rootTemp)
+                foreach (string pair in rootTemp)
                 {
-                    string rootkey = item1.Split(':')[0];
-                    string rootvalue = item1.Split(':')[1];
+                    string rootkey = pair.Split(':')[0];
+                    string rootvalue = pair.Split(':')[1];
                     string dicW = GetCaption(rootkey, rootvalue, style);
                     int Len = Encoding.Default.GetByteCount(dicW);
                     //记录最大宽度
@@ -449,18 +449,18 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     int index = treeboxx.Add(rootindex, dicW);
                     // A code that appears twice throws on Add, and the editor entry has already
                     // been added by then.
-                    dic.Add(item1.Split(':')[0], index);
+                    dic.Add(pair.Split(':')[0], index);
                 }
             }
 
             //父节点是新数据的进行添加
             if (dic.TryGetValue(dickey, out rootindex))
             {
-                string[] temp = dicvalue.Split(',');
-                foreach (string item1 in temp)
+                string[] pairs = dicvalue.Split(',');
+                foreach (string pair in pairs)
                 {
-                    string key = item1.Split(':')[0];
-                    string value = item1.Split(':')[1];
+                    string key = pair.Split(':')[0];
+                    string value = pair.Split(':')[1];
                     string dicW = GetCaption(key, value, style);
                     int Len = Encoding.Default.GetByteCount(dicW);
                     //记录最大宽度
@@ -470,7 +470,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                     int index = treeboxx.Add(rootindex, dicW);
                     // Because the first pass has just filled dic, a row whose parent is a root is
                     // matched again here if any of its child codes equals the parent's own code.
-                    dicRoot.Add(item1.Split(':')[0], index);
+                    dicRoot.Add(pair.Split(':')[0], index);
                 }
             }
             return itemMaxChar;
@@ -489,28 +489,28 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
             if (dicRoot.TryGetValue(dickey, out root))
             {
                 string[] rootTemp = dicvalue.Split(',');
-                foreach (string item1 in rootTemp)
+                foreach (string pair in rootTemp)
                 {
-                    string rootkey = item1.Split(':')[0];
-                    string rootvalue = item1.Split(':')[1];
+                    string rootkey = pair.Split(':')[0];
+                    string rootvalue = pair.Split(':')[1];
                     string dicW = GetCaption(rootkey, rootvalue, style);
                     int Len = Encoding.Default.GetByteCount(dicW);
                     //记录最大宽度
                     if (itemMaxChar < Len)
                         itemMaxChar = Len;
                     var node = root.Nodes.Add(dicW);
-                    dic.Add(item1.Split(':')[0], node);
+                    dic.Add(pair.Split(':')[0], node);
                 }
             }
 
             //父节点是新数据的进行添加
             if (dic.TryGetValue(dickey, out root))
             {
-                string[] temp = dicvalue.Split(',');
-                foreach (string item1 in temp)
+                string[] pairs = dicvalue.Split(',');
+                foreach (string pair in pairs)
                 {
-                    string key = item1.Split(':')[0];
-                    string value = item1.Split(':')[1];
+                    string key = pair.Split(':')[0];
+                    string value = pair.Split(':')[1];
                     string dicW = GetCaption(key, value, style);
                     int Len = Encoding.Default.GetByteCount(dicW);
                     //记录最大宽度
@@ -518,7 +518,7 @@ namespace CaltaFen.ROL.Client.EntityTree.StaticTree
                         itemMaxChar = Len;
 
                     var node = root.Nodes.Add(dicW);
-                    dicRoot.Add(item1.Split(':')[0], node);
+                    dicRoot.Add(pair.Split(':')[0], node);
                 }
             }
             return itemMaxChar;
