@@ -307,36 +307,36 @@ namespace CaltaFen.ROL.Client.EntityTree
         private static int FindRootAndGenerate(string dickey, string dicvalue, DataLinkEnumStyle style, TreeEditor treeboxx, Dictionary<string, int> dic, Dictionary<string, int> dicRoot)
         {
             int len = 0;
-            int key;
-            if (dicRoot.TryGetValue(dickey, out key))
+            int parentIndex;
+            if (dicRoot.TryGetValue(dickey, out parentIndex))
             {
-                string[] root = dicvalue.Split(",".ToCharArray());
-                foreach (string r in root)
+                string[] pairs = dicvalue.Split(",".ToCharArray());
+                foreach (string pair in pairs)
                 {
-                    string caption = GetCaption(r.Split(":".ToCharArray())[0], r.Split(":".ToCharArray())[1], style);
+                    string caption = GetCaption(pair.Split(":".ToCharArray())[0], pair.Split(":".ToCharArray())[1], style);
 
                     int byteCount = Encoding.Default.GetByteCount(caption);
                     if (len < byteCount)
                     {
                         len = byteCount;
                     }
-                    int i = treeboxx.Add(key, caption);
-                    dic.Add(r.Split(":".ToCharArray())[0], i);
+                    int nodeIndex = treeboxx.Add(parentIndex, caption);
+                    dic.Add(pair.Split(":".ToCharArray())[0], nodeIndex);
                 }
             }
-            if (dic.TryGetValue(dickey, out key))
+            if (dic.TryGetValue(dickey, out parentIndex))
             {
-                string[] child = dicvalue.Split(",".ToCharArray());
-                foreach (string c in child)
+                string[] pairs = dicvalue.Split(",".ToCharArray());
+                foreach (string pair in pairs)
                 {
-                    string caption = GetCaption(c.Split(":".ToCharArray())[0], c.Split(":".ToCharArray())[1], style);
+                    string caption = GetCaption(pair.Split(":".ToCharArray())[0], pair.Split(":".ToCharArray())[1], style);
                     int byteCount = Encoding.Default.GetByteCount(caption);
                     if (len < byteCount)
                     {
                         len = byteCount;
                     }
-                    int i = treeboxx.Add(key, caption);
-                    dicRoot.Add(c.Split(":".ToCharArray())[0], i);
+                    int nodeIndex = treeboxx.Add(parentIndex, caption);
+                    dicRoot.Add(pair.Split(":".ToCharArray())[0], nodeIndex);
                 }
             }
             return len;
