@@ -36,16 +36,16 @@ namespace CaltaFen.ROL.UI.Controls
 
             Node parentNode;
             List<Node> children;
-            foreach (Node node1 in nodes.Values)
+            foreach (Node childNode in nodes.Values)
             {
                 // Parents missing from the set leave ParentNode null, and the second pass picks
                 // those nodes up as roots.
-                if (null == node1.Pid || !nodes.ContainsKey(node1.Pid))
+                if (null == childNode.Pid || !nodes.ContainsKey(childNode.Pid))
                 {
                     continue;
                 }
-                parentNode = nodes[node1.Pid];
-                node1.ParentNode = parentNode;
+                parentNode = nodes[childNode.Pid];
+                childNode.ParentNode = parentNode;
                 children = parentNode.ChildNodes;
                 if (null != comparer)
                 {
@@ -55,42 +55,42 @@ namespace CaltaFen.ROL.UI.Controls
                         // Inserts before the first sibling with a strictly greater order, so equal
                         // orders keep arrival order. For example, orders 1,3 plus a new 2 give
                         // 1,2,3.
-                        if (comparer(node1.Order, children[i].Order) < 0)
+                        if (comparer(childNode.Order, children[i].Order) < 0)
                         {
                             break;
                         }
                     }
                     if (i < children.Count)
                     {
-                        children.Insert(i, node1);
+                        children.Insert(i, childNode);
                         continue;
                     }
                 }
                 
-                children.Add(node1);
+                children.Add(childNode);
             }
 
-            foreach (Node node1 in nodes.Values)
+            foreach (Node rootCandidate in nodes.Values)
             {
-                if (null == node1.ParentNode)
+                if (null == rootCandidate.ParentNode)
                 {
                     if (null != comparer)
                     {
                         int i = 0;
                         for (; i < _root.Count; i++)
                         {
-                            if (comparer(node1.Order, _root[i].Order) < 0)
+                            if (comparer(rootCandidate.Order, _root[i].Order) < 0)
                             {
                                 break;
                             }
                         }
                         if (i < _root.Count)
                         {
-                            _root.Insert(i, node1);
+                            _root.Insert(i, rootCandidate);
                             continue;
                         }
                     }
-                    _root.Add(node1);
+                    _root.Add(rootCandidate);
                 }
             }
         }
@@ -140,9 +140,9 @@ namespace CaltaFen.ROL.UI.Controls
                 if (HasChild)
                 {
                     List<Dictionary<string, object>> childs = new List<Dictionary<string, object>>();
-                    foreach (Node node1 in ChildNodes)
+                    foreach (Node childNode in ChildNodes)
                     {
-                        childs.Add(node1.ToJson(getValue, names));
+                        childs.Add(childNode.ToJson(getValue, names));
                     }
                     node["childs"] = childs;
                 }
