@@ -474,23 +474,22 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             {
                 Directory.CreateDirectory(dir);
             }
-            XmlDocument document2 = document;
             //获取实例文档模板
             string instanceFileContent = _mapDeal.GetInstanceFile();
-            document2.LoadXml(instanceFileContent.Trim());
+            document.LoadXml(instanceFileContent.Trim());
             //添加上下文
             foreach (var item in dicContext)
             {
-                document2.DocumentElement.AppendChild(item.Value);
+                document.DocumentElement.AppendChild(item.Value);
             }
-            document2.DocumentElement.AppendChild(unit);
+            document.DocumentElement.AppendChild(unit);
             //添加事实
             foreach (var item in listFact)
             {
-                document2.DocumentElement.AppendChild(item);
+                document.DocumentElement.AppendChild(item);
             }
 
-            document2.Save(savePath);
+            document.Save(savePath);
         }
 
         /// <summary>
@@ -508,41 +507,40 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
             {
                 Directory.CreateDirectory(dir);
             }
-            XmlDocument document2 = document;
             //获取实例文档模板
             string instanceFileContent = _mapDeal.GetInstanceFile();
             // LoadXml replaces the document content with the template. The contexts, units and
             // facts built earlier belong to this same document, so they can still be appended.
-            document2.LoadXml(instanceFileContent.Trim());
+            document.LoadXml(instanceFileContent.Trim());
 
-            XmlNamespaceManager nsmgr = new XmlNamespaceManager(document2.NameTable);
+            XmlNamespaceManager nsmgr = new XmlNamespaceManager(document.NameTable);
             nsmgr.AddNamespace("link", "http://www.xbrl.org/2003/linkbase");
             nsmgr.AddNamespace("xlink", "http://www.w3.org/1999/xlink");
-            XmlNode schemaRefNode = document2.DocumentElement.SelectSingleNode("descendant::link:schemaRef[@xlink:type='simple']", nsmgr);
+            XmlNode schemaRefNode = document.DocumentElement.SelectSingleNode("descendant::link:schemaRef[@xlink:type='simple']", nsmgr);
             // The schema reference href is URL-encoded before saving.
             schemaRefNode.Attributes["xlink:href"].Value = HttpUtility.UrlEncode(schemaRefNode.Attributes["xlink:href"].Value);
             //添加上下文
             foreach (var item in dicContext)
             {
-                document2.DocumentElement.AppendChild(item.Value);
+                document.DocumentElement.AppendChild(item.Value);
             }
             foreach (var unit in units)
             {
-                document2.DocumentElement.AppendChild(unit);
+                document.DocumentElement.AppendChild(unit);
             }
             //添加事实
             foreach (var item in listFact)
             {
-                document2.DocumentElement.AppendChild(item);
+                document.DocumentElement.AppendChild(item);
             }
 
             // 添加footnote
-            XmlElement footnoteLink = GenerateFootnoteLink(document2, listFootnoteRelation);
+            XmlElement footnoteLink = GenerateFootnoteLink(document, listFootnoteRelation);
             // The footnote link is added only when at least one footnote relation exists.
             if (footnoteLink != null)
-                document2.DocumentElement.AppendChild(footnoteLink);
+                document.DocumentElement.AppendChild(footnoteLink);
 
-            document2.Save(savePath);
+            document.Save(savePath);
         }
 
         private XmlElement GenerateFootnoteLink(XmlDocument document, List<XmlElement> listFootnoteRelations)
