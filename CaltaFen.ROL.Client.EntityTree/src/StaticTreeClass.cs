@@ -758,8 +758,8 @@ namespace CaltaFen.ROL.Client.EntityTree
                 {
                     ArrayList value = (ArrayList)k.Value;
                     string caption = GetCaption(k.Key, value[2].ToString(), style);
-                    int j = treebox.Add(0, caption);
-                    dic.Add(k.Key, j);
+                    int nodeIndex = treebox.Add(0, caption);
+                    dic.Add(k.Key, nodeIndex);
                 }
 
                 //在dic中查找root chilren 添加到dicRoot中
@@ -784,18 +784,18 @@ namespace CaltaFen.ROL.Client.EntityTree
         /// </summary>
         private static ArrayList FindCurrent(ArrayList pair)
         {
-            ArrayList rs = null;
+            ArrayList current = null;
             foreach (object o in pair)
             {
                 if (cha >= Convert.ToInt32(((ArrayList)o)[0]))
                 {
                     if (cha < Convert.ToInt32(((ArrayList)o)[1]) || Convert.ToInt32(((ArrayList)o)[1]) == -1)
                     {
-                        rs = (ArrayList)o;
+                        current = (ArrayList)o;
                     }
                 }
             }
-            return rs;
+            return current;
 
         }
         /// <summary>
@@ -804,25 +804,25 @@ namespace CaltaFen.ROL.Client.EntityTree
         /// </summary>
         private static void VersionTreeFindRootAndGenerate(string key, System.Collections.Generic.Dictionary<string, object> dictionary, DataLinkEnumStyle style, TreeEditor editor, System.Collections.Generic.Dictionary<string, int> root, System.Collections.Generic.Dictionary<string, int> child)
         {
-            int i;
-            if (root.TryGetValue(key, out i))
+            int parentIndex;
+            if (root.TryGetValue(key, out parentIndex))
             {
-                foreach (System.Collections.Generic.KeyValuePair<string, object> var in dictionary)
+                foreach (System.Collections.Generic.KeyValuePair<string, object> entry in dictionary)
                 {
-                    ArrayList value = (ArrayList)var.Value;
-                    string trimed = GetCaption(var.Key, value[2].ToString(), style);
-                    int j = editor.Add(i, trimed);
-                    child.Add(var.Key, j);
+                    ArrayList value = (ArrayList)entry.Value;
+                    string caption = GetCaption(entry.Key, value[2].ToString(), style);
+                    int nodeIndex = editor.Add(parentIndex, caption);
+                    child.Add(entry.Key, nodeIndex);
                 }
             }
-            if (child.TryGetValue(key, out i))
+            if (child.TryGetValue(key, out parentIndex))
             {
-                foreach (System.Collections.Generic.KeyValuePair<string, object> var in dictionary)
+                foreach (System.Collections.Generic.KeyValuePair<string, object> entry in dictionary)
                 {
-                    ArrayList value = (ArrayList)var.Value;
-                    string trimed = GetCaption(var.Key, value[2].ToString(), style);
-                    int j = editor.Add(i, trimed);
-                    root.Add(var.Key, j);
+                    ArrayList value = (ArrayList)entry.Value;
+                    string caption = GetCaption(entry.Key, value[2].ToString(), style);
+                    int nodeIndex = editor.Add(parentIndex, caption);
+                    root.Add(entry.Key, nodeIndex);
                 }
             }
 
