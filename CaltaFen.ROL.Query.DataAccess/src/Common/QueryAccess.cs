@@ -707,20 +707,20 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
         /// </summary>
         public QueryGridCell2 GetGridCell(string key) {
 
-            QueryGridCell2 o = this.Block.GetGridCell(key);
+            QueryGridCell2 gridCell = this.Block.GetGridCell(key);
 
-            if (o == null)
+            if (gridCell == null)
             {
                 foreach (IQueryBlock mBlock in this.Block.MergedRelatedblocks)
                 {
-                    o = mBlock.GetGridCell(key);
-                    if (o != null)
+                    gridCell = mBlock.GetGridCell(key);
+                    if (gridCell != null)
                     {
-                        return o;
+                        return gridCell;
                     }
                 }
             }
-            return o;
+            return gridCell;
 
         }
 
