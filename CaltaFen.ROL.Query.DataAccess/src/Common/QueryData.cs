@@ -2583,13 +2583,12 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
         /// Linear search for the index of a dimension key. Returns -1 if absent.
         /// </summary>
         private int GetDimensionId(string key) {
-            int retId = -1;
             for (int i = 0; i < m_RowDimensionSets.Count; i++) {
                 if (m_RowDimensionSets[i].Equals(key)) {
                     return i;
                 }
             }
-            return retId;
+            return -1;
         }
 
         /// <summary>
