@@ -1222,14 +1222,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
         /// </summary>
         private void MergMatrix<T>(GenericMatrix<T> destMatrix, GenericMatrix<T> sourceMatrix, bool rowdirect) {
             if (rowdirect) {
-                int l = destMatrix.RowCount;
+                int oldrow = destMatrix.RowCount;
                 destMatrix.RowCount = destMatrix.RowCount + sourceMatrix.RowCount;
                 if (sourceMatrix.ColCount > destMatrix.ColCount) {
                     destMatrix.ColCount = sourceMatrix.ColCount;
                 }
-                for (int r = l; r < destMatrix.RowCount; ++r) {
+                for (int r = oldrow; r < destMatrix.RowCount; ++r) {
                     for (int c = 0; c < sourceMatrix.ColCount; ++c) {
-                        destMatrix.setItem(c, r, sourceMatrix.getItem(c, r - l));
+                        destMatrix.setItem(c, r, sourceMatrix.getItem(c, r - oldrow));
                     }
                 }
             } else {
@@ -2502,7 +2502,7 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     }
                 }
             }
-            int x = 0;
+            int fieldSetIndex = 0;
             for (int j = 0; j < levels.LevelCount; j++) {
                 DummyLevel level = levels.GetLevel(j);
                 if (SupportDatedVersion(level.FieldDefine)) {
@@ -2510,25 +2510,25 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                     if (level.ViewId != 0) {
                         foreach (LevelNode node in nodes) {
                             var fieldstr = node.FieldName;
-                            HashSet<string> hashset = allFileds[x];
+                            HashSet<string> hashset = allFileds[fieldSetIndex];
                             hashset.Add(fieldstr);
                         }
-                        x++;
+                        fieldSetIndex++;
                     }
                 }
 
             }
             Dictionary<int, EntityValidityHelper> helpers = new Dictionary<int, EntityValidityHelper>();
-            x = 0;
+            fieldSetIndex = 0;
             for (int j = 0; j < levels.LevelCount; j++) {
                 DummyLevel level = levels.GetLevel(j);
                 if (SupportDatedVersion(level.FieldDefine)) {
 
                     int viewid = level.ViewId;
                     if (level.ViewId != 0) {
-                        HashSet<string> hashset = allFileds[x];
+                        HashSet<string> hashset = allFileds[fieldSetIndex];
                         helpers.Add(viewid, new EntityValidityHelper(viewid, hashset.ToList(), m_DataAreaCode, m_Context));
-                        x++;
+                        fieldSetIndex++;
                     }
                 }
             }
@@ -2892,17 +2892,17 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                         } else {
                             fs = FontStyle.Regular;
                         }
-                        int s = -1;
+                        int textWidth = -1;
                         if (!string.IsNullOrEmpty(gcell.CellData))
-                            s = g.GetStringWidth(fontName, fontSize, fs, gcell.CellData);
+                            textWidth = g.GetStringWidth(fontName, fontSize, fs, gcell.CellData);
                         // The column grows to fit the text only while no explicit cell format has
                         // fixed its width.
-                        if (!g.ColWidthsAdjust.getItem(c, 0) && s >= g.ColWidths.getItem(c, 0) && g.ColWidths.getItem(c, 0) >= 0 && s > gcell.ColWidth) {
-                            gridData.setColWidths(c, s);
-                            g.ColWidths.setItem(c, 0, s);
+                        if (!g.ColWidthsAdjust.getItem(c, 0) && textWidth >= g.ColWidths.getItem(c, 0) && g.ColWidths.getItem(c, 0) >= 0 && textWidth > gcell.ColWidth) {
+                            gridData.setColWidths(c, textWidth);
+                            g.ColWidths.setItem(c, 0, textWidth);
                         }
-                        string ch = GetName(c, r);
-                        QueryGridCell2 cellFormat = access.Block.GetGridCell(ch);
+                        string cellName = GetName(c, r);
+                        QueryGridCell2 cellFormat = access.Block.GetGridCell(cellName);
                         if (cellFormat != null) {
                             cellFormat.OutGridCell(gcell);
                             if (gcell.ColWidth != g.ColWidths.getItem(c, 0)) {
@@ -3484,22 +3484,22 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                 if (this.PageDirect == PageDirect.RowDirect) {
                     result = m_matrix.RowCount % maxpageRow;
                     if (result == 0) {
-                        int r=  m_matrix.RowCount / maxpageRow;
-                        if (r==0) {
-                            r = 1;
+                        int pageCount=  m_matrix.RowCount / maxpageRow;
+                        if (pageCount==0) {
+                            pageCount = 1;
                         }
-                        return r;
+                        return pageCount;
                     } else {
                         return m_matrix.RowCount / maxpageRow + 1;
                     }
                 } else {
                     result = m_matrix.ColCount % maxpageRow;
                     if (result == 0) {
-                        int r = m_matrix.ColCount / maxpageRow;
-                        if (r == 0) {
-                            r = 1;
+                        int pageCount = m_matrix.ColCount / maxpageRow;
+                        if (pageCount == 0) {
+                            pageCount = 1;
                         }
-                        return r;
+                        return pageCount;
                     } else {
                         return m_matrix.ColCount / maxpageRow + 1;
                     }
