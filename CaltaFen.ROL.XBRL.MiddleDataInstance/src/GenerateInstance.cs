@@ -1135,8 +1135,7 @@ namespace CaltaFen.ROL.XBRL.MiddleDataInstance
 
         public string[] GetDecimalsOrPrecision(string value, string fieldid)
         {
-            string[] strings = new string[2];
-            return strings;
+            return new string[2];
         }
 
         /// <summary>
