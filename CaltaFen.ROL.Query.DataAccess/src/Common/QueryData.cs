@@ -1599,10 +1599,10 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
             sortflags.Clear();
             var sortItems = m_Access.Block.GetSortItems();
             for (int i = 0; i <= sortItems.Count() - 1; i++) {
-                var s = sortItems[i];
+                var sortItem = sortItems[i];
                 FieldDefine fd;
                 try {
-                    fd = m_Access.QueryFieldDefine(s.Code);
+                    fd = m_Access.QueryFieldDefine(sortItem.Code);
                 } catch (Exception) {
                     fd = null;
                 }
@@ -1612,28 +1612,28 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
                             && fd.Type != FieldType.STRING)
                             continue;
                     }
-                    List<int> l = new List<int>();
+                    List<int> nodeIndexes = new List<int>();
                     List<LevelNode> nodes = m_Access.GetZbList();
                     foreach (LevelNode node in nodes) {
                         if (node.FieldDefine == fd && node.NodeType == NodeType.Zb) {
                             if (fd.Type == FieldType.CURRENCY || fd.Type == FieldType.FLOAT || fd.Type == FieldType.INTEGER ||
                                    fd.Type == FieldType.STRING) {
-                                l.Add(node.NodeIndex);
+                                nodeIndexes.Add(node.NodeIndex);
                             }
                         }
                     }
-                    if (l.Count > 0)
-                        sortflags.Add(l, s.SortType);
+                    if (nodeIndexes.Count > 0)
+                        sortflags.Add(nodeIndexes, sortItem.SortType);
                 } else {
-                    List<int> l = new List<int>();
+                    List<int> nodeIndexes = new List<int>();
                     List<LevelNode> nodes = m_Access.GetZbList();
                     foreach (LevelNode node in nodes) {
-                        if (node.Name == s.Guid) {
-                            l.Add(node.NodeIndex);
+                        if (node.Name == sortItem.Guid) {
+                            nodeIndexes.Add(node.NodeIndex);
                         }
                     }
-                    if (l.Count > 0)
-                        sortflags.Add(l, s.SortType);
+                    if (nodeIndexes.Count > 0)
+                        sortflags.Add(nodeIndexes, sortItem.SortType);
                 }
             }
         }
