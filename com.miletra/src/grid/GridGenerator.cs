@@ -250,7 +250,7 @@ namespace com.miletra.grid
                 // single test is enough.
                 if (cell.DataType == 8
                     ||
-                    cell.BackStyle == 28
+                    cell.BackStyle == BackStyles.TLRaised
                     ||
                     cell.DataType == 9
                     ||

@@ -2534,8 +2534,8 @@ namespace com.miletra.grid
             int fontsize = cell.FontSize;
             int rightWidth = cell.REdgeStyle > 4 ? 2 : 1;//REdgeStyle
             int buttomWidth = cell.BEdgeStyle > 4 ? 2 : 1;//
-            int leftWidth = cell.BackStyle == 28 ? 1 : 0;//BackStyle 
-            int topWidth = cell.BackStyle == 28 ? 1 : 0;//BackStyle 
+            int leftWidth = cell.BackStyle == BackStyles.TLRaised ? 1 : 0;//BackStyle 
+            int topWidth = cell.BackStyle == BackStyles.TLRaised ? 1 : 0;//BackStyle 
 
             // Black or an empty colour is left out, so it falls back to the page's text colour.
             if (!color.Equals("#000000") && !color.Equals(""))

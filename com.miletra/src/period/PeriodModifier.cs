@@ -326,7 +326,7 @@ namespace com.miletra.period {
                         }
                         // A trailing type code of 1 marks the value as a year; every other code is
                         // a period value.
-                        if (end.Value == 1) {
+                        if (end.Value == PeriodConsts.PERIOD_TYPE_YEAR) {
                             if (yearFlag == FLAG_ABSOLUTE || yearModifier != 0) {
                                 throw new FormatException("年度多次设置");
                             }
