@@ -248,13 +248,13 @@ namespace com.miletra.grid
                 bool canModify = cell.CanModify;
                 // Any one of these conditions marks the cell read-only on the client. Passing any
                 // single test is enough.
-                if (cell.DataType == 8
+                if (cell.DataType == GridCell.GridDataTypeEnum.CURVE
                     ||
                     cell.BackStyle == BackStyles.TLRaised
                     ||
-                    cell.DataType == 9
+                    cell.DataType == GridCell.GridDataTypeEnum.LINK
                     ||
-                    cell.DataType == 6
+                    cell.DataType == GridCell.GridDataTypeEnum.IMAGE
                     || readOnly
                     || !canWrite || !canModify
                     )

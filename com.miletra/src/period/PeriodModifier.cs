@@ -341,8 +341,8 @@ namespace com.miletra.period {
                             periodModifier = modifier;
                             // A type code of 0 leaves the period type open, so it can match
                             // whatever type is applied later.
-                            if (end.Value != 0) {
-                                if (periodType != 0 && periodType != end.Value) {
+                            if (end.Value != PeriodConsts.PERIOD_TYPE_DEFAULT) {
+                                if (periodType != PeriodConsts.PERIOD_TYPE_DEFAULT && periodType != end.Value) {
                                     throw new FormatException("时期类型设置冲突");
                                 }
                                 periodType = end.Value;

@@ -188,8 +188,8 @@ namespace com.miletra.expression.executors
 			switch(dataType)
 			{
 				case com.miletra.expression.data.AbstractData.BOOL:
-				case DataTypes.Date:
-				case DataTypes.DateTime:
+				case com.miletra.expression.data.AbstractData.DATE:
+				case com.miletra.expression.data.AbstractData.TTime:
 					return StatKinds.STAT_KIND_MIN;
 				case com.miletra.expression.data.AbstractData.NUMERIC:
 				case com.miletra.expression.data.AbstractData.CURRENCY:
