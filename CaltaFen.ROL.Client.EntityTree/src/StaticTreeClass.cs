@@ -996,8 +996,8 @@ namespace CaltaFen.ROL.Client.EntityTree
                                                     // open end gives the name for its code.
                                                     if (((ArrayList)currenti).Count == 4 || Convert.ToInt32(((ArrayList)currenti)[1]) == -1)
                                                     {
-                                                        System.Collections.ArrayList rs = (ArrayList)currenti;
-                                                        result[child.Key] = rs[2].ToString();
+                                                        ArrayList openRow = (ArrayList)currenti;
+                                                        result[child.Key] = openRow[2].ToString();
                                                     }
                                                 }
 

@@ -260,7 +260,7 @@ namespace CaltaFen.CommonControl.Control.XPSplitContainer
             base.OnPaint(e);
             //是否收缩
             bool collapse = false;
-            // The flag selects the arrow direction, which points toward the side the next click
+            // collapse selects the arrow direction, which points toward the side the next click
             // will move the splitter.
             if (CollpasePanel == SplitterPanelEnum.Panel1 && !mCollpased ||
                 CollpasePanel == SplitterPanelEnum.Panel2 && mCollpased)
