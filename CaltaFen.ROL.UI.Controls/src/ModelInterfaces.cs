@@ -1,6 +1,5 @@
 // Model interfaces the controls implement and no file of the tree declares, and the tree key.
 using CaltaFen.ROL.UI.Controls.Actions;
-using CaltaFen.ROL.UI.Model;
 using CaltaFen.ROL.UI.Model.Common;
 
 namespace CaltaFen.ROL.UI.Controls
