@@ -1045,34 +1045,34 @@ namespace CaltaFen.ROL.Query.DataAccess.Common
             int relativeRow = this.GetRelativeRow(row);
             if (relativeRow >= 0)
             {
-                LevelNode n = this.Rows.GetLeafNode(relativeRow);
-                if (n != null)
+                LevelNode rowNode = this.Rows.GetLeafNode(relativeRow);
+                if (rowNode != null)
                 {
-                    while (n != null)
+                    while (rowNode != null)
                     {
                         // Walks from the leaf up to the root, so the drag infos are added deepest
                         // first. Levels without a drag (Dragid <= 0) are skipped, and only row
                         // data-link codes get the "_" prefix.
-                        if (n.Name != "Root")
+                        if (rowNode.Name != "Root")
                         {
-                            CellInfo dragInfo = new CellInfo();
-                            dragInfo.Code = n.FieldName;
-                            if (n.isDataLink)
+                            CellInfo rowDragInfo = new CellInfo();
+                            rowDragInfo.Code = rowNode.FieldName;
+                            if (rowNode.isDataLink)
                             {
-                                dragInfo.Code = '_' + n.FieldName;
+                                rowDragInfo.Code = '_' + rowNode.FieldName;
                             }
-                            dragInfo.Title = n.Title;
-                            dragInfo.Name = n.Name;
-                            dragInfo.Node = n;
-                            DummyLevel level = this.Rows.GetLevel(n.Level);
-                            dragInfo.Level = level;
-                            dragInfo.Direct = PageDirect.RowDirect;
-                            if (level.Dragid > 0)
+                            rowDragInfo.Title = rowNode.Title;
+                            rowDragInfo.Name = rowNode.Name;
+                            rowDragInfo.Node = rowNode;
+                            DummyLevel rowLevel = this.Rows.GetLevel(rowNode.Level);
+                            rowDragInfo.Level = rowLevel;
+                            rowDragInfo.Direct = PageDirect.RowDirect;
+                            if (rowLevel.Dragid > 0)
                             {
-                                infos.AddDragInfo(dragInfo);
+                                infos.AddDragInfo(rowDragInfo);
                             }
                         }
-                        n = n.ParentNode;
+                        rowNode = rowNode.ParentNode;
                     }
                 }
             }

@@ -1946,14 +1946,14 @@ namespace CaltaFen.ROL.Query.DataAccess.Common {
 
                             #region
                             IScriptManager mgr = (IScriptManager)Context.GetRolContext(m_Context).Instance.ScriptCache;
-                            object plugin = mgr.GetScriptInstance(m_Context, GetTaskId(), "OnQuerying");
-                            if (plugin != null) {
-                                MethodInfo method = plugin.GetType().GetMethod("OnQuerying");
+                            object onQueryingScript = mgr.GetScriptInstance(m_Context, GetTaskId(), "OnQuerying");
+                            if (onQueryingScript != null) {
+                                MethodInfo method = onQueryingScript.GetType().GetMethod("OnQuerying");
                                 if (method != null) {
                                     object[] param = new object[2];
                                     param[0] = m_Table;
                                     param[1] = m_Access.Block.QueryInfo.ModalId;
-                                    method.Invoke(plugin, param);
+                                    method.Invoke(onQueryingScript, param);
                                 }
                             }
                             #endregion
