@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using CaltaFen.XBRL.TaxonomyService;
 namespace CaltaFen.XBRL.TaxonomyBusiness.Content
 {

@@ -1,5 +1,4 @@
 using CaltaFen.XBRL.MappingOcx;
-using CaltaFen.XBRL.TaxonomyService;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
