@@ -45,7 +45,7 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 {
                     foreach (ComplexType type in file.GetContentTypes())
                     {
-                        // Content type 1 is the simpleContent case named in the summary above.
+                        // The simpleContent case named in the summary above.
                         if (type.GetContentType() == ComplexType.ContentType.SimpleContent)
                             simpleContents.Add(new DType(file, type.Name));
                     }
@@ -67,10 +67,9 @@ namespace CaltaFen.XBRL.TaxonomyBusiness.Content
                 if (String.IsNullOrEmpty(namespaceUri) || (!"http://www.xbrl.org/2003/instance".Equals(namespaceUri) && !"http://www.xbrl.org/2003/linkbase".Equals(namespaceUri)
                         && !"http://www.xbrl.org/2003/XLink".Equals(namespaceUri) && !"http://www.w3.org/1999/xlink".Equals(namespaceUri)))
                 {
-                    var contentTypes = file.GetContentTypes();
-                    foreach (ComplexType type in contentTypes)
+                    foreach (ComplexType type in file.GetContentTypes())
                     {
-                        // In the starting file any type with content type 2 counts; in descendants
+                        // In the starting file any complexContent type counts; in descendants
                         // the type must also have content.
                         if ((file == xbrlFile && type.GetContentType() == ComplexType.ContentType.ComplexContent)
                             || type.HasContent && type.GetContentType() == ComplexType.ContentType.ComplexContent)
