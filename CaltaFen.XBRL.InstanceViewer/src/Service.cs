@@ -389,18 +389,18 @@ namespace CaltaFen.XBRL.InstanceViewer
                     if (destFactDict.TryGetValue(item.Key, out destFact))
                     {
                         XbrlContext context = srcInsDataTable.ContextFinder[item.Value[InsDataTable.IdxFieldContextRef].ToString()];
-                        XmlElement factElement = (XmlElement)destFact.Tag;
+                        XmlElement destFactElement = (XmlElement)destFact.Tag;
                         XmlElement srcFactElement = (XmlElement)srcFact.Tag;
-                        if (factElement.InnerText != srcFactElement.InnerText)
+                        if (destFactElement.InnerText != srcFactElement.InnerText)
                         {
-                            factElement.InnerText = srcFactElement.InnerText;
+                            destFactElement.InnerText = srcFactElement.InnerText;
                             InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", srcFact.ElmName, context.DimInfo, context.EntityId), null);
                         }
 
                         // Decimals are compared only when both facts have the attribute.
-                        if (factElement.HasAttribute("decimals") && srcFactElement.HasAttribute("decimals") && factElement.Attributes["decimals"].Value != srcFactElement.Attributes["decimals"].Value)
+                        if (destFactElement.HasAttribute("decimals") && srcFactElement.HasAttribute("decimals") && destFactElement.Attributes["decimals"].Value != srcFactElement.Attributes["decimals"].Value)
                         {
-                            factElement.Attributes["decimals"].Value = srcFactElement.Attributes["decimals"].Value;
+                            destFactElement.Attributes["decimals"].Value = srcFactElement.Attributes["decimals"].Value;
                             InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact, elmName:{0} dimInfo:{1} contextRef{2}", srcFact.ElmName, context.DimInfo, context.EntityId), null);
                         }
                         // Units are compared by the strings kept in UnitFinder, not by their ids.
@@ -410,7 +410,7 @@ namespace CaltaFen.XBRL.InstanceViewer
                             {
                                 if (!unit.Value.Equals(srcInsDataTable.UnitFinder[srcFact.UnitRef]))
                                     continue;
-                                factElement.Attributes["unitRef"].Value = unit.Key;
+                                destFactElement.Attributes["unitRef"].Value = unit.Key;
                                 break;
                             }
                         }
@@ -418,17 +418,17 @@ namespace CaltaFen.XBRL.InstanceViewer
                         // 最后检查Lang属性
                         if (string.IsNullOrEmpty(srcFact.Lang))
                         {
-                            if (factElement.HasAttribute("xml:lang"))
-                                factElement.Attributes["xml:lang"].RemoveAll();
+                            if (destFactElement.HasAttribute("xml:lang"))
+                                destFactElement.Attributes["xml:lang"].RemoveAll();
                         }
                         else
                         {
-                            if (!factElement.HasAttribute("xml:lang"))
-                                factElement.Attributes.Append(factElement.OwnerDocument.CreateAttribute("xml:lang"));
-                            if (srcFact.Lang != factElement.Attributes["xml:lang"].Value)
+                            if (!destFactElement.HasAttribute("xml:lang"))
+                                destFactElement.Attributes.Append(destFactElement.OwnerDocument.CreateAttribute("xml:lang"));
+                            if (srcFact.Lang != destFactElement.Attributes["xml:lang"].Value)
                             {
-                                factElement.Attributes["xml:lang"].Value = srcFactElement.Attributes["xml:lang"].Value;
-                                InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact xml:lang, elmName:{0} dimInfo:{1} contextRef{2} to{3}", srcFact.ElmName, context.DimInfo, context.EntityId, factElement.Attributes["xml:lang"].Value), null);
+                                destFactElement.Attributes["xml:lang"].Value = srcFactElement.Attributes["xml:lang"].Value;
+                                InfoWriter.Log(logType.lt_Warnning, string.Format("修改Fact xml:lang, elmName:{0} dimInfo:{1} contextRef{2} to{3}", srcFact.ElmName, context.DimInfo, context.EntityId, destFactElement.Attributes["xml:lang"].Value), null);
                             }
                         }
                        
