@@ -260,7 +260,7 @@ namespace CaltaFen.XBRL.TaxonomyService
             // RelativeUri changes, and the file is re-added under its new key at the end.
             DictFile.Remove(file.RelativeUri);
 
-            file.RelativeUri = file.RelativeUri.Replace(file.FileName, newName);
+            file.RelativeUri = newRelative;
 
             // Only schemas are referenced from locators and role types, so only a schema rename
             // has to rewrite the hrefs held in link files.
