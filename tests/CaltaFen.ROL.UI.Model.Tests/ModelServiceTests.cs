@@ -375,6 +375,18 @@ namespace CaltaFen.ROL.UI.Model.Tests
             Assert.Contains("<table id='form1'><tr><td>A1</td></tr></table>", page);
             Assert.Contains("var FormId = 'form1';", page);
         }
+
+        [Fact]
+        public void TheFormStyleLoaderServesNoFileFromOutsideTheDataFolder()
+        {
+            _site.WriteFile("Forms/form2.htm", "<table id='form2'><tr><td>A1</td></tr></table>");
+
+            string page = new WebClient { Encoding = Encoding.UTF8 }.DownloadString(
+                _site.Url("HtmlLoaderService.axd?name=datainput_formstyle&formId=form2&filePath=~/Forms/form2.htm"));
+
+            Assert.DoesNotContain("<table id='form2'>", page);
+            Assert.Contains("var FormId = 'form2';", page);
+        }
     }
 
     [Collection("site")]

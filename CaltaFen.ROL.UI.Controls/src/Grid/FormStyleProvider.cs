@@ -117,8 +117,9 @@ namespace CaltaFen.ROL.UI.Controls.Grid
 		{
 			if (formStyle.FilePath != null)
 			{
+				// 样式文件只从站点的数据目录(~/Data/)读取
 				string file = context.Server.MapPath(formStyle.FilePath);
-				if (File.Exists(file))
+				if (File.Exists(file) && Path.GetFullPath(file).StartsWith(Path.GetFullPath(context.Server.MapPath("~/Data") + "/"), StringComparison.OrdinalIgnoreCase))
 				{
 					DateTime lastModifyTime = File.GetLastWriteTime(file);
 
