@@ -10,6 +10,7 @@ using Xunit;
 [assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.CounterModel))]
 [assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.SaveToolbarNew))]
 [assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.LoadOrderModel))]
+[assembly: ModelEntity(typeof(CaltaFen.ROL.UI.Model.Tests.FailingModel))]
 
 namespace CaltaFen.ROL.UI.Model.Tests
 {
@@ -52,6 +53,17 @@ namespace CaltaFen.ROL.UI.Model.Tests
 
         public void Touch()
         {
+        }
+    }
+
+    /// <summary>
+    /// A model whose action fails with a message for the user.
+    /// </summary>
+    public class FailingModel : CaltaFen.ROL.UI.Core.Model
+    {
+        public void Fail()
+        {
+            throw new InvalidOperationException("no period view");
         }
     }
 
@@ -136,6 +148,15 @@ namespace CaltaFen.ROL.UI.Model.Tests
             var response = (HttpWebResponse)ex.Response;
             Assert.Equal(500, (int)response.StatusCode);
             Assert.StartsWith("Error : Unexpected character", response.StatusDescription);
+        }
+
+        [Fact]
+        public void AFailedActionSendsItsMessageWithoutTheStackTrace()
+        {
+            JObject response = Post("counter.Fail", typeof(FailingModel).FullName);
+
+            Assert.Equal(500, (int)response["StatusCode"]);
+            Assert.Equal("Error : no period view", (string)response["Status"]);
         }
 
         [Fact]

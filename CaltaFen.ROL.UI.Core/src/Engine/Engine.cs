@@ -231,7 +231,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
             }
             catch (Exception ex)
             {
-                requestHandlerArgs.Status = "Error : " + (ex.InnerException == null ? ex.Message + "\r\n" + ex.StackTrace : ex.InnerException.Message + "\r\n" + ex.InnerException.StackTrace);
+                requestHandlerArgs.Status = "Error : " + (ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                 requestHandlerArgs.StatusCode = 501;
             }
 
@@ -391,7 +391,7 @@ namespace CaltaFen.ROL.UI.Core.Engine
                 catch (Exception ex)
                 {
                     context.MarkException(ex);
-                    requestHandlerArgs.Status = "Error : " + (ex.InnerException == null ? ex.Message + "\r\n" + ex.StackTrace : ex.InnerException.Message + "\r\n" + ex.InnerException.StackTrace);
+                    requestHandlerArgs.Status = "Error : " + (ex.InnerException == null ? ex.Message : ex.InnerException.Message);
                     requestHandlerArgs.StatusCode = 500;
                 }
                 finally
