@@ -26,5 +26,22 @@ namespace CaltaFen.Framework.Tests
             Assert.True(background);
             Assert.Null(CacheMgr.Get("tests.expiring"));
         }
+
+        [Fact]
+        public void GetIsNotHeldOffByTheSweepWhileTheCacheHoldsAnItem()
+        {
+            var cache = new Cache.Cache();
+            cache.Add("kept", "v", DateTime.Now, TimeSpan.FromMinutes(10));
+            var watch = new System.Diagnostics.Stopwatch();
+            for (int i = 0; i < 20; i++)
+            {
+                Thread.Sleep(15);
+                watch.Start();
+                Assert.Equal("v", cache.Get("kept"));
+                watch.Stop();
+            }
+            // The sweep runs every 50 ms; a Get must not wait out its pause.
+            Assert.True(watch.ElapsedMilliseconds < 150, watch.ElapsedMilliseconds + " ms");
+        }
     }
 }

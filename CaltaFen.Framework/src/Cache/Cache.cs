@@ -136,10 +136,10 @@ namespace CaltaFen.Framework.Cache
                                 _fileCaches.Remove(key); //移除缓存项
                             }
                         }
-                        // Sleeping inside the lock holds off Add, Get and Update for 50 ms on
-                        // every sweep.
-                        Thread.Sleep(50);
                     }
+                    // The pause between sweeps is taken outside the lock, so Add, Get and Update
+                    // are not held off by it.
+                    Thread.Sleep(50);
                 }
                 else
                 {
