@@ -183,5 +183,14 @@ namespace CaltaFen.Library.Tests
             }
             Assert.False(DboManager.ObjectExsist(seq.Name, DataBaseObjectType.Sequence));
         }
+
+        [Fact]
+        public void UserLookupsOnMySqlFindTheDatabaseThatOwnsTheTables()
+        {
+            string owner = AppUtils.CurrentContext.Dao.UserId;
+            Assert.True(DboManager.UserExsist(owner));
+            Assert.Contains(owner, DboManager.GetAllUserName());
+            Assert.False(DboManager.UserExsist("NO_SUCH_OWNER"));
+        }
     }
 }

@@ -21,10 +21,10 @@ namespace CaltaFen.Library.DAO
         /// </summary>
         private static DatabaseType DataBaseType = AppUtils.CurrentContext.Dao.DatabaseType;
         /// <summary>
-        /// This instance is created when the class is initialised. It is not chosen from the
-        /// database type like the others, so user lookups always go to this one implementation.
+        /// This instance is created when the class is initialised, chosen from the database type
+        /// like the others.
         /// </summary>
-        private static readonly IUser UserInstance = new OracleUser();
+        private static readonly IUser UserInstance = DataBaseType == DatabaseType.MySQL ? (IUser)new MysqlUser() : new OracleUser();
         /// <summary>
         /// These fields start as null. Each is filled on first use by its matching property, and
         /// they should only be read through those properties so the database-type choice is
@@ -214,7 +214,7 @@ namespace CaltaFen.Library.DAO
         #region 用户操作
 
         /// <summary>
-        /// This checks through the fixed user instance, whatever the configured database is.
+        /// This checks through the user instance chosen from the configured database.
         /// </summary>
         public static bool UserExsist ( string userName ) => UserInstance.UserExsist( userName );
 
