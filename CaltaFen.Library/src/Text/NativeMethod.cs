@@ -11,7 +11,7 @@ namespace CaltaFen.Library.Text
         /// code page.
         /// </summary>
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.Winapi, EntryPoint = "LoadLibrary")]
-        public static extern Int32 LoadLibrary(
+        public static extern IntPtr LoadLibrary(
             [MarshalAs(UnmanagedType.LPStr)]
 				String lpLibFileName);
 
@@ -21,7 +21,7 @@ namespace CaltaFen.Library.Text
         /// </summary>
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.Winapi, EntryPoint = "GetProcAddress")]
         public static extern IntPtr GetProcAddress(
-            Int32 hModule,
+            IntPtr hModule,
             [MarshalAs(UnmanagedType.LPStr)]
 				String lpProcName);
 
@@ -30,7 +30,7 @@ namespace CaltaFen.Library.Text
         /// will be called again.
         /// </summary>
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.Winapi, EntryPoint = "FreeLibrary")]
-        public static extern bool FreeLibrary(Int32 hModule);
+        public static extern bool FreeLibrary(IntPtr hModule);
 
     }
 }
