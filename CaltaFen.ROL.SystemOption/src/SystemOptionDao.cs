@@ -314,9 +314,7 @@ namespace CaltaFen.ROL.SystemOption
                 if (int.Parse(ds.Tables[0].Rows[0]["COUNT"].ToString()) == 0)
                 {
                     sql.Remove(0, sql.ToString().Length);
-                    // Unlike the upsert, this statement ends in a semicolon inside the SQL text,
-                    // which some providers reject for a single statement.
-                    sql.AppendFormat("INSERT INTO SYS_OPTION (S_ID,S_GROUP,S_CODE,S_TITLE,S_VALUE,S_ORDER) VALUES({0}SID,{0}SGROUP,{0}SCODE,{0}STITLE,{0}SVALUE,{0}SORDER);", Helper.ParameterToken);
+                    sql.AppendFormat("INSERT INTO SYS_OPTION (S_ID,S_GROUP,S_CODE,S_TITLE,S_VALUE,S_ORDER) VALUES({0}SID,{0}SGROUP,{0}SCODE,{0}STITLE,{0}SVALUE,{0}SORDER)", Helper.ParameterToken);
                     IDaParameter pid = dao.CreateParameter("SID", DbType.String, Guid.NewGuid().ToString());
                     IDaParameter pcode = dao.CreateParameter("SCODE", DbType.String, relatedTaskOptionCode);
                     IDaParameter ptitle = dao.CreateParameter("STITLE", DbType.String, relatedTaskOptionTitle);
