@@ -169,9 +169,12 @@ namespace CaltaFen.ROL.DataAccess
                 else if (c == '"' || c == '\'')
                 {
                     int end = text.IndexOf(c, i + 1);
+                    // a quote written twice stands for one quote inside the text
+                    while (end >= 0 && end + 1 < text.Length && text[end + 1] == c)
+                        end = text.IndexOf(c, end + 2);
                     if (end < 0)
                         throw new NotSupportedException("字符串没有结束：" + expression);
-                    sql.Append(Parameter(text.Substring(i + 1, end - i - 1)));
+                    sql.Append(Parameter(text.Substring(i + 1, end - i - 1).Replace(new string(c, 2), c.ToString())));
                     i = end + 1;
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < text.Length && char.IsDigit(text[i + 1])))

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CaltaFen.Nep;
 using CaltaFen.Nep.DA;
+using CaltaFen.ROL.DataAccess;
 using CaltaFen.ROL.Query;
 using MySqlConnector;
 using Xunit;
@@ -63,6 +64,36 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail.Tests
             Assert.Equal(new[] { 91618, 91611 }, drag.EnumLevels.Select(l => l.FieldId));
             Assert.Equal(new[] { false, true }, drag.EnumLevels.Select(l => l.Visible));
             Assert.Equal("U11", drag.SelectCode);
+        }
+
+        [Fact]
+        public void AnEnteredConditionWithAQuoteFiltersTheRowsOfThatValue()
+        {
+            foreach (string sql in new[]
+            {
+                "CREATE TABLE IF NOT EXISTS Q015T_ROW (UNIT VARCHAR(20) NOT NULL, PERIOD VARCHAR(10) NOT NULL, NAME VARCHAR(50) NOT NULL, AMOUNT DECIMAL(18,2), PRIMARY KEY (UNIT, PERIOD, NAME))",
+                "DELETE FROM Q015T_ROW",
+                "INSERT INTO Q015T_ROW VALUES ('U11', '2025N0001', 'O''Brien', 5), ('U11', '2025N0001', 'Smith', 3)",
+                "DELETE FROM SYS_TABLE_DEFINE WHERE ID = 91607",
+                "DELETE FROM SYS_FIELD_DEFINE WHERE ID IN (91627, 91628, 91629, 91630)",
+                "DELETE FROM SYS_DATA_LINK WHERE ID IN (91658, 91659)",
+                "INSERT INTO SYS_TABLE_DEFINE (ID, Title, Code, TableName, BizKeyFieldsStr, PeriodFieldID, GatherType) VALUES (91607, '明细', 'Q015T_ROW', 'Q015T_ROW', '91627,91628,91629', 91628, 3)",
+                "INSERT INTO SYS_FIELD_DEFINE (ID, Title, Code, FieldName, OwnerTableID, Type, ReferField) VALUES (91627, '单位', 'CODE', 'UNIT', 91607, 2, 91611), "
+                    + "(91628, '时期', 'PERIOD', 'PERIOD', 91607, 2, 91616), (91629, '名称', 'NAME', 'NAME', 91607, 2, 0), (91630, '金额', 'AMOUNT', 'AMOUNT', 91607, 1, 0)",
+                "INSERT INTO SYS_DATA_LINK (ID, Title, DataRegionID, LinkExpression) VALUES (91658, '名称', 0, '91629'), (91659, '金额', 0, '91630')",
+            })
+                _context.Dao.ExecuteNonQuery(sql);
+            var showItems = new Dictionary<string, List<ShowItem>> { { "91659", new List<ShowItem> { new ShowItem { DataLinkId = 91659 } } } };
+            var conditions = new Dictionary<int, List<GatherCondition>> { { 1, new List<GatherCondition> { new GatherCondition { DataLinkId = 91658, FieldValue = "O'Brien" } } } };
+
+            new GatherDetailHelper().GenreateFieldSelectItems(_context, showItems, conditions, CalculateType.NoCalculate, "2025N0001", 91601,
+                out string condition, out _, out _, out _, out _);
+            IDataQuery query = DefaultDataAccessProvider.NewDataQuery(_context);
+            query.AddExpressionColumn("Q015T_ROW[AMOUNT]");
+            query.RowFilter = condition;
+
+            using (IReadonlyTable rows = query.ExecuteQuery(_context))
+                Assert.Equal("5.00", Assert.Single(Enumerable.Range(0, rows.Count).Select(i => rows[i].GetAsString(0))));
         }
     }
 }

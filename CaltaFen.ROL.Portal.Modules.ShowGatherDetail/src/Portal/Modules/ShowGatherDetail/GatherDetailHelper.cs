@@ -356,6 +356,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                                                 bool isValueEmpty = string.IsNullOrEmpty(showItem.FieldValue);
                                                 //comma将空值转为0处理
                                                 var fieldvalue = isValueEmpty && valueType == 0 ? "0" : showItem.FieldValue;
+                                                if (!isValueEmpty && comma != "") fieldvalue = fieldvalue.Replace(comma, comma + comma);
                                                 string filter = tempField.TableName + "[" + tempField.Code + "]=" + comma + fieldvalue + comma;
                                                 if (tempField.Type == FieldType.BinaryLargeObject)
                                                 {
@@ -557,6 +558,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                         bool isValueEmpty = string.IsNullOrEmpty(c.FieldValue);
                         //comma将空值转为0处理
                         var fieldvalue = isValueEmpty && valueType == 0 ? "0" : c.FieldValue;
+                        if (!isValueEmpty && comma != "") fieldvalue = fieldvalue.Replace(comma, comma + comma);
                         string filter = tableName + "[" + fieldCode + "]=" + comma + fieldvalue + comma;
                         if (fieldType == FieldType.BinaryLargeObject)
                         {
@@ -754,6 +756,7 @@ namespace CaltaFen.ROL.Portal.Modules.ShowGatherDetail
                                                 bool isValueEmpty = string.IsNullOrEmpty(showItem.FieldValue);
                                                 //comma将空值转为0处理
                                                 var fieldvalue = isValueEmpty && valueType == 0 ? "0" : showItem.FieldValue;
+                                                if (!isValueEmpty && comma != "") fieldvalue = fieldvalue.Replace(comma, comma + comma);
                                                 string filter = tempField.TableName + "[" + tempField.Code + "]=" + comma + fieldvalue + comma;
                                                 if (tempField.Type == FieldType.BinaryLargeObject)
                                                 {
