@@ -714,7 +714,7 @@ namespace CaltaFen.ROL.XBRL.Service
                     LoopGenerateDomainDic(child, dictionary, containsum);
                 }
             }
-            if (containsum) dictionary.Add(_domainIndex, member.Element.Key);
+            if (containsum) dictionary.Add(_domainIndex++, member.Element.Key);
 
         }
 
