@@ -218,7 +218,6 @@ namespace CaltaFen.ROL.XBRL.Service
             }
             set
             {
-                // A node with no children ignores the new value entirely.
                 if (Node.ChildNodes.Count > 0)
                 {
                     //删除所有 usedOn 节点
@@ -232,13 +231,13 @@ namespace CaltaFen.ROL.XBRL.Service
 
                         Node.RemoveChild(node);
                     }
+                }
 
-                    //重新添加
-                    for (int i = 0; i < value.Count; i++)
-                    {
-                        XmlNode node = CreateXmlElement(Node.OwnerDocument, "link:usedOn", value[i]);
-                        Node.AppendChild(node);
-                    }
+                //重新添加
+                for (int i = 0; i < value.Count; i++)
+                {
+                    XmlNode node = CreateXmlElement(Node.OwnerDocument, "link:usedOn", value[i]);
+                    Node.AppendChild(node);
                 }
             }
         }

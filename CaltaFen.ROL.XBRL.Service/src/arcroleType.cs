@@ -84,8 +84,6 @@ namespace CaltaFen.ROL.XBRL.Service
 			}
 			set
 			{
-				// When the node has no children nothing is written, so new usedOn values are never
-				// added to an empty node.
 				if (Node.ChildNodes.Count > 0)
 				{
 					// Walks backwards so removing a child does not shift the ones still to visit.
@@ -97,11 +95,11 @@ namespace CaltaFen.ROL.XBRL.Service
 							Node.RemoveChild(item);
 						}
 					}
-					for (int i = 0; i < value.Count; i++)
-					{
-						XmlNode newItem = CreateXmlElement(Node.OwnerDocument, "link:usedOn", value[i]);
-						Node.AppendChild(newItem);
-					}
+				}
+				for (int i = 0; i < value.Count; i++)
+				{
+					XmlNode newItem = CreateXmlElement(Node.OwnerDocument, "link:usedOn", value[i]);
+					Node.AppendChild(newItem);
 				}
 			}
 		}
