@@ -64,6 +64,15 @@ namespace CaltaFen.ROL.UI.Chart.Tests
         }
 
         [Fact]
+        public void ColumnsKeepTheCylinderDrawingStyleOfTheirSetting()
+        {
+            var control = new ChartControl();
+            control.DynamicChartCreationLoad(new MSChartSetting(MSChartType.Column), new GridData());
+
+            Assert.All(ShownChart(control).Series, s => Assert.Equal("Cylinder", s["DrawingStyle"]));
+        }
+
+        [Fact]
         public void PieFromToolbarPutsEachColumnInAnAreaOfItsOwn()
         {
             var control = new ChartControl();

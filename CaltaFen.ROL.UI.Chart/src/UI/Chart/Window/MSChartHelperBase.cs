@@ -326,15 +326,16 @@ namespace CaltaFen.ROL.UI.Chart.Window
         }
 
         /// <summary>
-        /// Writes custom properties by chart kind. For bar and column, DrawingStyle is written only
-        /// when it is Default, and the point label style is written only when it is not Left.
+        /// Writes custom properties by chart kind. For bar and column, DrawingStyle is written unless
+        /// it is Square, the plain bar the chart draws with none, and the point label style is written
+        /// only when it is not Left.
         /// </summary>
         protected virtual void InitSeriesUniqueAttributes(Series _series, int colIndex)
         {
             if (this.chartSetting.Main.ChartType == MSChartType.Bar || this.chartSetting.Main.ChartType == MSChartType.Column)
             {
                 _series["PointWidth"] = this.chartSetting.BarAndColumn.PointWidth.ToString();
-                if (this.chartSetting.BarAndColumn.DrawingStyle == MSChartDrawingStyle.Default)
+                if (this.chartSetting.BarAndColumn.DrawingStyle != MSChartDrawingStyle.Square)
                 {
                     _series["DrawingStyle"] = this.chartSetting.BarAndColumn.DrawingStyle.ToString();
                     return;
