@@ -1,3 +1,6 @@
+using System.IO;
+using System.Xml;
+using System.Xml.Xsl;
 using com.miletra.grid;
 using Xunit;
 
@@ -69,6 +72,19 @@ namespace com.miletra.Tests
             rows.mergeCells(1, 2, 3, 2);
             Assert.True(rows.duplicateRows(2, 2, 1, 4));
             Assert.Equal(new CellField(1, 4, 3, 4), rows.expandCell(2, 4));
+        }
+
+        [Fact]
+        public void CellTextWithAnAmpersandGivesAStylesheetThatLoads()
+        {
+            GridData grid = new GridData(3, 3);
+            grid.setCellData(1, 1, "A&B");
+            GridHtmlConvertor convertor = new GridHtmlConvertor(GridHtmlConvertor.ModeCode.None);
+            convertor.GridData = grid;
+            string body = convertor.ToXsltString();
+
+            new XslCompiledTransform().Load(XmlReader.Create(new StringReader(convertor.XsltStr + body + "</xsl:template></xsl:stylesheet>")));
+            Assert.Contains(">A&amp;B<", body);
         }
     }
 }

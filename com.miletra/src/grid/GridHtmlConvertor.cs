@@ -1237,10 +1237,9 @@ namespace com.miletra.grid
                     {
                         String v = cell.ShowText;
                         // Space is written as the numeric "&#160;" because an XSLT template is XML
-                        // and does not know the "&nbsp;" entity. Spaces are replaced first and '<'
-                        // and '>' next, so "&#160;" and "<br/>" come through unchanged. '&' itself
-                        // is not escaped here.
-                        writer.WriteRaw(v.Replace(" ", "&#160;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\n", "<br/>"));
+                        // and does not know the "&nbsp;" entity. '&' is escaped first, spaces next
+                        // and '<' and '>' after them, so "&#160;" and "<br/>" come through unchanged.
+                        writer.WriteRaw(v.Replace("&", "&amp;").Replace(" ", "&#160;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\n", "<br/>"));
                     }
 
                     string[] attrNames = new string[] { "lid", "reg", "rk" };
