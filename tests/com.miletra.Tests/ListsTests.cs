@@ -24,5 +24,18 @@ namespace com.miletra.Tests
             Assert.Equal(1024, list[1023]);
             Assert.Equal(2047, list[2046]);
         }
+
+        [Fact]
+        public void FindAscFindsAnExistingKeyWhateverItsIdenty()
+        {
+            SortList list = new SortList();
+            list.addItem("c", 7);
+            list.addItem("a", 3);
+            list.addItem("b", 5);
+            list.sort(false);
+
+            Assert.Equal(1, list.findAsc("b"));
+            Assert.Equal(-3, list.findAsc("bb"));
+        }
     }
 }

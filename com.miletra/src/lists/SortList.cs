@@ -140,8 +140,8 @@ namespace com.miletra.lists
         /// </returns>
         public int findAsc(System.Object key)
         {
-            // The probe uses identy 0, so a match needs an item whose key is equal and whose
-            // identy is also 0, and whose Value compares equal as well.
+            // The probe uses identy 0 and compares identy and Value too, so it can land beside
+            // the items of an equal key; the item at the insertion point or before it is checked.
             SortItem item = null;
             if (cacheItems.Count == 0)
             {
@@ -154,6 +154,15 @@ namespace com.miletra.lists
                 item.identy = 0;
             }
             int retvalue = listFind(sortItems, item);
+            int index = -retvalue - 1;
+            if (retvalue < 0 && index < sortItems.Count && SearchList.compare(key, getKey(index)) == 0)
+            {
+                retvalue = index;
+            }
+            else if (retvalue < 0 && index > 0 && SearchList.compare(key, getKey(index - 1)) == 0)
+            {
+                retvalue = index - 1;
+            }
             // The probe goes back into the pool once the search is done.
             cacheItems.Add(item);
             return retvalue;
