@@ -63,5 +63,18 @@ namespace com.miletra.Tests
             c.CopyTo(a, 0);
             return a;
         }
+
+        [Fact]
+        public void CopyingASizeCopiesThatManyBytes()
+        {
+            MemStream copy = new MemStream();
+            Assert.Equal(100, copy.copyFrom(new MemoryStream(new byte[3000]), 100));
+            Assert.Equal(100, copy.getSize());
+
+            MemoryStream target = new MemoryStream();
+            copy.Position = 0;
+            Assert.Equal(10, copy.copyTo(target, 10));
+            Assert.Equal(10, target.Length);
+        }
     }
 }

@@ -161,14 +161,14 @@ namespace com.miletra.io
 			else
 			{
 				byte[] buffer = new byte[BUFF_SIZE];
-				// When the size is non-zero, whole buffers are written and size is only checked
-				// between reads, so up to 1023 bytes past size can be copied. For example, size
-				// 100 with a 1024-byte read writes 1024 bytes.
-				for (int count = SupportClass.ReadInput(stream, buffer, 0, buffer.Length); count > 0 && size > 0; size -= count)
+				// When the size is non-zero, each read asks for no more than the bytes still
+				// wanted, so exactly size bytes are copied unless the input ends first.
+				for (int count = SupportClass.ReadInput(stream, buffer, 0, (int) Math.Min(buffer.Length, size)); count > 0 && size > 0; )
 				{
 					this.write(buffer, 0, count);
 					bytes += count;
-					count = SupportClass.ReadInput(stream, buffer, 0, buffer.Length);
+					size -= count;
+					count = SupportClass.ReadInput(stream, buffer, 0, (int) Math.Min(buffer.Length, size));
 				}
 			}
 			
@@ -179,11 +179,12 @@ namespace com.miletra.io
 		{
 			long bytes = 0;
 			byte[] buffer = new byte[BUFF_SIZE];
-			for (int count = this.read(buffer, 0, Stream.BUFF_SIZE); count > 0 && size > 0; size -= count)
+			for (int count = this.read(buffer, 0, (int) Math.Min(Stream.BUFF_SIZE, size)); count > 0 && size > 0; )
 			{
 				stream.Write(buffer, 0, count);
 				bytes += count;
-				count = this.read(buffer, 0, Stream.BUFF_SIZE);
+				size -= count;
+				count = this.read(buffer, 0, (int) Math.Min(Stream.BUFF_SIZE, size));
 			}
 			
 			return bytes;
