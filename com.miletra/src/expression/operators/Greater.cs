@@ -106,14 +106,14 @@ namespace com.miletra.expression.operators
                             case DataType.STRING:
                             case DataType.INT:
                             case DataType.CURRENCY:
-                                // This is the float counterpart of the rule above. It compares
-                                // exactly and does not use the range tolerance.
+                                // This is the float counterpart of the rule above. It uses the range
+                                // tolerance, so values that count as equal are not greater.
                                 if (CompareOptions.CompareNullAsZero &&
                                     data1.AsFloat == 0 && data2.isNull)
                                 {
                                     return BoolData.FALSE;
                                 }
-                                if (data1.compareTo(data2) <= 0)
+                                if (Equal.DoubleCompare(data1, data2, maxRange) <= 0)
                                 {
                                     return BoolData.FALSE;
                                 }

@@ -105,14 +105,14 @@ namespace com.miletra.expression.operators
                             case DataType.STRING:
                             case DataType.INT:
                             case DataType.CURRENCY:
-                                // This is the float counterpart of the rule above. The comparison
-                                // is exact, with no range tolerance.
+                                // This is the float counterpart of the rule above. It uses the range
+                                // tolerance, so values that count as equal are not less.
                                 if (CompareOptions.CompareNullAsZero &&
                                     data1.isNull && data2.AsFloat == 0)
                                 {
                                     return BoolData.FALSE;
                                 }
-                                if (data1.compareTo(data2) >= 0)
+                                if (Equal.DoubleCompare(data1, data2, maxRange) >= 0)
                                 {
                                     return BoolData.FALSE;
                                 }
