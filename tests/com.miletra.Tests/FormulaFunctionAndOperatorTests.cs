@@ -61,5 +61,16 @@ namespace com.miletra.Tests
         {
             Assert.False(new Parser().parseEvalExpression(formula).GetResult().AsBool);
         }
+
+        [Fact]
+        public void IntOfAnEmptyNumberIsEmpty()
+        {
+            Parser parser = new Parser();
+            VariableManager variables = new VariableManager();
+            parser.registerDataFinder(variables);
+            variables.add(new Variable("F", DataTypes.DOUBLE, "数值", false));
+
+            Assert.True(parser.parseEvalExpression("INT([F])").GetResult().isNull);
+        }
     }
 }

@@ -38,6 +38,11 @@ namespace com.miletra.expression.functions.num
 		public override AbstractData callFunction(ExprExecContext context, NodeList parameters)
 		{
 			AbstractData data = parameters[0].GetResult(context);
+			// An empty number gives an empty result, as the SQL path does.
+			if (data.isNull)
+			{
+				return IntData.NULL;
+			}
 			// This switches on the declared type rather than the runtime dataType, unlike Abs.
 			switch (parameters[0].GetResultType())
 			{
