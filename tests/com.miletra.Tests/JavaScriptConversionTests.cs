@@ -18,5 +18,13 @@ namespace com.miletra.Tests
 
             Assert.Contains("new StaticDataNode(\"x\\\\y\\nz\",", js.ToString());
         }
+
+        [Fact]
+        public void ConvertingANodeTreeGivesItsScript()
+        {
+            Node node = new Parser().parseEvalExpression("LEN(\"x\")").MainNode;
+
+            Assert.Contains("new StaticDataNode(\"x\",", ConvertToJs.GenerateJavaScriptObj(node));
+        }
     }
 }

@@ -62,10 +62,9 @@ namespace CaltaFen.JavaLib.Util
         ///<remarks>
         ///Convert node tree to charactors for JavaScript
         ///</remarks>
-        public static void GenerateJavaScriptObj(Node expression)
+        public static string GenerateJavaScriptObj(Node expression)
         {
-            // Output accumulates here but is never returned or written anywhere, so a caller of
-            // this overload gets no result back.
+            // Output accumulates here and is returned as the script.
             StringBuilder sbr = new StringBuilder();
             List<ConstructParamValue> constructParams = new List<ConstructParamValue>();
             // A fresh name generator per call restarts the counter at zero, so variable names are
@@ -75,6 +74,7 @@ namespace CaltaFen.JavaLib.Util
             // named "_BinaryNode0".
             string varName = objName.GetObjName(expression.GetType(), string.Empty);
             GenerateJavaScriptObj(expression, sbr, varName, constructParams, objName);
+            return sbr.ToString();
         }
 
         public static void GenerateJavaScriptObj(object value,StringBuilder objStringBuilder,
