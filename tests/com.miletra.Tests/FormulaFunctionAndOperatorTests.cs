@@ -54,14 +54,6 @@ namespace com.miletra.Tests
             Assert.Equal(expected, Eval(formula));
         }
 
-        [Theory]
-        [InlineData("0.3 < 0.1 + 0.2")]
-        [InlineData("0.1 + 0.2 > 0.3")]
-        public void FloatsThatCountAsEqualAreNeitherLessNorGreater(string formula)
-        {
-            Assert.False(new Parser().parseEvalExpression(formula).GetResult().AsBool);
-        }
-
         [Fact]
         public void IntOfAnEmptyNumberIsEmpty()
         {

@@ -37,6 +37,8 @@ namespace com.miletra.Tests
         [InlineData("3>=3 AND 2<=2", true)]
         [InlineData("2.5<1 OR 1<>1", false)]
         [InlineData("\"b\">\"a\" AND NOT (1=2)", true)]
+        [InlineData("0.3 < 0.1 + 0.2", false)]
+        [InlineData("0.1 + 0.2 > 0.3", false)]
         public void Comparisons(string formula, bool expected)
         {
             Assert.Equal(expected, new Parser().parseEvalExpression(formula).GetResult().AsBool);
