@@ -283,6 +283,34 @@ namespace DataTransForReportE.Tests
         }
 
         [Fact]
+        public void ImportSkipsAFactOfAnElementTheMappingDoesNotKnow()
+        {
+            string xml = Path.Combine(_dir, "task.xml");
+            File.WriteAllText(xml, TaskXml);
+            string insDir = Path.Combine(_dir, "ins");
+            Directory.CreateDirectory(insDir);
+            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), InstanceXml(
+                Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
+                Cny,
+                "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
+                "  <test:Goodwill contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">30</test:Goodwill>",
+                "  <test:CurrentAssets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">60</test:CurrentAssets>"));
+            string inZip = Path.Combine(_dir, "in.zip");
+            new FastZip().CreateZip(inZip, insDir, false, null);
+            string outZip = Path.Combine(_dir, "rows.zip");
+
+            DataImportManager mgr = new DataImportManager(new ThreadMgr());
+            Listener listener = new Listener();
+            mgr.SetListener(listener, listener);
+            mgr.Init(_ini, xml, inZip, outZip, Period);
+            mgr.Import();
+            Wait(listener);
+
+            Assert.Equal(new[] { "\"E001\",\"1\",\"100\",\"60\",\"\",\"\",\"\"" },
+                File.ReadAllLines(Path.Combine(Unzip(outZip, Path.Combine(_dir, "rows")), "A01.txt"), Encoding.GetEncoding("GB2312")));
+        }
+
+        [Fact]
         public void ImportMapsTheFactsOfATupleThreeLevelsDown()
         {
             AddTuples("Group", "Part", "Sales", "Item");

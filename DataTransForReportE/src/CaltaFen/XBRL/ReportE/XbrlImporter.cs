@@ -149,8 +149,12 @@ namespace CaltaFen.XBRL.ReportE
                                 {
                                     string factName = xmlReader.Name;
                                     MappingOcx.ElmInfo elmInfo = helper.GetElmInfo(factName);
-                                    // elmInfo is used without a null check, so every fact name
-                                    // carrying contextRef is expected to be known to the helper.
+                                    // A fact whose name the mapping does not know is skipped, as
+                                    // an unmapped group is.
+                                    if (elmInfo == null)
+                                    {
+                                        continue;
+                                    }
                                     if (elmInfo.IsBlob)
                                     {
                                         WriteZip2DataTable(factName, contextRef, dataTable, xmlReader, txtWriterMgr, helper);
