@@ -32,15 +32,23 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             var instanceDoc = new XmlDocument();
             instanceDoc.Load(instanceFileName);
             // Only the first schemaRef is redirected, and the instance file is overwritten in
-            // place before it is parsed.
+            // place while its schema is parsed; the file's own bytes are put back afterwards.
             var nodeList = instanceDoc.DocumentElement.GetElementsByTagName("link:schemaRef");
             if(nodeList.Count > 0)
                 nodeList[0].Attributes["xlink:href"].Value = "file:///" + taxonomyFileName.Replace("\\", "/");
+            var instanceBytes = File.ReadAllBytes(instanceFileName);
             instanceDoc.Save(instanceFileName);
 
             // Order matters: ParseXBRL fills DTS.Current, ParseInstance builds _insDataTable, and
             // WriteIniFile reads both.
-            ParseXBRL(_instanceFileName);
+            try
+            {
+                ParseXBRL(_instanceFileName);
+            }
+            finally
+            {
+                File.WriteAllBytes(instanceFileName, instanceBytes);
+            }
             ParseInstance(_instanceFileName);
             WriteIniFile();
             // Create truncates an existing file, so no bytes of an older, longer buffer remain at

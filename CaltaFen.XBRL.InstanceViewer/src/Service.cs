@@ -80,15 +80,24 @@ namespace CaltaFen.XBRL.InstanceViewer
             if (schemaRefNodeList.Count > 0)
             {
                 // The first schemaRef is pointed at the local taxonomy file and the change is
-                // saved back into the instance, so the later parse finds its schema on disk rather
-                // than at its original location. A rooted path ("/tmp/a.xsd") loses its leading
-                // slash, so the href stays "file:///tmp/a.xsd" and not four slashes.
+                // saved into the instance while its schema is parsed, so the parse finds the schema
+                // on disk rather than at its original location; the file's own bytes are put back
+                // afterwards. A rooted path ("/tmp/a.xsd") loses its leading slash, so the href
+                // stays "file:///tmp/a.xsd" and not four slashes.
                 schemaRefNodeList[0].Attributes["xlink:href"].Value = "file:///" + taxonomyFileName.Replace("\\", "/").TrimStart('/');
             }
+            byte[] instanceBytes = File.ReadAllBytes(instanceFileName);
             doc.Save(instanceFileName);
             // Order matters: ParseXBRL sets CurInstance, and ParseInstance fills _insDataTable;
             // WriteIniFile needs both and throws if the DTS is missing.
-            ParseXBRL(_instanceFileName);
+            try
+            {
+                ParseXBRL(_instanceFileName);
+            }
+            finally
+            {
+                File.WriteAllBytes(instanceFileName, instanceBytes);
+            }
             ParseInstance(_instanceFileName);
             WriteIniFile();
             // Create truncates an existing file, so no bytes of an older, longer buffer remain at

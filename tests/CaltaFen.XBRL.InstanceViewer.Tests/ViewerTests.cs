@@ -140,6 +140,16 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         }
 
         [Fact]
+        public void InitLeavesTheInstanceItsOwnSchemaRef()
+        {
+            Init();
+
+            var doc = new XmlDocument();
+            doc.Load(Path.Combine(_dir, "instance.xml"));
+            Assert.Equal("test.xsd", doc.DocumentElement.GetElementsByTagName("link:schemaRef")[0].Attributes["xlink:href"].Value);
+        }
+
+        [Fact]
         public void RefreshKeepsTheChosenContextAndUnit()
         {
             Init();
