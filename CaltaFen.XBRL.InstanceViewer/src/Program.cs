@@ -14,8 +14,8 @@ namespace CaltaFen.XBRL.InstanceViewer
         /// </summary>
         static void Main(string[] args)
         {
-            // Every failure ends here with no output and exit code 0, including too few arguments.
-            // Only what was already written to log.txt remains.
+            // Every failure ends here, including too few arguments: its message goes to standard
+            // error and the exit code is 1. What was already written to log.txt remains.
             try
             {
                 // The taxonomy resources (Resource) sit in the "xbrl" folder beside the program.
@@ -42,8 +42,10 @@ namespace CaltaFen.XBRL.InstanceViewer
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Environment.ExitCode = 1;
+                Console.Error.WriteLine(ex.Message);
             }
             
         }

@@ -150,6 +150,21 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         }
 
         [Fact]
+        public void AFailedRunEndsWithExitCodeOne()
+        {
+            try
+            {
+                // Too few arguments for a refresh.
+                Main("refresh", "ROLE-0", _work);
+                Assert.Equal(1, Environment.ExitCode);
+            }
+            finally
+            {
+                Environment.ExitCode = 0;
+            }
+        }
+
+        [Fact]
         public void RefreshKeepsTheChosenContextAndUnit()
         {
             Init();
