@@ -177,14 +177,14 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                 
                 var contextKey = GetContextKeyAndUnitKey(row, out entityRef, out unitKey);
                 XbrlContextWrapper tempDuringPeriod;
-                // A context key that is already stored keeps its first wrapper, because the
-                // end-time update only assigns the value to itself.
+                // A context key that is already stored keeps its first wrapper, whose end time is
+                // moved to the later one.
                 if (bridgeTheadDic.TryGetValue(contextKey.Key, out tempDuringPeriod))
                 {
                     if (string.IsNullOrEmpty(tempDuringPeriod.EndTime)
-                        || string.Compare(tempDuringPeriod.EndTime, tempDuringPeriod.EndTime) == -1)
+                        || string.Compare(tempDuringPeriod.EndTime, contextKey.EndTime) == -1)
                     {
-                        tempDuringPeriod.EndTime = tempDuringPeriod.EndTime;
+                        tempDuringPeriod.EndTime = contextKey.EndTime;
                     }
                 }
                 else

@@ -239,10 +239,10 @@ namespace CaltaFen.XBRL.InstanceViewer
                 XbrlContextWrapper duringtime;
                 if (durings.TryGetValue(curContextWrapper.Key, out duringtime))
                 {
-                    // The assignment writes EndTime back to itself, so a repeated key leaves the
-                    // stored period unchanged.
+                    // A repeated key (same entity and begin time) extends the stored period to the
+                    // later end time.
                     if (string.IsNullOrEmpty(duringtime.EndTime) || string.Compare(curContextWrapper.EndTime, duringtime.EndTime) != -1)
-                        duringtime.EndTime = duringtime.EndTime;
+                        duringtime.EndTime = curContextWrapper.EndTime;
                 }
                 else
                 {

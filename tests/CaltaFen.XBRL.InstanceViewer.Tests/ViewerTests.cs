@@ -51,9 +51,9 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
         /// <summary>
         /// Two year-ends and a year, in two units; the 2020 assets in USD carry a footnote, and a
         /// text fact without a unit sits on the balance sheet's heading, which has a zh label only.
-        /// Init runs on it through Main.
+        /// firstQuarter adds the revenue of the year's first quarter. Init runs on it through Main.
         /// </summary>
-        private void Init(string footnote = "Restated")
+        private void Init(string footnote = "Restated", bool firstQuarter = false)
         {
             Config.AppPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl");
             string lab = Path.Combine(_dir, "test_lab.xml");
@@ -75,6 +75,12 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:Assets"), y2020) { Value = "800", UnitRef = "EUR", Decimals = "0" });
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:Revenue"), year) { Id = "r1", Value = "25.5", UnitRef = "USD", Decimals = "2" });
             ins.FactList.Add(new Fact(elements.GetElementByKey("test:BalanceSheetAbstract"), y2020) { Value = "ACME Ltd" });
+            if (firstQuarter)
+            {
+                Context quarter = NewContext("q2020", new Period { StartDate = "2020-01-01", EndDate = "2020-03-31" });
+                ins.ContextList.Add(quarter);
+                ins.FactList.Add(new Fact(elements.GetElementByKey("test:Revenue"), quarter) { Value = "7.5", UnitRef = "USD", Decimals = "2" });
+            }
             string instance = Path.Combine(_dir, "instance.xml");
             ins.SaveAs(instance);
 
@@ -147,6 +153,17 @@ namespace CaltaFen.XBRL.InstanceViewer.Tests
             var doc = new XmlDocument();
             doc.Load(Path.Combine(_dir, "instance.xml"));
             Assert.Equal("test.xsd", doc.DocumentElement.GetElementsByTagName("link:schemaRef")[0].Attributes["xlink:href"].Value);
+        }
+
+        [Fact]
+        public void InitTakesTheLatestEndOfPeriodsThatBeginTogether()
+        {
+            Init(firstQuarter: true);
+
+            // The quarter and the year begin on the same day: the period runs to the year's end.
+            var income = new IniFiles(Path.Combine(_work, "ROLE-1.ini"));
+            Assert.Equal("ACME;2020-01-01-2020-12-31", income.ReadString("Revenue", "CONTEXT", null));
+            Assert.Equal("25.5", GridData.base64ToGrid(File.ReadAllText(Path.Combine(_work, income.ReadString("Revenue", "FORMDATA_CN", null)))).getCell(2, 1).CellData);
         }
 
         [Fact]
