@@ -404,20 +404,19 @@ namespace CaltaFen.ROL.XBRL.InstanceService
             if (idx >= axisList.Count) return;
             foreach (string domain in axisList[idx])
             {
-                // The prefix is reset only at the first axis. Deeper axes keep adding to the same
-                // prefix across siblings, so later combinations carry the earlier siblings' keys
-                // too.
-                if (idx == 0) prefix = "'";
+                // Each member starts from the prefix of the axes before it ("'" at the first axis),
+                // so siblings at deeper axes don't carry each other's keys.
+                string domainPrefix = idx == 0 ? "'" : prefix;
                 // Default members contribute nothing, so the combination matches facts stored
                 // without that dimension.
                 if (!string.IsNullOrEmpty(domain))
                 {
-                    prefix += EscapeFilterValue(domain) + "|";
+                    domainPrefix += EscapeFilterValue(domain) + "|";
                 }
-                RecursiveAxis(idx + 1, axisList, ref result, prefix);
+                RecursiveAxis(idx + 1, axisList, ref result, domainPrefix);
                 if (idx == axisList.Count - 1)
                 {
-                    result.Append(prefix.TrimEnd('|')).Append("',");
+                    result.Append(domainPrefix.TrimEnd('|')).Append("',");
                 }
             }
         }

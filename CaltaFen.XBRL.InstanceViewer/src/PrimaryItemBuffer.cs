@@ -487,18 +487,17 @@ namespace CaltaFen.XBRL.InstanceViewer
             foreach (string item in axisList[idx])
             {
                 //生成过滤语句 前置
-                if (idx == 0)
-                    prefix = "'";
+                // Each item starts from the prefix of the axes before it, so siblings at deeper
+                // levels don't carry each other's keys.
+                string itemPrefix = idx == 0 ? "'" : prefix;
                 nodeId = item;
                 if (!string.IsNullOrEmpty(nodeId))
                 {
-                    prefix = prefix + nodeId + "|";
+                    itemPrefix = itemPrefix + nodeId + "|";
                 }
-                RecursiveAxis(idx + 1, axisList, ref result, prefix);
-                // prefix is not reset between siblings at deeper levels, so it keeps accumulating
-                // across items there.
+                RecursiveAxis(idx + 1, axisList, ref result, itemPrefix);
                 if (idx == axisList.Count - 1)
-                    result.Append(prefix.TrimEnd('|')).Append("',");
+                    result.Append(itemPrefix.TrimEnd('|')).Append("',");
             }
         }
 

@@ -17,13 +17,13 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
             Assembly.Load("CaltaFen.ROL.XBRL.InstanceService").EntryPoint.Invoke(null, new object[] { args });
         }
 
-        static string Init(string file = "instance.xml")
+        static string Init(string file = "instance.xml", string taxonomy = "tax")
         {
             string work = Path.Combine(Path.GetTempPath(), "ins-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(work);
             string instance = Path.Combine(work, "instance.xml");
             File.Copy(Path.Combine(Data, file), instance);
-            Main("init", instance, Path.Combine(Data, "tax", "cas.xsd"), work);
+            Main("init", instance, Path.Combine(Data, taxonomy, "cas.xsd"), work);
             return work;
         }
 
@@ -66,6 +66,15 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
             Assert.True(string.IsNullOrEmpty(cn.getCell(2, 4).CellData));
             Assert.Equal("[3,3]:含受限资金", role.ReadString(Section, "FOOTNOTE_CN", null));
             Assert.Equal("0;0;4;5;2;2", role.ReadString(Section, "GRIDINFO", null));
+        }
+
+        [Fact]
+        public void APeriodReportedOnlyOnALaterPairOfMembersGetsItsContext()
+        {
+            // tax2 adds a second column axis (regions); 2022 has its one fact on share capital
+            // and the south, the second region.
+            var role = new IniFiles(Path.Combine(Init("two-axes.xml", "tax2"), "ROLE-0.ini"));
+            Assert.Equal("E001;2023-12-31-|E001;2022-12-31-", role.ReadString(Section, "CONTEXT", null));
         }
 
         [Fact]
