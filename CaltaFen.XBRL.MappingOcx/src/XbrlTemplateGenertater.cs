@@ -255,12 +255,13 @@ namespace CaltaFen.XBRL.MappingOcx
                     string roleName;
                     foreach (DefinitionLink defLink in dts.DefinitionLinkList)
                     {
-                        // Every definition link role must have been registered above with a
+                        // The standard link role needs no roleRef and is written as it is. Every
+                        // other definition link role must have been registered above with a
                         // definitionLink usedOn. Otherwise the indexer throws KeyNotFoundException
                         // and the file is left half-written.
-                        roleName = roleDict[defLink.Role];
+                        roleName = RoleType.DefaultRoleType.Equals(defLink.Role) ? null : roleDict[defLink.Role];
                         sw.Write("  <link:definitionLink xlink:role=\"");
-                        sw.Write(string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(roleName == null ? defLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (DefinitionArc arc in defLink.ArcList)
                         {
@@ -380,11 +381,12 @@ namespace CaltaFen.XBRL.MappingOcx
                     string roleName;
                     foreach (PresentationLink preLink in dts.PresentationLinkList)
                     {
-                        // Presentation links whose role was not declared for presentationLink
-                        // throw KeyNotFoundException here.
-                        roleName = roleDict[preLink.Role];
+                        // The standard link role is written as it is. Presentation links whose
+                        // other role was not declared for presentationLink throw
+                        // KeyNotFoundException here.
+                        roleName = RoleType.DefaultRoleType.Equals(preLink.Role) ? null : roleDict[preLink.Role];
                         sw.Write("  <link:presentationLink xlink:role=\"");
-                        sw.Write(string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(roleName == null ? preLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (PresentationArc preArc in preLink.ArcList)
                         {
@@ -465,11 +467,12 @@ namespace CaltaFen.XBRL.MappingOcx
                     string roleName;
                     foreach (CalculationLink calLink in dts.CalculationLinkList)
                     {
-                        // Calculation links whose role was not declared for calculationLink throw
+                        // The standard link role is written as it is. Calculation links whose
+                        // other role was not declared for calculationLink throw
                         // KeyNotFoundException here.
-                        roleName = roleDict[calLink.Role];
+                        roleName = RoleType.DefaultRoleType.Equals(calLink.Role) ? null : roleDict[calLink.Role];
                         sw.Write("  <link:calculationLink xlink:role=\"");
-                        sw.Write(string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(roleName == null ? calLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (CalculationArc calArc in calLink.ArcList)
                         {

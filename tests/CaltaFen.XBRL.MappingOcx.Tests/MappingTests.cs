@@ -106,6 +106,41 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
                 Directory.GetFiles(back).Select(Path.GetFileName).OrderBy(t => t));
         }
 
+        [Fact]
+        public void TemplateGeneratorKeepsTheStandardLinkRole()
+        {
+            // A second calculation link and one presentation link use the standard link role, which no roleType declares.
+            string calFile = Path.Combine(_dir, "test_cal.xml");
+            File.WriteAllText(calFile, File.ReadAllText(calFile).Replace("</link:linkbase>",
+                "<link:calculationLink xlink:type=\"extended\" xlink:role=\"http://www.xbrl.org/2003/role/link\">" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Revenue\" xlink:label=\"Revenue\" />" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Assets\" xlink:label=\"Assets\" />" +
+                "<link:calculationArc xlink:type=\"arc\" xlink:arcrole=\"http://www.xbrl.org/2003/arcrole/summation-item\" xlink:from=\"Revenue\" xlink:to=\"Assets\" order=\"1\" weight=\"1\" />" +
+                "</link:calculationLink></link:linkbase>"));
+            string preFile = Path.Combine(_dir, "test_pre2.xml");
+            File.WriteAllText(preFile, File.ReadAllText(preFile).Replace("xlink:role=\"http://www.example.com/role/IncomeStatement\"", "xlink:role=\"http://www.xbrl.org/2003/role/link\""));
+            DTS dts = LoadDts();
+            TaxMapCache cache = new TaxMapCache(dts);
+            cache.SetCoreXsd("http://www.example.com/test", "test", "http://www.example.com/test.xsd");
+            XbrlTemplateGenertater generater = new XbrlTemplateGenertater();
+            generater.Setting = new XbrlTemplateSetting { FileName = "ext", NameSpace = "http://www.example.com/ext" };
+            generater.TaxCache = cache;
+            string outDir = Path.Combine(_dir, "out");
+
+            generater.Execute(dts, outDir);
+
+            XmlDocument cal = new XmlDocument();
+            cal.Load(Path.Combine(outDir, "ext_cal.xml"));
+            XmlNamespaceManager ns = Ns(cal);
+            Assert.Equal(new[] { "http://www.example.com/ext/role/cas/sasac/anceSheet/anceSheet", "http://www.xbrl.org/2003/role/link" },
+                cal.SelectNodes("//link:calculationLink/@xlink:role", ns).Cast<XmlNode>().Select(t => t.Value));
+            Assert.Equal(new[] { "http://www.example.com/ext/role/cas/sasac/anceSheet/anceSheet" }, cal.SelectNodes("//link:roleRef/@roleURI", ns).Cast<XmlNode>().Select(t => t.Value));
+            Assert.Equal(3, cal.SelectNodes("//link:calculationArc", ns).Count);
+            XmlDocument pre = new XmlDocument();
+            pre.Load(Path.Combine(outDir, "ext_pre.xml"));
+            Assert.Contains("http://www.xbrl.org/2003/role/link", pre.SelectNodes("//link:presentationLink/@xlink:role", Ns(pre)).Cast<XmlNode>().Select(t => t.Value));
+        }
+
         /// <summary>
         /// The report program: one form whose layout has a caption row and two indicator cells.
         /// </summary>
