@@ -408,7 +408,8 @@ namespace CaltaFen.XBRL.MappingOcx
             label1.Text = String.Format("当前表单：【{0}】{1}", form.Code, form.Title);
             // The cache is written while _curForm still names the previous form, so its mappings
             // go under its own section. It must stay ahead of the _curForm assignment below. On
-            // the first load _curForm is null, and WriteCache returns without writing.
+            // the first load, and after a failed one, _curForm is null, and WriteCache returns
+            // without writing.
             WriteCache();
             try
             {
@@ -436,6 +437,8 @@ namespace CaltaFen.XBRL.MappingOcx
             }
             catch (Exception ee)
             {
+                // The mappings held are not this form's, so none are written under its code.
+                _curForm = null;
                 CommonMsgDlg.ErrorDlg(this.ParentForm, "错误", ee.Message);
             }
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using AxJQGridViewControl;
+using CaltaFen.XBRL.Core.Common;
 using CaltaFen.XBRL.MappingOcx;
 using CaltaFen.XBRL.TaxonomyService;
 using com.miletra.grid;
@@ -153,6 +154,11 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
 
             public string DelGetFormData(string formCode)
             {
+                // Only A01 has a layout.
+                if (formCode != "A01")
+                {
+                    return null;
+                }
                 GridData grid = new GridData(3, 4);
                 grid.setCellData(1, 1, "资产");
                 grid.setCellData(2, 1, "流动资产");
@@ -266,6 +272,40 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
                 Assert.Equal("", EditCell(grid, 2, 2, null) ?? "");
             }
         }
+        [Fact]
+        public void FormWithoutLayoutKeepsItsOwnMappingsWhenSaved()
+        {
+            DTS dts = LoadDts();
+            string ini = Path.Combine(_dir, "map.ini");
+            File.WriteAllText(ini, "[A02]\nZB09=A02@[test:Revenue]\n");
+            using (Form host = new Form())
+            {
+                TaxMapCache cache = new TaxMapCache(dts);
+                cache.LoadSysInfoFromIni(dts, ini);
+                MapSetCtrl ctrl = OpenEditor(host, dts, ini, cache);
+                EditCell(ctrl.Controls.OfType<AxJQGridView>().Single(), 1, 2, "[test:Assets]");
+                // A02 has no layout: its load fails with a message, which is closed.
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    timer.Stop();
+                    box.Close();
+                };
+                timer.Start();
+                ctrl.LoadForm(new FormWrapper { Code = "A02", Title = "Income", Type = FormType.ft_Fix });
+
+                ctrl.Save();
+            }
+
+            using (IniFileReader reader = new IniFileReader(ini))
+            {
+                Assert.Equal(new[] { "ZB09=A02@[test:Revenue]" }, reader.ReadSection("A02").Select(t => t.Key + "=" + t.Value));
+                Assert.Equal(new[] { "ZB01=A01@[test:Assets]" }, reader.ReadSection("A01").Where(t => t.Key == "ZB01").Select(t => t.Key + "=" + t.Value));
+            }
+        }
+
         [Fact]
         public void RepeatCheckFindsCellsSharingAMappingAcrossForms()
         {
