@@ -109,7 +109,7 @@ namespace CaltaFen.ROL.XBRL.Service
                     dictItem.Clear();
                     string roleLink = xmlNode.Attributes["xlink:role"].Value;
                     ReferenctLoc refLoc = new ReferenctLoc() { RefNode = item };
-                    if (refLoc.Element != null && !string.IsNullOrEmpty(refLoc.Element.ID))
+                    if ((NodeBase.GetAttributes(item, "xlink:href") ?? string.Empty).Contains("#") && refLoc.Element != null && !string.IsNullOrEmpty(refLoc.Element.ID))
                     {
                         string elementID = refLoc.Element.ID;
                         Dictionary<string, ReferenceFile> use;
@@ -162,7 +162,7 @@ namespace CaltaFen.ROL.XBRL.Service
 
                 }
 
-                if (item.Name.Equals("link:reference"))
+                if (item.Name.Equals("link:reference") && item.Attributes["xlink:label"] != null)
                 {
                     string label = item.Attributes["xlink:label"].Value;
                     List<ReferenceItem> items = null;
