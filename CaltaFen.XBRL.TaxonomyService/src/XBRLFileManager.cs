@@ -585,6 +585,8 @@ namespace CaltaFen.XBRL.TaxonomyService
                         }
                     }
                 }
+                else
+                    throw;
             }
 
             return file;

@@ -217,5 +217,12 @@ namespace CaltaFen.XBRL.TaxonomyService.Tests
                 "<xsd:import namespace=\"http://www.example.com/other\" />\n  <xsd:element name=\"BalanceSheetAbstract\""));
             Assert.NotNull(Load(_dir).ElementList.GetElementByKey("test:Assets"));
         }
+
+        [Fact]
+        public void ALinkbaseThatDoesNotLoadStopsTheLoad()
+        {
+            File.Delete(Path.Combine(_dir, "test_lab.xml"));
+            Assert.Throws<FileNotFoundException>(() => Load(_dir));
+        }
     }
 }
