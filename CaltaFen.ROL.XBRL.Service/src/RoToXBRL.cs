@@ -418,23 +418,17 @@ namespace CaltaFen.ROL.XBRL.Service
                                                    
                                                     // Splits the 1-based row number into one member
                                                     // index per axis, starting from the last axis. Every
-                                                    // quotient loop divides the number by that axis's
-                                                    // member count. Two axes of 3 members and row 5: 5 %
-                                                    // 9 gives index 4 for axis 1, then 5 / 3 = 1 gives
-                                                    // index 0 for axis 0.
+                                                    // quotient loop carries (number - 1) / that axis's
+                                                    // member count + 1 to the axis before. Two axes of 2
+                                                    // and 3 members and row 5: 5 % 3 gives index 1 for
+                                                    // axis 1, then (5 - 1) / 3 + 1 = 2 gives index 1 for
+                                                    // axis 0.
                                                     for (int axisnum = axisnums.Length - 1; axisnum >= 0; axisnum--)
                                                     {
 
-                                                        int product = 1;
-                                                        for (int k = axisnum; k <= axisnums.Length - 1; k++)
-                                                        {
-                                                            product = product * axisnums[k];
-                                                        }
-                                                        // A remainder of zero selects the axis count minus
-                                                        // one, not that axis's member count minus one.
-                                                        domainnums[axisnum] = Convert.ToInt32(rowStr) % product == 0 ? axisnums.Length - 1 : Convert.ToInt32(rowStr) % product - 1;
+                                                        domainnums[axisnum] = Convert.ToInt32(rowStr) % axisnums[axisnum] == 0 ? axisnums[axisnum] - 1 : Convert.ToInt32(rowStr) % axisnums[axisnum] - 1;
 
-                                                        if (Convert.ToInt32(rowStr) % product == 0 && Convert.ToInt32(rowStr) / product == 1)
+                                                        if (Convert.ToInt32(rowStr) % axisnums[axisnum] == 0 && Convert.ToInt32(rowStr) / axisnums[axisnum] == 1)
                                                         {
                                                             for (int m = 0; m < axisnum; m++)
                                                             {
@@ -451,10 +445,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                                             break;
                                                         }
 
-                                                        rowStr = (Convert.ToInt32(rowStr) / axisnums[axisnum]).ToString();
+                                                        rowStr = ((Convert.ToInt32(rowStr) - 1) / axisnums[axisnum] + 1).ToString();
                                                     }
-                                                    // The last axis is indexed with its number minus
-                                                    // one, while the earlier axes are indexed directly.
                                                     for (int axisnum = 0; axisnum < _axisDic.Count; axisnum++)
                                                     {
                                                         if (!(axisnum == _axisDic.Count - 1))
@@ -462,7 +454,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                                             domainname = domainname + nodename[axisnum] + "-" + _axisDic[axisnum][domainnums[axisnum]] + ";";
                                                         }
                                                         else
-                                                            domainname = domainname + nodename[axisnum] + "-" + _axisDic[axisnum][domainnums[axisnum] - 1];
+                                                            domainname = domainname + nodename[axisnum] + "-" + _axisDic[axisnum][domainnums[axisnum]];
                                                     }
 
                                                     if (!string.IsNullOrEmpty(elementName.ElementKey))
@@ -633,7 +625,7 @@ namespace CaltaFen.ROL.XBRL.Service
 
                         // Turns the 1-based column number into one member index per axis, starting
                         // from the last axis. Axes of 2 and 3 members with column 4 give index 0
-                        // on axis 1 (4 % 3 = 1), then 4 / 3 = 1 gives index 0 on axis 0.
+                        // on axis 1 (4 % 3 = 1), then (4 - 1) / 3 + 1 = 2 gives index 1 on axis 0.
                         for (int axisnum = axisnums.Length - 1; axisnum >= 0; axisnum--)
                         {
                             int memberCount = axisnums[axisnum];
@@ -659,7 +651,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                 }
                                 break;
                             }
-                            colStr = (Convert.ToInt32(colStr) / axisnums[axisnum]).ToString();
+                            colStr = ((Convert.ToInt32(colStr) - 1) / axisnums[axisnum] + 1).ToString();
                         }
                         for (int axisnum = 0; axisnum < axisList.Count; axisnum++)
                         {
