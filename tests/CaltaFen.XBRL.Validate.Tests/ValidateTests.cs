@@ -295,5 +295,28 @@ namespace CaltaFen.XBRL.Validate.Tests
                 Assert.DoesNotContain("4.26.3", failed);
             }
         }
+
+        [Fact]
+        public void CasRule4201SkipsTheLabelsOfTheGeneralTaxonomyThatAnExtensionImports()
+        {
+            // A schema in a sub folder is read-only, as the general taxonomy's files are.
+            Directory.CreateDirectory(Path.Combine(_dir, "cas"));
+            File.WriteAllText(Path.Combine(_dir, "cas", "cas_core.xsd"),
+                "<xsd:schema targetNamespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xbrli=\"http://www.xbrl.org/2003/instance\" xmlns:link=\"http://www.xbrl.org/2003/linkbase\" xmlns:xlink=\"http://www.w3.org/1999/xlink\"><xsd:annotation><xsd:appinfo>" +
+                "<link:linkbaseRef xlink:type=\"simple\" xlink:href=\"cas_lab.xml\" xlink:role=\"http://www.xbrl.org/2003/role/labelLinkbaseRef\" xlink:arcrole=\"http://www.w3.org/1999/xlink/properties/linkbase\" /></xsd:appinfo></xsd:annotation>" +
+                "<xsd:element name=\"CashEquivalents\" id=\"cas_CashEquivalents\" type=\"xbrli:monetaryItemType\" substitutionGroup=\"xbrli:item\" nillable=\"true\" xbrli:periodType=\"instant\" /></xsd:schema>");
+            File.WriteAllText(Path.Combine(_dir, "cas", "cas_lab.xml"),
+                "<link:linkbase xmlns:link=\"http://www.xbrl.org/2003/linkbase\" xmlns:xlink=\"http://www.w3.org/1999/xlink\"><link:labelLink xlink:type=\"extended\" xlink:role=\"http://www.xbrl.org/2003/role/link\">" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"cas_core.xsd#cas_CashEquivalents\" xlink:label=\"CashEquivalents\" />" +
+                "<link:label xlink:type=\"resource\" xlink:label=\"label_CashEquivalents\" xlink:role=\"http://www.xbrl.org/2003/role/label\" xml:lang=\"en\">Cash &amp; cash equivalents</link:label>" +
+                "<link:labelArc xlink:type=\"arc\" xlink:arcrole=\"http://www.xbrl.org/2003/arcrole/concept-label\" xlink:from=\"CashEquivalents\" xlink:to=\"label_CashEquivalents\" /></link:labelLink></link:linkbase>");
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:import ", "<xsd:import namespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" schemaLocation=\"cas/cas_core.xsd\" /><xsd:import "));
+            Cas2013.No4_20_1 rule = new Cas2013.No4_20_1();
+
+            Assert.False(rule.Validate(new ValidateCase { Dts = DTS.Load(xsd, new Config()) }));
+            // Only the extension's own label "Assets & holdings" is reported.
+            Assert.Contains("Assets", Assert.Single(rule.Msg.Msg).MsgInfo);
+        }
     }
 }

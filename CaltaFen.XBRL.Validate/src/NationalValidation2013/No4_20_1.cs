@@ -35,7 +35,7 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
         }
 
         /// <summary>
-        /// Scans labels of every element, including elements from read-only files. Each offending
+        /// Scans labels of every element, skipping elements from read-only files. Each offending
         /// label adds one message, and empty or null texts are skipped.
         /// </summary>
         public bool Validate(ValidateCase validateCase)
@@ -45,6 +45,8 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
 
             foreach (Element elm in _currentDts.ElementList)
             {
+                if (elm.XBRLFile.ReadOnly)
+                    continue;
                 Dictionary<LabelLink, List<Label>> labelList = _currentDts.LabelLinkList.GetLabelByRelativeUri(elm.RelativeUri);
                 foreach (KeyValuePair<LabelLink, List<Label>> item in labelList)
                 {
