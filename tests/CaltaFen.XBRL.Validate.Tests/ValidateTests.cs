@@ -125,6 +125,23 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void DateRulesReportADateThatEndsOneContextAndStartsAnother()
+        {
+            Instance ins = NewInstance();
+            foreach (Context half in new[] { NewContext("h1_2013", GzwScheme, new Period { StartDate = "2013-01-01", EndDate = "2013-06-30" }),
+                NewContext("h2_2013", GzwScheme, new Period { StartDate = "2013-06-30", EndDate = "2013-12-31" }) })
+            {
+                ins.ContextList.Add(half);
+                ins.FactList.Add(new Fact(ins.DTS.ElementList.GetElementByKey("test:Revenue"), half) { Value = "12.5", UnitRef = "CNY", Decimals = "1" });
+            }
+
+            Assert.Contains("h2_2013", ValidateGzw(ins).Single(t => t.Id == "3.09.03").Msg.Single().MsgInfo);
+            ValidateManager manager = new ValidateManager { CurInstance = ins, ShowUnPass = true };
+            manager.Validate("财政部实例文档编报规则校验", "2012");
+            Assert.Contains("h2_2013", manager._resultList.Single(t => t.ValidateId == "5.29.3").ResultMsg);
+        }
+
+        [Fact]
         public void OrderRulesReportAPresentationArcWithoutOrderOrTitle()
         {
             string pre = Path.Combine(_dir, "test_pre.xml");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.Validate.Interface;
 using CaltaFen.XBRL.Validate.NationalValidation2013;
@@ -33,6 +34,9 @@ namespace CaltaFen.XBRL.Validate.Gzw2013
             Msg = new ValidateMsg(ValidateId, Define);
 
             bool result = true;
+            // Each date is stored with a suffix naming its role, "StartDate" or "EndDate", so a
+            // date that starts one context and ends another is found by the later of the two.
+            HashSet<string> tempDates = new HashSet<string>();
             foreach (Context context in _currentInstance.ContextList)
             {
                 if (context.Period.PeriodType == PeriodTypeEnum.duration)
@@ -44,6 +48,13 @@ namespace CaltaFen.XBRL.Validate.Gzw2013
                         Msg.Add(string.Format("上下文“{0}”具有相同的起始日期和结束日期。", context.Id));
                         result = false;
                     }
+                    if (tempDates.Contains(context.Period.StartDate + "EndDate") || tempDates.Contains(context.Period.EndDate + "StartDate"))
+                    {
+                        Msg.Add(string.Format("上下文“{0}”的起始日期或结束日期已是另一上下文的结束日期或起始日期。", context.Id));
+                        result = false;
+                    }
+                    tempDates.Add(context.Period.StartDate + "StartDate");
+                    tempDates.Add(context.Period.EndDate + "EndDate");
 
                     // The order check is only made when both dates can be parsed.
                     DateTime startDate;

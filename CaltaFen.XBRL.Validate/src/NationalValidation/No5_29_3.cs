@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.Validate.Interface;
@@ -20,6 +21,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
             _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             bool pass = true;
+            // Each date is stored with a suffix naming its role, "StartDate" or "EndDate", so a
+            // date that starts one context and ends another is found by the later of the two.
+            HashSet<string> dateRef = new HashSet<string>();
             foreach (var context in _currentInstance.ContextList)
             {
                 if (context.Period.PeriodType == PeriodTypeEnum.PeriodDatation)
@@ -31,6 +35,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                         Msg.Add(string.Format("上下文“{0}”具有相同的起始日期和结束日期。", context.Id));
                         pass = false;
                     }
+                    if (dateRef.Contains(context.Period.StartDate + "EndDate") || dateRef.Contains(context.Period.EndDate + "StartDate"))
+                    {
+                        Msg.Add(string.Format("上下文“{0}”的起始日期或结束日期已是另一上下文的结束日期或起始日期。", context.Id));
+                        pass = false;
+                    }
+                    dateRef.Add(context.Period.StartDate + "StartDate");
+                    dateRef.Add(context.Period.EndDate + "EndDate");
                     // The order check is only made when both dates can be parsed.
                     DateTime startDate;
                     DateTime endDate;

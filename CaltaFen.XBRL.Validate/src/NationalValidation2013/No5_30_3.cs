@@ -2,6 +2,7 @@ using CaltaFen.XBRL.InstanceService;
 using CaltaFen.XBRL.TaxonomyService;
 using CaltaFen.XBRL.Validate.Interface;
 using System;
+using System.Collections.Generic;
 
 namespace CaltaFen.XBRL.Validate.NationalValidation2013
 {
@@ -26,6 +27,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
             _currentInstance = validateCase.Instance;
             Msg = new ValidateMsg();
             bool result = true;
+            // Each date is stored with a suffix naming its role, "StartDate" or "EndDate", so a
+            // date that starts one context and ends another is found by the later of the two.
+            HashSet<string> ReportDates = new HashSet<string>();
 
             foreach (Context tmp in _currentInstance.ContextList)
             {
@@ -39,6 +43,13 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                         Msg.Add(string.Format("上下文“{0}”具有相同的起始日期和结束日期。", tmp.Id));
                         result = false;
                     }
+                    if (ReportDates.Contains(tmp.Period.StartDate + "EndDate") || ReportDates.Contains(tmp.Period.EndDate + "StartDate"))
+                    {
+                        Msg.Add(string.Format("上下文“{0}”的起始日期或结束日期已是另一上下文的结束日期或起始日期。", tmp.Id));
+                        result = false;
+                    }
+                    ReportDates.Add(tmp.Period.StartDate + "StartDate");
+                    ReportDates.Add(tmp.Period.EndDate + "EndDate");
                     // A context may be reported twice, once for equal dates and once for reversed
                     // order, but never both, since equal dates cannot be reversed.
                     DateTime startDate, endDate;
