@@ -147,8 +147,8 @@ namespace CaltaFen.CommonControl
             dlg.m_OnGetValue = onSetValue;
             dlg.label1.Text = msgStr;
             dlg.textBoxValue.Text = defValue;
-            dlg.cmbInput.Text = defValue;
             dlg.cmbInput.DataSource = listValues;
+            dlg.cmbInput.Text = defValue;
             dlg.cmbInput.Visible = true;
             dlg.textBoxValue.Visible = false;
             // With listStyle true, input is limited to items of listValues. With false, free text
@@ -175,8 +175,8 @@ namespace CaltaFen.CommonControl
             dlg.Text = caption;
             dlg.label1.Text = msgStr;
             dlg.textBoxValue.Text = defValue;
-            dlg.cmbInput.Text = defValue;
             dlg.cmbInput.DataSource = listValues;
+            dlg.cmbInput.Text = defValue;
             dlg.cmbInput.Visible = true;
             dlg.textBoxValue.Visible = false;
             dlg.cmbInput.DropDownStyle = listStyle ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;

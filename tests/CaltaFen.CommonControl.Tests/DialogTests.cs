@@ -80,6 +80,16 @@ namespace CaltaFen.CommonControl.Tests
         }
 
         [Fact]
+        public void CommonInputDialogComboBoxStartsOnTheGivenDefault()
+        {
+            WhenOpen<CommonInputDialog>(dlg => dlg.Controls.Find("btnOK", true).OfType<Button>().First().PerformClick());
+            string selected;
+            DialogResult result = CommonInputDialog.ShowComboBox("单位", "金额单位：", "千元", new[] { "元", "千元", "万元" }, true, out selected);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("千元", selected);
+        }
+
+        [Fact]
         public void BusyLoadingEndsWithAbortWhenItsHandlerThrows()
         {
             BusyLoading done = new BusyLoading("加载", (s, e) => { }, null, false);
