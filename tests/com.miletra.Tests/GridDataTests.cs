@@ -39,6 +39,21 @@ namespace com.miletra.Tests
         }
 
         [Fact]
+        public void IndentAndFontStylesKeepEachOther()
+        {
+            GridData grid = new GridData(3, 3);
+            GridCell cell = grid.getCellEx(1, 1);
+            cell.Indent = 2;
+            cell.setFontStyle(FontStyles.Bold, true);
+            cell.setFontStyle(FontStyles.Underline, true);
+
+            Assert.Equal(2, cell.Indent);
+            Assert.True(cell.FontBold);
+            Assert.True(cell.FontUnderLine);
+            Assert.False(cell.getFontStyle(FontStyles.StrikeOut));
+        }
+
+        [Fact]
         public void CellPositionsUseLetterColumns()
         {
             GridData grid = new GridData(30, 5);

@@ -1709,8 +1709,8 @@ namespace com.miletra.grid
 		{
 			if ((cellBackStyle < 0) || (cellBackStyle > 3))
 				return false;
-			// Back line flags sit in bits 4 to 7 of byte 1, one per style 0 to 3; font style flags
-			// use bits 0 to 3 of the same byte.
+			// Back line flags sit in bits 4 to 7 of byte 1, one per style 0 to 3; Indent uses bits
+			// 0 to 3 of the same byte.
 			return getBit(1, (cellBackStyle + 4));
 		}
 		
@@ -1722,7 +1722,9 @@ namespace com.miletra.grid
 		{
 			if ((fontStyle < 0) || (fontStyle >= 4))
 				return false;
-			return getBit(1, fontStyle);
+			// The flags are the bits of FontBold, FontItalic, FontUnderLine and FontStrikeOut in
+			// byte 7: 7, 6, 4 and 5.
+			return getBit(7, fontStyle < 2 ? 7 - fontStyle : fontStyle + 2);
 		}
 		
 		/// <returns> 色彩值(Int、 RGB顺序)
@@ -1784,7 +1786,7 @@ namespace com.miletra.grid
 		public void  setFontStyle(int fontStyle, bool value)
 		{
 			if (fontStyle >= 0 && fontStyle < 4)
-				setBit(1, fontStyle, value);
+				setBit(7, fontStyle < 2 ? 7 - fontStyle : fontStyle + 2, value);
 			dataChanged();
 		}
 		
