@@ -57,6 +57,19 @@ namespace com.miletra.Tests
             Assert.Equal("资产", back.readString("keys", "0", null));
         }
 
+        [Fact]
+        public void StreamIniReportsAStreamItCannotReadAndAddsNoKey()
+        {
+            StreamIni ini = new StreamIni(new MemoryStream());
+            ini.writeString("general", "name", "abc");
+            ReadWriteStream closed = new ReadWriteStream(new MemoryStream());
+            closed.DataStream.Close();
+
+            Assert.ThrowsAny<System.Exception>(() => ini.writeStream("general", "data", closed));
+            Assert.True(ini.isNull("general", "data"));
+            Assert.Equal("abc", ini.readString("general", "name", null));
+        }
+
         private static string[] ToArray(StringCollection c)
         {
             string[] a = new string[c.Count];

@@ -278,12 +278,12 @@ namespace com.miletra.io.inifile
 		{
 			try
 			{
-				Ident nident = findNodeCreate(ident);
-				nident.type = Ident.IdentType_Stream;
-				nident.child = null;
 				// Only the bytes from the stream's current position to its end are stored. With
 				// length 100 and position 40, 60 bytes are stored.
 				int size = (int)(stream.DataStream.Length - stream.DataStream.Position);
+				Ident nident = findNodeCreate(ident);
+				nident.type = Ident.IdentType_Stream;
+				nident.child = null;
 				// The key's position points at the int size. The data follows it, and readStream
 				// reads the data from position + 4.
 				nident.position = buffer.writeInteger(size);
@@ -291,9 +291,10 @@ namespace com.miletra.io.inifile
 			}
 			catch (System.Exception e)
 			{
-				// Errors are printed to standard error and not rethrown. The key may already exist
-				// with Stream type.
+				// Errors are printed to standard error and then rethrown, so the caller learns of a
+				// failed write. A stream whose size cannot be read leaves the key as it was.
 				SupportClass.WriteStackTrace(e, System.Console.Error);
+				throw;
 			}
 		}
 

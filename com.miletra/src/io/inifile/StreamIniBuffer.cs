@@ -269,7 +269,8 @@ namespace com.miletra.io.inifile
 		/// <summary>
 		/// Each positional write seeks to the cursor, writes, and advances the cursor past the
 		/// value. It returns the offset the value starts at, which is the position the matching
-		/// read method expects. Errors are printed and the old offset is still returned.
+		/// read method expects. Errors are printed and the old offset is still returned; writeStream
+		/// rethrows them, so a failed copy reaches the caller of Section.writeStream.
 		/// </summary>
 		public override int writeBoolean(bool value)
 		{
@@ -450,6 +451,7 @@ namespace com.miletra.io.inifile
 			catch (System.Exception e)
 			{
 				SupportClass.WriteStackTrace(e, Console.Error);
+				throw;
 			}
 			return tmp_int;
 		}
