@@ -59,6 +59,39 @@ namespace CaltaFen.Library.Tests
         }
 
         [Fact]
+        public void CreateTableUnderAnOwnerOtherThanTheCurrentSchemaCommentsItsColumns()
+        {
+            const string table = "H7_LIB_OWNER";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            IContext rol = AppUtils.CurrentContext;
+            var fields = new Dictionary<string, FieldItem>
+            {
+                { "ID", new FieldItem("ID", "编号", 0, DataType.Int, null, true, 10, 0, table, null, false) },
+                { "NAME", new FieldItem("NAME", "名称", 40, DataType.String, null, false, 0, 0, table, null, true) }
+            };
+            // The connection's current schema is information_schema; the table is made under ROL.
+            AppUtils.CurrentContext = new ContextImpl(new Dao(MySqlConnector.MySqlConnectorFactory.Instance,
+                "Server=localhost;Port=3306;Database=information_schema;User ID=rol;Password=rol", CaltaFen.Nep.DA.DatabaseType.MySql), new KeyValueSession("tests"), "tests");
+            try
+            {
+                DboManager.CreateTable(new TableDescribe { Name = table, Owner = rol.Dao.UserId, FielItemList = fields, IsCreatePrimaryKey = true });
+            }
+            finally
+            {
+                AppUtils.CurrentContext = rol;
+            }
+            try
+            {
+                Assert.Equal("名称", DboManager.GetTableFields(table).Single(f => f.Key == "NAME").Value.Comments);
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
+        [Fact]
         public void FieldsReadBackWithTheirTypesAndDefaultsAndAnIndexDrops()
         {
             const string table = "H30A_LIB_DEF";

@@ -218,9 +218,9 @@ namespace CaltaFen.Library.DAO.Table
                 reconstruct.Field = (FieldItem)item.Value.Clone();
                 reconstruct.Field.Owner = ownerIs;
                 reconstruct.Field.TableName = tableName;
-                // The table name here is unqualified, so these ALTERs run against the connection's
-                // current schema even when the table was created under another owner.
-                sqlComment = "ALTER TABLE " + tableName + " " + MysqlAlterTableSql.AddCommentSqlBuilder(dao, reconstruct);
+                // The table name is qualified with the owner, as in the CREATE, so these ALTERs reach
+                // the table just made even when its owner is not the connection's current schema.
+                sqlComment = OracleAlterTableSql.AlterTableSqlPrefix(dao, ownerIs, tableName) + MysqlAlterTableSql.AddCommentSqlBuilder(dao, reconstruct);
                 if (!string.IsNullOrEmpty(sqlComment))
                 {
                     dao.ForDdlOps().DoAlter(sqlComment);
