@@ -235,12 +235,12 @@ namespace CaltaFen.ROL.SystemOption
             try
             {
                 StringBuilder sql = new StringBuilder();
-                // MySQL REPLACE deletes and reinserts the row, so S_CONTROLLABLE, which is not in
-                // the column list, falls back to its column default (the declaration's UserControllable
-                // wins at registration); the other branch's UPDATE leaves it and S_TITLE unchanged.
+                // On MySQL an existing row is updated in place, so S_CONTROLLABLE, which is not in
+                // the column list, keeps its value as in the other branch's UPDATE; that UPDATE also
+                // leaves S_TITLE unchanged.
                 if (dao.DatabaseType == DatabaseType.MySql)
                 {
-                    sql.AppendFormat(" REPLACE INTO  SYS_OPTION (S_ID,S_GROUP,S_CODE,S_TITLE,S_VALUE,S_ORDER) VALUES({0}SID,{0}SGROUP,{0}SCODE,{0}STITLE,{0}SVALUE,{0}SORDER);", Helper.ParameterToken);
+                    sql.AppendFormat(" INSERT INTO  SYS_OPTION (S_ID,S_GROUP,S_CODE,S_TITLE,S_VALUE,S_ORDER) VALUES({0}SID,{0}SGROUP,{0}SCODE,{0}STITLE,{0}SVALUE,{0}SORDER) ON DUPLICATE KEY UPDATE S_TITLE={0}STITLE,S_VALUE={0}SVALUE,S_ORDER={0}SORDER;", Helper.ParameterToken);
                 }
                 else
                 {

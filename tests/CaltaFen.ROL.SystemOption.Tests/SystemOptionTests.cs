@@ -51,6 +51,25 @@ namespace CaltaFen.ROL.SystemOption.Tests
         }
 
         [Fact]
+        public void UpdatingAStoredValueKeepsItsUserControllableFlag()
+        {
+            IContext context = AppUtils.CurrentContext;
+            context.Dao.ExecuteNonQuery("delete from SYS_OPTION where S_CODE = 'H7Controllable'");
+            context.Dao.ExecuteNonQuery("insert into SYS_OPTION (S_ID, S_GROUP, S_CODE, S_TITLE, S_VALUE, S_ORDER, S_CONTROLLABLE) values ('test-H7Controllable', '" + Group + "', 'H7Controllable', 't', 'a', 1, 1)");
+            try
+            {
+                new SystemOptionDao().Update("H7Controllable", "t", Group, "b", 2, context);
+
+                Assert.Equal("b", context.Dao.ExecuteScalar("select S_VALUE from SYS_OPTION where S_CODE = 'H7Controllable'"));
+                Assert.True(new SystemOptionDao().GetSystemOptionValue("H7Controllable", Group, context.Dao).UserControllable);
+            }
+            finally
+            {
+                context.Dao.ExecuteNonQuery("delete from SYS_OPTION where S_CODE = 'H7Controllable'");
+            }
+        }
+
+        [Fact]
         public void UserValueIsSavedAndReadBackForThatUserOnly()
         {
             SystemOptionDatabase.Use("alice");
