@@ -84,7 +84,7 @@ namespace CaltaFen.ROL.UI.Core
             {
                 var type = this.GetType();
                 mi = type.GetMethod(name);
-                if (mi.ReturnType == typeof(void) && mi.GetParameters().Length == 0)
+                if (mi != null && mi.ReturnType == typeof(void) && mi.GetParameters().Length == 0)
                 {
                     _actions[name] = mi;
                 }

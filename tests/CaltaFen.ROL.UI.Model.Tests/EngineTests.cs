@@ -167,5 +167,14 @@ namespace CaltaFen.ROL.UI.Model.Tests
             Assert.Equal("not found", (string)response["Domains"][0]["Models"][0]["State"]);
             Assert.Null((string)response["Expressions"]);
         }
+
+        [Fact]
+        public void AnActionTheModelLacksDoesNothingAndTheNextStepRuns()
+        {
+            JObject response = Post("counter.Ad;counter.Add", typeof(CounterModel).FullName);
+
+            Assert.Equal(200, (int)response["StatusCode"]);
+            Assert.Equal(2, (int)response["Domains"][0]["Models"][0]["Provider"]["Count"]);
+        }
     }
 }
