@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using CaltaFen.ROL.Client.Webservice.Convent;
 using CaltaFen.ROL.Definitions;
 using Xunit;
@@ -37,6 +39,23 @@ namespace CaltaFen.ROL.Client.WebService.Tests
             }
             Assert.Equal(ParamCheck.Enum.MasterEntityType.me_FormulaScheme,
                 EnumConvert.ToDBEntityType(EnumConvert.ToCSEntityType(ParamCheck.Enum.MasterEntityType.me_FormulaScheme)));
+        }
+
+        [Fact]
+        public void AnEnumTreeWhoseChildrenLinkBackToTheirParentGoesToTheBMBusinessProxy()
+        {
+            var root = new BM.BusinessInterface.EnumNode { Code = "01", Title = "east", ChildNodes = new List<BM.BusinessInterface.EnumNode>() };
+            foreach (string code in new[] { "0101", "0102" })
+            {
+                root.ChildNodes.Add(new BM.BusinessInterface.EnumNode { Code = code, Title = "unit " + code, ParentNode = root });
+            }
+            var enumClass = new BM.BusinessInterface.EnumClass { Title = "regions" };
+            enumClass.Nodes.Add(root);
+
+            var wsClass = WebService.Convent.BMBusinessConvert.ToWSEnumClass(enumClass);
+
+            Assert.Equal("01", wsClass.Nodes[0].Code);
+            Assert.Equal(new[] { "0101", "0102" }, wsClass.Nodes[0].ChildNodes.Select(node => node.Code));
         }
     }
 }

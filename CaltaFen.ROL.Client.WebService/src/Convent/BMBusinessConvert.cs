@@ -27,12 +27,12 @@ namespace CaltaFen.ROL.Client.WebService.Convent
             wsNode.Title = node.Title;
             wsNode.Values = node.Values.ToArray();
             wsNode.Code = node.Code;
-            if (node.ParentNode != null)
+            if (node.ParentNode != null && (node.ParentNode.ChildNodes == null || !node.ParentNode.ChildNodes.Contains(node)))
             {
-                // ParentNode is converted recursively and then ChildNodes below. If a child's
-                // ParentNode points back to its parent, the two calls recurse into each other
-                // without end. These conversions therefore only terminate on trees where the
-                // parent links do not form such a cycle.
+                // ParentNode is converted recursively and then ChildNodes below. A parent that
+                // holds this node among its ChildNodes is left out, since converting it would
+                // convert this node again without end; that link then shows only as the node's
+                // place in the parent's child array.
                 wsNode.ParentNode = ToWSEnumNode(node.ParentNode);
             }
             List<Webservice.BMBusinessService.EnumNode> wsChildNodes = new List<Webservice.BMBusinessService.EnumNode>();
