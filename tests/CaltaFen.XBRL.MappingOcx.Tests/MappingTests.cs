@@ -272,6 +272,7 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
                 Assert.Equal("", EditCell(grid, 2, 2, null) ?? "");
             }
         }
+
         [Fact]
         public void FormWithoutLayoutKeepsItsOwnMappingsWhenSaved()
         {
