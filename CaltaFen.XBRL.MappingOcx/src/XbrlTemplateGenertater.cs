@@ -252,16 +252,14 @@ namespace CaltaFen.XBRL.MappingOcx
                     sw.Write("  <link:arcroleRef arcroleURI=\"http://xbrl.org/int/dim/arcrole/hypercube-dimension\" xlink:type=\"simple\" xlink:href=\"http://www.xbrl.org/2005/xbrldt-2005.xsd#hypercube-dimension\" />\r\n");
                     sw.Write("  <link:arcroleRef arcroleURI=\"http://xbrl.org/int/dim/arcrole/all\" xlink:type=\"simple\" xlink:href=\"http://www.xbrl.org/2005/xbrldt-2005.xsd#all\" />\r\n");
                     //简单粗暴的从dts中取一下要的内容
-                    string roleName;
                     foreach (DefinitionLink defLink in dts.DefinitionLinkList)
                     {
                         // The standard link role needs no roleRef and is written as it is. Every
                         // other definition link role must have been registered above with a
-                        // definitionLink usedOn. Otherwise the indexer throws KeyNotFoundException
+                        // definitionLink usedOn. Otherwise ExtLinkRole throws KeyNotFoundException
                         // and the file is left half-written.
-                        roleName = RoleType.DefaultRoleType.Equals(defLink.Role) ? null : roleDict[defLink.Role];
                         sw.Write("  <link:definitionLink xlink:role=\"");
-                        sw.Write(roleName == null ? defLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(ExtLinkRole(defLink.Role, roleDict));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (DefinitionArc arc in defLink.ArcList)
                         {
@@ -312,6 +310,15 @@ namespace CaltaFen.XBRL.MappingOcx
             }
         }
 
+
+        /// <summary>
+        /// The role a link is written with: the standard link role as it is, any other as the
+        /// extension's role of its code in roleDict.
+        /// </summary>
+        private string ExtLinkRole(string role, Dictionary<string, string> roleDict)
+        {
+            return RoleType.DefaultRoleType.Equals(role) ? role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleDict[role]);
+        }
 
         /// <summary>
         /// 转换成核心分类标准中的地址
@@ -378,15 +385,13 @@ namespace CaltaFen.XBRL.MappingOcx
                             roleDict.Add(roleType.RoleURI, roleCode);
                         }
                     }
-                    string roleName;
                     foreach (PresentationLink preLink in dts.PresentationLinkList)
                     {
                         // The standard link role is written as it is. Presentation links whose
                         // other role was not declared for presentationLink throw
                         // KeyNotFoundException here.
-                        roleName = RoleType.DefaultRoleType.Equals(preLink.Role) ? null : roleDict[preLink.Role];
                         sw.Write("  <link:presentationLink xlink:role=\"");
-                        sw.Write(roleName == null ? preLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(ExtLinkRole(preLink.Role, roleDict));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (PresentationArc preArc in preLink.ArcList)
                         {
@@ -464,15 +469,13 @@ namespace CaltaFen.XBRL.MappingOcx
                             roleDict.Add(roleType.RoleURI, roleCode);
                         }
                     }
-                    string roleName;
                     foreach (CalculationLink calLink in dts.CalculationLinkList)
                     {
                         // The standard link role is written as it is. Calculation links whose
                         // other role was not declared for calculationLink throw
                         // KeyNotFoundException here.
-                        roleName = RoleType.DefaultRoleType.Equals(calLink.Role) ? null : roleDict[calLink.Role];
                         sw.Write("  <link:calculationLink xlink:role=\"");
-                        sw.Write(roleName == null ? calLink.Role : string.Format(@"{0}/role/cas/sasac/{1}/{1}", Setting.NameSpace, roleName));
+                        sw.Write(ExtLinkRole(calLink.Role, roleDict));
                         sw.Write("\" xlink:type=\"extended\">\r\n");
                         foreach (CalculationArc calArc in calLink.ArcList)
                         {
