@@ -49,6 +49,21 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
             return ns;
         }
 
+        /// <summary>
+        /// Generates the extension of the test taxonomy into outDir.
+        /// </summary>
+        private XbrlTemplateGenertater GenerateTemplate(string outDir)
+        {
+            DTS dts = LoadDts();
+            TaxMapCache cache = new TaxMapCache(dts);
+            cache.SetCoreXsd("http://www.example.com/test", "test", "http://www.example.com/test.xsd");
+            XbrlTemplateGenertater generater = new XbrlTemplateGenertater();
+            generater.Setting = new XbrlTemplateSetting { FileName = "ext", NameSpace = "http://www.example.com/ext" };
+            generater.TaxCache = cache;
+            generater.Execute(dts, outDir);
+            return generater;
+        }
+
         [Fact]
         public void TemplateGeneratorWritesExtensionSchemaAndLinkbases()
         {
@@ -59,15 +74,9 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
             string labFile = Path.Combine(_dir, "test_lab.xml");
             File.WriteAllText(labFile, File.ReadAllText(labFile).Replace("<link:label xlink:type=\"resource\" xlink:label=\"label_Assets\"",
                 "<link:label xlink:type=\"resource\" xlink:label=\"label_Assets\" xml:lang=\"zh\">资产</link:label><link:label xlink:type=\"resource\" xlink:label=\"label_Assets\""));
-            DTS dts = LoadDts();
-            TaxMapCache cache = new TaxMapCache(dts);
-            cache.SetCoreXsd("http://www.example.com/test", "test", "http://www.example.com/test.xsd");
-            XbrlTemplateGenertater generater = new XbrlTemplateGenertater();
-            generater.Setting = new XbrlTemplateSetting { FileName = "ext", NameSpace = "http://www.example.com/ext" };
-            generater.TaxCache = cache;
             string outDir = Path.Combine(_dir, "out");
 
-            generater.Execute(dts, outDir);
+            XbrlTemplateGenertater generater = GenerateTemplate(outDir);
 
             XmlDocument xsd = new XmlDocument();
             xsd.Load(Path.Combine(outDir, "ext.xsd"));
@@ -120,15 +129,9 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
                 "</link:calculationLink></link:linkbase>"));
             string preFile = Path.Combine(_dir, "test_pre2.xml");
             File.WriteAllText(preFile, File.ReadAllText(preFile).Replace("xlink:role=\"http://www.example.com/role/IncomeStatement\"", "xlink:role=\"http://www.xbrl.org/2003/role/link\""));
-            DTS dts = LoadDts();
-            TaxMapCache cache = new TaxMapCache(dts);
-            cache.SetCoreXsd("http://www.example.com/test", "test", "http://www.example.com/test.xsd");
-            XbrlTemplateGenertater generater = new XbrlTemplateGenertater();
-            generater.Setting = new XbrlTemplateSetting { FileName = "ext", NameSpace = "http://www.example.com/ext" };
-            generater.TaxCache = cache;
             string outDir = Path.Combine(_dir, "out");
 
-            generater.Execute(dts, outDir);
+            GenerateTemplate(outDir);
 
             XmlDocument cal = new XmlDocument();
             cal.Load(Path.Combine(outDir, "ext_cal.xml"));

@@ -280,17 +280,26 @@ namespace CaltaFen.XBRL.Validate.Tests
             }
         }
 
+        /// <summary>
+        /// Writes a schema of the general taxonomy's namespace into the sub folder "cas", whose files
+        /// are read-only as the general taxonomy's are, imports it into test.xsd and gives that path.
+        /// </summary>
+        private string ImportCasSchema(string fileName, string schema)
+        {
+            Directory.CreateDirectory(Path.Combine(_dir, "cas"));
+            File.WriteAllText(Path.Combine(_dir, "cas", fileName), schema);
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:import ", "<xsd:import namespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" schemaLocation=\"cas/" + fileName + "\" /><xsd:import "));
+            return xsd;
+        }
+
         [Fact]
         public void CasRule4263PassesTheGeneralTaxonomyRolesThatAnExtensionImports()
         {
-            // A schema in a sub folder is read-only, as the general taxonomy's files are.
-            Directory.CreateDirectory(Path.Combine(_dir, "cas"));
-            File.WriteAllText(Path.Combine(_dir, "cas", "cas_roles.xsd"),
+            string xsd = ImportCasSchema("cas_roles.xsd",
                 "<xsd:schema targetNamespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:link=\"http://www.xbrl.org/2003/linkbase\"><xsd:annotation><xsd:appinfo>" +
                 "<link:roleType id=\"cas_30_2010-09-30_role-130000\" roleURI=\"http://xbrl.mof.gov.cn/role/cas/cas_30_2010-09-30_role-130000\"><link:definition>[130000] 财务报表一般信息</link:definition><link:usedOn>link:presentationLink</link:usedOn></link:roleType>" +
                 "</xsd:appinfo></xsd:annotation></xsd:schema>");
-            string xsd = Path.Combine(_dir, "test.xsd");
-            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:import ", "<xsd:import namespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" schemaLocation=\"cas/cas_roles.xsd\" /><xsd:import "));
             using (AxJQGridView grid = new AxJQGridView())
             {
                 ValidateManager manager = new ValidateManager(grid) { CurDts = DTS.Load(xsd, new Config()), ShowUnPass = true };
@@ -316,9 +325,7 @@ namespace CaltaFen.XBRL.Validate.Tests
         [Fact]
         public void CasRule4201SkipsTheLabelsOfTheGeneralTaxonomyThatAnExtensionImports()
         {
-            // A schema in a sub folder is read-only, as the general taxonomy's files are.
-            Directory.CreateDirectory(Path.Combine(_dir, "cas"));
-            File.WriteAllText(Path.Combine(_dir, "cas", "cas_core.xsd"),
+            string xsd = ImportCasSchema("cas_core.xsd",
                 "<xsd:schema targetNamespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xbrli=\"http://www.xbrl.org/2003/instance\" xmlns:link=\"http://www.xbrl.org/2003/linkbase\" xmlns:xlink=\"http://www.w3.org/1999/xlink\"><xsd:annotation><xsd:appinfo>" +
                 "<link:linkbaseRef xlink:type=\"simple\" xlink:href=\"cas_lab.xml\" xlink:role=\"http://www.xbrl.org/2003/role/labelLinkbaseRef\" xlink:arcrole=\"http://www.w3.org/1999/xlink/properties/linkbase\" /></xsd:appinfo></xsd:annotation>" +
                 "<xsd:element name=\"CashEquivalents\" id=\"cas_CashEquivalents\" type=\"xbrli:monetaryItemType\" substitutionGroup=\"xbrli:item\" nillable=\"true\" xbrli:periodType=\"instant\" /></xsd:schema>");
@@ -327,8 +334,6 @@ namespace CaltaFen.XBRL.Validate.Tests
                 "<link:loc xlink:type=\"locator\" xlink:href=\"cas_core.xsd#cas_CashEquivalents\" xlink:label=\"CashEquivalents\" />" +
                 "<link:label xlink:type=\"resource\" xlink:label=\"label_CashEquivalents\" xlink:role=\"http://www.xbrl.org/2003/role/label\" xml:lang=\"en\">Cash &amp; cash equivalents</link:label>" +
                 "<link:labelArc xlink:type=\"arc\" xlink:arcrole=\"http://www.xbrl.org/2003/arcrole/concept-label\" xlink:from=\"CashEquivalents\" xlink:to=\"label_CashEquivalents\" /></link:labelLink></link:linkbase>");
-            string xsd = Path.Combine(_dir, "test.xsd");
-            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<xsd:import ", "<xsd:import namespace=\"http://xbrl.mof.gov.cn/taxonomy/cas\" schemaLocation=\"cas/cas_core.xsd\" /><xsd:import "));
             Cas2013.No4_20_1 rule = new Cas2013.No4_20_1();
 
             Assert.False(rule.Validate(new ValidateCase { Dts = DTS.Load(xsd, new Config()) }));

@@ -247,22 +247,16 @@ namespace DataTransForReportE.Tests
             return outDir;
         }
 
-        [Fact]
-        public void ImportWritesTheFactsOfAnInstanceAsTextRowsOfTheirForms()
+        /// <summary>
+        /// Imports a package of the one instance with the task file, and gives the folder of the rows.
+        /// </summary>
+        private string Import(string taskXml, string instance)
         {
             string xml = Path.Combine(_dir, "task.xml");
-            File.WriteAllText(xml, TaskXml);
+            File.WriteAllText(xml, taskXml);
             string insDir = Path.Combine(_dir, "ins");
             Directory.CreateDirectory(insDir);
-            // Written with no white space between the elements, which the reader must not rely on.
-            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), Regex.Replace(InstanceXml(
-                Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
-                Context("c2012", "E001", "<xbrli:instant>2012-12-31</xbrli:instant>"),
-                Context("d2013", "E001", "<xbrli:startDate>2013-01-01</xbrli:startDate>", "<xbrli:endDate>2013-12-31</xbrli:endDate>"),
-                Cny,
-                "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
-                "  <test:Revenue contextRef=\"d2013\" unitRef=\"CNY\" decimals=\"0\">25</test:Revenue>",
-                "  <test:Assets contextRef=\"c2012\" unitRef=\"CNY\" decimals=\"0\">90</test:Assets>"), @">\s+<", "><"));
+            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), instance);
             string inZip = Path.Combine(_dir, "in.zip");
             new FastZip().CreateZip(inZip, insDir, false, null);
             string outZip = Path.Combine(_dir, "rows.zip");
@@ -273,8 +267,22 @@ namespace DataTransForReportE.Tests
             mgr.Init(_ini, xml, inZip, outZip, Period);
             mgr.Import();
             Wait(listener);
+            return Unzip(outZip, Path.Combine(_dir, "rows"));
+        }
 
-            string rows = Unzip(outZip, Path.Combine(_dir, "rows"));
+        [Fact]
+        public void ImportWritesTheFactsOfAnInstanceAsTextRowsOfTheirForms()
+        {
+            // Written with no white space between the elements, which the reader must not rely on.
+            string rows = Import(TaskXml, Regex.Replace(InstanceXml(
+                Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
+                Context("c2012", "E001", "<xbrli:instant>2012-12-31</xbrli:instant>"),
+                Context("d2013", "E001", "<xbrli:startDate>2013-01-01</xbrli:startDate>", "<xbrli:endDate>2013-12-31</xbrli:endDate>"),
+                Cny,
+                "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
+                "  <test:Revenue contextRef=\"d2013\" unitRef=\"CNY\" decimals=\"0\">25</test:Revenue>",
+                "  <test:Assets contextRef=\"c2012\" unitRef=\"CNY\" decimals=\"0\">90</test:Assets>"), @">\s+<", "><"));
+
             Assert.True(File.Exists(Path.Combine(rows, "task.xml")));
             // The unit, the period code, then each fact in the column its mapping names; current
             // assets and the employees were not reported.
@@ -285,59 +293,31 @@ namespace DataTransForReportE.Tests
         [Fact]
         public void ImportSkipsAFactOfAnElementTheMappingDoesNotKnow()
         {
-            string xml = Path.Combine(_dir, "task.xml");
-            File.WriteAllText(xml, TaskXml);
-            string insDir = Path.Combine(_dir, "ins");
-            Directory.CreateDirectory(insDir);
-            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), InstanceXml(
+            string rows = Import(TaskXml, InstanceXml(
                 Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
                 Cny,
                 "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
                 "  <test:Goodwill contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">30</test:Goodwill>",
                 "  <test:CurrentAssets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">60</test:CurrentAssets>"));
-            string inZip = Path.Combine(_dir, "in.zip");
-            new FastZip().CreateZip(inZip, insDir, false, null);
-            string outZip = Path.Combine(_dir, "rows.zip");
-
-            DataImportManager mgr = new DataImportManager(new ThreadMgr());
-            Listener listener = new Listener();
-            mgr.SetListener(listener, listener);
-            mgr.Init(_ini, xml, inZip, outZip, Period);
-            mgr.Import();
-            Wait(listener);
 
             Assert.Equal(new[] { "\"E001\",\"1\",\"100\",\"60\",\"\",\"\",\"\"" },
-                File.ReadAllLines(Path.Combine(Unzip(outZip, Path.Combine(_dir, "rows")), "A01.txt"), Encoding.GetEncoding("GB2312")));
+                File.ReadAllLines(Path.Combine(rows, "A01.txt"), Encoding.GetEncoding("GB2312")));
         }
 
         [Fact]
         public void ImportMapsTheFactsOfATupleThreeLevelsDown()
         {
             AddTuples("Group", "Part", "Sales", "Item");
-            string xml = Path.Combine(_dir, "task.xml");
-            File.WriteAllText(xml, TaskXml.Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}")
-                .Replace("[test:Employees]", "[test:Employees]{test:Item}{test:Sales}{test:Part}{test:Group}"));
-            string insDir = Path.Combine(_dir, "ins");
-            Directory.CreateDirectory(insDir);
-            File.WriteAllText(Path.Combine(insDir, "ACME-E0010-2013-12-31.xml"), InstanceXml(
+            string rows = Import(TaskXml.Replace("[test:Revenue,D_2]", "[test:Revenue]{test:Sales}{test:Part}{test:Group}")
+                .Replace("[test:Employees]", "[test:Employees]{test:Item}{test:Sales}{test:Part}{test:Group}"), InstanceXml(
                 Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
                 Context("d2013", "E001", "<xbrli:startDate>2013-01-01</xbrli:startDate>", "<xbrli:endDate>2013-12-31</xbrli:endDate>"),
                 Cny,
                 "  <test:Group><test:Part><test:Sales><test:Revenue contextRef=\"d2013\" unitRef=\"CNY\" decimals=\"0\">25</test:Revenue>",
                 "  <test:Item><test:Employees contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">12</test:Employees></test:Item></test:Sales></test:Part></test:Group>"));
-            string inZip = Path.Combine(_dir, "in.zip");
-            new FastZip().CreateZip(inZip, insDir, false, null);
-            string outZip = Path.Combine(_dir, "rows.zip");
-
-            DataImportManager mgr = new DataImportManager(new ThreadMgr());
-            Listener listener = new Listener();
-            mgr.SetListener(listener, listener);
-            mgr.Init(_ini, xml, inZip, outZip, Period);
-            mgr.Import();
-            Wait(listener);
 
             Assert.Equal(new[] { "\"E001\",\"1\",\"\",\"\",\"25\",\"\",\"12\"" },
-                File.ReadAllLines(Path.Combine(Unzip(outZip, Path.Combine(_dir, "rows")), "A01.txt"), Encoding.GetEncoding("GB2312")));
+                File.ReadAllLines(Path.Combine(rows, "A01.txt"), Encoding.GetEncoding("GB2312")));
         }
 
         [Fact]
