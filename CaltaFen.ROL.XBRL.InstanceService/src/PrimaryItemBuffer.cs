@@ -277,9 +277,9 @@ namespace CaltaFen.ROL.XBRL.InstanceService
                     foreach (var pDimKey in unitsDic)
                     {                        
                         int begin1Idx = GridBuffer.RowStart + GridBuffer.RowOffset + ind * onceCol;
-                        // The merge ends at begin + onceCol, which is one row further than the
-                        // column merge above.
-                        curMatrixData.mergeCells(1, begin1Idx, 1, begin1Idx + onceCol);
+                        // The merge spans the onceCol rows of this unit's block, as the column
+                        // merge above spans its block's columns.
+                        curMatrixData.mergeCells(1, begin1Idx, 1, begin1Idx + onceCol - 1);
                         var curCell1 = curMatrixData.getCell(1, begin1Idx);
                         curCell1.CellData = pDimKey.Value;
                         curCell1.HorzAlign = com.miletra.grid.GridCell.GridHorzAlignEnum.CENTER;

@@ -137,5 +137,18 @@ namespace CaltaFen.ROL.XBRL.InstanceService.Tests
                 Assert.Equal("4", grid.getCell(6, 4).CellData);
             }
         }
+
+        [Fact]
+        public void EachUnitHeaderSpansTheRowsOfItsOwnBlock()
+        {
+            var role = new IniFiles(Path.Combine(Init("units-periods.xml"), "ROLE-0.ini"));
+
+            // Unit blocks are rows 3 to 5 and 6 to 8; each label is merged over its own block.
+            GridData grid = Grid(role, "FORMDATA_CN");
+            Assert.Equal(5, grid.expandCell(1, 3).bottom);
+            Assert.Equal(6, grid.expandCell(1, 6).top);
+            Assert.Equal(8, grid.expandCell(1, 6).bottom);
+            Assert.Equal("iso4217:USD", grid.getCell(1, 6).CellData);
+        }
     }
 }
