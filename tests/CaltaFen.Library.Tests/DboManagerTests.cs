@@ -59,6 +59,28 @@ namespace CaltaFen.Library.Tests
         }
 
         [Fact]
+        public void ALowerCaseTableIsReadBackByItsName()
+        {
+            const string table = "h5_lib_lower";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            var fields = new Dictionary<string, FieldItem>
+            {
+                { "ID", new FieldItem("ID", "编号", 0, DataType.Int, null, true, 10, 0, table, null, false) }
+            };
+            DboManager.CreateTable(new TableDescribe { Name = table, FielItemList = fields, IsCreatePrimaryKey = true });
+            try
+            {
+                Assert.Equal(table, DboManager.GetTable(table).Name);
+                Assert.True(DboManager.GetTableFields(table).Single(f => f.Key == "ID").Value.IsKey);
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
+        [Fact]
         public void CreateTableUnderAnOwnerOtherThanTheCurrentSchemaCommentsItsColumns()
         {
             const string table = "H7_LIB_OWNER";

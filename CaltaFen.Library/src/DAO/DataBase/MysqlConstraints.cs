@@ -634,9 +634,9 @@ namespace CaltaFen.Library.DAO.DataBase
 
             //'与'表名和所有者进行查询
             queryBuilder.AppendFormat(" {1} = {0}{1} ", "?", "table_name");
-            // Table and schema values are trimmed and upper-cased; matching therefore depends on
-            // the server comparing these columns case-insensitively.
-            IDaParameter tableNameParameter = dao.CreateParameter("table_name", DbType.String, tableName.Trim().ToUpper());
+            // The table name is trimmed and matched as given; the schema is also upper-cased, so
+            // matching it depends on the server comparing schema names case-insensitively.
+            IDaParameter tableNameParameter = dao.CreateParameter("table_name", DbType.String, tableName.Trim());
 
             string tempOwner = owner;
             if (string.IsNullOrEmpty(owner))

@@ -52,7 +52,7 @@ namespace CaltaFen.Library.DAO.Field
             IDaParameter paramter_tablename = dao.CreateParameter();
             paramter_tablename.DbType = DbType.String;
             paramter_tablename.ParameterName = "table_name";
-            paramter_tablename.Value = fieldItem.TableName.Trim().ToUpper();
+            paramter_tablename.Value = fieldItem.TableName.Trim();
             paramters[1] = paramter_tablename;
             sqlStrBuilder.Append(" AND ");
             sqlStrBuilder.AppendFormat(" {1} = {0}{1} ", "?", "table_schema");
@@ -115,7 +115,7 @@ namespace CaltaFen.Library.DAO.Field
             IDaParameter paramter_tablename = dao.CreateParameter();
             paramter_tablename.DbType = DbType.String;
             paramter_tablename.ParameterName = "table_name";
-            paramter_tablename.Value = fieldItem.TableName.Trim().ToUpper();
+            paramter_tablename.Value = fieldItem.TableName.Trim();
             paramters[1] = paramter_tablename;
             sqlStrBuilder.Append(" AND ");
             sqlStrBuilder.AppendFormat(" {1} = {0}{1} ", "?", "table_schema");

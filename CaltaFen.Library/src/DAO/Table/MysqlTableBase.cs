@@ -366,10 +366,9 @@ namespace CaltaFen.Library.DAO.Table
             var dbParm1 = dao.CreateParameter();
             dbParm1.DbType = DbType.String;
             dbParm1.ParameterName = "table_name";//查询条件变量
-            // The table name and owner are upper-cased before matching. Whether lower-case names
-            // still match depends on the server's case sensitivity for information_schema
-            // comparisons.
-            dbParm1.Value = tableName.Trim().ToUpper();//查询条件值
+            // The table name is matched as given, as CreateTable names the table; the owner is
+            // upper-cased. A server with case-sensitive table names finds only the exact case.
+            dbParm1.Value = tableName.Trim();//查询条件值
             dbParameters[0] = dbParm1;
             //*********获取owner********
             string dbowner = owner;
@@ -526,7 +525,7 @@ namespace CaltaFen.Library.DAO.Table
             var dbParm1 = dao.CreateParameter();
             dbParm1.DbType = DbType.String;
             dbParm1.ParameterName = "table_name";//查询条件变量
-            dbParm1.Value = tableName.Trim().ToUpper();//查询条件值
+            dbParm1.Value = tableName.Trim();//查询条件值
             dbParameters[0] = dbParm1;
             //*********获取owner********
             string dbowner = owner;
