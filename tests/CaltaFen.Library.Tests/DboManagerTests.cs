@@ -149,6 +149,26 @@ namespace CaltaFen.Library.Tests
             }
         }
 
+        [Fact]
+        public void IntAndCharColumnsReadBackAsIntAndString()
+        {
+            const string table = "H5_LIB_INTCHAR";
+            if (DboManager.TableExsist(table))
+                DboManager.DropTable(table);
+            AppUtils.CurrentContext.Dao.ExecuteNonQuery("create table " + table + " (ID int primary key, CODE char(3))");
+            try
+            {
+                Dictionary<string, FieldItem> read = DboManager.GetTableFields(table).ToDictionary(f => f.Key, f => f.Value);
+                Assert.Equal(DataType.Int, read["ID"].DbDataType);
+                Assert.Equal(DataType.String, read["CODE"].DbDataType);
+                Assert.Equal(3, read["CODE"].ColumnSize);
+            }
+            finally
+            {
+                DboManager.DropTable(table);
+            }
+        }
+
         private static Dictionary<string, FieldItem> AlterFields(string table, int nameSize, int amtPrecision)
         {
             return new Dictionary<string, FieldItem>

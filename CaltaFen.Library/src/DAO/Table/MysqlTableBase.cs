@@ -460,13 +460,17 @@ namespace CaltaFen.Library.DAO.Table
 
 
             DataType dataType = DataType.Unknown;
-            // Only the names listed below are mapped; for example int and char fall through to
+            // Only the names listed below are mapped; for example bigint and text fall through to
             // Unknown. MySQL's DATA_TYPE is lower case, and ToLower makes matching
             // case-insensitive.
             switch (dbType)
             {
                 case "varchar":
+                case "char":
                     dataType = DataType.String;
+                    break;
+                case "int":
+                    dataType = DataType.Int;
                     break;
                 case "number":
                     dataType = DataType.Double;
