@@ -279,16 +279,17 @@ namespace CaltaFen.XBRL.MappingOcx
                             sw.Write("\" xlink:to=\"");
                             sw.Write(arc.To);
                             sw.Write("\"");
-                            // Any non-empty ContextElement is written as "scenario", and any
-                            // non-empty Closed is written as "true". The source values themselves
-                            // are not copied.
+                            // Any non-empty ContextElement is written as "scenario"; a non-empty
+                            // Closed is copied as the source gives it.
                             if (!string.IsNullOrEmpty(arc.ContextElement))
                             {
                                 sw.Write(" p0:contextElement=\"scenario\"");
                             }
                             if (!string.IsNullOrEmpty(arc.Closed))
                             {
-                                sw.Write(" p0:closed=\"true\"");
+                                sw.Write(" p0:closed=\"");
+                                sw.Write(arc.Closed);
+                                sw.Write("\"");
                             }
                             sw.Write(" />\r\n");
                         }

@@ -145,6 +145,29 @@ namespace CaltaFen.XBRL.MappingOcx.Tests
             Assert.Contains("http://www.xbrl.org/2003/role/link", pre.SelectNodes("//link:presentationLink/@xlink:role", Ns(pre)).Cast<XmlNode>().Select(t => t.Value));
         }
 
+        [Fact]
+        public void TemplateGeneratorKeepsAnOpenHypercubeOpen()
+        {
+            // A definition link whose all arc leaves its hypercube open.
+            string xsdFile = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsdFile, File.ReadAllText(xsdFile).Replace("</xsd:appinfo>",
+                "<link:linkbaseRef xlink:type=\"simple\" xlink:href=\"test_def.xml\" xlink:role=\"http://www.xbrl.org/2003/role/definitionLinkbaseRef\" xlink:arcrole=\"http://www.w3.org/1999/xlink/properties/linkbase\" /></xsd:appinfo>"));
+            File.WriteAllText(Path.Combine(_dir, "test_def.xml"),
+                "<link:linkbase xmlns:link=\"http://www.xbrl.org/2003/linkbase\" xmlns:xlink=\"http://www.w3.org/1999/xlink\" xmlns:xbrldt=\"http://xbrl.org/2005/xbrldt\">" +
+                "<link:definitionLink xlink:type=\"extended\" xlink:role=\"http://www.xbrl.org/2003/role/link\">" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Assets\" xlink:label=\"Assets\" />" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_BalanceSheetAbstract\" xlink:label=\"Table\" />" +
+                "<link:definitionArc xlink:type=\"arc\" xlink:arcrole=\"http://xbrl.org/int/dim/arcrole/all\" xlink:from=\"Assets\" xlink:to=\"Table\" order=\"1\" xbrldt:contextElement=\"scenario\" xbrldt:closed=\"false\" />" +
+                "</link:definitionLink></link:linkbase>");
+            string outDir = Path.Combine(_dir, "out");
+
+            GenerateTemplate(outDir);
+
+            XmlDocument def = new XmlDocument();
+            def.Load(Path.Combine(outDir, "ext_def.xml"));
+            Assert.Equal("false", ((XmlElement)def.SelectSingleNode("//link:definitionArc", Ns(def))).GetAttribute("closed", "http://xbrl.org/2005/xbrldt"));
+        }
+
         /// <summary>
         /// The report program: one form whose layout has a caption row and two indicator cells.
         /// </summary>
