@@ -159,26 +159,31 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         public string BackLoad()
         {
-            if (Loading) return null;
-            if (null != _loadDatas && 0 == _loadDatas.Count) return null;
-            if (null == _dataGetter) return null;
+            lock (_syncRoot)
+            {
+                if (Loading) return null;
+                if (null != _loadDatas && 0 == _loadDatas.Count) return null;
+                if (null == _dataGetter) return null;
 
-            try
-            {
-                _cancelLoaded = false;
-                _curTaskInfo = new TaskInfo();
-                _loadThread = new System.Threading.Thread(BackLoadDataStart)
+                try
                 {
-                    Name = System.Guid.NewGuid().ToString()
-                };
-                _loadThread.Start(_curTaskInfo);
-                return _curTaskInfo.TaskId;
+                    _cancelLoaded = false;
+                    _curTaskInfo = new TaskInfo();
+                    _loadThread = new System.Threading.Thread(BackLoadDataStart)
+                    {
+                        Name = System.Guid.NewGuid().ToString()
+                    };
+                    Loading = true;
+                    _loadThread.Start(_curTaskInfo);
+                    return _curTaskInfo.TaskId;
+                }
+                catch (Exception ex)
+                {
+                    Loading = false;
+                    WriteException(ex);
+                }
+                return null;
             }
-            catch (Exception ex)
-            {
-                WriteException(ex);
-            }
-            return null;
         }
 
         /// <summary>
@@ -186,25 +191,32 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         private void BackLoadDataStart(object args)
         {
-            Loading = true;
             try
             {
                 var taskInfo = (TaskInfo)args;
-                InitLoadDatas();
                 bool isTaskHost;
-                if (null == _loadDatas || _loadDatas.Count == 0) return;
-                while (null != _loadDatas && _loadDatas.Count > 0)
+                lock (_syncRoot)
+                {
+                    InitLoadDatas();
+                    if (null == _loadDatas || _loadDatas.Count == 0) return;
+                }
+                while (true)
                 {
                     // A failed fetch keeps the page on the stack and tries it again. The loop ends
                     // only when this task is cancelled, so a failure with isTaskHost set cancels
                     // the task.
-                    if (taskInfo.IsCanceled) return;
-                    var curIndex = _loadDatas.Count - 1;
-                    var loadInfo = _loadDatas[curIndex];
-                    if (loadInfo.PagesLoaded)
+                    RegionDataLoadInfo loadInfo;
+                    lock (_syncRoot)
                     {
-                        _loadDatas.RemoveAt(curIndex);
-                        continue;
+                        if (null == _loadDatas || _loadDatas.Count == 0) break;
+                        if (taskInfo.IsCanceled) return;
+                        var curIndex = _loadDatas.Count - 1;
+                        loadInfo = _loadDatas[curIndex];
+                        if (loadInfo.PagesLoaded)
+                        {
+                            _loadDatas.RemoveAt(curIndex);
+                            continue;
+                        }
                     }
                     if ((!_dataGetter(taskInfo.TaskId, loadInfo, out isTaskHost)))
                     {
@@ -228,10 +240,17 @@ namespace CaltaFen.ROL.Client.GridEditor
             }
             finally
             {
-                Loading = false;
+                // Loading is cleared even after an error, unless a newer task has started, so the
+                // next BackLoad can start.
+                lock (_syncRoot)
+                {
+                    if (ReferenceEquals(args, _curTaskInfo))
+                        Loading = false;
+                }
             }
         }
 
+        private readonly object _syncRoot = new object();
         private TaskInfo _curTaskInfo;
         private bool _cancelLoaded;
         /// <summary>
@@ -284,13 +303,16 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         public void LoadByRow(string regionId, int recPageStartIndex)
         {
-            InitLoadDatas();
-            var key = GetLoadDataInfoKey(regionId, recPageStartIndex);
-
-            RegionDataLoadInfo loadInfo;
-            if (_loadDataInfoFinder.TryGetValue(key, out loadInfo))
+            lock (_syncRoot)
             {
-                SetLoadPriority(loadInfo);
+                InitLoadDatas();
+                var key = GetLoadDataInfoKey(regionId, recPageStartIndex);
+
+                RegionDataLoadInfo loadInfo;
+                if (_loadDataInfoFinder.TryGetValue(key, out loadInfo))
+                {
+                    SetLoadPriority(loadInfo);
+                }
             }
             BackLoad();
         }
@@ -319,16 +341,19 @@ namespace CaltaFen.ROL.Client.GridEditor
         /// </summary>
         internal void ReInit()
         {
-            Loading = false;
-            CancelLoad();
-            _cancelLoaded = false;
-            _loadDataInfoFinder.Clear();
-            _regionList.Clear();
-            _regionFinder.Clear();
-            if (null != _loadDatas)
+            lock (_syncRoot)
             {
-                _loadDatas.Clear();
-                _loadDatas = null;
+                Loading = false;
+                CancelLoad();
+                _cancelLoaded = false;
+                _loadDataInfoFinder.Clear();
+                _regionList.Clear();
+                _regionFinder.Clear();
+                if (null != _loadDatas)
+                {
+                    _loadDatas.Clear();
+                    _loadDatas = null;
+                }
             }
         }
     }
