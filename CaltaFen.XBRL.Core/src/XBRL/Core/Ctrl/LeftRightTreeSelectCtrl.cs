@@ -517,6 +517,7 @@ namespace CaltaFen.XBRL.Core.Ctrl
                 foreach (TreeNode node in this.tvRight.Nodes)
                 {
                     wrapper = node.Tag as SelecItemWrapper;
+                    wrapper = new SelecItemWrapper { Text = wrapper.Text, Id = wrapper.Id, Tag = wrapper.Tag };
                     wrappers.Add(wrapper);
                     SelectedItemsSub(wrapper, node.Nodes);
                 }
@@ -525,9 +526,9 @@ namespace CaltaFen.XBRL.Core.Ctrl
         }
 
         /// <summary>
-        /// Rebuilds each wrapper's child list from the right tree. The wrappers are the Tag objects
-        /// shared with the left tree and the caller's items, so reading SelectedItems replaces
-        /// their children with only the chosen ones.
+        /// Fills the copied wrapper with copies of the children chosen in the right tree. The Tag
+        /// wrappers are shared with the left tree and the caller's items, so they are copied and
+        /// keep all their children.
         /// </summary>
         private void SelectedItemsSub(SelecItemWrapper item, TreeNodeCollection treeNodeCollection)
         {
@@ -536,6 +537,7 @@ namespace CaltaFen.XBRL.Core.Ctrl
             foreach (TreeNode node in treeNodeCollection)
             {
                 childItem = node.Tag as SelecItemWrapper;
+                childItem = new SelecItemWrapper { Text = childItem.Text, Id = childItem.Id, Tag = childItem.Tag };
                 item.Add(childItem);
                 SelectedItemsSub(childItem, node.Nodes);
             }
