@@ -528,12 +528,15 @@ namespace CaltaFen.XBRL.Common
         /// </summary>
         public static void InfoLog(Level level, string owner, string method, string content, string remark)
         {
-            // Only Error, Important and Information are mapped; any other level, WARN included, is
-            // written as DEBUG.
+            // Only Error, Warning, Important and Information are mapped; any other level is written
+            // as DEBUG.
             switch (level.GetLevel())
             {
                 case LogLevel.Error:
                     Instance.WriteLog(Level.ERROR, owner, method, content, remark);
+                    break;
+                case LogLevel.Warning:
+                    Instance.WriteLog(Level.WARN, owner, method, content, remark);
                     break;
                 case LogLevel.Important:
                     Instance.WriteLog(Level.IMPORTANT, owner, method, content, remark);
