@@ -280,10 +280,11 @@ namespace CaltaFen.ROL.Client.GridEditor
         private void WriteException(Exception ex)
         {
             // Appends to err.log under the application path. The writer is closed even if a write
-            // fails.
-            var sw = new System.IO.StreamWriter(CaltaFen.XBRL.TaxonomyService.Config.AppPath + "err.log", true, System.Text.Encoding.UTF8);
+            // fails, and a log that cannot be opened is skipped.
+            System.IO.StreamWriter sw = null;
             try
             {
+                sw = new System.IO.StreamWriter(CaltaFen.XBRL.TaxonomyService.Config.AppPath + "err.log", true, System.Text.Encoding.UTF8);
                 sw.WriteLine("===============================" + DateTime.Now.ToString("M/d/yyyy hh:mm:ss tt") + "================================================");
                 sw.WriteLine(ex.Message + "\n\nStack Trace:\n" + ex.StackTrace);
             }
@@ -293,7 +294,8 @@ namespace CaltaFen.ROL.Client.GridEditor
             }
             finally
             {
-                sw.Close();
+                if (sw != null)
+                    sw.Close();
             }
         }
 
