@@ -174,6 +174,24 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void CalculationRulesReportAnElementSummedIntoItselfThroughASecondLocator()
+        {
+            string cal = Path.Combine(_dir, "test_cal.xml");
+            File.WriteAllText(cal, File.ReadAllText(cal)
+                .Replace("</link:calculationLink>",
+                    "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Assets\" xlink:label=\"Assets_2\" />" +
+                    "<link:calculationArc xlink:type=\"arc\" xlink:arcrole=\"http://www.xbrl.org/2003/arcrole/summation-item\" xlink:from=\"Assets\" xlink:to=\"Assets_2\" order=\"3\" weight=\"1\" />" +
+                    "</link:calculationLink>"));
+            DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
+
+            foreach (IValidate rule in new IValidate[] { new Cas2012.No4_21_3(), new Cas2013.No4_22_3() })
+            {
+                Assert.False(rule.Validate(new ValidateCase { Dts = dts }), rule.ValidateId);
+                Assert.Single(rule.Msg.Msg);
+            }
+        }
+
+        [Fact]
         public void NameRulesReportAnExtensionElementNamedLikeOneInCasElmCfg()
         {
             DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());

@@ -42,9 +42,10 @@ namespace CaltaFen.XBRL.Validate.NationalValidation
                     {
                         foreach (CalculationArc curCalculationArc in curCalculationLink.ArcList)
                         {
-                            // Compares the raw from and to labels. The rule is broken when an arc
-                            // points from a locator back to itself.
-                            if (curCalculationArc.From.Equals(curCalculationArc.To))
+                            // Compares the from and to labels, then the elements their locators
+                            // point to. The rule is broken when an arc joins an element to itself,
+                            // through one locator or two.
+                            if (curCalculationArc.From.Equals(curCalculationArc.To) || (curCalculationArc.GetParentLoc() != null && curCalculationArc.GetLoc() != null && curCalculationArc.GetParentLoc().RelativeUri == curCalculationArc.GetLoc().RelativeUri))
                             {
                                 Msg.Add("计算关系：" + curCalculationArc.Title + "中出现了相同的父元素和子元素。" + string.Format("{0}{1}", "``", curCalculationArc.XBRLFile.FileName));
                                 result = false;

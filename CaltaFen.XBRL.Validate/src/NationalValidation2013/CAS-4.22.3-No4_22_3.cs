@@ -48,9 +48,9 @@ namespace CaltaFen.XBRL.Validate.NationalValidation2013
                     {
                         foreach (Arc arc in role.ArcList)
                         {
-                            // Only direct self-arcs are detected, by comparing locator labels, not
-                            // longer cycles.
-                            if (arc.From.Equals(arc.To))
+                            // Only direct self-arcs are detected, by comparing locator labels and
+                            // the elements the locators point to, not longer cycles.
+                            if (arc.From.Equals(arc.To) || (arc.GetParentLoc() != null && arc.GetLoc() != null && arc.GetParentLoc().RelativeUri == arc.GetLoc().RelativeUri))
                             {
                                 Msg.Add("计算关系：" + arc.Title + "中出现了相同的父元素和子元素。" + String.Format("{0}{1}", "``", arc.XBRLFile.FileName));
                                 res = false;
