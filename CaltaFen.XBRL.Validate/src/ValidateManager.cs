@@ -362,14 +362,14 @@ namespace CaltaFen.XBRL.Validate
         }
 
         /// <summary>
-        /// This runs the same five rules against CurInstance as the instance check does, so it also
-        /// needs CurInstance rather than CurDts.
+        /// This runs the same five rules as the instance check does, on CurDts; CurInstance may be
+        /// null, and the rules then check the taxonomy's files alone.
         /// </summary>
         private void EDGARRuleValidation()
         {
             //初始化
             ValidateCase validateParameter = new ValidateCase();
-            validateParameter.Dts = this.CurInstance.DTS;
+            validateParameter.Dts = this.CurDts;
             validateParameter.Instance = this.CurInstance;
 
             _total = 5;

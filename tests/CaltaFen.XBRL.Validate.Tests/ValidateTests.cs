@@ -269,6 +269,18 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void ValidateManagerRunsTheEdgarTaxonomyRulesOnATaxonomyWithNoInstance()
+        {
+            using (AxJQGridView grid = new AxJQGridView())
+            {
+                ValidateManager manager = new ValidateManager(grid) { CurDts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config()), ShowPass = true, ShowUnPass = true };
+                manager.Validate("分类标准EDGAR规则校验", null);
+
+                Assert.Equal(new[] { "EFM 6.3.3", "EFM 6.3.11", "EFM 6.16.1", "EFM 6.16.5", "EFM 6.16.6" }, manager._resultList.Select(t => t.ValidateId));
+            }
+        }
+
+        [Fact]
         public void ValidateManager2013RunsTheCasTaxonomyRulesWithTheConditionsOfTheDialog()
         {
             DTS dts = DTS.Load(Path.Combine(_dir, "test.xsd"), new Config());
