@@ -219,6 +219,26 @@ namespace CaltaFen.XBRL.Validate.Tests
         }
 
         [Fact]
+        public void EdgarRule6165FailsASourceElementWithTwoAllArcsOnly()
+        {
+            string xsd = Path.Combine(_dir, "test.xsd");
+            File.WriteAllText(xsd, File.ReadAllText(xsd).Replace("<link:linkbaseRef ",
+                "<link:linkbaseRef xlink:type=\"simple\" xlink:href=\"test_def.xml\" xlink:role=\"http://www.xbrl.org/2003/role/definitionLinkbaseRef\" xlink:arcrole=\"http://www.w3.org/1999/xlink/properties/linkbase\" /><link:linkbaseRef "));
+            string def = "<link:linkbase xmlns:link=\"http://www.xbrl.org/2003/linkbase\" xmlns:xlink=\"http://www.w3.org/1999/xlink\"><link:definitionLink xlink:type=\"extended\" xlink:role=\"http://www.example.com/role/BalanceSheet\">" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Assets\" xlink:label=\"Assets\" /><link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_Revenue\" xlink:label=\"Revenue\" />" +
+                "<link:loc xlink:type=\"locator\" xlink:href=\"test.xsd#test_BalanceSheetAbstract\" xlink:label=\"Table\" />" +
+                "<link:definitionArc xlink:type=\"arc\" xlink:arcrole=\"http://xbrl.org/int/dim/arcrole/all\" xlink:from=\"Assets\" xlink:to=\"Table\" order=\"1\" />" +
+                "<link:definitionArc xlink:type=\"arc\" xlink:arcrole=\"http://xbrl.org/int/dim/arcrole/all\" xlink:from=\"Revenue\" xlink:to=\"Table\" order=\"2\" />" +
+                "</link:definitionLink></link:linkbase>";
+            File.WriteAllText(Path.Combine(_dir, "test_def.xml"), def);
+            EDGARValidation.No6_16_5 rule = new EDGARValidation.No6_16_5();
+            Assert.True(rule.Validate(new ValidateCase { Dts = DTS.Load(xsd, new Config()) }));
+
+            File.WriteAllText(Path.Combine(_dir, "test_def.xml"), def.Replace("xlink:from=\"Revenue\"", "xlink:from=\"Assets\""));
+            Assert.False(rule.Validate(new ValidateCase { Dts = DTS.Load(xsd, new Config()) }));
+        }
+
+        [Fact]
         public void DuplicateRule5287KeepsATextFactInTwoLanguages()
         {
             Instance ins = NewInstance();

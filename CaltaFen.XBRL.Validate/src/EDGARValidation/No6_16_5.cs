@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using CaltaFen.XBRL.TaxonomyService;
 
 namespace CaltaFen.XBRL.Validate.EDGARValidation
 {
     /// <summary>
-    /// Counts the arcs with arcrole "all" in each definition link, and reports the link when it
-    /// holds more than one.
+    /// Counts the arcs with arcrole "all" in each definition link that repeat a source element, and
+    /// reports the link when it holds one, so a source element has at most one such arc.
     /// </summary>
     public class No6_16_5:Interface.IValidate
     {
@@ -25,22 +26,26 @@ namespace CaltaFen.XBRL.Validate.EDGARValidation
             if (_currentDTS != null && _currentDTS.DefinitionLinkList.Count > 0)
             {
                 int arcroleCount;
+                HashSet<string> sources;
                 foreach (DefinitionLink dl in _currentDTS.DefinitionLinkList)
                 {
-                    // The count is reset for every link, so arcs are never counted across links.
+                    // The count and the sources are reset for every link, so arcs are never counted
+                    // across links.
                     arcroleCount = 0;
-                    //To ensure there is only once arc with arcrole equal to "http://xbrl.org/int/dim/arcrole/all"
+                    sources = new HashSet<string>();
+                    //To ensure there is only once arc with arcrole equal to "http://xbrl.org/int/dim/arcrole/all" for each source element
                     foreach (DefinitionArc da in dl.ArcList)
                     {
-                        if (da.Arcrole.Equals(@"http://xbrl.org/int/dim/arcrole/all"))
+                        // A source is told by the element its locator points to, else by its label.
+                        if (da.Arcrole.Equals(@"http://xbrl.org/int/dim/arcrole/all") && !sources.Add(da.GetParentLoc() != null ? da.GetParentLoc().RelativeUri : da.From))
                         {
                             arcroleCount++;
                         }
                     }
 
-                    // The count is taken over the whole link rather than per source element, so
-                    // two "all" arcs from different sources are still reported.
-                    if (arcroleCount > 1)
+                    // The count is taken per source element, so two "all" arcs from different
+                    // sources pass.
+                    if (arcroleCount > 0)
                     {
                         this.Msg.Add(string.Format("The definitionArc node contains more than one  xlink:arcrole attribute equal to 'http://xbrl.org/int/dim/arcrole/all'  within the extended role '{0}'  in the definition linkbase.{2}{1}", dl.Role, dl.GetFile().FileName, "``"));
                         result = false;
