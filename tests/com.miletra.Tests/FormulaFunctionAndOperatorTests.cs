@@ -1,4 +1,5 @@
 using com.miletra.expression;
+using com.miletra.expression.functions.str;
 using com.miletra.expression.parsing;
 using com.miletra.expression.var;
 using Xunit;
@@ -38,6 +39,12 @@ namespace com.miletra.Tests
         public void SubStrTakesNegativeStartOrLengthWithoutThrowing(string formula, string expected)
         {
             Assert.Equal(expected, Eval(formula));
+        }
+
+        [Fact]
+        public void CompiledSubStrOfLengthZeroIsEmptyAsInterpreted()
+        {
+            Assert.Equal("", SubStr.callFunction("abcdef", 2, 0));
         }
 
         [Fact]

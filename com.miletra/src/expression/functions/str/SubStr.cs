@@ -80,10 +80,10 @@ namespace com.miletra.expression.functions.str
 				text = "";
 			else
 			{
-                // Compiled-execution form. It raises a length of 0 or less to 1, so SUBSTR(text,
-                // s, 0) gives one character here.
-                if (length <= 0)
-                    length = 1;// 为了确保本函数的返回值不是异常，对参数进行修正
+                // Compiled-execution form. As in the interpreted form, a negative length is taken
+                // as 0, so SUBSTR(text, s, 0) gives "" here too.
+                if (length < 0)
+                    length = 0;// 为了确保本函数的返回值不是异常，对参数进行修正
 
                 if (length > text.Length - start)
                     length = text.Length - start;
