@@ -31,5 +31,11 @@ namespace com.miletra.Tests
         {
             Assert.Equal("2024-05-01 13:45:00", AbstractData.valueOfDateTime(new DateTime(2024, 5, 1, 13, 45, 0)).AsString);
         }
+
+        [Fact]
+        public void StringDataOfANegatedYesIsFalse()
+        {
+            Assert.False(new StringData("不是").AsBool);
+        }
     }
 }

@@ -101,7 +101,7 @@ namespace com.miletra.text {
             //chinese
             if (value.ToUpper().Equals("是".ToUpper()) ||
                 value.ToUpper().Equals("对".ToUpper()) ||
-                value.IndexOf("是")>=0)
+                value.StartsWith("是"))
             {
                 return true;
             }
