@@ -4,6 +4,7 @@ using CaltaFen.JavaLib.Util;
 using com.miletra.expression;
 using com.miletra.expression.functions.stat;
 using com.miletra.expression.nodes;
+using com.miletra.expression.operators;
 using com.miletra.expression.parsing;
 using com.miletra.expression.tosql;
 using com.miletra.expression.var;
@@ -103,6 +104,20 @@ namespace com.miletra.Tests
             Assert.Contains("CASE", sql.ToUpperInvariant());
             // LEN counts a Chinese character twice, which only Oracle's LENGTHB gives.
             Assert.False(node.canConvertToSQL(DatabaseType.SQLServer));
+        }
+
+        [Fact]
+        public void LikeConvertsTheKeywordsWildcardsToSql()
+        {
+            ExpressionSyntax syntax = new ExpressionSyntax();
+            Parser.initDefaultSyntax(syntax);
+            syntax.registerOperator(new Like());
+            Node node = new Parser(syntax).parseEvalExpression("\"ab1\" ?= \"a?#\"");
+
+            Assert.True(node.GetResult().AsBool);
+            Assert.Equal("'ab1' LIKE REPLACE(REPLACE('a?#', '?', '_'), '#', '[0-9]')", node.convertToSQL(DatabaseType.SQLServer, false));
+            // MySQL's LIKE has no digit class: only the ? is translated.
+            Assert.Equal("'ab1' LIKE REPLACE('a?#', '?', '_')", node.convertToSQL(DatabaseType.MySQL, false));
         }
 
         [Fact]

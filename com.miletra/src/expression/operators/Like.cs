@@ -3,6 +3,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using com.miletra.expression.data;
 using com.miletra.expression.nodes;
+using com.miletra.expression.tosql;
 using com.miletra.util;
 
 namespace com.miletra.expression.operators
@@ -115,11 +116,13 @@ namespace com.miletra.expression.operators
         /// <param name="operand2">右端子表达式.</param>
         public override void generateSQLExpression(int databaseType, StringBuilder sqlBuffer, bool useNvlCalc, bool isAssign, Node operand1, Node operand2)
         {
-            // The keyword is written unchanged, so SQL LIKE sees its own wildcards, which are not
-            // the %, ? and # translation used in getResult.
+            // The keyword's ? becomes SQL's _, as getResult reads it. Its # becomes [0-9] only on
+            // SQL Server; the LIKE of the other databases has no digit class, so # stays literal
+            // there.
             operand1.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
-            sqlBuffer.Append(" LIKE ");
+            sqlBuffer.Append(databaseType == DatabaseType.SQLServer ? " LIKE REPLACE(REPLACE(" : " LIKE REPLACE(");
             operand2.generateSQLExpression(databaseType, sqlBuffer, useNvlCalc, isAssign);
+            sqlBuffer.Append(databaseType == DatabaseType.SQLServer ? ", '?', '_'), '#', '[0-9]')" : ", '?', '_')");
         }
 
         /// <summary>
