@@ -73,7 +73,7 @@ namespace CaltaFen.CommonControl
                             //焦点移至默认按钮
                             if (this.DefaultButton == MessageDefaultButton.Button1)
                             {
-                                btnYes.Focus();
+                                this.ActiveControl = btnYes;
                             }
 
                         }
@@ -119,11 +119,11 @@ namespace CaltaFen.CommonControl
                     //焦点移至默认按钮
                     if (this.DefaultButton == MessageDefaultButton.Button1)
                     {
-                        btnYes.Focus();
+                        this.ActiveControl = btnYes;
                     }
                     if (this.DefaultButton == MessageDefaultButton.Button2)
                     {
-                        btnNo.Focus();
+                        this.ActiveControl = btnNo;
                     }
 
                     }
@@ -179,15 +179,15 @@ namespace CaltaFen.CommonControl
                         //焦点移至默认按钮
                         if (this.DefaultButton == MessageDefaultButton.Button1)
                         {
-                            btnYes.Focus();
+                            this.ActiveControl = btnYes;
                         }
                         if (this.DefaultButton == MessageDefaultButton.Button2)
                         {
-                            btnNo.Focus();
+                            this.ActiveControl = btnNo;
                         }
                         if (this.DefaultButton == MessageDefaultButton.Button3)
                         {
-                            btnCancel.Focus();
+                            this.ActiveControl = btnCancel;
                         }
                     }
                 }
@@ -223,7 +223,7 @@ namespace CaltaFen.CommonControl
                     //焦点移至默认按钮
                     if (this.DefaultButton == MessageDefaultButton.Button1)
                     {
-                        btnYes.Focus();
+                        this.ActiveControl = btnYes;
                     }
                 }
 
