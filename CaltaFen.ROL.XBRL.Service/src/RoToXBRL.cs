@@ -330,6 +330,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                                 // found.
                                                 if (!_elementDic.TryGetValue(Convert.ToInt32(colStr) - 1, out elementName))
                                                 {
+                                                    elementName = new ElementReturn();
                                                     MessageBox.Show("没有找到相应元素！");
                                                     model.ElementName = string.Empty;
                                                     if (!string.IsNullOrEmpty(domainname))
