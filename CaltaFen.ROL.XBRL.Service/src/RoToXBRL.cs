@@ -270,10 +270,10 @@ namespace CaltaFen.ROL.XBRL.Service
                                         _elementDic = new Dictionary<int, ElementReturn>();
                                         _elementIndex = 0;
                                         LoopFind(parent, containabstract, _elementDic);
-                                        // When the form has no dimensions, the column number is
-                                        // used as a 0-based index with no minus one, unlike the
-                                        // dimensional branch below.
-                                        if (!_elementDic.TryGetValue(Convert.ToInt32(colStr), out elementName))
+                                        // When the form has no dimensions, the 1-based column
+                                        // number picks the element, as in the dimensional branch
+                                        // below.
+                                        if (!_elementDic.TryGetValue(Convert.ToInt32(colStr) - 1, out elementName))
                                         {
                                             MessageBox.Show("没有找到相应元素！");
                                             model.ElementName = string.Empty;
