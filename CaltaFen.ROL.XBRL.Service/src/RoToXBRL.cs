@@ -791,11 +791,12 @@ namespace CaltaFen.ROL.XBRL.Service
 
         /// <summary>
         /// Searches the item nodes depth-first for an element whose label equals rowname. When a
-        /// descendant matches, the result carries the ancestor's period and type, and ElementKey is
-        /// set to the label text, not to the element key.
+        /// descendant matches, the result is the descendant's own, with its period and type.
+        /// ElementKey is set to the label text, not to the element key.
         /// </summary>
         private static ElementReturn LoopFindElementName(TreeItem treeItem, bool containabstract, string rowname)
         {
+            ElementReturn found;
             if (treeItem.ChildNodes != null && treeItem.ChildNodes.Count > 0)
             {
                 foreach (TreeItem childnode in treeItem.ChildNodes)
@@ -816,13 +817,9 @@ namespace CaltaFen.ROL.XBRL.Service
                                     return_.Type = childnode.Element.Type;
                                     return return_;
                                 }
-                                else if (LoopFindElementName(childnode, containabstract, rowname) != null)
+                                else if ((found = LoopFindElementName(childnode, containabstract, rowname)) != null)
                                 {
-                                    ElementReturn return_ = new ElementReturn();
-                                    return_.ElementKey = rowname;
-                                    return_.PeriodType = childnode.Element.PeriodType;
-                                    return_.Type = childnode.Element.Type;
-                                    return return_;
+                                    return found;
                                 }
                                 continue;
                             }
@@ -835,13 +832,9 @@ namespace CaltaFen.ROL.XBRL.Service
                             return_.Type = childnode.Element.Type;
                             return return_;
                         }
-                        else if (LoopFindElementName(childnode, containabstract, rowname) != null)
+                        else if ((found = LoopFindElementName(childnode, containabstract, rowname)) != null)
                          {
-                            ElementReturn return_ = new ElementReturn();
-                            return_.ElementKey = rowname;
-                            return_.PeriodType = childnode.Element.PeriodType;
-                            return_.Type = childnode.Element.Type;
-                            return return_;
+                            return found;
                          }
                         
 
