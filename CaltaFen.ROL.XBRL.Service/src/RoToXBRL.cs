@@ -791,8 +791,7 @@ namespace CaltaFen.ROL.XBRL.Service
 
         /// <summary>
         /// Searches the item nodes depth-first for an element whose label equals rowname. When a
-        /// descendant matches, the result is the descendant's own, with its period and type.
-        /// ElementKey is set to the label text, not to the element key.
+        /// descendant matches, the result is the descendant's own: its element key, period and type.
         /// </summary>
         private static ElementReturn LoopFindElementName(TreeItem treeItem, bool containabstract, string rowname)
         {
@@ -812,7 +811,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                 if (childnode.Element.Text == rowname)
                                 {
                                     ElementReturn return_ = new ElementReturn();
-                                    return_.ElementKey = rowname;
+                                    return_.ElementKey = childnode.Element.Key;
                                     return_.PeriodType = childnode.Element.PeriodType;
                                     return_.Type = childnode.Element.Type;
                                     return return_;
@@ -827,7 +826,7 @@ namespace CaltaFen.ROL.XBRL.Service
                         if (childnode.Element.Text == rowname)
                         {
                             ElementReturn return_ = new ElementReturn();
-                            return_.ElementKey = rowname;
+                            return_.ElementKey = childnode.Element.Key;
                             return_.PeriodType = childnode.Element.PeriodType;
                             return_.Type = childnode.Element.Type;
                             return return_;
