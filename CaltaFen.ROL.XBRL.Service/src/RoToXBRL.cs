@@ -350,7 +350,8 @@ namespace CaltaFen.ROL.XBRL.Service
                                                         return model;
                                                     }
                                                     model.ElementName = elementName.ElementKey;
-                                                    
+                                                    model.PeriodType = elementName.PeriodType;
+                                                    model.IsDigital = elementName.Type;
                                                 }
                                             }
                                             if (child.Element.SubstitutionGroup == "xbrldt:hypercubeItem")
