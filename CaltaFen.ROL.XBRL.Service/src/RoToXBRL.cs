@@ -465,6 +465,7 @@ namespace CaltaFen.ROL.XBRL.Service
                                                         model.HasDimension = hasdimsion.ToString();
                                                         return model;
                                                     }
+                                                    model.DimensionPath = domainname;
                                                 }
                                             }
                                         }
