@@ -131,10 +131,10 @@ namespace CaltaFen.Framework
         int ExecuteProcedure(string storedProcName);
         int ExecuteProcedure(string storedProcName, int Times);
         /// <summary>
-        /// Returns the output parameter's value; rowsAffected is passed by value, so the count
-        /// cannot flow back to the caller.
+        /// Returns the output parameter's value; the affected-row count comes back through
+        /// rowsAffected.
         /// </summary>
-        object ExecuteProcedure(string storedProcName, DbParameter[] InParameters, DbParameter OutParameter, int rowsAffected);
+        object ExecuteProcedure(string storedProcName, DbParameter[] InParameters, DbParameter OutParameter, out int rowsAffected);
         IDataReader ExecuteProcedure(string storedProcName, DbParameter[] parameters);
         DataSet ExecuteProcedure(string storedProcName, DbParameter[] parameters, string tableName);
         DataSet ExecuteProcedure(string storedProcName, DbParameter[] parameters, string tableName, int Times);

@@ -1544,7 +1544,7 @@ namespace CaltaFen.Library.DAO
         /// <param name="OutParameter">输出参数</param>
         /// <param name="rowsAffected">受影响行数</param>
         /// <returns>指定输出参数的存储过程执行后的返回值</returns>
-        public Object ExecuteProcedure(string storedProcName, DbParameter[] InParameters, DbParameter OutParameter, int rowsAffected)
+        public Object ExecuteProcedure(string storedProcName, DbParameter[] InParameters, DbParameter OutParameter, out int rowsAffected)
         {
             using (DbCommand dbCommand = m_db.GetStoredProcCommand(storedProcName))
             {
