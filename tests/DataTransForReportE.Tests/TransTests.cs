@@ -321,6 +321,22 @@ namespace DataTransForReportE.Tests
         }
 
         [Fact]
+        public void ImportReadsOnPastAnEmptyGroupMappedOrNot()
+        {
+            AddTuples("Group");
+            string rows = Import(TaskXml, InstanceXml(
+                Context("c2013", "E001", "<xbrli:instant>2013-12-31</xbrli:instant>"),
+                Cny,
+                "  <test:Notes />",
+                "  <test:Assets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">100</test:Assets>",
+                "  <test:Group />",
+                "  <test:CurrentAssets contextRef=\"c2013\" unitRef=\"CNY\" decimals=\"0\">60</test:CurrentAssets>"));
+
+            Assert.Equal(new[] { "\"E001\",\"1\",\"100\",\"60\",\"\",\"\",\"\"" },
+                File.ReadAllLines(Path.Combine(rows, "A01.txt"), Encoding.GetEncoding("GB2312")));
+        }
+
+        [Fact]
         public void ValidationReportsTheGzwRulesAndTheFaultsTheArelleValidatorFinds()
         {
             IConfig config = ConfigHelper.CreateDefConfig();

@@ -106,6 +106,12 @@ namespace CaltaFen.XBRL.ReportE
                             if (xmlReader.AttributeCount == 0)
                             {
                                 string name = xmlReader.Name;
+                                // An empty group has no end tag and holds no facts, so it is
+                                // passed over.
+                                if (xmlReader.IsEmptyElement)
+                                {
+                                    continue;
+                                }
                                 // An unmapped group is skipped up to its matching end tag; if the
                                 // file ends first, reading stops entirely.
                                 if (helper.GetElmInfo(name) == null)
