@@ -90,6 +90,23 @@ namespace com.miletra.Tests
         }
 
         [Fact]
+        public void DesignHtmlKeepsAMergeOverHiddenRowAndColumn()
+        {
+            GridData grid = new GridData(5, 5);
+            grid.mergeCells(1, 1, 3, 3);
+            grid.setColVisible(2, false);
+            grid.setRowVisible(2, false);
+            GridHtmlConvertor convertor = new GridHtmlConvertor(GridHtmlConvertor.ModeCode.Design);
+            convertor.GridData = grid;
+            string html = convertor.ToString();
+
+            GridData back = new GridData();
+            convertor.GridData = back;
+            convertor.Read(html.Substring(html.IndexOf("<table")));
+            Assert.Equal(new CellField(1, 1, 3, 3), back.expandCell(1, 1));
+        }
+
+        [Fact]
         public void CellTextWithAnAmpersandGivesAStylesheetThatLoads()
         {
             GridData grid = new GridData(3, 3);

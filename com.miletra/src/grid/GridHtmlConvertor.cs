@@ -192,6 +192,20 @@ namespace com.miletra.grid
                         string display = reader.GetStyleAttribute("display");
                         // A missing display style counts as visible.
                         gridData.setRowVisible(rowNum, !"none".Equals(display));
+                        if ("none".Equals(display))
+                        {
+                            // A rowspan is written without the hidden rows it covers, so a merge
+                            // read above that reaches this hidden row takes one row more.
+                            for (int col = 1; col < gridData.ColCount; col++)
+                            {
+                                CellField field = gridData.expandCell(col, rowNum);
+                                if (field.top < rowNum)
+                                {
+                                    gridData.mergeCells(field.left, field.top, field.right, field.bottom + 1);
+                                    col = field.right;
+                                }
+                            }
+                        }
                     }
                 }
                 else if (typeCode == AdapterTypeCode.TD_ATTR)
@@ -204,8 +218,18 @@ namespace com.miletra.grid
                         {
                             // The spans are converted to an inclusive end cell. For example, at
                             // col 2, row 3 with colspan 3 and rowspan 2, the merge covers cols 2–4
-                            // and rows 3–4.
-                            gridData.mergeCells(colNum, rowNum, colNum + ((colSpan == null) ? 1 : int.Parse(colSpan)) - 1, rowNum + ((rowSpan == null) ? 1 : int.Parse(rowSpan)) - 1);
+                            // and rows 3–4. A colspan is written without the hidden columns it
+                            // covers, so the end moves one column on for each hidden one inside;
+                            // hidden rows are added as TR_STYLE reads them.
+                            int right = colNum + ((colSpan == null) ? 1 : int.Parse(colSpan)) - 1;
+                            for (int col = colNum + 1; col <= right && col < gridData.ColCount; col++)
+                            {
+                                if (!gridData.getColVisible(col))
+                                {
+                                    right++;
+                                }
+                            }
+                            gridData.mergeCells(colNum, rowNum, right, rowNum + ((rowSpan == null) ? 1 : int.Parse(rowSpan)) - 1);
                         }
                     }
 
